@@ -108,10 +108,10 @@ namespace Melnotro.WorkspaceManager.Changes
 				}
 				return string.Empty;
 			}
-			string text = GetAffectedDocumentAdvInfo();
-			if (!string.IsNullOrEmpty(text))
+			string advInfo = GetAffectedDocumentAdvInfo();
+			if (!string.IsNullOrEmpty(advInfo))
 			{
-				affectedDocumentDescriptorString = affectedDocumentDescriptorString + " (" + text + ")";
+				affectedDocumentDescriptorString = affectedDocumentDescriptorString + " (" + advInfo + ")";
 			}
 		}
 		public override int ImageIndex()

@@ -726,7 +726,7 @@ namespace Melnotro.WorkspaceManager.Changes
 
             string GetAdvInfo()
             {
-                string str = String.Empty;
+                string advInfo = String.Empty;
                 // Extra source information is added only when the changed object is owned by a
                 // project rather than a document. The project name comes from the reference
                 // object, for example "Board.SchDoc (From Sub.PrjPcb)".
@@ -737,14 +737,14 @@ namespace Melnotro.WorkspaceManager.Changes
                     // an owner document, giving null in both cases.
                     var owningProj = GetProjectSafe(referenceObject);
                     if (owningProj != null)
-                        str = owningProj.DM_ProjectFileName();
+                        advInfo = owningProj.DM_ProjectFileName();
 
                     // The "From" prefix is added only when a project file name was found, so no
                     // bare "From " appears.
-                    if (!String.IsNullOrEmpty(str))
-                        str = "From " + str;
+                    if (!String.IsNullOrEmpty(advInfo))
+                        advInfo = "From " + advInfo;
                 }
-                return str;
+                return advInfo;
             }
             #endregion
 
