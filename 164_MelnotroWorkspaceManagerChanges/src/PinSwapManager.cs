@@ -253,11 +253,11 @@ namespace Melnotro.WorkspaceManager.Changes
                     for (int i = 0; i < modList.Count; i++)
                     {
                         var mod = modList[i];
-                        var mod1 = mod as Modification_RemoveObject;
-                        if (mod1 != null)
+                        var removeModification = mod as Modification_RemoveObject;
+                        if (removeModification != null)
                         {
-                            removedObjects.Add(mod1.ObjectToRemove);
-                            var component = mod1.ObjectToRemove as IComponent;
+                            removedObjects.Add(removeModification.ObjectToRemove);
+                            var component = removeModification.ObjectToRemove as IComponent;
                             if (component != null)
                             {
                                 for (int j = 0; j < component.DM_SubPartCount(); j++)
@@ -561,18 +561,18 @@ namespace Melnotro.WorkspaceManager.Changes
                     {
                         for (int k = 0; k < subPart.AddRemovePairs.Count; k++)
                         {
-                            AddRemovePair addRemovePair1 = subPart.AddRemovePairs[k].Value;
-                            group.AddRemovePairs.Remove(addRemovePair1);
-                            AddRemovePairs.Remove(addRemovePair1);
+                            AddRemovePair addRemovePair = subPart.AddRemovePairs[k].Value;
+                            group.AddRemovePairs.Remove(addRemovePair);
+                            AddRemovePairs.Remove(addRemovePair);
 
-                            ChangeManager.Modifications.Remove(addRemovePair1.Modification_Add);
-                            ChangeManager.Modifications.Remove(addRemovePair1.Modification_Remove);
+                            ChangeManager.Modifications.Remove(addRemovePair.Modification_Add);
+                            ChangeManager.Modifications.Remove(addRemovePair.Modification_Remove);
 
-                            Modifications_NodesToAdd.Remove(addRemovePair1.Modification_Add);
-                            Modifications_NodesToRemove.Remove(addRemovePair1.Modification_Remove);
+                            Modifications_NodesToAdd.Remove(addRemovePair.Modification_Add);
+                            Modifications_NodesToRemove.Remove(addRemovePair.Modification_Remove);
 
                             // The pair may be filed under net groups, so every group is searched.
-                            RemoveMatchingAddRemovePairsFromNetGroups(addRemovePair1);
+                            RemoveMatchingAddRemovePairsFromNetGroups(addRemovePair);
                         }
                     }
                 }
