@@ -43,17 +43,17 @@ namespace Melnotro.WorkspaceManager.Changes
                 }
 
                 T startNode = nodeList[0];
-                List<T> cycleList1 = new List<T>();
+                List<T> cycle = new List<T>();
 
-                if (DoFindCycle(startNode, cycleList1, startNode))
+                if (DoFindCycle(startNode, cycle, startNode))
                 {
-                    for (int i = 0, n = cycleList1.Count; i < n; i++)
+                    for (int i = 0, n = cycle.Count; i < n; i++)
                     {
-                        T node = cycleList1[i];
+                        T node = cycle[i];
                         nodeList.Remove(node);
                     }
 
-                    allCycles.Add(cycleList1);
+                    allCycles.Add(cycle);
                 }
                 else
                 {
@@ -66,7 +66,7 @@ namespace Melnotro.WorkspaceManager.Changes
 
             // Depth-first search back to startNode. Nodes are appended while the search unwinds,
             // so startNode comes first and the rest follow in reverse path order.
-            bool DoFindCycle(T startNode, List<T> cycleList1, T node1)
+            bool DoFindCycle(T startNode, List<T> cycle, T node1)
             {
                 List<T> neighbours = GetNeighbours(node1);
 
@@ -82,13 +82,13 @@ namespace Melnotro.WorkspaceManager.Changes
                         // because the start node is never marked until it is reached again.
                         if (ReferenceEquals(neighbour, startNode))
                         {
-                            cycleList1.Add(neighbour);
+                            cycle.Add(neighbour);
                             return true;
                         }
 
-                        if (DoFindCycle(startNode, cycleList1, neighbour))
+                        if (DoFindCycle(startNode, cycle, neighbour))
                         {
-                            cycleList1.Add(neighbour);
+                            cycle.Add(neighbour);
                             return true;
                         }
                     }
