@@ -24,7 +24,7 @@ namespace Melnotro.WorkspaceManager.Core
                 comparison++;
             }
             // No match yields the fixed ID 50 instead of an exception.
-            return (TDefaultParameterID)50;
+            return TDefaultParameterID.eParameter_None;
         }
     }
 }
