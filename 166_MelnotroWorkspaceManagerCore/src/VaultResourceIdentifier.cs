@@ -428,12 +428,12 @@ namespace Melnotro.WorkspaceManager.Core
             }
 
             // Any mode ending with no revision reports "Item Revision is not available".
-            var res = (aRevision != null);
-            if (!res)
+            var hasRevision = (aRevision != null);
+            if (!hasRevision)
             {
                 aMessage = "Item Revision is not available";
             }
-            return res;
+            return hasRevision;
             
         }
 
