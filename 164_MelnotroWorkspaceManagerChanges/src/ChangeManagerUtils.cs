@@ -253,11 +253,11 @@ namespace Melnotro.WorkspaceManager.Changes
                     return "Remove Component Class Members";
                 case TModificationKind.eModification_AddNetClassMember:
                     return "Add Net Class Members";
-                case TModificationKind.eModification_RemoveNetClassMember:           // PR6147686
+                case TModificationKind.eModification_RemoveNetClassMember:
                     return "Remove Net Class Members";
                 case TModificationKind.eModification_AddChannelClassMember:
                     return "Add Channel Class Members";
-                case TModificationKind.eModification_RemoveChannelClassMember:       // PR6147686
+                case TModificationKind.eModification_RemoveChannelClassMember:
                     return "Remove Channel Class Members";
                 case TModificationKind.eModification_AddRule:
                     return "Add Rules";
@@ -340,7 +340,7 @@ namespace Melnotro.WorkspaceManager.Changes
 
                 case TModificationKind.eModificationKind_MovePinsToDifferentNets: // sch
                     return "Move Pins To Different Nets";
-                case TModificationKind.eModification_ChangePinSwapId_Pin: //PR7420107
+                case TModificationKind.eModification_ChangePinSwapId_Pin:
                     return "Change Pin Swap Id";
 
                 case TModificationKind.eModification_AddConstraintGroup: // sch
@@ -348,9 +348,9 @@ namespace Melnotro.WorkspaceManager.Changes
                 case TModificationKind.eModification_RemoveConstraintGroup: // sch
                     return "Remove Constraint Group";
 
-                case TModificationKind.eModification_AddPort: //PR7420107
+                case TModificationKind.eModification_AddPort:
                     return "Add Port";
-                case TModificationKind.eModification_RemovePort: //PR7420107
+                case TModificationKind.eModification_RemovePort:
                     return "Remove Port";
                 case TModificationKind.eModification_ChangePortName:
                     return "Change Port Name";
@@ -359,16 +359,16 @@ namespace Melnotro.WorkspaceManager.Changes
                     return "Change Component Design Item ID";
 
 
-                case TModificationKind.eModificationKind_UpdatePartMappings: //PR7420107
+                case TModificationKind.eModificationKind_UpdatePartMappings:
                     return "Update Pin-Part Swapping Information";
                 case TModificationKind.eModification_ChangePhysicalFootPrint: //ALCRelease9 06/07/2007
                     return "Change Physical Footprints";
-                case TModificationKind.eModification_ChangeFootprintParameters: //PR8157591
+                case TModificationKind.eModification_ChangeFootprintParameters:
                     return "Change Footprint Parameters";
 
-                case TModificationKind.eModification_ChangeSubPartID: //PR6146207 PR6146178
+                case TModificationKind.eModification_ChangeSubPartID:
                     return "Change Sub-Part ID";
-                case TModificationKind.eModificationKind_ChangePartDesignItemID: //PR6146207 PR6146178
+                case TModificationKind.eModificationKind_ChangePartDesignItemID:
                     return "Change Part Design Item ID";
                 case TModificationKind.eModification_AnnotatePhysicalComponent:
                     return "Annotate Physical Component";
@@ -383,11 +383,11 @@ namespace Melnotro.WorkspaceManager.Changes
                     return "Remove Structure Class Members";
                 case TModificationKind.eModification_ChangeClassClusterClassName:
                     return "Change Structure Class Names";
-                case TModificationKind.eModificationKind_ChangeConfigurableFootprint: //PR7747033
+                case TModificationKind.eModificationKind_ChangeConfigurableFootprint:
                     return "Change Configurable Footprint";
                 case TModificationKind.eModification_ChangeNoERC:
                     return "Change NoERC Directive";
-                case TModificationKind.eModification_ChangePinPackageLength:  //PR7130730
+                case TModificationKind.eModification_ChangePinPackageLength:
                     return "Change Pin/Pkg Length";
                 case TModificationKind.eModification_AddFunctionalBlock:
                     return "Add Functional Blocks";
@@ -436,7 +436,6 @@ namespace Melnotro.WorkspaceManager.Changes
                 case TModificationKind.eModification_ChangeSystemDesignConnection:
                     return "Change Multi-board Schematic Connection";
 
-                //PR8850579
                 case TModificationKind.eModification_AddSystemDesignPhysicalConnection:
                     return "Add Multi-board Physical Connection";
                 case TModificationKind.eModification_RemoveSystemDesignPhysicalConnection:
@@ -453,15 +452,14 @@ namespace Melnotro.WorkspaceManager.Changes
                     return "Remove Pins From Nets";
                 case TModificationKind.eModification_ChangeSystemDesignPinNetName:
                     return "Change Net Names";
-                case TModificationKind.eModification_SwapPin: //PR7421203
+                case TModificationKind.eModification_SwapPin:
                     return "Swap Pins";
                 case TModificationKind.eModification_AddPin:
                     return "Add Pins";
                 case TModificationKind.eModification_RemovePin:
                     return "Remove Pins";
-                case TModificationKind.eModification_ChangePin: //PR7421203
+                case TModificationKind.eModification_ChangePin:
                     return "Change Pins";
-                //PR6146200
                 case TModificationKind.eModification_DifferentialPairClassAdd:
                     return "Add Differential Pair Classes";
                 case TModificationKind.eModification_DifferentialPairClassRemove:
@@ -473,34 +471,29 @@ namespace Melnotro.WorkspaceManager.Changes
                 case TModificationKind.eModification_DifferentialPairClassMemberRemove:
                     return "Remove Differential Pair Class Members";
 
-                //PR6148713
                 case TModificationKind.eModification_ChangeComponentLocation:
                     return "Change Component Location";
 
-                //PR6148715
                 case TModificationKind.eModificationKind_ChangeSystemParameter:
                     return "Change System Component Parameters";
-                case TModificationKind.eModification_ChangePinPropagationDelay:  //PR8042620
+                case TModificationKind.eModification_ChangePinPropagationDelay:
                     return "Change Propagation Delay";
 
-                //PR7802043
                 case TModificationKind.eModification_ChangeComponentSimulationModel:
                     return "Change Component Simulation Model";
                 
-                //PR7180097
                 case TModificationKind.eModification_ClearancesMatrix:
                     return "Change Clearances Matrixes";
                     
-                //PR7912641
-                case TModificationKind.eModificationKind_AddXSignals: //PR8201103
+                case TModificationKind.eModificationKind_AddXSignals:
                     return "Add xSignals";
-                case TModificationKind.eModificationKind_RemoveXSignals: //PR8201103
+                case TModificationKind.eModificationKind_RemoveXSignals:
                     return "Remove xSignals";
-                case TModificationKind.eModificationKind_ChangeXSignalName://PR8201103
+                case TModificationKind.eModificationKind_ChangeXSignalName:
                     return "Change xSignals Names";
-                case TModificationKind.eModification_AddPrimitive: //PR8201103
+                case TModificationKind.eModification_AddPrimitive:
                     return "Add Primitives To xSignals";
-                case TModificationKind.eModification_RemovePrimitive: //PR8201103
+                case TModificationKind.eModification_RemovePrimitive:
                     return "Remove Primitives From xSignals";
                 case TModificationKind.eModification_AddxSignalClass:
                     return "Add xSignal Classes";
@@ -529,11 +522,11 @@ namespace Melnotro.WorkspaceManager.Changes
                     return "Annotate Harness Twist";
                 // AddNets is labelled as xNets, while AddNet further up is labelled as ordinary
                 // nets; the two enum names differ only by the plural.
-                case TModificationKind.eModification_AddxNet://PR8201103,
+                case TModificationKind.eModification_AddxNet:
                     return "Add xNets";
-                case TModificationKind.eModification_RemovexNet://PR8201103,
+                case TModificationKind.eModification_RemovexNet:
                     return "Remove xNets";
-                case TModificationKind.eModification_ChangexNetName://PR8201103,
+                case TModificationKind.eModification_ChangexNetName:
                     return "Change xNets Names";
                 case TModificationKind.eModification_AddxNetClass:
                     return "Add xNet Classes";
@@ -555,11 +548,9 @@ namespace Melnotro.WorkspaceManager.Changes
                     return "Add xNet Class Members";
                 case TModificationKind.eModification_RemovexNetClassMember:
                     return "Remove xNet Class Members";
-                //PR7352705
                 case TModificationKind.eModification_PinFunctions:
                     return "Change Pin Functions";
 
-                //PR7374467
                 case TModificationKind.eModification_AddReuseBlock:
                     return "Add Reuse Blocks";
                 case TModificationKind.eModification_RemoveReuseBlock:
@@ -569,7 +560,6 @@ namespace Melnotro.WorkspaceManager.Changes
                 case TModificationKind.eModification_ReuseBlockItemRevisionId:
                     return "Update Reuse Blocks Revisions";
 
-                //PR7534598
                 case TModificationKind.eModification_AddConstraintManagerData:
                     return "Add Constraint Manager Data";
                 case TModificationKind.eModification_ChangeConstraintManagerData:
@@ -577,21 +567,17 @@ namespace Melnotro.WorkspaceManager.Changes
                 case TModificationKind.eModification_RemoveConstraintManagerData:
                     return "Remove Constraint Manager Data";
 
-                //PR6147907
                 case TModificationKind.eModificationKind_ChangeReferenceDesignator:
                     return "Change Entries Designators";
 
-                //PR6146177
                 case TModificationKind.eModificationKind_ChangeDesignItemID:
                     return "Change Component Design Item ID";
 
-                //PR6147063
                 case TModificationKind.eModificationKind_AddComponentDesignItemID:
                     return "Add Component Design Item ID";
                 case TModificationKind.eModificationKind_RemoveComponentDesignItemID:
                     return "Remove Component Design Item ID";
 
-                //PR6146183
                 case TModificationKind.eModificationKind_AddConnection:
                     return "Add Connections";
                 case TModificationKind.eModificationKind_ChangeConnection:
