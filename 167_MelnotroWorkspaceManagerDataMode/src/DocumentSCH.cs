@@ -207,7 +207,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		public override void CheckHarnessInstances()
         {
-            // CR #22098 also includes checking the compiled harness descriptors against the harness definitions defined in the project
+            // This also includes checking the compiled harness descriptors against the harness definitions defined in the project
 
             DXP.TStringList conflictingTypes = new DXP.TStringList();
             // Duplicates are ignored, so each conflicting ID is reported once even when several
@@ -238,7 +238,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             }
         }
 
-        // Fix for CR#45071 : Libraries/schematic/Device Sheet error: A file was listed as a Device or Sub-Design Sheet in Schematic Library XYZ
+        // Libraries/schematic/Device Sheet error: A file was listed as a Device or Sub-Design Sheet in Schematic Library XYZ
         public override void GetAllDeviceSheetPaths(DXP.TStrings paths)
         {
             if (DataModel == null)

@@ -208,7 +208,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			if (aOutputGroup != null)
 			{
 				// Set the blank input string in the meta data to be the original input filename
-				// (not the output PDF name) to conform to Adobes style guidelines. CR 78702.
+				// (not the output PDF name) to conform to Adobes style guidelines.
 				fPDFDocument.SetTitle(Path.GetFileNameWithoutExtension(aOutputGroup.Name));
 			}
 			else
@@ -1125,7 +1125,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // percent.
                     double horizontalScale = (highlightTRect.Right - highlightTRect.Left) / (double)page.GetTextWidth(tocNode.GetState_HighlightKey()) * 100;
                     page.SetHorizontalScaling(horizontalScale);
-                    page.TextOut(tocNode.GetState_HighlightKey() + " ", highlightTRect.Left, highlightTRect.Top, 0.01); // Display mode 0, Horizontal, left to right. Slight negative horizontal scaling to assure any tailing space doesn't get cut off. CR 83598. Back to positive
+                    page.TextOut(tocNode.GetState_HighlightKey() + " ", highlightTRect.Left, highlightTRect.Top, 0.01); // Display mode 0, Horizontal, left to right. Slight negative horizontal scaling to assure any tailing space doesn't get cut off. Back to positive
 
                     // Scaling is reset so later text on this page is not distorted.
                     page.SetHorizontalScaling(100.0);

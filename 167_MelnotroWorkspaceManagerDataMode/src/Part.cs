@@ -48,7 +48,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             ObjectKind = RT_Workspace.TWorkspaceObjectId.eComponentObject;
 
-            //NCONPLE-803: If no pins are defined for a component, the error "This Component has no
+            //If no pins are defined for a component, the error "This Component has no
             //electrical connections and must be removed or corrected before generating a netlist"
             //is reported, even though there are parallel parts, that have pins defined.
             //So, it's more important to have the pins for the component stored here (PinArray) than in
@@ -501,7 +501,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             result.PartIdLocked = PartIdLocked;
             result.MaxPartCount = MaxPartCount;
 
-            //NCONPLE-300 Must not lose backannotation info
+            //Must not lose backannotation info
             result.SourceUniqueId = SourceUniqueId;
             result.SourceHierarchicalPath = SourceHierarchicalPath;
             result.SourceDesignator = SourceDesignator;
@@ -644,11 +644,11 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 AddVirtualParameter("Library Name", SourceLibraryName, false);
             }
-            // NPURT-2064: Add Database Table Name virtual parameter on database components only. ( as in V6 code)
+            // Add Database Table Name virtual parameter on database components only. ( as in V6 code)
             if (EDP.RtLibraryUtils.IsDBLibrary(SourceLibraryName))
                 AddVirtualParameter("Database Table Name", DatabaseTableName, false);
 
-            // NPURT-3938: Changed to get description from constant array 
+            // Gets the description from the constant array
             AddVirtualParameter("Component Kind", RT_Workspace.Consts.cComponentKinds[ComponentKind],
                                 true);
 
@@ -737,7 +737,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return foorprintItemGUID;
             }
 
-            //NCO-241: If fFootprintItemGUID is empty, then loop over
+            //If fFootprintItemGUID is empty, then loop over
             //all the implementations to try and locate a PCBLIB type
             ComponentImplementation footprintModel = FootprintModel();
             if (footprintModel != null)
@@ -758,7 +758,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return footprintRevisionGUID;
             }
 
-            //NCO-241: If fFootprintRevisionGUID is empty, then loop over
+            //If fFootprintRevisionGUID is empty, then loop over
             //all the implementations to try and locate a PCBLIB type
             ComponentImplementation footprintModel = FootprintModel();
             if (footprintModel != null)
@@ -1050,7 +1050,6 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 // In Project files prior to the 4.0 series, old sub projects would show as an actual project in the workspace.
                 // so we'll have to filter out old documents, as this will trigger the load of the undesired project.
-                // PR#211910
                 return;
             }
 

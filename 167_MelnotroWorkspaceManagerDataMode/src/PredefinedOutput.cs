@@ -29,9 +29,6 @@ namespace Melnotro.WorkspaceManager.DataModel
         public string SetDescription { get; set; }
         public string SetCaption { get; set; }
 
-        /// <summary>
-        /// RQ136 12685#115.
-        /// </summary>
         public bool RequiresCompile { get; set; }
         /// <summary>
         /// A field rather than a property so that Read_Properties can pass it as an out argument to
