@@ -129,7 +129,7 @@ namespace BelviMex.VariantManager
             writer.WriteString(sectionId,"UniqueId", variant.DM_UniqueId());
             writer.WriteString(sectionId,"Description", variant.DM_Description());
 
-            // false vals need to be written, see INT-57427
+            // false vals need to be written
             if (!variant.DM_OverwriteSchematicSymbol())
                 writer.WriteBoolean(sectionId, "OverwriteSchematicSymbol", false);
             // The import defaults both overwrite flags to true, so leaving a key out reads back as
@@ -603,7 +603,7 @@ namespace BelviMex.VariantManager
         /// by the each of the variants.
         ///
         /// In the event that a designator is shared by multiple physical designators 
-        /// handling redundant variations case (INT-39936)
+        /// handling redundant variations case
         /// </summary>
         /// <remarks>
         /// This method is a Project Variant equivalent of <see cref="Utils.VariantsUtils.RemoveRedundantVariations"/>
@@ -638,7 +638,7 @@ namespace BelviMex.VariantManager
                         
                         //create a map of each comp var HashCode to the designator of the associated comp. 
                         //This may be necessary in cases where multiple physical components are defined 
-                        //with the same designator. See handling redundant variations case in INT-39936
+                        //with the same designator. See handling redundant variations case
                         //This mapping allows the door to retain a CompVar that differs from the ones referenced
                         //above as long as an associated physical counterpart exists in the project.
                         IComponentVariation componentVariant = FindComponentVariant(comp, variant);

@@ -338,7 +338,6 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             int count = objects.Count;
             for (int i = 0; i < count; i++)
             {
-                // ownerDocOverride - IRT CD110 #783 [096-202770]
                 Export_ToScreen_Show(context, objects[i], allowHandles, allowGuideLines, ignoreEnableDraw,
                     backgroundOnly: false, ownerDocOverride: ownerDocOverride); 
             }
@@ -711,7 +710,6 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // Masked grey is used only when no blend level applies and the part is compilation
             // masked.
             bool isMasked = blendLevel == -1 && graphicalObject.CompilationMasked;
-            // IRT 761 #100
             if (!graphicalObject.IsEditableInCurrentView(context) && !context.DrawProperties.DocumentIsDimmed && !context.DrawProperties.DocumentIsMasked)
             {
                 blendLevel = context.DrawProperties.PhysicalViewDimLevel;

@@ -177,7 +177,7 @@ internal partial class VariantManagerDocumentEditorView : DXP.ServerDocumentEdit
         // lay out again for the same size.
         if (isAttached && (argWidth != EditorForm.ClientRectangle.Width || argHeight != EditorForm.ClientRectangle.Height))
         {
-            base.SetBounds(argLeft, argTop, argWidth, argHeight); // CPNS-131682
+            base.SetBounds(argLeft, argTop, argWidth, argHeight);
         }
     }
 
