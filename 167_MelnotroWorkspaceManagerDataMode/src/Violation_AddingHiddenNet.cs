@@ -20,8 +20,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public override string GetState_ErrorDetails()
         {
-            string result = "Adding hidden net " + Net.GetState_FullNetName();
-            return result;
+            return "Adding hidden net " + Net.GetState_FullNetName();
         }
     }
 }

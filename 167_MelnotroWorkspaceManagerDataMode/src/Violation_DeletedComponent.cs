@@ -20,8 +20,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public override string GetState_ErrorDetails()
         {
-            string result = "Component " + Component.PhysicalDesignator + " at " + Component.GetLocationString() + ": " + ErrorDetails;
-            return result;
+            return "Component " + Component.PhysicalDesignator + " at " + Component.GetLocationString() + ": " + ErrorDetails;
         }
     }
 }

@@ -65,8 +65,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         protected override bool IsSuppressed()
         {
-            bool result = Net.IsConnectionPairSuppressed(ConnectionCode1, ConnectionCode2);
-            return result;
+            return Net.IsConnectionPairSuppressed(ConnectionCode1, ConnectionCode2);
         }
 
         /// <summary>
@@ -91,8 +90,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public override TErrorLevel ErrorLevel()
         {
-            TErrorLevel result = GetReportingLevelForConnection(Net, ConnectionCode1, ConnectionCode2);
-            return result;
+            return GetReportingLevelForConnection(Net, ConnectionCode1, ConnectionCode2);
         }
     }
 }
