@@ -423,8 +423,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 try
                 {
-                    Edif result = (Edif)Read_Edif();
-                    return result;
+                    return (Edif)Read_Edif();
                 }
                 catch (Exception e)
                 {
