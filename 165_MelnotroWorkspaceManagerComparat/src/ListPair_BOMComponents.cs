@@ -101,8 +101,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 		{
 			Parameter parameter1 = (Parameter)aMember1;
 			Parameter parameter2 = (Parameter)aMember2;
-			bool result = parameter1.LongDescriptorString_Upper_ValueId == parameter2.LongDescriptorString_Upper_ValueId;
-			return result;
+			return parameter1.LongDescriptorString_Upper_ValueId == parameter2.LongDescriptorString_Upper_ValueId;
 		}
 
 		/// <summary>
