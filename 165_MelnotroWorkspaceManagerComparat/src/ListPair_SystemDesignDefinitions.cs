@@ -37,7 +37,7 @@ internal class ListPair_SystemDesignDefinitions :
     DMObject dmObject = aReferenceList.FirstOrDefault<DMObject>();
     // Decided from the first reference object only. An empty reference list yields false, so the
     // target side is then treated as the harness.
-    this.referenceIsHarness = dmObject != null && (int) dmObject.ObjectIntf.DM_OwnerDocument().DM_ObjectKind() == 153;
+    this.referenceIsHarness = dmObject != null && dmObject.ObjectIntf.DM_OwnerDocument().DM_ObjectKind() == TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
   }
 
   public static bool IsValidToAdd(DMObject aItem)
@@ -99,11 +99,11 @@ internal class ListPair_SystemDesignDefinitions :
     ComponentMapping mapping,
     out string harnessNames)
   {
-    harnessNames = (string) null;
+    harnessNames = null;
     // ToDictionary throws on a duplicate entry Id, so Ids are expected to be unique within each
     // definition.
-    Dictionary<int, SystemDesignEntryDefinition> systemDesignEntries = systemDesignDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>((Func<SystemDesignEntryDefinition, int>) (e => e.Id));
-    Dictionary<int, SystemDesignEntryDefinition> harnessEntries = harnessDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>((Func<SystemDesignEntryDefinition, int>) (e => e.Id));
+    Dictionary<int, SystemDesignEntryDefinition> systemDesignEntries = systemDesignDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>(e => e.Id);
+    Dictionary<int, SystemDesignEntryDefinition> harnessEntries = harnessDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>(e => e.Id);
     HashSet<int> keysToProcess = systemDesignEntries.Keys.ToHashSet<int>();
     HashSet<int> harnessKeysToProcess = harnessEntries.Keys.ToHashSet<int>();
     foreach (int key in harnessKeysToProcess.ToList<int>())
@@ -141,7 +141,7 @@ internal class ListPair_SystemDesignDefinitions :
     // Leftovers are system design entries with no harness counterpart, followed by harness entries
     // that were never mapped. Only harness-owned ones are labelled "Entry" and carry their harness
     // names.
-    foreach (SystemDesignEntryDefinition aObject in keysToProcess.Select<int, SystemDesignEntryDefinition>((Func<int, SystemDesignEntryDefinition>) (id => systemDesignEntries[id])).Concat<SystemDesignEntryDefinition>(harnessKeysToProcess.Select<int, SystemDesignEntryDefinition>((Func<int, SystemDesignEntryDefinition>) (id => harnessEntries[id]))))
+    foreach (SystemDesignEntryDefinition aObject in keysToProcess.Select<int, SystemDesignEntryDefinition>(id => systemDesignEntries[id]).Concat<SystemDesignEntryDefinition>(harnessKeysToProcess.Select<int, SystemDesignEntryDefinition>(id => harnessEntries[id])))
     {
       bool isHarnessEntry = aObject.OwnerDocument.ObjectKind == TWorkspaceObjectId.eIdDocumentHarnessWiringDiagram;
       string objectLabel = isHarnessEntry ? "Entry" : "Component";
@@ -159,8 +159,8 @@ internal class ListPair_SystemDesignDefinitions :
   {
     // Components are keyed by their entry Id, so they line up with the entry-based mapping. A
     // duplicate entry Id throws here.
-    Dictionary<int, SystemDesignComponentDefinition> systemDesignComponents = systemDesignDefinition.Components.OfType<SystemDesignComponentDefinition>().ToDictionary<SystemDesignComponentDefinition, int>((Func<SystemDesignComponentDefinition, int>) (c => c.EntryDefinitionId));
-    Dictionary<int, SystemDesignComponentDefinition> harnessComponents = harnessDefinition.Components.OfType<SystemDesignComponentDefinition>().ToDictionary<SystemDesignComponentDefinition, int>((Func<SystemDesignComponentDefinition, int>) (c => c.EntryDefinitionId));
+    Dictionary<int, SystemDesignComponentDefinition> systemDesignComponents = systemDesignDefinition.Components.OfType<SystemDesignComponentDefinition>().ToDictionary<SystemDesignComponentDefinition, int>(c => c.EntryDefinitionId);
+    Dictionary<int, SystemDesignComponentDefinition> harnessComponents = harnessDefinition.Components.OfType<SystemDesignComponentDefinition>().ToDictionary<SystemDesignComponentDefinition, int>(c => c.EntryDefinitionId);
     HashSet<int> sysDesCompToDelete = systemDesignComponents.Keys.ToHashSet<int>();
     HashSet<int> harnessCompToAdd = harnessComponents.Keys.ToHashSet<int>();
     foreach (int key in harnessCompToAdd.ToList<int>())
@@ -250,7 +250,7 @@ internal class ListPair_SystemDesignDefinitions :
     // Duplicate endpoint pairs in either definition make ToDictionary throw.
     Dictionary<(int, int), SystemDesignConnectionDefinition> systemDesignConnections = systemDesignDefinition.Connections.OfType<SystemDesignConnectionDefinition>().ToDictionary<SystemDesignConnectionDefinition, (int, int)>(new Func<SystemDesignConnectionDefinition, (int, int)>(this.GetConnectionKey));
     Dictionary<(int, int), SystemDesignConnectionDefinition> harnessConnections = harnessDefinition.Connections.OfType<SystemDesignConnectionDefinition>().ToDictionary<SystemDesignConnectionDefinition, (int, int)>(new Func<SystemDesignConnectionDefinition, (int, int)>(this.GetConnectionKey));
-    Dictionary<int, SystemDesignEntryDefinition> harnessEntries = harnessDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>((Func<SystemDesignEntryDefinition, int>) (e => e.Id));
+    Dictionary<int, SystemDesignEntryDefinition> harnessEntries = harnessDefinition.Entries.OfType<SystemDesignEntryDefinition>().ToDictionary<SystemDesignEntryDefinition, int>(e => e.Id);
     HashSet<(int, int)> elementsToProcess = systemDesignConnections.Keys.ToHashSet<(int, int)>();
     HashSet<(int, int)> harnessKeysToProcess = harnessConnections.Keys.ToHashSet<(int, int)>();
     Dictionary<int, HashSet<int>> handledHarnessConnections = new Dictionary<int, HashSet<int>>();
@@ -361,12 +361,12 @@ internal class ListPair_SystemDesignDefinitions :
       return intSet;
     }
     // ToArray takes a snapshot of the set because the loop adds to the same sets it iterates.
-    foreach (int aParent in GetOrAdd(harnessId1).Concat<int>((IEnumerable<int>) new int[1]
+    foreach (int aParent in GetOrAdd(harnessId1).Concat<int>(new int[1]
     {
       harnessId1
     }).ToArray<int>())
       GetOrAdd(aParent).Add(harnessId2);
-    foreach (int aParent in GetOrAdd(harnessId2).Concat<int>((IEnumerable<int>) new int[1]
+    foreach (int aParent in GetOrAdd(harnessId2).Concat<int>(new int[1]
     {
       harnessId2
     }).ToArray<int>())
@@ -480,7 +480,7 @@ internal class ListPair_SystemDesignDefinitions :
     Regex regex = new Regex("^(?<prefix>.*?)(?<number>\\d+)$");
     int lowest = int.MaxValue;
     int highest = int.MinValue;
-    string combinedEntryDesignator = (string) null;
+    string combinedEntryDesignator = null;
     foreach (MatchedPair pair in pairs)
     {
       Match match = regex.Match(((SystemDesignComponentDefinition) pair.ReferenceObject).EntryDesignator ?? "");
@@ -535,7 +535,7 @@ internal class ListPair_SystemDesignDefinitions :
 
   public string Get_MbsDocument() => Path.GetFileName(this.SystemDesignDocument.FullPath);
 
-  public object Get_ListPair(int index) => (object) this.componentListPairs[index];
+  public object Get_ListPair(int index) => this.componentListPairs[index];
 
   /// <summary>
   /// Scoring and partial matching are disabled, so definitions pair only when their paths match
@@ -554,11 +554,11 @@ internal class ListPair_SystemDesignDefinitions :
   {
     SystemDesignHarnessDefinition localObject = (SystemDesignHarnessDefinition) aTargetObject;
     SystemDesignHarnessDefinition refObject = (SystemDesignHarnessDefinition) aReferenceObject;
-    string directoryName = RtUtils.GetDirectoryName(aTargetObject.OwnerDocument.Project.ProjectFullPath);
-    string directoryName1 = RtUtils.GetDirectoryName(aReferenceObject.OwnerDocument.Project.ProjectFullPath);
+    string targetDirectory = RtUtils.GetDirectoryName(aTargetObject.OwnerDocument.Project.ProjectFullPath);
+    string referenceDirectory = RtUtils.GetDirectoryName(aReferenceObject.OwnerDocument.Project.ProjectFullPath);
     // Each Source resolves against its own project's directory. A rooted Source overrides that
     // directory in Path.Combine. The comparison ignores case.
-    return string.Equals(Path.GetFullPath(Path.Combine(directoryName, localObject.Source)), Path.GetFullPath(Path.Combine(directoryName1, refObject.Source)), StringComparison.OrdinalIgnoreCase);
+    return string.Equals(Path.GetFullPath(Path.Combine(targetDirectory, localObject.Source)), Path.GetFullPath(Path.Combine(referenceDirectory, refObject.Source)), StringComparison.OrdinalIgnoreCase);
   }
 
   private class AlphaNumericComparer : Comparer<string>
