@@ -315,22 +315,22 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 				BasicUtils.ObjectSupports<IDocument>(DocServer, out var anInterface);
 				ProjectUtils.CompileIfNeededExt(Project().ProjectAdapter(), anInterface);
 			}
-			BasicUtils.ObjectSupports<IOutputer>(outputConfig, out var anInterface2);
+			BasicUtils.ObjectSupports<IOutputer>(outputConfig, out var outputer);
 			if (EDP.GlobalVars.ProductFeatures.GetPCBFeatures().HealthCheckMonitor() != 0)
 			{
-				if (!PcbUtils.HealthCheckConfirmation(anInterface2))
+				if (!PcbUtils.HealthCheckConfirmation(outputer))
 				{
 					return result;
 				}
 			}
-			else if (!PcbUtils.CheckForShelvedOrModifiedPolygons(anInterface2, outputJobFileName, ref aConfirmedModifiedPolygons))
+			else if (!PcbUtils.CheckForShelvedOrModifiedPolygons(outputer, outputJobFileName, ref aConfirmedModifiedPolygons))
 			{
 				return result;
 			}
 			if (outputConfiguration.Supports(TOutputCapability.eCapability_PackageDesigns))
 			{
-				BasicUtils.ObjectSupports<IOutputer>(outputConfiguration, out var anInterface3);
-				result = DMObjectHelper.RunDesignArchiver(Project().ProjectAdapter(), anInterface3);
+				BasicUtils.ObjectSupports<IOutputer>(outputConfiguration, out var packageOutputer);
+				result = DMObjectHelper.RunDesignArchiver(Project().ProjectAdapter(), packageOutputer);
 			}
 			else if (outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles) || outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles) || outputConfiguration.Supports(TOutputCapability.eCapability_GenerateOutputFiles))
 			{
