@@ -343,8 +343,8 @@ namespace Melnotro.WorkspaceManager.DataModel
                 var subNet = item as SubNet;
                 if (subNet != null)
                 {
-                    subNet.PortNodes().ForEach(node1 => {
-                        var signalNode = node1 as SignalNode;
+                    subNet.PortNodes().ForEach(portNode => {
+                        var signalNode = portNode as SignalNode;
                         if (signalNode == null) {
                             return;
                         }
