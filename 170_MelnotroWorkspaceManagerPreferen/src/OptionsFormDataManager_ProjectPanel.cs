@@ -156,11 +156,11 @@ namespace Melnotro.WorkspaceManager.Preferences
             // decode from string
             if(WorkspacePreferencesUtils.StringToProjectPanelComponentsGrouping(
                 aIniFile.ReadString("Workspace Preferences", "Components Group By", WorkspacePreferencesUtils.ProjectPanelComponentsGroupByStrings[(int)projectPanelPreferences.GetComponentsGrouping()]),
-                out TProjectPanelComponentsGrouping grouping2))
+                out TProjectPanelComponentsGrouping componentsGrouping))
             {                
                 // The grouping is applied only when the string decodes; an unknown name leaves it
                 // unchanged.
-                projectPanelPreferences.SetComponentsGrouping(grouping2);
+                projectPanelPreferences.SetComponentsGrouping(componentsGrouping);
             }
         }
 
