@@ -103,12 +103,12 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 			while (configurationIndex < count)
 			{
 				outputConfiguration = (OutputConfiguration)configurations[configurationIndex];
-				BasicUtils.ObjectSupports<IWSM_Outputer>(outputConfiguration, out var anInterface);
+				BasicUtils.ObjectSupports<IWSM_Outputer>(outputConfiguration, out var wsmOutputer);
 				if (string.Equals(outputConfiguration.PredefinedOutput.SetName, "BOM_ReportCompare"))
 				{
 					DXP.GlobalVars.ClientAPI.GetAnalyticsMonitor().TrackFeature("Compare.BOM", "Outjob");
 				}
-				onBeforeOutput?.Invoke(anInterface);
+				onBeforeOutput?.Invoke(wsmOutputer);
 				var aSkipGenerator = false;
 				// Runs even after an earlier configuration failed; a failure does not stop the
 				// loop.
@@ -154,7 +154,7 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 						}
 					}
 				}
-				onAfterOutput?.Invoke(anInterface);
+				onAfterOutput?.Invoke(wsmOutputer);
 				configurationIndex++;
 			}
 		}
@@ -230,8 +230,8 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 		{
 			GeneratedFilesSettings.OutputBasePath = Project().RelativeOutputPath;
 		}
-		BasicUtils.ObjectSupports<IWSM_GeneratedFilesSettings>(GeneratedFilesSettings, out var anInterface);
-		return BasicUtils.TheWorkspace.DialogManager.RunGeneratedFilesSettingsForm(anInterface, outJobFileName, aReadOnly);
+		BasicUtils.ObjectSupports<IWSM_GeneratedFilesSettings>(GeneratedFilesSettings, out var settings);
+		return BasicUtils.TheWorkspace.DialogManager.RunGeneratedFilesSettingsForm(settings, outJobFileName, aReadOnly);
 	}
 
 	public override void SetOutputPath(string aOutputPath)
@@ -312,8 +312,8 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 				{
 					DocServer = null;
 				}
-				BasicUtils.ObjectSupports<IDocument>(DocServer, out var anInterface);
-				ProjectUtils.CompileIfNeededExt(Project().ProjectAdapter(), anInterface);
+				BasicUtils.ObjectSupports<IDocument>(DocServer, out var document);
+				ProjectUtils.CompileIfNeededExt(Project().ProjectAdapter(), document);
 			}
 			BasicUtils.ObjectSupports<IOutputer>(outputConfig, out var outputer);
 			if (EDP.GlobalVars.ProductFeatures.GetPCBFeatures().HealthCheckMonitor() != 0)

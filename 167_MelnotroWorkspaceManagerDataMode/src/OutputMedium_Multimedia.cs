@@ -85,8 +85,8 @@ internal class OutputMedium_Multimedia : OutputMedium
 			}
 			else
 			{
-				BasicUtils.ObjectSupports<IWSM_PublishMultimediaSettings>(PublishMultimediaSettings, out var anInterface);
-				result = !BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(anInterface, argDisableOutputCheck: false, outputPath, argReadOnly: false);
+				BasicUtils.ObjectSupports<IWSM_PublishMultimediaSettings>(PublishMultimediaSettings, out var settings);
+				result = !BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(settings, argDisableOutputCheck: false, outputPath, argReadOnly: false);
 			}
 			if (!result)
 			{
@@ -146,8 +146,8 @@ internal class OutputMedium_Multimedia : OutputMedium
 		// Job.OutJob becomes Job plus that extension.
 		var outputFileName = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(outJobFileName), OutputFileExtension());
 		PublishMultimediaSettings.InitializeRelativeOutputPath(outJobFileName);
-		BasicUtils.ObjectSupports<IWSM_PublishMultimediaSettings>(PublishMultimediaSettings, out var anInterface);
-		return BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(anInterface, argDisableOutputCheck: true, outputFileName, aReadOnly);
+		BasicUtils.ObjectSupports<IWSM_PublishMultimediaSettings>(PublishMultimediaSettings, out var settings);
+		return BasicUtils.TheWorkspace.DialogManager.RunPublishMultimediaSettingsForm(settings, argDisableOutputCheck: true, outputFileName, aReadOnly);
 	}
 
 	public override string TypeString()

@@ -178,8 +178,8 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 		{
 			printerOptionSections = BasicDeclarations.AllPrinterOptionSectionsAndRelease;
 		}
-		BasicUtils.ObjectSupports<IOutputJob>(OutputGroup, out var anInterface);
-		return BasicUtils.TheWorkspace.DialogManager.RunPrinterOptionsForm(anInterface, printerOptionSections, null, aReadOnly);
+		BasicUtils.ObjectSupports<IOutputJob>(OutputGroup, out var outputJob);
+		return BasicUtils.TheWorkspace.DialogManager.RunPrinterOptionsForm(outputJob, printerOptionSections, null, aReadOnly);
 	}
 
 	public override void SetOutputPath(string aOutputPath)
