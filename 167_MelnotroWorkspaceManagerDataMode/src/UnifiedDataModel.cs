@@ -36,20 +36,20 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             switch (argIntf)
             {
-                case ISch_Document intf:
-                    AddDocument(argDocumentID, argFullPath, intf.GetState_SchDocID());
+                case ISch_Document schDocument:
+                    AddDocument(argDocumentID, argFullPath, schDocument.GetState_SchDocID());
                     break;
-                case IPCB_Board intf1:
-                    AddDocument(argDocumentID, argFullPath, intf1.GetState_BoardID());
+                case IPCB_Board board:
+                    AddDocument(argDocumentID, argFullPath, board.GetState_BoardID());
                     break;
-                case IPCB_Library intf2:
-                    AddDocument(argDocumentID, argFullPath, intf2.GetState_LibraryID());
+                case IPCB_Library library:
+                    AddDocument(argDocumentID, argFullPath, library.GetState_LibraryID());
                     break;
-                case IMBA_ServerDocument intf3:
-                    AddDocument(argDocumentID, argFullPath, intf3.GetState_DocumentID());
+                case IMBA_ServerDocument mbaDocument:
+                    AddDocument(argDocumentID, argFullPath, mbaDocument.GetState_DocumentID());
                     break;
-                case ISdDocument intf5:
-                    AddDocument(argDocumentID, argFullPath, intf5.GetDocumentId());
+                case ISdDocument sdDocument:
+                    AddDocument(argDocumentID, argFullPath, sdDocument.GetDocumentId());
                     break;
             }
         }
@@ -108,8 +108,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 if (SupportsObject(argHandle, out var intf))
                 {
-                    if (intf is ISch_BasicContainer intf1) 
-                        SCH.GlobalVars.SchServer.DestroySchObject(ref intf1);
+                    if (intf is ISch_BasicContainer schObject) 
+                        SCH.GlobalVars.SchServer.DestroySchObject(ref schObject);
                 }
                 
                 if (fGlobalObjects.ContainsKey(argHandle))
@@ -865,9 +865,9 @@ namespace Melnotro.WorkspaceManager.DataModel
                         case IPCB_Board pcbBoard:
                             rec.IntfHandle = 0;
                             intf = null;
-                            IPCB_Primitive intf0 = pcbBoard;
+                            IPCB_Primitive boardPrimitive = pcbBoard;
                             pcbBoard = null;
-                            PCB.GlobalVars.PCBServer.DestroyPCBObject(ref intf0);
+                            PCB.GlobalVars.PCBServer.DestroyPCBObject(ref boardPrimitive);
                             break;
                         case IPCB_Library pcbLib:
                             rec.IntfHandle = 0;
