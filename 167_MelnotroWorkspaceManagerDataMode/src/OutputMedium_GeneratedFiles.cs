@@ -41,20 +41,20 @@ internal partial class OutputMedium_GeneratedFiles : OutputMedium
 	/// </summary>
 	public override OutputMedium Clone()
 	{
-		var outputMedium_GeneratedFiles = new OutputMedium_GeneratedFiles(OutputGroup)
+		var clone = new OutputMedium_GeneratedFiles(OutputGroup)
 		{
 			Name = Name
 		};
 		// The temporary file is deleted only on the normal path; an exception while exporting or
 		// importing leaves it behind.
 		var tempFilePath = System.IO.Path.GetTempFileName();
-		var optionsWriter_ForIniFile = OptionsManager.Instance.GetOptionsWriter_ForIniFile(tempFilePath);
-		GeneratedFilesSettings.Export_ToFile(0, optionsWriter_ForIniFile);
-		optionsWriter_ForIniFile.Flush();
-		var optionsReader_FromIniFile = OptionsManager.Instance.GetOptionsReader_FromIniFile(tempFilePath);
-		outputMedium_GeneratedFiles.GeneratedFilesSettings.Import_FromFile(0, optionsReader_FromIniFile);
+		var writer = OptionsManager.Instance.GetOptionsWriter_ForIniFile(tempFilePath);
+		GeneratedFilesSettings.Export_ToFile(0, writer);
+		writer.Flush();
+		var reader = OptionsManager.Instance.GetOptionsReader_FromIniFile(tempFilePath);
+		clone.GeneratedFilesSettings.Import_FromFile(0, reader);
 		System.IO.File.Delete(tempFilePath);
-		return outputMedium_GeneratedFiles;
+		return clone;
 	}
 
 	public override bool Generate(ConnectiveList configurations, string parameters, string outJobFileName, IOutputProgressHandler onBeforeOutput, IOutputProgressHandler onAfterOutput)

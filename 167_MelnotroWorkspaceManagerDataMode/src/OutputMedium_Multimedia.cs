@@ -27,18 +27,18 @@ internal class OutputMedium_Multimedia : OutputMedium
 
 	public override OutputMedium Clone()
 	{
-		var outputMedium_Multimedia = new OutputMedium_Multimedia(OutputGroup)
+		var clone = new OutputMedium_Multimedia(OutputGroup)
 		{
 			Name = Name
 		};
 		var tempFileName = System.IO.Path.GetTempFileName();
-		var optionsWriter_ForIniFile = OptionsManager.Instance.GetOptionsWriter_ForIniFile(tempFileName);
-		PublishMultimediaSettings.Export_ToFile(0, optionsWriter_ForIniFile);
-		optionsWriter_ForIniFile.Flush();
-		var optionsReader_FromIniFile = OptionsManager.Instance.GetOptionsReader_FromIniFile(tempFileName);
-		outputMedium_Multimedia.PublishMultimediaSettings.Import_FromFile(0, optionsReader_FromIniFile);
+		var writer = OptionsManager.Instance.GetOptionsWriter_ForIniFile(tempFileName);
+		PublishMultimediaSettings.Export_ToFile(0, writer);
+		writer.Flush();
+		var reader = OptionsManager.Instance.GetOptionsReader_FromIniFile(tempFileName);
+		clone.PublishMultimediaSettings.Import_FromFile(0, reader);
 		System.IO.File.Delete(tempFileName);
-		return outputMedium_Multimedia;
+		return clone;
 	}
 
 	public override OutputMediumSettings CreateSettings()

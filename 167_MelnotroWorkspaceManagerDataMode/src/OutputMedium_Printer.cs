@@ -30,24 +30,24 @@ internal class OutputMedium_Printer : OutputMedium_Printable
 
 	protected override IWSM_EnhancedPrinterInfo GetTargetPrinter()
 	{
-		var iWSM_EnhancedPrinterInfo = DelphiServiceConcentrator.Instance.PrinterSet().GetPrinterByName(PrinterName);
+		var printer = DelphiServiceConcentrator.Instance.PrinterSet().GetPrinterByName(PrinterName);
 		// An unknown or empty printer name falls back to the system default printer.
-		if (iWSM_EnhancedPrinterInfo == null)
+		if (printer == null)
 		{
-			iWSM_EnhancedPrinterInfo = DelphiServiceConcentrator.Instance.PrinterSet().DefaultPrinter();
+			printer = DelphiServiceConcentrator.Instance.PrinterSet().DefaultPrinter();
 		}
-		return iWSM_EnhancedPrinterInfo;
+		return printer;
 	}
 
 	public override OutputMedium Clone()
 	{
-		var outputMedium_Printer = new OutputMedium_Printer(OutputGroup)
+		var clone = new OutputMedium_Printer(OutputGroup)
 		{
 			Name = Name,
 			PrinterName = PrinterName
 		};
-		outputMedium_Printer.PrinterOptions.SetOptions(PrinterOptions.GetOptions());
-		return outputMedium_Printer;
+		clone.PrinterOptions.SetOptions(PrinterOptions.GetOptions());
+		return clone;
 	}
 
 	public override bool Generate(ConnectiveList configurations, string parameters, string outJobFileName, IOutputProgressHandler onBeforeOutput, IOutputProgressHandler onAfterOutput)
