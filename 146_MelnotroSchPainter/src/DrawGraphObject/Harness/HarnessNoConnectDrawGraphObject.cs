@@ -81,7 +81,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
             int nameOffset = 700000;
             Rt_Schematic.TRotationBy90 rotation = harnessNoConnect.GetState_Orientation();
             TextAlignment textAlignment = TextAlignment.Bottom;
-            string state_DisplayString = harnessNoConnect.GetState_DisplayString();
+            string displayString = harnessNoConnect.GetState_DisplayString();
             int i_fontId = harnessNoConnect.GetState_FontId();
             // A font id of zero means the object has no font of its own, so the sheet's horizontal
             // system font is used.
@@ -98,7 +98,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                     x -= nameOffset + horizontalGap;
                     // Half the text height is subtracted so the text is vertically centred on the
                     // marker for horizontal orientations.
-                    y -= MeasureString(context, state_DisplayString, fontInfo).Height / 2;
+                    y -= MeasureString(context, displayString, fontInfo).Height / 2;
                     break;
                 case Rt_Schematic.TRotationBy90.eRotate90:
                     textAlignment = TextAlignment.Center | TextAlignment.Bottom;
@@ -110,12 +110,12 @@ namespace Melnotro.Sch.Painter.DrawGraphObject.Harness
                     break;
                 case Rt_Schematic.TRotationBy90.eRotate0:
                     x += nameOffset + horizontalGap;
-                    y -= MeasureString(context, state_DisplayString, fontInfo).Height / 2;
+                    y -= MeasureString(context, displayString, fontInfo).Height / 2;
                     break;
             }
 
-            System.Drawing.Color state_Color = ColorManager.FromDelphiColor(harnessNoConnect.GetState_Color());
-            DrawTextWithOverline(context, x, y, state_DisplayString, fontInfo, state_Color, textAlignment);
+            System.Drawing.Color textColor = ColorManager.FromDelphiColor(harnessNoConnect.GetState_Color());
+            DrawTextWithOverline(context, x, y, displayString, fontInfo, textColor, textAlignment);
         }
     }
 }
