@@ -28,10 +28,10 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			{
 				return;
 			}
-			bool state_Transparent = rectangle.GetState_Transparent();
+			bool transparent = rectangle.GetState_Transparent();
 			Color color = ColorManager.FromDelphiColor(rectangle.GetState_Color());
-			TLocation state_Location = rectangle.GetState_Location();
-			TLocation state_Corner = rectangle.GetState_Corner();
+			TLocation location = rectangle.GetState_Location();
+			TLocation corner = rectangle.GetState_Corner();
 			PenInfo penInfo = GetPenInfo(context, color, SchematicConstants.LineWidth[rectangle.GetState_LineWidth()], default(DashStyleInfo));
 			penInfo.DashStyle = SchematicConstants.LineStyle[rectangle.GetState_LineStyle()];
 			// Miter joins keep the rectangle's corners square with wide pens.
@@ -40,15 +40,15 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 			if (rectangle.GetState_IsSolid())
 			{
 				Color areaColor = ColorManager.FromDelphiColor(rectangle.GetState_AreaColor());
-				if (state_Transparent)
+				if (transparent)
 				{
 					// Transparent rectangles fill with alpha 125, roughly half opacity.
 					areaColor = Color.FromArgb(125, areaColor);
 				}
 				BrushInfo brushInfo = GetBrushInfo(context, areaColor);
-				FillRectangle(context, brushInfo, state_Location.X, state_Location.Y, state_Corner.X, state_Corner.Y);
+				FillRectangle(context, brushInfo, location.X, location.Y, corner.X, corner.Y);
 			}
-			DrawRectangle(context, penInfo, state_Location.X, state_Location.Y, state_Corner.X, state_Corner.Y);
+			DrawRectangle(context, penInfo, location.X, location.Y, corner.X, corner.Y);
 		}
 
 		public override void DrawGraphicalHandles(DrawObjectInfo graphicalObject, ISchPainterContext context)

@@ -21,19 +21,19 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				return;
 			}
 			Color color = ColorManager.FromDelphiColor(roundRectangle.GetState_Color());
-			TLocation state_Location = roundRectangle.GetState_Location();
-			TLocation state_Corner = roundRectangle.GetState_Corner();
+			TLocation location = roundRectangle.GetState_Location();
+			TLocation corner = roundRectangle.GetState_Corner();
 			// A rectangle with zero width or zero height is not drawn at all, neither fill nor
 			// outline.
-			if (state_Location.X == state_Corner.X || state_Location.Y == state_Corner.Y)
+			if (location.X == corner.X || location.Y == corner.Y)
 			{
 				return;
 			}
 			// Built with a solid dash first, then given the stored line style.
 			PenInfo penInfo = base.GetPenInfo(context, color, SchematicConstants.LineWidth[roundRectangle.GetState_LineWidth()], DashStyleInfo.Solid, 1f);
 			penInfo.DashStyle = SchematicConstants.LineStyle[roundRectangle.GetState_LineStyle()];
-			int state_CornerXRadius = roundRectangle.GetState_CornerXRadius();
-			int state_CornerYRadius = roundRectangle.GetState_CornerYRadius();
+			int cornerXRadius = roundRectangle.GetState_CornerXRadius();
+			int cornerYRadius = roundRectangle.GetState_CornerYRadius();
 			if (roundRectangle.GetState_IsSolid())
 			{
 				Color areaColor = ColorManager.FromDelphiColor(roundRectangle.GetState_AreaColor());
@@ -45,9 +45,9 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 				}
 				BrushInfo brushInfo = DrawGraphObjectBase.GetBrushInfo(context, areaColor, false);
 				// The fill goes before the outline so the outline stays visible on top.
-				base.FillRoundedRectangle(context, brushInfo, state_Location.X, state_Location.Y, state_Corner.X, state_Corner.Y, state_CornerXRadius, state_CornerYRadius);
+				base.FillRoundedRectangle(context, brushInfo, location.X, location.Y, corner.X, corner.Y, cornerXRadius, cornerYRadius);
 			}
-			base.DrawRoundedRectangle(context, penInfo, state_Location.X, state_Location.Y, state_Corner.X, state_Corner.Y, state_CornerXRadius, state_CornerYRadius);
+			base.DrawRoundedRectangle(context, penInfo, location.X, location.Y, corner.X, corner.Y, cornerXRadius, cornerYRadius);
 			
 		}
 		
@@ -89,16 +89,16 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 		/// </summary>
 		private RoundRectangleDrawGraphObject.Handles PrepareGraphicalHandlesLocation(IRoundRectangle rectangle)
 		{
-			TLocation state_Location = rectangle.GetState_Location();
-			TLocation state_Corner = rectangle.GetState_Corner();
-			int state_CornerXRadius = rectangle.GetState_CornerXRadius();
-			int state_CornerYRadius = rectangle.GetState_CornerYRadius();
+			TLocation location = rectangle.GetState_Location();
+			TLocation corner = rectangle.GetState_Corner();
+			int cornerXRadius = rectangle.GetState_CornerXRadius();
+			int cornerYRadius = rectangle.GetState_CornerYRadius();
 			return new RoundRectangleDrawGraphObject.Handles
 			{
-				LocationRoundLeftBottom = new Point(state_Location.X + state_CornerXRadius, state_Corner.Y - state_CornerYRadius),
-				LocationRoundLeftTop = new Point(state_Location.X + state_CornerXRadius, state_Location.Y + state_CornerYRadius),
-				LocationRoundRightBottom = new Point(state_Corner.X - state_CornerXRadius, state_Corner.Y - state_CornerYRadius),
-				LocationRoundRightTop = new Point(state_Corner.X - state_CornerXRadius, state_Location.Y + state_CornerYRadius)
+				LocationRoundLeftBottom = new Point(location.X + cornerXRadius, corner.Y - cornerYRadius),
+				LocationRoundLeftTop = new Point(location.X + cornerXRadius, location.Y + cornerYRadius),
+				LocationRoundRightBottom = new Point(corner.X - cornerXRadius, corner.Y - cornerYRadius),
+				LocationRoundRightTop = new Point(corner.X - cornerXRadius, location.Y + cornerYRadius)
 			};
 		}
 		
