@@ -20,10 +20,10 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 		protected override void DrawBitmaps(DrawObjectInfo drawObject, ISchSheetSymbol symbol, ISchPainterContext context)
 		{
 			Bitmap bitmap = Properties.Resources.RBSign;
-			TLocation state_Location = symbol.GetState_Location();
-			int state_XSize = symbol.GetState_XSize();
-			int state_YSize = symbol.GetState_YSize();
-			Point point = new Point(state_Location.X + state_XSize / 2 - bitmap.Width * 100000 / 2, state_Location.Y - state_YSize / 2 + bitmap.Height * 100000 / 2);
+			TLocation location = symbol.GetState_Location();
+			int xSize = symbol.GetState_XSize();
+			int ySize = symbol.GetState_YSize();
+			Point point = new Point(location.X + xSize / 2 - bitmap.Width * 100000 / 2, location.Y - ySize / 2 + bitmap.Height * 100000 / 2);
 			// The bottom edge is passed as Y minus the scaled height, which matches how the
 			// symbol's own rectangle is given as Y minus YSize.
 			base.DrawSheetImage(context, drawObject, bitmap, point.X, point.Y, point.X + bitmap.Width * 100000, point.Y - bitmap.Height * 100000);
@@ -50,17 +50,17 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
 		
 		private void DrawSingleChannel(DrawObjectInfo graphicalObject, ISchSheetSymbol symbol, ISchPainterContext context)
 		{
-			TLocation state_Location = symbol.GetState_Location();
-			int state_XSize = symbol.GetState_XSize();
-			int state_YSize = symbol.GetState_YSize();
+			TLocation location = symbol.GetState_Location();
+			int xSize = symbol.GetState_XSize();
+			int ySize = symbol.GetState_YSize();
 
             // Fill first, then outline, then the image, so each one paints over the one before.
             base.FillRectangle(context, DrawGraphObjectBase.GetBrushInfo(context, symbol.GetState_AreaColor()), 
-                state_Location.X, state_Location.Y, state_Location.X + state_XSize, state_Location.Y - state_YSize);
+                location.X, location.Y, location.X + xSize, location.Y - ySize);
             base.DrawRectangle(context, base.GetPenInfo(context, symbol.GetState_Color(), 
                 SchematicConstants.SheetSymbolLineWidth[symbol.GetState_LineWidth()], 
-                DashStyleInfo.Solid), state_Location.X, state_Location.Y, 
-                state_Location.X + state_XSize, state_Location.Y - state_YSize);
+                DashStyleInfo.Solid), location.X, location.Y, 
+                location.X + xSize, location.Y - ySize);
 
 			this.DrawBitmaps(graphicalObject, symbol, context);
 		}
