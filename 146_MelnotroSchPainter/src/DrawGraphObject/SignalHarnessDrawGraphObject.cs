@@ -290,16 +290,16 @@ public class SignalHarnessDrawGraphObject : BusDrawGraphObject {
 		GetWirePens(context, color, busWidth, SchematicConstants.LineStyle[wire.GetState_LineStyle()], out var linePen, out var hatchPen, out var conduitPen);
 		PenInfo lowerPen = GetPenInfo(context, lowerColor, thinWidth, DashStyleInfo.Solid);
 		Drawing.Point[] vertexRange = GetVertexRange(wire, start, stop - start + 1);
-		ICrossOversArray state_CrossOversArray = wire.GetState_CrossOversArray();
+		ICrossOversArray crossOversArray = wire.GetState_CrossOversArray();
 		List<Drawing.Point> segmentPoints = new List<Drawing.Point>();
 		// Each crossing splits the run: the points so far are drawn up to overStart, the bridge is
 		// drawn, and the next run starts at overEnd.
 		for (int i = start; i < stop; i++) {
 			segmentPoints.Add(vertexRange[i - start]);
-			int crossOverCount = state_CrossOversArray.GetState_SegmentCrossOverCount(i);
+			int crossOverCount = crossOversArray.GetState_SegmentCrossOverCount(i);
 			int j = 1;
 			while (j <= crossOverCount) {
-				Drawing.Point point = state_CrossOversArray.GetState_SegmentCrossOverAt(i, j).ToPoint();
+				Drawing.Point point = crossOversArray.GetState_SegmentCrossOverAt(i, j).ToPoint();
 				// 500000 is passed as the length for the bridge gap around the crossing point.
 				GetCrossOverPointsFromSegment(point, vertexRange[i - start], vertexRange[i - start + 1], out var overStart, out var overEnd, 500000);
 				segmentPoints.Add(overStart);

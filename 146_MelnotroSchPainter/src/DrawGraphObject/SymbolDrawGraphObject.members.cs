@@ -18,14 +18,14 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             {
                 return;
             }
-            TIeeeSymbol state_Symbol = symbol.GetState_Symbol();
-            if (state_Symbol == TIeeeSymbol.eNoSymbol)
+            TIeeeSymbol ieeeSymbol = symbol.GetState_Symbol();
+            if (ieeeSymbol == TIeeeSymbol.eNoSymbol)
             {
                 return;
             }
-            TRotationBy90 state_Orientation = symbol.GetState_Orientation();
+            TRotationBy90 orientation = symbol.GetState_Orientation();
             Point location = symbol.GetState_Location().ToPoint();
-            bool state_IsMirrored = symbol.GetState_IsMirrored();
+            bool isMirrored = symbol.GetState_IsMirrored();
             // The stored scale factor is divided by 1,000,000, so a stored 1000000 gives 1.0 and
             // 500000 gives 0.5. The same value is passed on so the pen width can be adjusted.
             float scale = symbol.GetState_ScaleFactor() * 1f / 100000f / 10f;
@@ -33,7 +33,7 @@ namespace Melnotro.Sch.Painter.DrawGraphObject
             // point and does not move.
             using (context.DrawGroup.PushTransform(new ScaleTransform((double)location.X, (double)location.Y, (double)scale, (double)scale)))
             {
-                this.DrawSymbolGraphics(context, symbol, location, state_Orientation, state_Symbol, state_IsMirrored, scale);
+                this.DrawSymbolGraphics(context, symbol, location, orientation, ieeeSymbol, isMirrored, scale);
             }
         }
 
