@@ -25,8 +25,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 			{
 				return true;
 			}
-			IPCB_ServerInterface pCBServer = PCB.GlobalVars.PCBServer;
-			if (pCBServer == null)
+			IPCB_ServerInterface pcbServer = PCB.GlobalVars.PCBServer;
+			if (pcbServer == null)
 			{
 				return true;
 			}
@@ -36,7 +36,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				IPCB_HealthCheckManagerObserver observer = null;
 				// Assumes the raw document path resolves to a board; a null result throws on the
 				// next line.
-				IPCB_BoardEx2 board = (IPCB_BoardEx2)pCBServer.GetPCBBoardByPath(outputConfig.DM_GetRawDocumentPath());
+				IPCB_BoardEx2 board = (IPCB_BoardEx2)pcbServer.GetPCBBoardByPath(outputConfig.DM_GetRawDocumentPath());
 				if (board.GetHealthCheckManager() == null)
 				{
 					return proceed;
