@@ -421,9 +421,9 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public bool OwnsProject(string aProjectPath)
         {
-            TStringList tStringList = new TStringList();
-            GetOwnedProjects(tStringList);
-            return tStringList.IndexOf(aProjectPath) >= 0;
+            TStringList ownedProjects = new TStringList();
+            GetOwnedProjects(ownedProjects);
+            return ownedProjects.IndexOf(aProjectPath) >= 0;
         }
 
         public int GetSubStructureCount()

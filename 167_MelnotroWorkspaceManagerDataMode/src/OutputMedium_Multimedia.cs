@@ -90,30 +90,30 @@ internal class OutputMedium_Multimedia : OutputMedium
 			}
 			if (!result)
 			{
-				var tStringList = new TStringList();
+				var predictedFileNames = new TStringList();
 				try
 				{
-					PredictOutputFileNames(configurations, outJobFileName, tStringList);
-					if (!OutputUtils.ConfirmOverwriteFiles(tStringList, PublishMultimediaSettings.PromptOverwrite))
+					PredictOutputFileNames(configurations, outJobFileName, predictedFileNames);
+					if (!OutputUtils.ConfirmOverwriteFiles(predictedFileNames, PublishMultimediaSettings.PromptOverwrite))
 					{
 						return false;
 					}
 					var i = 0;
-					var count = tStringList.Count;
+					var count = predictedFileNames.Count;
 					while (i < count)
 					{
 						// Predicted files are deleted before publishing once overwriting is
 						// confirmed, so no stale outputs remain.
-						if (VFSAPI.VFS_FileExists(tStringList[i]))
+						if (VFSAPI.VFS_FileExists(predictedFileNames[i]))
 						{
-							VFSAPI.VFS_DeleteFile(tStringList[i], false);
+							VFSAPI.VFS_DeleteFile(predictedFileNames[i], false);
 						}
 						i++;
 					}
 				}
 				finally
 				{
-					tStringList = null;
+					predictedFileNames = null;
 				}
 				// With a separate file for each output, the output path itself becomes a folder;
 				// otherwise only its parent is created.

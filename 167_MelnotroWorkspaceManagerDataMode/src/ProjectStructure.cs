@@ -42,17 +42,17 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             if (ItemCount > 0)
             {
-                TStringList tStringList = new TStringList();
+                TStringList lines = new TStringList();
                 try
                 {
                     int itemCount = ItemCount;
                     for (int i = 0; i < itemCount; i++)
                     {
-                        tStringList.Add(GetItem(i).ParamString);
+                        lines.Add(GetItem(i).ParamString);
                     }
                     try
                     {
-                        tStringList.SaveToFile(FileName(), null);
+                        lines.SaveToFile(FileName(), null);
                         return;
                     }
                     catch (IOException exception)
@@ -63,7 +63,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 }
                 finally
                 {
-                    tStringList = null;
+                    lines = null;
                 }
             }
             if (File.Exists(FileName()))
@@ -83,18 +83,18 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 return;
             }
-            TStringList tStringList = new TStringList();
-            tStringList.LoadFromFile(FileName());
-            int lineCount = tStringList.Count;
+            TStringList lines = new TStringList();
+            lines.LoadFromFile(FileName());
+            int lineCount = lines.Count;
             for (int i = 0; i < lineCount; i++)
             {
-                ParameterList parameterList = new ParameterList(tStringList[i]);
+                ParameterList parameterList = new ParameterList(lines[i]);
                 string aValue = null;
                 if (parameterList.GetParameterAsString("Record", ref aValue))
                 {
                     // The whole line is re-added, including Record, which AddParameter just
                     // overwrites in place.
-                    AddItem(aValue).AddParamString(tStringList[i]);
+                    AddItem(aValue).AddParamString(lines[i]);
                 }
             }
         }
