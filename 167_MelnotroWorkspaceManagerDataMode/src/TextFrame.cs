@@ -60,12 +60,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public override void Export_ToListView(ITree listView)
 		{
 			base.Export_ToListView(listView);
-			TStringList tStringList = new TStringList();
-			GetState_FillStringList(tStringList);
+			TStringList lines = new TStringList();
+			GetState_FillStringList(lines);
 			// Rows are numbered from 1, so the first text line shows as "Line 1".
-			for (int i = 0; i < tStringList.Count; i++)
+			for (int i = 0; i < lines.Count; i++)
 			{
-				AddListViewLine(listView, "Line " + (i + 1), tStringList[i]);
+				AddListViewLine(listView, "Line " + (i + 1), lines[i]);
 			}
 		}
 
@@ -75,8 +75,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public bool GetState_FillStringList(TStringList list)
 
 		{
-			((TStrings)list).Clear();
-			((TStrings)list).Text = Text;
+			list.Clear();
+			list.Text = Text;
 			return true;
 		}
 
