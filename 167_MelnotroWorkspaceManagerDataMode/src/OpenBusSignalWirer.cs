@@ -361,7 +361,7 @@ internal class OpenBusSignalWirer
 					// An interrupt that is not exported and not claimed by a peripheral is tied to
 					// DefaultInterruptNet, which defaults to "GND" when the parameter is absent.
 					// Claimed interrupts are left to the peripheral's net label.
-					if (((TStrings)aUsedInterrupts).IndexOf(interceptName) < 0)
+					if (aUsedInterrupts.IndexOf(interceptName) < 0)
 					{
 						Port defaultPort = new Port((Connective)fReader.Document);
 						fReader.AddSchObject(defaultPort, schComp1);
@@ -563,7 +563,7 @@ internal class OpenBusSignalWirer
 								netLabel.SetupFromSchParameters(hotSpot.X, hotSpot.Y, fReader.DocumentFileName, netName, string.Empty, TPinElectrical.eElectricPassive, false, peripheral, fReader.RunningNormalCompile);
 								netLabel.WasSelected = false;
 								fReader.AddNetItemToAnalyser(netLabel);
-								((TStrings)usedInterrupts).Add(processorDesignator + "_INT_I" + interruptNumberText);
+								usedInterrupts.Add(processorDesignator + "_INT_I" + interruptNumberText);
 							}
 						}
 						schPin = (ISch_Pin)pinIterator.NextSchObject();
@@ -691,7 +691,7 @@ internal class OpenBusSignalWirer
 						// Only the first pin to use each net gets a port, so a net such as CLK_I
 						// is exported once no matter how many components drive or read it. Its
 						// direction is copied from that first pin.
-						if (((TStrings)usedNets).IndexOf(netName) == -1)
+						if (usedNets.IndexOf(netName) == -1)
 						{
 							Port port = new Port((Connective)fReader.Document);
 							fReader.AddSchObject(port, schPin);
@@ -702,7 +702,7 @@ internal class OpenBusSignalWirer
 							port.Location = pin.Location;
 							fReader.AddPortToAnalyser(port, port.Location);
 						}
-						((TStrings)usedNets).Add(netName);
+						usedNets.Add(netName);
 					}
 					schPin = (ISch_Pin)pinIterator.NextSchObject();
 				}
@@ -829,9 +829,9 @@ internal class OpenBusSignalWirer
 
 	protected void CheckCascadedInterconnects()
 	{
-		((TStrings)fCascadedIntercons).Clear();
+		fCascadedIntercons.Clear();
 		IterateOpenBusComponents(TOpenBusComponentKind.obckInterconnect, CallbackCascadedInterconnects);
-		((TStrings)fCascadedIntercons).Clear();
+		fCascadedIntercons.Clear();
 	}
 
 	protected void CheckArbiterLoops()
@@ -1035,12 +1035,12 @@ internal class OpenBusSignalWirer
 				// checked, so A–B and B–A are stored once. Hash codes can collide, so a key does
 				// not guarantee identity.
 				string txt = aComponent.GetHashCode().ToString("X16") + terminalComponent.GetHashCode().ToString("X16");
-				if (((TStrings)fCascadedIntercons).IndexOf(txt) < 0)
+				if (fCascadedIntercons.IndexOf(txt) < 0)
 				{
 					txt = terminalComponent.GetHashCode().ToString("X16") + aComponent.GetHashCode().ToString("X16");
-					if (((TStrings)fCascadedIntercons).IndexOf(txt) < 0)
+					if (fCascadedIntercons.IndexOf(txt) < 0)
 					{
-						((TStrings)fCascadedIntercons).Add(txt);
+						fCascadedIntercons.Add(txt);
 					}
 				}
 			}
