@@ -114,9 +114,9 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
             // Owned projects are searched recursively with the same flags and their results are
             // appended, so a file referenced by several projects can appear more than once in the
             // list.
-            for (int i = 0, count = ((DXP.TStrings)OwnedProjects).Count; i < count; i++)
+            for (int i = 0, count = OwnedProjects.Count; i < count; i++)
             {
-                Project ownedProject = BasicUtils.TheWorkspace.GetProjectFromPath(((DXP.TStrings)OwnedProjects)[i]);
+                Project ownedProject = BasicUtils.TheWorkspace.GetProjectFromPath(OwnedProjects[i]);
                 if (ownedProject != null)
                 {
                     AddToListRange(ownedProject.GetExternalFiles(aSearchInDocuments, aCheckForExistence));
@@ -606,11 +606,11 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
         return EDP.GlobalVars.ProductFeatures.GetSystemFeatures().ElectronicsSystemDesignAvailable()
                && !EDP.GlobalVars.ProductFeatures.GetSystemFeatures().ElectronicsSystemDesignViewOnly()
                && ObjectKind != RT_Workspace.TWorkspaceObjectId.eIdProjectFreeDocuments
-               && ((DXP.TStrings)LogicalDocumentKinds()).IndexOf("ESD") < 0;
+               && LogicalDocumentKinds().IndexOf("ESD") < 0;
     }
     public bool CanAddSchDocument()
     {
-        return !IsReuseBlock() || ((DXP.TStrings)LogicalDocumentKinds()).IndexOf("SCH") < 0;
+        return !IsReuseBlock() || LogicalDocumentKinds().IndexOf("SCH") < 0;
     }
     public bool IsSupportedOnlineSynchronization()
     {
@@ -665,7 +665,7 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
     }
     public bool OwnsProject(string aProjectPath)
     {
-        return ((DXP.TStrings)OwnedProjects).IndexOf(aProjectPath) >= 0;
+        return OwnedProjects.IndexOf(aProjectPath) >= 0;
     }
     public bool OwnsProject(Project aProject)
     {
@@ -703,11 +703,11 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
     }
     public void UpdateOwnedProjectIfNeeded(string aOldProjectPath, string aNewProjectPath)
     {
-        for (int i = 0, count = ((DXP.TStrings)OwnedProjects).Count; i < count; i++)
+        for (int i = 0, count = OwnedProjects.Count; i < count; i++)
         {
-            if (DXP.StringUtils.SameText(((DXP.TStrings)OwnedProjects)[i], aOldProjectPath))
+            if (DXP.StringUtils.SameText(OwnedProjects[i], aOldProjectPath))
             {
-                ((DXP.TStrings)OwnedProjects)[i] = aNewProjectPath;
+                OwnedProjects[i] = aNewProjectPath;
                 // Only the first matching entry is renamed.
                 return;
             }
@@ -828,7 +828,7 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
                     string relativePath = PathCompat.GetRelativePath(DXP.RtUtils.GetDirectoryName(ProjectFullPath()), aDocumentPathList.GetItem(index));
                     if (DXP.Utils.ConfirmNoYes(string.Format("The project already contains the missing document \"{0}\"\r\nReplace the missing document with new one?", relativePath)))
                     {
-                        ((DXP.TStrings)missingDocs).Add(aDocumentPathList.GetItem(index));
+                        missingDocs.Add(aDocumentPathList.GetItem(index));
                     }
                     ((RT_CommonInterfaces.IStrings2)aDocumentPathList).Delete(index);
                 }
@@ -852,16 +852,16 @@ internal partial class Project : Connective, EDMS_UtilitiesInterfaces.IVaultFile
             {
                 return;
             }
-            if (((DXP.TStrings)aMissingDocsList).Count <= 0)
+            if (aMissingDocsList.Count <= 0)
             {
                 return;
             }
-            for (int i = 0, count = ((DXP.TStrings)aMissingDocsList).Count; i < count; i++)
+            for (int i = 0, count = aMissingDocsList.Count; i < count; i++)
             {
-                SourceDocument document = GetDocumentFromPathInclMissing(((DXP.TStrings)aMissingDocsList)[i]);
+                SourceDocument document = GetDocumentFromPathInclMissing(aMissingDocsList[i]);
                 if (document != null && document.IsMissingInStorage)
                 {
-                    ReplaceMissingDocument(document, ((DXP.TStrings)aMissingDocsList)[i]);
+                    ReplaceMissingDocument(document, aMissingDocsList[i]);
                 }
             }
             BasicUtils.TheWorkspace.NotifyWorkspace(2, this);

@@ -140,8 +140,8 @@ namespace Melnotro.WorkspaceManager.DataModel
             if (fReleaseProjectCopy == null)
                 return;
             fReleaseProjectCopy = null;
-            for (int i = 0; i < ((DXP.TStrings)OwnedProjects).Count; i++)
-                BasicUtils.TheWorkspace.GetProjectFromPath(((DXP.TStrings)OwnedProjects)[i])?.ResetReleaseProjectCopy();
+            for (int i = 0; i < OwnedProjects.Count; i++)
+                BasicUtils.TheWorkspace.GetProjectFromPath(OwnedProjects[i])?.ResetReleaseProjectCopy();
         }
 
         /// <summary>The project's top-level logical document (SetupTopLevelDocument finds it).</summary>

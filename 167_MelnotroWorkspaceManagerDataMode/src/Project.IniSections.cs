@@ -221,16 +221,16 @@ namespace Melnotro.WorkspaceManager.DataModel
             TStringList schHandles = new TStringList();
             foreach (string key in fUniqueIdsMappings.Keys)
             {
-                ((TStrings)schHandles).Add(key);
+                schHandles.Add(key);
             }
             // Sorting the handles makes the written order independent of dictionary order, so
             // saving the same mappings twice produces the same file.
             schHandles.Sort();
             int mappingNumber = 0;
             string sectionId = "UniqueIdsMappings";
-            for (int i = 0; i < ((TStrings)schHandles).Count; i++)
+            for (int i = 0; i < schHandles.Count; i++)
             {
-                string schHandle = ((TStrings)schHandles)[i];
+                string schHandle = schHandles[i];
                 // Numbering starts at Mapping1 and has no gaps. Import stops at the first missing
                 // number, so a gap would drop every later entry.
                 mappingNumber++;
@@ -705,20 +705,20 @@ namespace Melnotro.WorkspaceManager.DataModel
                     // Strips the "Generic_" prefix, which was matched ignoring case, so
                     // "Generic_Foo" becomes section "Foo". Export adds the prefix back.
                     string section = sectionName.Substring("Generic_".Length, sectionName.Length - "Generic_".Length);
-                    ((TStrings)keys).Text = iniFile.ReadSection(sectionName);
-                    for (int j = 0, jCount = ((TStrings)keys).Count; j < jCount; j++)
+                    keys.Text = iniFile.ReadSection(sectionName);
+                    for (int j = 0, jCount = keys.Count; j < jCount; j++)
                     {
                         // An existing parameter with the same section and name is updated in place
                         // instead of duplicated.
-                        ExternalParameter externalParameter = FindExternalParameter(section, ((TStrings)keys)[j]);
+                        ExternalParameter externalParameter = FindExternalParameter(section, keys[j]);
                         if (externalParameter == null)
                         {
                             externalParameter = new ExternalParameter(this);
                             externalParameter.Section = section;
-                            externalParameter.Name = ((TStrings)keys)[j];
+                            externalParameter.Name = keys[j];
                             ExternalParameters.Add(externalParameter);
                         }
-                        externalParameter.Value = StringUtils.Unnull(iniFile.ReadString(sectionName, ((TStrings)keys)[j], string.Empty));
+                        externalParameter.Value = StringUtils.Unnull(iniFile.ReadString(sectionName, keys[j], string.Empty));
                     }
                 }
             }

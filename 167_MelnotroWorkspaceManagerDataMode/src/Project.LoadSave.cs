@@ -28,7 +28,7 @@ namespace Melnotro.WorkspaceManager.DataModel {
                 // appears anywhere below it, which is what stops A owning B while B owns A.
                 for (int _i = 0, _u = candidateProject.OwnedProjects.Count; _i < _u; ++_i) {
 					ownedIndex = 0 + _i;
-					if (OwnedByProject(((DXP.TStrings)candidateProject.OwnedProjects)[ownedIndex])) {
+					if (OwnedByProject(candidateProject.OwnedProjects[ownedIndex])) {
                         return true;
                     }
 				}
@@ -46,8 +46,8 @@ namespace Melnotro.WorkspaceManager.DataModel {
             expandedPath = Melnotro.Dxp.Classes.VFSAPI.VFS_ExpandRelativePath(ProjectFullPath(), aProjectPath);
             // IndexOf must return -1 before adding; a repeated path is ignored, and so is a path
             // that no longer exists on disk.
-            if (DXP.RtUtils.IsFullPathToExistingFile(expandedPath) && ((DXP.TStrings)OwnedProjects).IndexOf(expandedPath) == -1 && !OwnedByProject(expandedPath)) {
-				((DXP.TStrings)OwnedProjects).Add(expandedPath);
+            if (DXP.RtUtils.IsFullPathToExistingFile(expandedPath) && OwnedProjects.IndexOf(expandedPath) == -1 && !OwnedByProject(expandedPath)) {
+				OwnedProjects.Add(expandedPath);
 
 				// This may cause a nested project to be parsed a second time as it adds itself too
 				if (BasicUtils.TheWorkspace.GetProjectFromPath(expandedPath)==null) {
