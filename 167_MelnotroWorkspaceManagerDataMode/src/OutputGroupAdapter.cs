@@ -65,7 +65,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public bool ContainsFileToSkipChecking(string argFileName)
         {
-            return ((TStrings) AdaptedObject.FilesToSkipChecking).IndexOf(argFileName) >= 0;
+            return AdaptedObject.FilesToSkipChecking.IndexOf(argFileName) >= 0;
         }
 
         /// <summary>
@@ -93,12 +93,12 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public string FilesToPublish(int argIndex)
         {
-            return ((TStrings) AdaptedObject.FilesToPublish)[ argIndex];
+            return AdaptedObject.FilesToPublish[ argIndex];
         }
 
         public int FilesToPublishCount()
         {
-            return ((TStrings) AdaptedObject.FilesToPublish).Count;
+            return AdaptedObject.FilesToPublish.Count;
         }
 
         public RT_CommonInterfaces.IStrings GeneratedDocuments()

@@ -48,7 +48,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public int GetPredefinedOutputCountForCategory(RT_Workspace.TOutputCategory argCategory)
         {
-            return ((TStrings) AdaptedObject.OutputCategories[ (int)argCategory]).Count;
+            return AdaptedObject.OutputCategories[ (int)argCategory].Count;
         }
 
         public WS_Interfaces.IWSM_PredefinedOutput GetPredefinedPrintOutputForDocumentKind(string argDocumentKind)

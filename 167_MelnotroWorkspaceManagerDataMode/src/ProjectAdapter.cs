@@ -1180,11 +1180,11 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// DM_OwnedProjects, which resolves each path through the workspace and may give null for a
         /// path the workspace does not hold.
         /// </summary>
-        public int DM_OwnedProjectCount() => ((DXP.TStrings)AdaptedObject.OwnedProjects).Count;
+        public int DM_OwnedProjectCount() => AdaptedObject.OwnedProjects.Count;
 
         public RT_Workspace.IProject DM_OwnedProjects(int argIndex)
         {
-            string lProjectPath = ((DXP.TStrings)AdaptedObject.OwnedProjects)[argIndex];
+            string lProjectPath = AdaptedObject.OwnedProjects[argIndex];
 
             BasicUtils.ObjectSupports(BasicUtils.TheWorkspace.GetProjectFromPath(lProjectPath),
                 out RT_Workspace.IProject result);
@@ -2720,9 +2720,9 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool OwnsProject(string argProjectPath) => AdaptedObject.OwnsProject(argProjectPath);
 
-        public int GetOwnedProjectIndex(string argProjectFullPath) => ((DXP.TStrings)AdaptedObject.OwnedProjects).IndexOf(argProjectFullPath);
+        public int GetOwnedProjectIndex(string argProjectFullPath) => AdaptedObject.OwnedProjects.IndexOf(argProjectFullPath);
 
-        public void OwnedProjectsExchange(int argSourceIndex, int argTargetIndex) => ((DXP.TStrings)AdaptedObject.OwnedProjects).Exchange(argSourceIndex, argTargetIndex);
+        public void OwnedProjectsExchange(int argSourceIndex, int argTargetIndex) => AdaptedObject.OwnedProjects.Exchange(argSourceIndex, argTargetIndex);
 
         public void TakeOwnershipOfFreeDocuments()
         {
