@@ -544,17 +544,17 @@ namespace Melnotro.WorkspaceManager.DataModel
             // A configuration project never accepts a BOM, and a normal project accepts at most
             // one, because any existing "BOM" logical kind blocks another.
             return ObjectKind != TWorkspaceObjectId.eIdConfiguration &&
-                   ((TStrings)LogicalDocumentKinds()).IndexOf("BOM") < 0;
+                   LogicalDocumentKinds().IndexOf("BOM") < 0;
         }
 
         public bool CanAddMbsDocument()
         {
-            return ObjectKind != TWorkspaceObjectId.eIdConfiguration && ((TStrings)LogicalDocumentKinds()).IndexOf("SdDoc") < 0;
+            return ObjectKind != TWorkspaceObjectId.eIdConfiguration && LogicalDocumentKinds().IndexOf("SdDoc") < 0;
         }
 
         public bool CanAddMbaDocument() 
         {
-            return ObjectKind != TWorkspaceObjectId.eIdConfiguration && ((TStrings)LogicalDocumentKinds()).IndexOf("MultiBoardAssembly") < 0;
+            return ObjectKind != TWorkspaceObjectId.eIdConfiguration && LogicalDocumentKinds().IndexOf("MultiBoardAssembly") < 0;
         }
 
         /// <summary>

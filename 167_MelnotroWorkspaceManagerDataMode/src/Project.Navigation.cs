@@ -117,13 +117,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 				{
 					this.ResetReleaseProjectCopy();
 				}
-				if (((TStrings)value.OwnedProjects).Count == ((TStrings)this.OwnedProjects).Count)
+				if (value.OwnedProjects.Count == this.OwnedProjects.Count)
 				{
                     fReleaseProjectCopy = value;
-					for (int i = 0; i < ((TStrings)this.OwnedProjects).Count; i++)
+					for (int i = 0; i < this.OwnedProjects.Count; i++)
 					{
-						Project ownedProject = BasicUtils.TheWorkspace.GetProjectFromPath(((TStrings)this.OwnedProjects)[i]);
-						Project ownedProjectCopy = BasicUtils.TheWorkspace.GetProjectFromPath(((TStrings)value.OwnedProjects)[i]);
+						Project ownedProject = BasicUtils.TheWorkspace.GetProjectFromPath(this.OwnedProjects[i]);
+						Project ownedProjectCopy = BasicUtils.TheWorkspace.GetProjectFromPath(value.OwnedProjects[i]);
 						if (ownedProject != null && ownedProjectCopy != null && StringUtils.SameText(ownedProject.ProjectFileName(), ownedProjectCopy.ProjectFileName()))
 						{
 							ownedProject.ReleaseProjectCopy = ownedProjectCopy;
