@@ -1633,7 +1633,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             bool OK = this.OutputGroup.Generate_OutputFiles(this, "", true);
             if (this.OutputGroup.GeneratedDocuments.Count > 0)
             {
-                aGeneratedFilenames = ( (TStringList)this.OutputGroup.GeneratedDocuments ).CommaText;
+                aGeneratedFilenames = this.OutputGroup.GeneratedDocuments.CommaText;
             }
             this.FinishOutputGeneration(locallyLoaded);
             return OK;
