@@ -125,7 +125,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 						System.IO.Directory.CreateDirectory(lFilePath);
 					else
 						System.IO.Directory.CreateDirectory(DXP.RtUtils.GetDirectoryName(lFilePath));
-					return PublishManager.PublishOutputJobs(this, PublishSettings, (Project)Project(), outJobFileName, ((ConnectiveList)configurations), (Melnotro.WorkspaceManager.DataModel.OutputGroup)OutputGroup, ((Melnotro.WorkspaceManager.DataModel.OutputGroup)OutputGroup).CurrentConfigurationName, ((Melnotro.WorkspaceManager.DataModel.OutputGroup)OutputGroup).TargetPrefix);
+					return PublishManager.PublishOutputJobs(this, PublishSettings, Project(), outJobFileName, configurations, OutputGroup, OutputGroup.CurrentConfigurationName, OutputGroup.TargetPrefix);
 				}
 			}
 			finally

@@ -102,7 +102,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				else
 					_Settings.GetState_PublishToWebDialogParameters(ref parameters);
 
-                return PublishManager.PublishOutputJobs(this, _Settings, (Project)Project(), outJobFileName, ((ConnectiveList)configurations), (Melnotro.WorkspaceManager.DataModel.OutputGroup)OutputGroup, ((Melnotro.WorkspaceManager.DataModel.OutputGroup)OutputGroup).CurrentConfigurationName, ((Melnotro.WorkspaceManager.DataModel.OutputGroup)OutputGroup).TargetPrefix);
+                return PublishManager.PublishOutputJobs(this, _Settings, Project(), outJobFileName, configurations, OutputGroup, OutputGroup.CurrentConfigurationName, OutputGroup.TargetPrefix);
 			}
 			finally
 			{
