@@ -91,7 +91,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             {
                 if (libraryHandle != IntPtr.Zero)
                 {
-                    WindowsAPI.FreeLibrary((IntPtr)libraryHandle);
+                    WindowsAPI.FreeLibrary(libraryHandle);
                 }
             }
             base.Dispose(aDisposing);
