@@ -1291,7 +1291,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             Project adapter = AdaptedObject.GetProjectFromPath(argProject.DM_ProjectFullPath());
 
-            return AdaptedObject.ProjectIsOwned((Project)adapter);
+            return AdaptedObject.ProjectIsOwned(adapter);
         }
         /// <summary>
         /// Unlike the path-based checks, this unwraps the given interface directly; a null argument
