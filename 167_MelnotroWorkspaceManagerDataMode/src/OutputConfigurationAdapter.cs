@@ -236,7 +236,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         {
             // A null medium is passed on as null; any other value is converted from its interface
             // to the OutputMedium class.
-            return AdaptedObject.CanEnableForOutputMedium((WS_Interfaces.IWSM_OutputMedium) argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null);
+            return AdaptedObject.CanEnableForOutputMedium(argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null);
         }
 
         public bool CanPasteInMode(string argPasteMode)
@@ -246,7 +246,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void CopyTo(WS_Interfaces.IWSM_Outputer argTarget)
         {
-            AdaptedObject.CopyTo((WS_Interfaces.IWSM_Outputer) argTarget != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argTarget) : null);
+            AdaptedObject.CopyTo(argTarget != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argTarget) : null);
         }
 
         public void DisableForOutputMedium(string argOutputMediumName)
@@ -344,7 +344,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public bool IsEqualTo(WS_Interfaces.IWSM_Outputer argAnotherOutputConfiguration)
         {
-            return AdaptedObject.IsEqualTo((WS_Interfaces.IWSM_Outputer) argAnotherOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argAnotherOutputConfiguration) : null);
+            return AdaptedObject.IsEqualTo(argAnotherOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argAnotherOutputConfiguration) : null);
         }
 
         public bool IsMissingFiles()

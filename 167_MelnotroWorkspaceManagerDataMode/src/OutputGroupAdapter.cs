@@ -46,12 +46,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void AddConfiguration(WS_Interfaces.IWSM_Outputer argOutputConfiguration)
         {
-            AdaptedObject.Add((WS_Interfaces.IWSM_Outputer) argOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argOutputConfiguration) : null);
+            AdaptedObject.Add(argOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argOutputConfiguration) : null);
         }
 
         public void AddOutputMedium(WS_Interfaces.IWSM_OutputMedium argOutputMedium)
         {
-            AdaptedObject.AddOutputMedium((WS_Interfaces.IWSM_OutputMedium) argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null);
+            AdaptedObject.AddOutputMedium(argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null);
         }
 
         public void BeginPrinting()
@@ -112,7 +112,7 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public bool Generate_OutputFiles(RT_Workspace.IOutputer argSpecificView, string argTargetFullPath, bool argReportStatus)
         {
-            return AdaptedObject.Generate_OutputFiles((RT_Workspace.IOutputer) argSpecificView != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argSpecificView) : null, argTargetFullPath, argReportStatus);
+            return AdaptedObject.Generate_OutputFiles(argSpecificView != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argSpecificView) : null, argTargetFullPath, argReportStatus);
         }
 
         public string GetConfigurationLevelVariant()
@@ -186,7 +186,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void MakeBaseOutputFolders(string argOutputjobFileName, WS_Interfaces.IWSM_Outputer argOutputConfiguration)
         {
-            AdaptedObject.MakeBaseOutputFolders(argOutputjobFileName, (WS_Interfaces.IWSM_Outputer) argOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argOutputConfiguration) : null);
+            AdaptedObject.MakeBaseOutputFolders(argOutputjobFileName, argOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argOutputConfiguration) : null);
         }
 
         /// <summary>
@@ -195,15 +195,15 @@ namespace Melnotro.WorkspaceManager.DataModel
         public void MoveBefore(WS_Interfaces.IWSM_Outputer argOutputConfiguration, WS_Interfaces.IWSM_Outputer argBeforeOutputConfiguration)
         {
             AdaptedObject.MoveBefore(
-                (WS_Interfaces.IWSM_Outputer) argOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argOutputConfiguration) : null,
-                (WS_Interfaces.IWSM_Outputer) argBeforeOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argBeforeOutputConfiguration) : null);
+                argOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argOutputConfiguration) : null,
+                argBeforeOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argBeforeOutputConfiguration) : null);
         }
 
         public void MoveOutputMediumBefore(WS_Interfaces.IWSM_OutputMedium argOutputMedium, WS_Interfaces.IWSM_OutputMedium argBeforeOutputMedium)
         {
             AdaptedObject.MoveOutputMediumBefore(
-                (WS_Interfaces.IWSM_OutputMedium) argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null,
-                (WS_Interfaces.IWSM_OutputMedium) argBeforeOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argBeforeOutputMedium) : null);
+                argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null,
+                argBeforeOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argBeforeOutputMedium) : null);
         }
 
         public int OutputMediumCount()
@@ -237,17 +237,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void RemoveConfiguration(WS_Interfaces.IWSM_Outputer argOutputConfiguration)
         {
-            AdaptedObject.Remove((WS_Interfaces.IWSM_Outputer) argOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argOutputConfiguration) : null);
+            AdaptedObject.Remove(argOutputConfiguration != null ? Adapters.ToClass< OutputConfiguration>((RT_Workspace.IDMObject) argOutputConfiguration) : null);
         }
 
         public void RemoveOutputMedium(WS_Interfaces.IWSM_OutputMedium argOutputMedium)
         {
-            AdaptedObject.RemoveOutputMedium((WS_Interfaces.IWSM_OutputMedium) argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null);
+            AdaptedObject.RemoveOutputMedium(argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null);
         }
 
         public void RenameOutputMedium(WS_Interfaces.IWSM_OutputMedium argOutputMedium, string argNewName)
         {
-            AdaptedObject.RenameOutputMedium((WS_Interfaces.IWSM_OutputMedium) argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null, argNewName);
+            AdaptedObject.RenameOutputMedium(argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null, argNewName);
         }
 
         public void ResetVariantScope()
@@ -296,7 +296,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public void SetTargetOutputMedium(WS_Interfaces.IWSM_OutputMedium argOutputMedium)
         {
-            AdaptedObject.TargetOutputMedium = (WS_Interfaces.IWSM_OutputMedium) argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null;
+            AdaptedObject.TargetOutputMedium = argOutputMedium != null ? Adapters.ToClass< OutputMedium>((RT_Workspace.IDMObject) argOutputMedium) : null;
         }
 
         public void SetTargetOutputMediumName(string argValue)
