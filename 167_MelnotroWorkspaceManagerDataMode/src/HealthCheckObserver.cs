@@ -74,7 +74,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		public bool GetState_IsAdditionalCommandAvailable()
 		{
 			// The extra command is offered only when check id 9 reported issues.
-			return fViolationRecordsByTypes.ContainsKey((THealthCheckId)9);
+			return fViolationRecordsByTypes.ContainsKey(THealthCheckId.eHealthCheckEmbeddedBoardIncompatibleStack);
 		}
 
 		public string GetState_AdditionalCommandName()
