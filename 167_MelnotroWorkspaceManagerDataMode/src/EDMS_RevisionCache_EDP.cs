@@ -27,7 +27,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 		{
 			// Managed means symbol type 2 with both vault and revision GUIDs present; either GUID
 			// empty falls back to the library lookup.
-			return aSheetSymbol.GetState_SymbolType() == (TSheetSymbolType)2 && !string.IsNullOrEmpty(aSheetSymbol.GetState_VaultGUID()) && !string.IsNullOrEmpty(aSheetSymbol.GetState_RevisionGUID());
+			return aSheetSymbol.GetState_SymbolType() == TSheetSymbolType.eSheetSymbolType_DesignItem && !string.IsNullOrEmpty(aSheetSymbol.GetState_VaultGUID()) && !string.IsNullOrEmpty(aSheetSymbol.GetState_RevisionGUID());
 		}
 
 		public static string GetDocumentRevisionForSheetSymbol(ISch_SheetSymbol aSheetSymbol, string aProjectPath, string aFileExt = "")
