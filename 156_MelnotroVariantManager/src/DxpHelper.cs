@@ -40,10 +40,10 @@ namespace Melnotro.VariantManager
         /// Sends only when the router reports the command enabled, unless force is set; returns
         /// whether it was sent.
         /// </summary>
-        internal static bool SendCommandToModule(string module, string command, string paratemets, bool force = false)
+        internal static bool SendCommandToModule(string module, string command, string parameters, bool force = false)
         {
             var longCommand = $"{module}:{command}";
-            var param = paratemets;
+            var param = parameters;
             var isForceEnabled = Utils.MessageRouterGetCommandEnabled(longCommand, param, null);
 
             if (isForceEnabled || force)
@@ -61,10 +61,10 @@ namespace Melnotro.VariantManager
         /// Same as the other overload but checks and sends against the given view, and has no force
         /// option.
         /// </summary>
-        internal static bool SendCommandToModule(string module, string command, string paratemets, IServerDocumentView? view)
+        internal static bool SendCommandToModule(string module, string command, string parameters, IServerDocumentView? view)
         {
             var longCommand = $"{module}:{command}";
-            var param = paratemets;
+            var param = parameters;
             var isForceEnabled = Utils.MessageRouterGetCommandEnabled(longCommand, param, view);
 
             if (isForceEnabled)
