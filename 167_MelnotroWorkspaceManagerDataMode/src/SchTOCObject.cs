@@ -17,7 +17,6 @@ internal class SchTOCObject : TOCCreatorBase
         InitDefaultValues(out var boundingRect, out var highlightRect, out var highlightKey,
             out var pageIndex, out _);
 
-        var isComponent = aIsComponent;
         if (aDocument is not null)
         {
             var docUniqueKey = Core.RtOutputsUtils.GetSchUniqueKey(aDocument);
@@ -35,7 +34,7 @@ internal class SchTOCObject : TOCCreatorBase
         }
 
         var childIndex = aParent.AddChild(aName, boundingRect, highlightRect,
-            highlightKey, pageIndex, isComponent,
+            highlightKey, pageIndex, aIsComponent,
             TTOCObjectKind.tocSch);
 
         return aParent.GetState_Children(childIndex);
