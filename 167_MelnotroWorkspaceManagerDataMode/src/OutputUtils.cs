@@ -137,7 +137,7 @@ namespace Melnotro.WorkspaceManager.DataModel
     // ExpandRelativeOutputPath
     public static String ExpandRelativeOutputPath(String aProjectFullPath, String aRelativePath)
     {
-      String Result = aRelativePath;
+      String result = aRelativePath;
       // Without an existing project file the relative path is returned as given.
       if (File.Exists(aProjectFullPath))
       {
@@ -145,19 +145,19 @@ namespace Melnotro.WorkspaceManager.DataModel
         // project file.
         if (String.Equals(aRelativePath, "."))
         {
-          Result = RtUtils.GetDirectoryName(aProjectFullPath);
+          result = RtUtils.GetDirectoryName(aProjectFullPath);
         }
         else
         {
-          Result = VFSAPI.VFS_ExpandRelativePath(aProjectFullPath, aRelativePath);
+          result = VFSAPI.VFS_ExpandRelativePath(aProjectFullPath, aRelativePath);
         }
       }
       else
       {
-        Result = aRelativePath;
+        result = aRelativePath;
       }
 
-      return Result;
+      return result;
     }
 
     // GetValidFileName
@@ -180,9 +180,9 @@ namespace Melnotro.WorkspaceManager.DataModel
     public static String GetValidFileName2(String aFileName)
     {
       // Same as GetValidFileName but drops the result flag and returns the cleaned path.
-      String tmp = aFileName;
-      GetValidFileName(ref tmp);
-      return tmp;
+      String cleanedPath = aFileName;
+      GetValidFileName(ref cleanedPath);
+      return cleanedPath;
     }
 
     // ConfirmOverwriteFiles
