@@ -51,8 +51,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		public override int GetImageIndex()
 		{
-			TWorkspaceObjectId kind = fKind;
-			if (kind == TWorkspaceObjectId.eIdDocumentSCHLIB)
+			if (fKind == TWorkspaceObjectId.eIdDocumentSCHLIB)
 			{
 				return 322;
 			}

@@ -1245,8 +1245,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                 jumpInfo.PageIndex = GetPageIndexFromDocument(destinationDocument);
                 if (jumpInfo.PageIndex >= 0 && jumpInfo.PageIndex < fPageCount)
                 {
-                    String linkedObject = objectsInfoStr;
-                    if (!GetDMObjectPDFRect(jumpInfo.PageIndex, linkedObject, out jumpInfo.ZoomRect))
+                    if (!GetDMObjectPDFRect(jumpInfo.PageIndex, objectsInfoStr, out jumpInfo.ZoomRect))
                         continue;
 
                     IPDFPageWrapper destinationPage = fPDFDocument.GetPage(jumpInfo.PageIndex);
