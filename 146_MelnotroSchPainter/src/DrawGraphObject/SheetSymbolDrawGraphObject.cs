@@ -139,7 +139,7 @@ public class SheetSymbolDrawGraphObject : RectangularGroupDrawGraphObject {
 		float opacity = 1f;
 		if (blendLevelForObject != -1) {
 			// Blend level 30 gives opacity 0.7; values below 0 are clamped to 1.
-			opacity = System.Math.Min(1f, (100f - (float)blendLevelForObject) / 100f);
+			opacity = System.Math.Min(1f, (100f - blendLevelForObject) / 100f);
 		}
 		context.DrawGroup.DrawImage(drawnImage, x1, y1, x2, y2, opacity, convertToGrayscale);
 	}
