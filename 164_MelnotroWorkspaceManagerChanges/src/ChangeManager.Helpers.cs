@@ -26,7 +26,7 @@ namespace Melnotro.WorkspaceManager.Changes
                 if (aModification.GetEnabled() &&
                     aModification.ECO_Action(TECO_Mode.eECO_CheckSupportForAction))
                 {
-                    Int32 count1 = messagesManager.MessagesCount();
+                    Int32 countBefore = messagesManager.MessagesCount();
                     if (aModification.ECO_Action(TECO_Mode.eECO_ValidateAction))
                     {
                         aModification.SetStatus(TModificationStatus.eStatusPassedVerification);
@@ -46,14 +46,14 @@ namespace Melnotro.WorkspaceManager.Changes
                         ioResult = false;
                     }
 
-                    Int32 count2 = messagesManager.MessagesCount();
+                    Int32 countAfter = messagesManager.MessagesCount();
                     // Only a message added during this call is taken as the error text; an
                     // unchanged count leaves ErrorMessage as it was.
-                    if (count2 > 0)
+                    if (countAfter > 0)
                     {
-                        if (count2 != count1)
+                        if (countAfter != countBefore)
                         {
-                            IDXPMessageItem messageItem = messagesManager.Messages(count2 - 1);
+                            IDXPMessageItem messageItem = messagesManager.Messages(countAfter - 1);
                             if (messageItem != null)
                                 aModification.ErrorMessage = messageItem.GetText();
                         }

@@ -702,13 +702,13 @@ namespace Melnotro.WorkspaceManager.Changes
             //helper method, no need to make it private to class
             void ProcessModification(IModification modification1)
             {
-                IDXPMessagesManager messagesManager1 = DXP.GlobalVars.DXPWorkSpace.DM_MessagesManager();
+                IDXPMessagesManager messagesManager = DXP.GlobalVars.DXPWorkSpace.DM_MessagesManager();
 
                 if (modification1.GetEnabled() &&
                     modification1.GetStatus() != TModificationStatus.eStatusPassedExecution &&
                     modification1.ECO_Action(TECO_Mode.eECO_CheckSupportForAction))
                 {
-                    Int32 messagesCount1 = messagesManager1.MessagesCount();
+                    Int32 countBefore = messagesManager.MessagesCount();
 
                     if (modification1.ECO_Action(TECO_Mode.eECO_ValidateAction))
                     {
@@ -720,13 +720,13 @@ namespace Melnotro.WorkspaceManager.Changes
                         result = false;
                     }
 
-                    Int32 messagesCount2 = messagesManager1.MessagesCount();
+                    Int32 countAfter = messagesManager.MessagesCount();
 
                     // A new message is taken to come from this validation, and the latest one is
                     // stored as the item's error text.
-                    if (messagesCount2 != messagesCount1)
+                    if (countAfter != countBefore)
                     {
-                        IDXPMessageItem messageItem = messagesManager1.Messages(messagesCount2 - 1);
+                        IDXPMessageItem messageItem = messagesManager.Messages(countAfter - 1);
 
                         if (messageItem != null)
                         {
