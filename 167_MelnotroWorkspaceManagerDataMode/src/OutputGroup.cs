@@ -1528,13 +1528,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             var enabledOutputMediumNames = new DXP.TStringList();
             string outputTypeIndex;
-            int index1 = 1;
+            int outputNumber = 1;
             string outputName, outputType, outputCategory, outputDocumentPath, outputVariantName;
             bool outputDefault;
             bool works;
             do
             {
-                outputTypeIndex = index1.ToString();
+                outputTypeIndex = outputNumber.ToString();
 
                 outputName = DXP.StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputName" + outputTypeIndex, String.Empty));
                 outputType = DXP.StringUtils.Unnull(iniFile.ReadString(sectionId, "OutputType" + outputTypeIndex, String.Empty));
@@ -1647,7 +1647,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                         string parameterName = null, parameterValue = null;
                         // Parameters are numbered from 1 and read until the first missing _Name
                         // key. Export writes them as index plus one to match.
-                        while (ReadParameter(index1, paramIndex, ref parameterName, ref parameterValue))
+                        while (ReadParameter(outputNumber, paramIndex, ref parameterName, ref parameterValue))
                         {
                             FixOffendingCustomerName(ref parameterValue);
                             outputConfiguration.AddParameter(parameterName, parameterValue);
@@ -1658,7 +1658,7 @@ namespace Melnotro.WorkspaceManager.DataModel
                     }
                 }
 
-                index1++;
+                outputNumber++;
             } while (works);
 
 
