@@ -67,32 +67,32 @@ namespace Melnotro.WorkspaceManager.DataModel
             first = "";
             last = "";
 
-            int idx1;
-            int idx2;
+            int openIndex;
+            int closeIndex;
 
             // Try to find opening bracket
             if (s.Contains("("))
             {
-                idx1 = s.IndexOf("(");
-                if (idx1 < 0)
+                openIndex = s.IndexOf("(");
+                if (openIndex < 0)
                 {
                     return false; // Not a bus
                 }
-                idx2 = s.IndexOf(")");
-                if (idx2 < 0)
+                closeIndex = s.IndexOf(")");
+                if (closeIndex < 0)
                 {
                     return false; // Not a bus
                 }
             }
             else if (s.Contains("<"))
             {
-                idx1 = s.IndexOf("<");
-                if (idx1 < 0)
+                openIndex = s.IndexOf("<");
+                if (openIndex < 0)
                 {
                     return false;
                 }
-                idx2 = s.IndexOf(">");
-                if (idx2 < 0)
+                closeIndex = s.IndexOf(">");
+                if (closeIndex < 0)
                 {
                     return false;
                 }
@@ -100,13 +100,13 @@ namespace Melnotro.WorkspaceManager.DataModel
 
             else if (s.Contains("["))
             {
-                idx1 = s.IndexOf("[");
-                if (idx1 < 0)
+                openIndex = s.IndexOf("[");
+                if (openIndex < 0)
                 {
                     return false;
                 }
-                idx2 = s.IndexOf("]");
-                if (idx2 < 0)
+                closeIndex = s.IndexOf("]");
+                if (closeIndex < 0)
                 {
                     return false;
                 }
@@ -116,16 +116,16 @@ namespace Melnotro.WorkspaceManager.DataModel
                 return false; // Not a bus
             }
 
-            prefix = s.Substring(0, idx1).Trim();
+            prefix = s.Substring(0, openIndex).Trim();
             // A closing bracket placed before the opening one gives a negative length, and
             // Substring throws.
-            s = s.Substring(idx1 + 1, idx2 - idx1 - 1).Trim();
+            s = s.Substring(openIndex + 1, closeIndex - openIndex - 1).Trim();
 
-            int idx3 = s.IndexOf(":");
-            if (idx3 >= 0)
+            int colonIndex = s.IndexOf(":");
+            if (colonIndex >= 0)
             {
-                first = s.Substring(0, idx3).Trim();
-                last = s.Substring(idx3 + 1, s.Length - (idx3 + 1)).Trim();
+                first = s.Substring(0, colonIndex).Trim();
+                last = s.Substring(colonIndex + 1, s.Length - (colonIndex + 1)).Trim();
             }
             else
             {
