@@ -60,7 +60,7 @@ namespace Melnotro.WorkspaceManager.Comparators
             DMObjectList lReferenceObjectList = new DMObjectList(ReferenceDocument);
             foreach (DMObject targetObject in aTargetList)
             {
-                Part targetComponent = (Part)(object)targetObject;
+                Part targetComponent = (Part)targetObject;
                 if (ShouldSynchronizeComponent(targetComponent) && targetObject.IsValidForComparison)
                 {
                     lTargetObjectList.Add(targetObject);
@@ -75,7 +75,7 @@ namespace Melnotro.WorkspaceManager.Comparators
 
             foreach (DMObject referenceObject in aReferenceList)
             {
-                Part referenceComponent = (Part)(object)referenceObject;
+                Part referenceComponent = (Part)referenceObject;
                 if (ShouldSynchronizeComponent(referenceComponent) && referenceObject.IsValidForComparison)
                 {
                     lReferenceObjectList.Add(referenceObject);
