@@ -36,7 +36,7 @@ internal class ReuseBlocksContentCache
 		int count = reuseBlock.ReuseComponents.Count;
 		for (int i = 0; i < count; i++)
 		{
-			Component component = ((ReuseComponent)(object)reuseBlock.ReuseComponents[i]).Component;
+			Component component = ((ReuseComponent)reuseBlock.ReuseComponents[i]).Component;
 			if (component != null)
 			{
 				string componentId = GetComponentId(component);
@@ -54,7 +54,7 @@ internal class ReuseBlocksContentCache
 		int count = reuseBlock.ReuseNets.Count;
 		for (int i = 0; i < count; i++)
 		{
-			Net net = ((ReuseNet)(object)reuseBlock.ReuseNets[i]).Net;
+			Net net = ((ReuseNet)reuseBlock.ReuseNets[i]).Net;
 			if (net != null)
 			{
 				string netId = GetNetId(net);
