@@ -22,7 +22,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public override string GetState_ErrorDetails()
         {
-            string lDetailString = "Configuration " + ((Configuration)(object)Configuration).Name + " has port in constraint file without any pin mapped: " + PortName;
+            string lDetailString = "Configuration " + ((Configuration)Configuration).Name + " has port in constraint file without any pin mapped: " + PortName;
             return lDetailString;
         }
     }

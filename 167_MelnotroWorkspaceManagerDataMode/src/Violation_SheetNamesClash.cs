@@ -19,7 +19,7 @@ internal class Violation_SheetNamesClash : Violation
 	{
 		SourceDocument sourceDocument = aDocuments[0];
 		// This cast is needed to call ProjectFileName on the document's project.
-		PrjName = ((Project)(object)sourceDocument.Project).ProjectFileName();
+		PrjName = ((Project)sourceDocument.Project).ProjectFileName();
 		DocName = sourceDocument.FileName;
 		int i = 0;
 		for (int count = aDocuments.Count; i < count; i++)
