@@ -33,7 +33,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 				RT_Workspace.IProjectReleaserConfiguration intf;
 				// An item lacking the interface aborts the whole call with an exception, and the
 				// caller gets no partial list.
-				if (!BasicUtils.ObjectSupports((ProjectReleaserConfiguration)(object)list.Get(i), out intf))
+				if (!BasicUtils.ObjectSupports((ProjectReleaserConfiguration)list.Get(i), out intf))
 				{
 					throw new Exception("Configuration does not support IProjectReleaserConfiguration interface.");
 				}
@@ -55,7 +55,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			for (int i = 0, iCount = list.GetCount(); i < iCount; i++)
 			{
 				RT_Workspace.IProjectReleaserConfiguration intf;
-				if (!BasicUtils.ObjectSupports((ProjectReleaserConfiguration)(object)list.Get(i), out intf))
+				if (!BasicUtils.ObjectSupports((ProjectReleaserConfiguration)list.Get(i), out intf))
 				{
 					throw new Exception("Configuration does not support IProjectReleaserConfiguration interface.");
 				}
@@ -76,7 +76,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			for (int i = 0, iCount = list.GetCount(); i < iCount; i++)
 			{
 				RT_Workspace.IProjectReleaserConfiguration intf;
-				if (!BasicUtils.ObjectSupports((ProjectReleaserConfiguration)(object)list.Get(i), out intf))
+				if (!BasicUtils.ObjectSupports((ProjectReleaserConfiguration)list.Get(i), out intf))
 				{
 					throw new Exception("Configuration does not support IProjectReleaserConfiguration interface.");
 				}
@@ -97,7 +97,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			for (int i = 0, iCount = list.GetCount(); i < iCount; i++)
 			{
 				RT_Workspace.IProjectReleaserConfiguration intf;
-				if (!BasicUtils.ObjectSupports((ProjectReleaserConfiguration)(object)list.Get(i), out intf))
+				if (!BasicUtils.ObjectSupports((ProjectReleaserConfiguration)list.Get(i), out intf))
 				{
 					throw new Exception("Configuration does not support IProjectReleaserConfiguration interface.");
 				}

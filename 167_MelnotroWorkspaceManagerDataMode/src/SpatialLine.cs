@@ -122,7 +122,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			TUnit aUnit;
 			if (OwnerDocument != null && OwnerDocument.SCHEntity != null)
 			{
-				aUnit = ((DocumentSCHEntity)(object)OwnerDocument.SCHEntity).DisplayUnit;
+				aUnit = ((DocumentSCHEntity)OwnerDocument.SCHEntity).DisplayUnit;
 			}
 			else
 			{
@@ -164,7 +164,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 			TUnit aUnit;
 			if (OwnerDocument != null && OwnerDocument.SCHEntity != null)
 			{
-				aUnit = ((DocumentSCHEntity)(object)OwnerDocument.SCHEntity).DisplayUnit;
+				aUnit = ((DocumentSCHEntity)OwnerDocument.SCHEntity).DisplayUnit;
 			}
 			else
 			{

@@ -199,7 +199,7 @@ namespace Melnotro.WorkspaceManager.DataModel
             // path.
             if (document is DocumentSystemDesign_Project)
             {
-                DocumentSystemDesign_Project documentSystemDesign_Project = (DocumentSystemDesign_Project)(object)document;
+                DocumentSystemDesign_Project documentSystemDesign_Project = (DocumentSystemDesign_Project)document;
                 iniFile.WriteString(section, "VaultGUID", documentSystemDesign_Project.VaultGUID);
                 iniFile.WriteString(section, "ManagedProjectGUID", documentSystemDesign_Project.ManagedProjectGUID);
                 iniFile.WriteString(section, "RevisionGUID", documentSystemDesign_Project.RevisionGUID);

@@ -181,12 +181,12 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		private int GetDocumentCount()
 		{
-			return ((Project)(object)project).LogicalDocuments.Count;
+			return ((Project)project).LogicalDocuments.Count;
 		}
 
 		private SourceDocument GetDocument(int index)
 		{
-			return ((Project)(object)project).LogicalDocuments[index];
+			return ((Project)project).LogicalDocuments[index];
 		}
 
 		private void UpDateToDoForDocument(SourceDocument document)
