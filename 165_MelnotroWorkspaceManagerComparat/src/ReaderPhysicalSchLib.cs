@@ -80,14 +80,14 @@ public class ReaderPhysicalSchLib : IReaderPhysical
         aSchLib.TransferComponentsPrimitivesBackFromEditor();
         try
         {
-            ISch_Iterator iSch_Iterator = aSchLib.SchLibIterator_Create();
+            ISch_Iterator iterator = aSchLib.SchLibIterator_Create();
             try
             {
                 TObjectSet filterOn = new TObjectSet(TObjectId.eSchComponent);
-                iSch_Iterator.AddFilter_ObjectSet(ref filterOn);
-                for (ISch_BasicContainer iSch_BasicContainer = iSch_Iterator.FirstSchObject(); iSch_BasicContainer != null; iSch_BasicContainer = iSch_Iterator.NextSchObject())
+                iterator.AddFilter_ObjectSet(ref filterOn);
+                for (ISch_BasicContainer schObject = iterator.FirstSchObject(); schObject != null; schObject = iterator.NextSchObject())
                 {
-                    if (iSch_BasicContainer is ISch_Component iSch_Component)
+                    if (schObject is ISch_Component iSch_Component)
                     {
                         // Each component is hashed with part 1 selected, so multi-part components
                         // hash the same whatever part was showing; the saved part is restored
@@ -95,9 +95,9 @@ public class ReaderPhysicalSchLib : IReaderPhysical
                         int state_CurrentPartID = iSch_Component.GetState_CurrentPartID();
                         iSch_Component.SetState_CurrentPartID(1);
                         iSch_Component.UpdatePrimitivesAccessibility();
-                        IHashedSchObject iHashedSchObject = dataModelObjectFactory.CreateHashedObjectFromSchObject(document, iSch_BasicContainer);
-                        ProcessSchObject(iSch_BasicContainer, iHashedSchObject);
-                        iHashedSchObject.UpdateAllHashCodes(iSch_BasicContainer);
+                        IHashedSchObject iHashedSchObject = dataModelObjectFactory.CreateHashedObjectFromSchObject(document, schObject);
+                        ProcessSchObject(schObject, iHashedSchObject);
+                        iHashedSchObject.UpdateAllHashCodes(schObject);
                         if (iHashedSchObject is IDMObject o)
                         {
                             aHashedObjects.Add(o);
@@ -113,7 +113,7 @@ public class ReaderPhysicalSchLib : IReaderPhysical
             }
             finally
             {
-                aSchLib.SchIterator_Destroy(ref iSch_Iterator);
+                aSchLib.SchIterator_Destroy(ref iterator);
             }
         }
         finally
@@ -155,12 +155,12 @@ public class ReaderPhysicalSchLib : IReaderPhysical
     private int GetComponentCount(ISch_Lib aSchLib)
     {
         int count = 0;
-        ISch_Iterator iSch_Iterator = aSchLib.SchLibIterator_Create();
+        ISch_Iterator iterator = aSchLib.SchLibIterator_Create();
         try
         {
             TObjectSet filterOn = new TObjectSet(TObjectId.eSchComponent);
-            iSch_Iterator.AddFilter_ObjectSet(ref filterOn);
-            for (ISch_BasicContainer iSch_BasicContainer = iSch_Iterator.FirstSchObject(); iSch_BasicContainer != null; iSch_BasicContainer = iSch_Iterator.NextSchObject())
+            iterator.AddFilter_ObjectSet(ref filterOn);
+            for (ISch_BasicContainer schObject = iterator.FirstSchObject(); schObject != null; schObject = iterator.NextSchObject())
             {
                 count++;
             }
@@ -169,7 +169,7 @@ public class ReaderPhysicalSchLib : IReaderPhysical
         }
         finally
         {
-            aSchLib.SchIterator_Destroy(ref iSch_Iterator);
+            aSchLib.SchIterator_Destroy(ref iterator);
         }
     }
 
@@ -179,23 +179,23 @@ public class ReaderPhysicalSchLib : IReaderPhysical
     /// </summary>
     private void ProcessSchObject(ISch_BasicContainer aSchObject, IHashedSchObject aHashedSCHObject)
     {
-        ISch_Iterator iSch_Iterator = aSchObject.SchIterator_Create();
+        ISch_Iterator iterator = aSchObject.SchIterator_Create();
         try
         {
-            iSch_Iterator.SetState_FilterAll();
-            iSch_Iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
-            for (ISch_BasicContainer iSch_BasicContainer = iSch_Iterator.FirstSchObject(); iSch_BasicContainer != null; iSch_BasicContainer = iSch_Iterator.NextSchObject())
+            iterator.SetState_FilterAll();
+            iterator.SetState_IterationDepth(TIterationDepth.eIterateFirstLevel);
+            for (ISch_BasicContainer schObject = iterator.FirstSchObject(); schObject != null; schObject = iterator.NextSchObject())
             {
-                if (ShouldProcessSchObject(iSch_BasicContainer))
+                if (ShouldProcessSchObject(schObject))
                 {
-                    IHashedSchObject arg = aHashedSCHObject.AddContainedObject(document, iSch_BasicContainer);
-                    ProcessSchObject(iSch_BasicContainer, arg);
+                    IHashedSchObject hashedChild = aHashedSCHObject.AddContainedObject(document, schObject);
+                    ProcessSchObject(schObject, hashedChild);
                 }
             }
         }
         finally
         {
-            aSchObject.SchIterator_Destroy(ref iSch_Iterator);
+            aSchObject.SchIterator_Destroy(ref iterator);
         }
     }
 
