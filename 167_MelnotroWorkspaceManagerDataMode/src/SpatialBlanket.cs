@@ -183,8 +183,8 @@ namespace Melnotro.WorkspaceManager.DataModel
 			for (int i = 1; i <= count; i++)
 			{
 				TLocation aLocA = polygon[i];
-				TLocation tLocation = polygon[i % count + 1];
-				GetLinesCrossingLocation(location, aLocB, aLocA, tLocation, out var aParamA, out var aParamB);
+				TLocation nextLoc = polygon[i % count + 1];
+				GetLinesCrossingLocation(location, aLocB, aLocA, nextLoc, out var aParamA, out var aParamB);
 				// Keeps only crossings at or to the right of location.
 				if (aParamA >= 0.0)
 				{
@@ -193,7 +193,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 					// ray. A vertex that merely touches the ray flips nothing. If the next vertex
 					// is on the ray's row too, the horizontal run is skipped and the vertex after
 					// it is compared instead.
-					if (tLocation.Y == location.Y && tLocation.X >= location.X)
+					if (nextLoc.Y == location.Y && nextLoc.X >= location.X)
 					{
 						TLocation aLocA2 = polygon[(i + 1) % count + 1];
 						TLocation aLocA3 = polygon[(i + 2) % count + 1];
@@ -241,17 +241,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 		/// </summary>
 		public bool CoversObject(ISch_BasicContainer aSchObject)
 		{
-			if (!(aSchObject is ISch_GraphicalObject iSch_GraphicalObject))
+			if (!(aSchObject is ISch_GraphicalObject graphicalObject))
 			{
 				return false;
 			}
-			TLocation tLocation = iSch_GraphicalObject.BoundingRectangle().Location1;
-			if (!CoversLocation(tLocation))
+			TLocation corner = graphicalObject.BoundingRectangle().Location1;
+			if (!CoversLocation(corner))
 			{
 				return false;
 			}
-			tLocation = iSch_GraphicalObject.BoundingRectangle().Location2;
-			if (!CoversLocation(tLocation))
+			corner = graphicalObject.BoundingRectangle().Location2;
+			if (!CoversLocation(corner))
 			{
 				return false;
 			}

@@ -65,17 +65,17 @@ namespace Melnotro.WorkspaceManager.DataModel
 
 		public bool EliminatesObject(ISch_BasicContainer aSchObject)
 		{
-			if (!(aSchObject is ISch_GraphicalObject iSch_GraphicalObject))
+			if (!(aSchObject is ISch_GraphicalObject graphicalObject))
 			{
 				return false;
 			}
-			TLocation tLocation = iSch_GraphicalObject.BoundingRectangle().Location1;
-			if (!LocationInside(tLocation))
+			TLocation corner = graphicalObject.BoundingRectangle().Location1;
+			if (!LocationInside(corner))
 			{
 				return false;
 			}
-			tLocation = iSch_GraphicalObject.BoundingRectangle().Location2;
-			if (!LocationInside(tLocation))
+			corner = graphicalObject.BoundingRectangle().Location2;
+			if (!LocationInside(corner))
 			{
 				return false;
 			}
