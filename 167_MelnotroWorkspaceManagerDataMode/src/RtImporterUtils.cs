@@ -78,21 +78,21 @@ namespace Melnotro.WorkspaceManager.DataModel
         /// </summary>
         public static bool IsPCADASCII16Netlist(string aFilePath)
         {
-            RT_Importer_PCAD.IPCADImporter_ServerInterface iPCADImporter_ServerInterface = PCADImporterServer();
-            if (iPCADImporter_ServerInterface == null)
+            RT_Importer_PCAD.IPCADImporter_ServerInterface importerServer = PCADImporterServer();
+            if (importerServer == null)
             {
                 return false;
             }
-            RT_Importer_PCAD.IPCADImporter_AsciiFile iPCADImporter_AsciiFile = iPCADImporter_ServerInterface.ConstructAsciiFile(aFilePath);
+            RT_Importer_PCAD.IPCADImporter_AsciiFile asciiFile = importerServer.ConstructAsciiFile(aFilePath);
             try
             {
-                return iPCADImporter_AsciiFile != null && iPCADImporter_AsciiFile.Get_FileType() == RT_Importer_PCAD.TAsciiFileType.eAsciiFileType_NETLIST;
+                return asciiFile != null && asciiFile.Get_FileType() == RT_Importer_PCAD.TAsciiFileType.eAsciiFileType_NETLIST;
             }
             finally
             {
                 // The ASCII file object comes from the server and is handed back through
                 // DestroyAsciiFile even when the type check throws.
-                iPCADImporter_ServerInterface.DestroyAsciiFile(ref iPCADImporter_AsciiFile);
+                importerServer.DestroyAsciiFile(ref asciiFile);
             }
         }
     }
