@@ -29,32 +29,32 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Helpers
         /// Joins two path parts with exactly one separator added; an empty or null part yields the
         /// other part unchanged, and both empty give an empty string.
         /// </summary>
-        internal static string MergePaths(string str1, string str2)
+        internal static string MergePaths(string firstPath, string secondPath)
         {
-            if (String.IsNullOrEmpty(str1) && String.IsNullOrEmpty(str2))
+            if (String.IsNullOrEmpty(firstPath) && String.IsNullOrEmpty(secondPath))
             {
                 return string.Empty;
             }
 
-            if (String.IsNullOrEmpty(str1))
+            if (String.IsNullOrEmpty(firstPath))
             {
-                return str2;
+                return secondPath;
             }
 
-            if (String.IsNullOrEmpty(str2))
+            if (String.IsNullOrEmpty(secondPath))
             {
-                return str1;
+                return firstPath;
             }
 
             // When either side already supplies the separator, none is added. "a\\" with "b" gives
             // "a\\b", but "a\\" with "\\b" keeps both backslashes.
-            if (str1.Last() == '\\' || str2.First() == '\\')
+            if (firstPath.Last() == '\\' || secondPath.First() == '\\')
             {
-                return str1 + str2;
+                return firstPath + secondPath;
             }
             else
             {
-                return str1 + "\\" + str2;
+                return firstPath + "\\" + secondPath;
             }
         }
 
