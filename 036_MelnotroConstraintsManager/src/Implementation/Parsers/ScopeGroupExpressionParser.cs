@@ -274,11 +274,11 @@ namespace Melnotro.ConstraintsManager.Implementation.Parsers
             // into the Undefined result.
             if (token == RightParent)
             {
-                string str;
+                string poppedToken;
                 var groupTokens = new List<OperandToken>();
-                while ((str = stack.Pop()) != LeftParent)
+                while ((poppedToken = stack.Pop()) != LeftParent)
                 {
-                    Token result = GetTokenByExpression(str);
+                    Token result = GetTokenByExpression(poppedToken);
                     rpnResult.Add(result);
                     if (result is OperandToken operandToken)
                     {
