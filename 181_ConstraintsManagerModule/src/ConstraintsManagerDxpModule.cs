@@ -300,23 +300,23 @@ namespace ConstraintsManager.Module
                         break;
                     }
 
-                    var document2 = serverDocument as ConstraintsServerDocumentBase;
+                    var outdatedCmDocument = serverDocument as ConstraintsServerDocumentBase;
 
-                    if (document2 != null)
+                    if (outdatedCmDocument != null)
                     {
-                        document2?.NotifyOutdated();
+                        outdatedCmDocument?.NotifyOutdated();
                     }
                     else
                     {
                         // A change to a board or schematic is passed on to the constraint document
                         // that depends on it, unless that document is itself being saved.
-                        document2 = GetChildCmDocument(serverDocument);
-                        if (documentsDuringSave.Contains(document2) || document2 == null)
+                        outdatedCmDocument = GetChildCmDocument(serverDocument);
+                        if (documentsDuringSave.Contains(outdatedCmDocument) || outdatedCmDocument == null)
                         {
                             break;
                         }
 
-                        document2.NotifyOutdated();
+                        outdatedCmDocument.NotifyOutdated();
                     }
 
                     break;
@@ -1211,9 +1211,9 @@ namespace ConstraintsManager.Module
 
                 if (schDocuments.Contains(kind))
                 {
-                    var document2 = Workspace.DM_GetDocumentFromPath(sourceDocFileName);
+                    var workspaceDocument = Workspace.DM_GetDocumentFromPath(sourceDocFileName);
 
-                    sourceDocFileName = document2.DM_Project().DM_ProjectFullPath();
+                    sourceDocFileName = workspaceDocument.DM_Project().DM_ProjectFullPath();
                     constraintDocKind = "CstrSCH";
                 }
             }
