@@ -80,11 +80,11 @@ public static class ClearanceDataHelper
         var attributes = overrideClearancePairsString?.Split(AttributesSeparator, StringSplitOptions.RemoveEmptyEntries);
         foreach (var attribute in attributes ?? Enumerable.Empty<string>())
         {
-            var attributes2 = attribute.Split(ClearancePairsSeparator, StringSplitOptions.RemoveEmptyEntries);
-            if (attributes2.Length == 2)
+            var pairTypeNames = attribute.Split(ClearancePairsSeparator, StringSplitOptions.RemoveEmptyEntries);
+            if (pairTypeNames.Length == 2)
             {
-                var type1 = (ObjectClearanceType)Enum.Parse(typeof(ObjectClearanceType), attributes2[0]);
-                var type2 = (ObjectClearanceType)Enum.Parse(typeof(ObjectClearanceType), attributes2[1]);
+                var type1 = (ObjectClearanceType)Enum.Parse(typeof(ObjectClearanceType), pairTypeNames[0]);
+                var type2 = (ObjectClearanceType)Enum.Parse(typeof(ObjectClearanceType), pairTypeNames[1]);
                 overrideClearancePairs.Add(new ClearanceKey(type1, type2));
             }
         }
