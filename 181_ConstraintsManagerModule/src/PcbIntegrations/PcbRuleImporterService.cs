@@ -929,29 +929,29 @@ namespace ConstraintsManager.Module.PcbIntegrations
             {
                 if (!pcbXnetItem.Value.IsPredefined && pcbXnetItem.Key.GetState_MembersCount() <= 0)
                     continue;
-                foreach (var pcbXnetItem2 in primitivesXnetScopes)
+                foreach (var primitiveXnetItem in primitivesXnetScopes)
                 {
                     if (!CollectionHelper.TryGetValueOfSpecificType(xnetScopeDatas, pcbXnetItem.Value, 
-                            out List<IScopeData> dependentItems) || !pcbXnetItem.Key.IsMember_IPCB_ObjectClass2(pcbXnetItem2.Key))
+                            out List<IScopeData> dependentItems) || !pcbXnetItem.Key.IsMember_IPCB_ObjectClass2(primitiveXnetItem.Key))
                         continue;
-                    dependentItems.Add(pcbXnetItem2.Value);
+                    dependentItems.Add(primitiveXnetItem.Value);
                 }
             }
 
-            foreach (var pcbXnet2Item in primitivesXnetScopes)
+            foreach (var primitiveXnetItem in primitivesXnetScopes)
             {
-                if (pcbXnet2Item.Key.GetState_MembersCount() <= 0)
+                if (primitiveXnetItem.Key.GetState_MembersCount() <= 0)
                     continue;
                 foreach (var objectScopeMap in objectsScopesMap)
                 {
-                    if (!pcbXnet2Item.Key.IsMember_IPCB_ObjectClass2(objectScopeMap.Key))
+                    if (!primitiveXnetItem.Key.IsMember_IPCB_ObjectClass2(objectScopeMap.Key))
                         continue;
 
-                    if (!hierarchyInfo.XNetToScopes.TryGetValue(pcbXnet2Item.Value,
+                    if (!hierarchyInfo.XNetToScopes.TryGetValue(primitiveXnetItem.Value,
                             out IReadOnlyList<IScopeData> attachedScopes))
                     {
                         attachedScopes = new List<IScopeData>();
-                        hierarchyInfo.XNetToScopes.Add(pcbXnet2Item.Value, attachedScopes);
+                        hierarchyInfo.XNetToScopes.Add(primitiveXnetItem.Value, attachedScopes);
                     }
 
                     ((List<IScopeData>)attachedScopes).Add(objectScopeMap.Value);
