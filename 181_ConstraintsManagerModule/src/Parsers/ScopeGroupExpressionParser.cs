@@ -417,16 +417,16 @@ namespace ConstraintsManager.Module.Parsers
                 while (++pos < expression.Length && char.IsLetter(expression[pos]))
                     sb.Append(expression[pos]);
 
-                var str = sb.ToString();
-                if (SupportedFunctions.ContainsKey(str))
+                var tokenName = sb.ToString();
+                if (SupportedFunctions.ContainsKey(tokenName))
                 {
-                    if (string.Equals(str, AndExpression, StringComparison.InvariantCultureIgnoreCase) ||
-                        string.Equals(str, OrExpression, StringComparison.CurrentCultureIgnoreCase))
-                        return SupportedFunctions[str];
+                    if (string.Equals(tokenName, AndExpression, StringComparison.InvariantCultureIgnoreCase) ||
+                        string.Equals(tokenName, OrExpression, StringComparison.CurrentCultureIgnoreCase))
+                        return SupportedFunctions[tokenName];
 
                     // Only the function key is returned; the argument text is skipped here and
                     // pulled out later from the pre-formatted string.
-                    var builder = new StringBuilder(SupportedFunctions[str]);
+                    var builder = new StringBuilder(SupportedFunctions[tokenName]);
 
                     while (pos < expression.Length)
                     {
@@ -440,7 +440,7 @@ namespace ConstraintsManager.Module.Parsers
 
                         // System functions were given "()" by FormatString, so their empty
                         // parenthesis pair closes the call.
-                        if (SystemFunc.ContainsKey(SupportedFunctions[str]) && pos > 0 && expression[pos - 1] == '(' &&
+                        if (SystemFunc.ContainsKey(SupportedFunctions[tokenName]) && pos > 0 && expression[pos - 1] == '(' &&
                             pos < expression.Length &&
                             expression[pos] == ')')
                         {
