@@ -238,13 +238,13 @@ namespace ConstraintsManager.Module.Serialization
             string? name = reader.GetAttribute(NameKey);
             bool isUserDefined = reader.ReadOptionalAttribute(IsUserDefinedKey, bool.Parse);
 
-            string text = reader.ReadElementContentAsString();
+            string expression = reader.ReadElementContentAsString();
 
             if (!string.IsNullOrEmpty(name))
             {
                 if (!expressionScopes.ContainsKey(name))
                 {
-                    expressionScopes.Add(name, new ExpressionScopeData(id, name, text, isUserDefined, false));
+                    expressionScopes.Add(name, new ExpressionScopeData(id, name, expression, isUserDefined, false));
                 }
             }
         }
