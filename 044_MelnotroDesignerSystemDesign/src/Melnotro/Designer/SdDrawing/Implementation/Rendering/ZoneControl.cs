@@ -171,24 +171,24 @@ internal class ZoneControl : FrameworkElement
 
 
       // Draw header text.
-      var str = GetNextSymbol(ref currentSymbolChar, ref currentSymbolNum, true, zoneOrigin, zoneLetterPosition);
+      var zoneLabel = GetNextSymbol(ref currentSymbolChar, ref currentSymbolNum, true, zoneOrigin, zoneLetterPosition);
       Point location;
       double fontSize;
       var bounds = new Rect(new Point(PageControl.Page.SheetProperties.Margin.Left + (col * horizontalStep), 0),
         new Size(horizontalStep, PageControl.Page.SheetProperties.Margin.Top));
-      CenterFitTextToBounds(str, bounds, offsetToMarginFactor, offsetToTickFactor, "Century Gothic", out location, out fontSize);
+      CenterFitTextToBounds(zoneLabel, bounds, offsetToMarginFactor, offsetToTickFactor, "Century Gothic", out location, out fontSize);
 
       var fontStyle = new FontStyle { FamilyName = "Century Gothic", Size = fontSize };
-      context.DrawText(str, location, fontStyle, PageControl.Page.Document.DocumentOptions.BorderColor, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Top);
+      context.DrawText(zoneLabel, location, fontStyle, PageControl.Page.Document.DocumentOptions.BorderColor, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Top);
 
       // Draw footer text.
       bounds = new Rect(new Point(PageControl.Page.SheetProperties.Margin.Left + (col * horizontalStep), PageControl.Page.SheetProperties.Size.Height - PageControl.Page.SheetProperties.Margin.Bottom),
         new Size(horizontalStep, PageControl.Page.SheetProperties.Margin.Bottom));
 
-      CenterFitTextToBounds(str, bounds, offsetToMarginFactor, offsetToTickFactor, "Century Gothic", out location, out fontSize);
+      CenterFitTextToBounds(zoneLabel, bounds, offsetToMarginFactor, offsetToTickFactor, "Century Gothic", out location, out fontSize);
 
       fontStyle = new FontStyle { FamilyName = "Century Gothic", Size = fontSize };
-      context.DrawText(str, location, fontStyle, PageControl.Page.Document.DocumentOptions.BorderColor, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Top);
+      context.DrawText(zoneLabel, location, fontStyle, PageControl.Page.Document.DocumentOptions.BorderColor, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Top);
     }
 
     for (var row = 0; row < rows; row++)
@@ -205,7 +205,7 @@ internal class ZoneControl : FrameworkElement
           lineStyle);
       }
 
-      var str = GetNextSymbol(ref currentSymbolChar, ref currentSymbolNum, false, zoneOrigin, zoneLetterPosition);
+      var zoneLabel = GetNextSymbol(ref currentSymbolChar, ref currentSymbolNum, false, zoneOrigin, zoneLetterPosition);
       Point location;
       double fontSize;
 
@@ -213,19 +213,19 @@ internal class ZoneControl : FrameworkElement
       var bounds = new Rect(new Point(0, PageControl.Page.SheetProperties.Margin.Top + (row * verticalStep)),
         new Size(PageControl.Page.SheetProperties.Margin.Left, verticalStep));
 
-      CenterFitTextToBounds(str, bounds, offsetToMarginFactor, offsetToTickFactor, "Century Gothic", out location, out fontSize);
+      CenterFitTextToBounds(zoneLabel, bounds, offsetToMarginFactor, offsetToTickFactor, "Century Gothic", out location, out fontSize);
 
       var fontStyle = new FontStyle { FamilyName = "Century Gothic", Size = fontSize };
-      context.DrawText(str, location, fontStyle, PageControl.Page.Document.DocumentOptions.BorderColor, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Top);
+      context.DrawText(zoneLabel, location, fontStyle, PageControl.Page.Document.DocumentOptions.BorderColor, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Top);
 
       // Draw right text.
       bounds = new Rect(new Point(PageControl.Page.SheetProperties.Size.Width - PageControl.Page.SheetProperties.Margin.Right, PageControl.Page.SheetProperties.Margin.Top + (row * verticalStep)),
         new Size(PageControl.Page.SheetProperties.Margin.Right, verticalStep));
 
-      CenterFitTextToBounds(str, bounds, offsetToMarginFactor, offsetToTickFactor, "Century Gothic", out location, out fontSize);
+      CenterFitTextToBounds(zoneLabel, bounds, offsetToMarginFactor, offsetToTickFactor, "Century Gothic", out location, out fontSize);
 
       fontStyle = new FontStyle { FamilyName = "Century Gothic", Size = fontSize };
-      context.DrawText(str, location, fontStyle, PageControl.Page.Document.DocumentOptions.BorderColor, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Top);
+      context.DrawText(zoneLabel, location, fontStyle, PageControl.Page.Document.DocumentOptions.BorderColor, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.HorizontalAlignment.Left, global::Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation.Alignment.VerticalAlignment.Top);
     }
   }
 
