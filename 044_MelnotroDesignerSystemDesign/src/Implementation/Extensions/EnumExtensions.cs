@@ -27,8 +27,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Extensions
                 return att.Description;
             }
 
-            var str = value.ToString();
-            return TransformEnumStringToDescription(str);
+            return TransformEnumStringToDescription(value.ToString());
         }
 
         /// <summary>
