@@ -1217,20 +1217,20 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             // Finds the first compound-connection pin whose compound source id matches the target
             // pin and whose own source id is empty. The list is materialized before the search, so
             // every pin in the document is visited.
-            var subpin = LogicalDocument.GetItems().OfType<CompoundConnection>().SelectMany(connection => connection.EntriesConnections).SelectMany(entries => entries.PhysicalConnections).SelectMany(connection => connection.Pins).ToList().
+            var targetSubpin = LogicalDocument.GetItems().OfType<CompoundConnection>().SelectMany(connection => connection.EntriesConnections).SelectMany(entries => entries.PhysicalConnections).SelectMany(connection => connection.Pins).ToList().
                 FirstOrDefault(pin => pin.GetCompoundConnectionSourceId() == targetPin.GetSourceId() && string.IsNullOrEmpty(pin.GetSourceId()));
 
-            var subpin2 = LogicalDocument.GetItems().OfType<CompoundConnection>().SelectMany(connection => connection.EntriesConnections).SelectMany(entries => entries.PhysicalConnections).SelectMany(connection => connection.Pins).ToList().
+            var currentSubpin = LogicalDocument.GetItems().OfType<CompoundConnection>().SelectMany(connection => connection.EntriesConnections).SelectMany(entries => entries.PhysicalConnections).SelectMany(connection => connection.Pins).ToList().
                 FirstOrDefault(pin => pin.GetCompoundConnectionSourceId() == currentPin.GetSourceId() && string.IsNullOrEmpty(pin.GetSourceId()));
 
             // The harness-side pins are updated only when both counterparts are found; if only one
             // is found, neither is touched.
-            if (subpin != null && subpin2 != null)
+            if (targetSubpin != null && currentSubpin != null)
             {
                 // This call comes after SwapPins, so each harness pin receives the net name the
                 // other pin now holds.
-                conflictManager.SetHarnessPin(subpin, currentPin.ExternalNetName);
-                conflictManager.SetHarnessPin(subpin2, targetPin.ExternalNetName);
+                conflictManager.SetHarnessPin(targetSubpin, currentPin.ExternalNetName);
+                conflictManager.SetHarnessPin(currentSubpin, targetPin.ExternalNetName);
             }
 
             // The swap commands and the harness-pin commands go out as one multi-command, so they
