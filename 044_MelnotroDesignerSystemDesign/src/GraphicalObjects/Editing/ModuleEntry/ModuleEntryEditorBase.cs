@@ -123,9 +123,9 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
 
             if (isHighlightSnaps)
             {
-                var primitive = new DrawingSnapPrimitive();
+                var markerBefore = new DrawingSnapPrimitive();
                 var p1 = point;
-                var primitive2 = new DrawingSnapPrimitive();
+                var markerAfter = new DrawingSnapPrimitive();
                 var p2 = p1;
 
                 // +1 points away from the page origin (right or down), -1 toward it. The two
@@ -144,13 +144,13 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.ModuleEntry
                     p2.Offset(3 * EditingData.DocumentOptions.GridSize * direction, 0);
                 }
 
-                primitive.Points = new[] { p1 };
-                primitive2.Points = new[] { p2 };
+                markerBefore.Points = new[] { p1 };
+                markerAfter.Points = new[] { p2 };
                 
                 var snapPrimitives = new List<DrawingSnapPrimitive>
                 {
-                    primitive,
-                    primitive2
+                    markerBefore,
+                    markerAfter
                 };
                 
                 SnapHighlightingService.HighlightSnaps(EditingData.UI.Editing, hitTestResult.Page, snapPrimitives);
