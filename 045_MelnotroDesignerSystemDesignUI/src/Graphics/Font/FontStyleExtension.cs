@@ -55,7 +55,7 @@ public static class FontStyleExtension
     public static string FontStyleToString(FontStyle fontStyle)
     {
         // Uses the current culture for Size, e.g. "Arial, 12pt, Style = Bold, Italic".
-        var str = $"{fontStyle.FamilyName}, {fontStyle.Size}pt";
+        var fontText = $"{fontStyle.FamilyName}, {fontStyle.Size}pt";
 
         var decorationsList = new System.Collections.Generic.List<string>();
         if ((fontStyle.Decorations & FontDecorationFlags.Underline) != 0)
@@ -73,9 +73,9 @@ public static class FontStyleExtension
         if (decorationsList.Count > 0)
         {
             var decorations = string.Join(", ", decorationsList);
-            str += $", Style = {decorations}";
+            fontText += $", Style = {decorations}";
         }
 
-        return str;
+        return fontText;
     }
 }
