@@ -165,9 +165,9 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 foreach (var rule in RulesData) values.Add(valuesGetter.Invoke(rule));
                 return values.ToArray();
             }
-            var valueGetter1 = expression.Compile();
-            propertyToDataGetterMap.Add(callerName, valueGetter1);
-            foreach (var rule in RulesData) values.Add(valueGetter1.Invoke(rule));
+            var compiledGetter = expression.Compile();
+            propertyToDataGetterMap.Add(callerName, compiledGetter);
+            foreach (var rule in RulesData) values.Add(compiledGetter.Invoke(rule));
             return values.ToArray();
         }
 

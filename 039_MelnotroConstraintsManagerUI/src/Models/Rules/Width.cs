@@ -271,8 +271,8 @@ public class Width : BaseRule<WidthData>
     {
         if (data?.WidthByLayerMap != null && data.WidthByLayerMap.Count > 0)
         {
-            var data2 = data.WidthByLayerMap;
-            return from ? data2.Min(func) : data2.Max(func);
+            var widthByLayerMap = data.WidthByLayerMap;
+            return from ? widthByLayerMap.Min(func) : widthByLayerMap.Max(func);
 
         }
         return fallbackValue;
