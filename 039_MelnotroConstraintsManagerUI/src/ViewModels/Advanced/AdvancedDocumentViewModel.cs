@@ -1035,19 +1035,19 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Advanced
                     rule.OriginalScopeExpression1 = cm.FromScope.Expression;
                     if (rule.IsBinaryRule)
                     {
-                        var st2 = cm.ToScope.Expression;
+                        var toScopeExpression = cm.ToScope.Expression;
                         if (cm.ToScope.IsNamedExpression && cm.ToScope.IsDefault)
                         {
-                            var st1 = cm.FromScope.Expression ?? string.Empty;
-                            st2 = cm.ToScope.Expression ?? string.Empty;
+                            var fromScopeExpression = cm.FromScope.Expression ?? string.Empty;
+                            toScopeExpression = cm.ToScope.Expression ?? string.Empty;
                             var reNotSame = new Regex("Not Same", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
-                            st2 = reNotSame.Replace(st2, "Not (" + st1 + ")");
+                            toScopeExpression = reNotSame.Replace(toScopeExpression, "Not (" + fromScopeExpression + ")");
 
                             var reSame = new Regex("Same", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
-                            st2 = reSame.Replace(st2, st1 ?? "");
+                            toScopeExpression = reSame.Replace(toScopeExpression, fromScopeExpression ?? "");
                         }
 
-                        rule.OriginalScopeExpression2 = st2;
+                        rule.OriginalScopeExpression2 = toScopeExpression;
                     }
 
                     var migrationResult = Document.DataProvider.GetBasicMigrationResult(Document, rule);
