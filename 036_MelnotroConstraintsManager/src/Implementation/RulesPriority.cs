@@ -206,11 +206,11 @@ namespace Melnotro.ConstraintsManager.Implementation
 
                     // Set final priorities with proper group offset
                     var baseIndex = (uint)(groupIndex * 1000);
-                    var index2 = 0;
+                    var indexInGroup = 0;
                     rulesGroupByTypes.ForEach(r =>
                     {
-                        r.RuleData.TempPriority = baseIndex + (uint)index2;
-                        index2++;
+                        r.RuleData.TempPriority = baseIndex + (uint)indexInGroup;
+                        indexInGroup++;
                     });
                 }
             }
