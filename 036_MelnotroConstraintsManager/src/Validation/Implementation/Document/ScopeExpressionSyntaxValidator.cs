@@ -68,10 +68,10 @@ namespace Melnotro.ConstraintsManager.Validation.Implementation.Document
 
         private IValidationConclusion ValidateRule(IRuleData rule, IConstraintData constraint)
         {
-            var scopeExpression = constraint.ScopeGroup.ScopeDataFrom?.Expression;
+            var fromScopeExpression = constraint.ScopeGroup.ScopeDataFrom?.Expression;
             var errMessageFrom = string.Empty;
             // A null or empty expression counts as valid and is never passed to the checker.
-            var fromCheckResult = string.IsNullOrEmpty(scopeExpression) || IsExpressionValid(scopeExpression, out errMessageFrom);
+            var fromCheckResult = string.IsNullOrEmpty(fromScopeExpression) || IsExpressionValid(fromScopeExpression, out errMessageFrom);
 
             var fromToCheckResult = true;
             var errMessageFromTo = string.Empty;
@@ -79,8 +79,8 @@ namespace Melnotro.ConstraintsManager.Validation.Implementation.Document
             // alone.
             if (rule.IsBinaryRule)
             {
-                var scopeExpression2 = constraint.ScopeGroup.ScopeDataTo?.Expression;
-                fromToCheckResult = string.IsNullOrEmpty(scopeExpression2) || IsExpressionValid(scopeExpression2, out errMessageFromTo);
+                var toScopeExpression = constraint.ScopeGroup.ScopeDataTo?.Expression;
+                fromToCheckResult = string.IsNullOrEmpty(toScopeExpression) || IsExpressionValid(toScopeExpression, out errMessageFromTo);
             }
 
             if (fromCheckResult && fromToCheckResult)
