@@ -302,8 +302,8 @@ public class ValidationOutputer : IValidationConclusionOutputer
 
         var messageText = "A group of rules \"" + ((IRuleData)conclusion.Object).RuleType.GetDisplayValue() + "\" with the same scoupes but different values was found";
 
-        GetCrossProbeCallBack(conclusion.Object, out string process2, out string parameters2);
-        Output(GetMessageClass(conclusion), messageText, GetImageIndex(conclusion), process2, parameters2, details);
+        GetCrossProbeCallBack(conclusion.Object, out string messageProcess, out string messageParameters);
+        Output(GetMessageClass(conclusion), messageText, GetImageIndex(conclusion), messageProcess, messageParameters, details);
     }
 
     private void OutputDuplicateRulesConclusions(IEnumerable<SameScopedObjectsConclusion> conclusions)
@@ -337,8 +337,8 @@ public class ValidationOutputer : IValidationConclusionOutputer
 
         var messageText = "Duplicates of rules \"" + ((IRuleData)conclusion.Object).RuleType.GetDisplayValue() + "\" was found";
 
-        GetCrossProbeCallBack(conclusion.Object, out string process2, out string parameters2);
-        Output(GetMessageClass(conclusion), messageText, GetImageIndex(conclusion), process2, parameters2, details);
+        GetCrossProbeCallBack(conclusion.Object, out string messageProcess, out string messageParameters);
+        Output(GetMessageClass(conclusion), messageText, GetImageIndex(conclusion), messageProcess, messageParameters, details);
     }
 
     private IDXPMessageItemDetails GetOverlappingClassMemberDetails(ScopePair scopePair)
@@ -453,8 +453,8 @@ public class ValidationOutputer : IValidationConclusionOutputer
         DeadScopeConclusion first = conclusionGroup.First();
 
         var message = "Scope " + scopeName + " is not available on Pcb";
-        GetCrossProbeCallBack(first.Object, out var process2, out var parameters2);
-        Output(GetMessageClass(first), message, GetImageIndex(first), process2, parameters2, details);
+        GetCrossProbeCallBack(first.Object, out var messageProcess, out var messageParameters);
+        Output(GetMessageClass(first), message, GetImageIndex(first), messageProcess, messageParameters, details);
     }
     #endregion
 }
