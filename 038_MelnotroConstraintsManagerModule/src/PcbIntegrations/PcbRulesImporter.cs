@@ -1376,12 +1376,12 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 IRuleData ruleData = rule.Copy(true);
                 ruleData.Name = rule.Name;
 
-                var expString = parser.ParseFirstScopeData(constraint, ruleData);
-                ruleData.OriginalScopeExpression1 = expString;
+                var fromScopeExpression = parser.ParseFirstScopeData(constraint, ruleData);
+                ruleData.OriginalScopeExpression1 = fromScopeExpression;
                 if (ruleData is BinaryRuleData)
                 {
-                    var expString2 = parser.ParseSecondScopeData(constraint, ruleData);
-                    ruleData.OriginalScopeExpression2 = expString2;
+                    var toScopeExpression = parser.ParseSecondScopeData(constraint, ruleData);
+                    ruleData.OriginalScopeExpression2 = toScopeExpression;
                 }
 
                 var result = AnalyzeForBasicMigration(document, ruleData);
@@ -1411,23 +1411,23 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 {
                     ScopeGroupData from = new ScopeGroupData(rule.Name, ScopeGroupType.Custom);
 
-                    var expString = parser.ParseFirstScopeData(constraint, rule);
+                    var fromScopeExpression = parser.ParseFirstScopeData(constraint, rule);
 
-                    from.ScopeDataFrom = extra.ContainsKey(expString) ? extra[expString] : new ExpressionScopeData(expString);
+                    from.ScopeDataFrom = extra.ContainsKey(fromScopeExpression) ? extra[fromScopeExpression] : new ExpressionScopeData(fromScopeExpression);
                     if (rule.IsBinaryRule)
                     {
-                        string expString2 = parser.ParseSecondScopeData(constraint, rule);
-                        if (ScopeParser.IsNegativeExpression(expString2) &&
-                            ScopeParser.IsScopeToEqualsToNotSamePattern(expString, expString2, null))
+                        string toScopeExpression = parser.ParseSecondScopeData(constraint, rule);
+                        if (ScopeParser.IsNegativeExpression(toScopeExpression) &&
+                            ScopeParser.IsScopeToEqualsToNotSamePattern(fromScopeExpression, toScopeExpression, null))
                         {
-                            expString2 = "Not Same";
+                            toScopeExpression = "Not Same";
                         }
-                        else if (string.Equals(expString, expString2, StringComparison.OrdinalIgnoreCase))
+                        else if (string.Equals(fromScopeExpression, toScopeExpression, StringComparison.OrdinalIgnoreCase))
                         {
-                            expString2 = "Same";
+                            toScopeExpression = "Same";
                         }
 
-                        from.ScopeDataTo = extra.ContainsKey(expString2) ? extra[expString2] : new ExpressionScopeData(expString2);
+                        from.ScopeDataTo = extra.ContainsKey(toScopeExpression) ? extra[toScopeExpression] : new ExpressionScopeData(toScopeExpression);
                     }
 
                     document.AddConstraint(new ConstraintData(from, new[] { rule }));
