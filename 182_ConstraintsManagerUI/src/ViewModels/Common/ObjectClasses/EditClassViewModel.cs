@@ -144,14 +144,14 @@ public sealed class EditClassViewModel : ViewModelBase
 	#endregion
 
 	#region Private methods
-	private bool ValidateClassNameNotUsed(NotifyPropertyChangedBase arg1, string arg2)
+	private bool ValidateClassNameNotUsed(NotifyPropertyChangedBase target, string propertyName)
 	{
 		// The existing names are taken as given. When editing, the class's own current name may be
 		// among them and fail this check.
 		return !existingNetClasses.Contains(ClassName);
 	}
 
-	private bool ValidateClassNameNotEmpty(NotifyPropertyChangedBase arg1, string arg2)
+	private bool ValidateClassNameNotEmpty(NotifyPropertyChangedBase target, string propertyName)
 	{
 		// Whitespace-only names fail here. The group dialog accepts them.
 		return !string.IsNullOrWhiteSpace(ClassName);

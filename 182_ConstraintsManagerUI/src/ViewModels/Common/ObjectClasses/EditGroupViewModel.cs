@@ -185,7 +185,7 @@ public sealed class EditGroupViewModel : ViewModelBase
 	#endregion
 
 	#region Private methods
-	private bool ValidateGroupName(NotifyPropertyChangedBase arg1, string arg2)
+	private bool ValidateGroupName(NotifyPropertyChangedBase target, string propertyName)
 	{
 		// Unlike the class dialog, this uses IsNullOrEmpty, so a name of spaces is accepted.
 		return !existingGroups.Contains(GroupName) && !string.IsNullOrEmpty(GroupName);
