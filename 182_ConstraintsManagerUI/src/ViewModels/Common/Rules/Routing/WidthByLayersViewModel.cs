@@ -81,34 +81,34 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Routing
             // keyed by (row, column) stays bound to its original source object until Cells is
             // cleared.
             var source = Items.Where(x => x.IsVisible).ToList()[row];
-            var column1 = Columns[column];
+            var gridColumn = Columns[column];
             IFastGridCell cell = null;
-            switch (column1.FieldName)
+            switch (gridColumn.FieldName)
             {
                 case nameof(WidthByLayerViewModel.Minimum):
-                    cell = new TextCellClass(column1.Expression, source, column1.Converter);
-                    ((TextCellClass)cell).RegisterValidation(source1 => source1.IsMinValueInvalid);
+                    cell = new TextCellClass(gridColumn.Expression, source, gridColumn.Converter);
+                    ((TextCellClass)cell).RegisterValidation(model => model.IsMinValueInvalid);
                     break;
                 case nameof(WidthByLayerViewModel.Preferred):
                     // Preferred is read-only while the impedance profile is in use; the lambda
                     // reads UseImpedanceProfile at evaluation time, so toggling it takes effect
                     // without rebuilding the cell.
-                    cell = new TextCellClass(column1.Expression, source, column1.Converter, model => UseImpedanceProfile);
-                    ((TextCellClass)cell).RegisterValidation(source1 => source1.IsPrefValueInvalid);
+                    cell = new TextCellClass(gridColumn.Expression, source, gridColumn.Converter, model => UseImpedanceProfile);
+                    ((TextCellClass)cell).RegisterValidation(model => model.IsPrefValueInvalid);
                     break;
                 case nameof(WidthByLayerViewModel.Maximum):
-                    cell = new TextCellClass(column1.Expression, source, column1.Converter);
-                    ((TextCellClass)cell).RegisterValidation(source1 => source1.IsMaxValueInvalid);
+                    cell = new TextCellClass(gridColumn.Expression, source, gridColumn.Converter);
+                    ((TextCellClass)cell).RegisterValidation(model => model.IsMaxValueInvalid);
                     break;
                 case nameof(WidthByLayerViewModel.Name):
                     cell = new ColorBoxTextValuesCellViewModel<WidthByLayerViewModel>(
-                        column1.Expression, source, UIntToBrushConverter.UintColorToDrawingColor(source.LayerColor), column1.Converter, model => true);
+                        gridColumn.Expression, source, UIntToBrushConverter.UintColorToDrawingColor(source.LayerColor), gridColumn.Converter, model => true);
                     break;
                 // dummy mapping to disable some controls/fields
                 default:
                     // Any other column falls back to a text cell that is read-only whenever the
                     // whole grid is.
-                    cell = new TextCellClass(column1.Expression, source, column1.Converter, model => IsReadOnly);
+                    cell = new TextCellClass(gridColumn.Expression, source, gridColumn.Converter, model => IsReadOnly);
                     break;
             }
             Cells.Add(cellIndex, cell);
