@@ -72,12 +72,12 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void MarkScopeAsNew(IScopeData scopeData)
     {
-        ((ScopeData)(object)scopeData).IsNew = true;
+        ((ScopeData)scopeData).IsNew = true;
     }
 
     public void MarkScopeAsSaved(IScopeData scopeData)
     {
-        ScopeData data = (ScopeData)(object)scopeData;
+        ScopeData data = (ScopeData)scopeData;
         data.OriginalName = data.Name;
         data.IsNew = false;
         data.IsDirty = false;
@@ -92,7 +92,7 @@ public abstract class BaseScopesRepository : IScopesRepository
         }
         // This cast assumes the document stores each class's members as a mutable List. Edits here
         // change the document in place.
-        List<IScopeData> members = (List<IScopeData>)(object)membersByClass[scope];
+        List<IScopeData> members = (List<IScopeData>)membersByClass[scope];
         // ToDictionary throws if two live members share a name, because the comparison is
         // case-sensitive and duplicates are not allowed.
         Dictionary<string, IScopeData> scopesByName = membersByClass[scope].Where((IScopeData s) => !s.IsDeleted).ToDictionary((IScopeData x) => x.Name);
@@ -116,7 +116,7 @@ public abstract class BaseScopesRepository : IScopesRepository
                 }
             }
         }
-        ((ScopeData)(object)scope).IsDirty = true;
+        ((ScopeData)scope).IsDirty = true;
     }
 
     public IScopeData CreateClassScope(ScopeType scopeType, List<string> classNames)
@@ -133,13 +133,13 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void MarkScopeAsRemoved(IConstraintDocument document, IScopeData scope)
     {
-        ScopeData scopeData = (ScopeData)(object)scope;
+        ScopeData scopeData = (ScopeData)scope;
         // A scope that was never saved is dropped from both maps. A saved one is only flagged as
         // deleted, so the deletion can still be persisted.
         if (scopeData.IsNew)
         {
-            ((Dictionary<IScopeData, IReadOnlyList<IScopeData>>)(object)document.Scopes[scope.ScopeType]).Remove(scope);
-            ((List<IScopeData>)(object)document.ScopesByType[scope.ScopeType]).Remove(scope);
+            ((Dictionary<IScopeData, IReadOnlyList<IScopeData>>)document.Scopes[scope.ScopeType]).Remove(scope);
+            ((List<IScopeData>)document.ScopesByType[scope.ScopeType]).Remove(scope);
         }
         else
         {
@@ -150,20 +150,20 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void MarkDiffPairAsRemoved(IConstraintDocument document, IScopeData diffPair)
     {
-        ScopeData scopeData = (ScopeData)(object)diffPair;
+        ScopeData scopeData = (ScopeData)diffPair;
         // IsDeleted is set before the IsNew check, so a new pair is both flagged and removed.
         scopeData.IsDeleted = true;
         if (scopeData.IsNew)
         {
             RemoveScopeFromClasses(diffPair, document);
-            ((ConstraintsDocument)(object)document).RemoveDiffPair(diffPair);
+            ((ConstraintsDocument)document).RemoveDiffPair(diffPair);
         }
         analyticsService?.TrackFeature("DiffPairs", "RemoveScope");
     }
 
     public void UpdateScopeName(IScopeData scope, string name)
     {
-        ScopeData scopeData = (ScopeData)(object)scope;
+        ScopeData scopeData = (ScopeData)scope;
         scopeData.Name = name;
         scopeData.IsDirty = true;
         // While a scope is unsaved, its original name follows the current name, so the rename is
@@ -181,10 +181,10 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void ReplaceScopeToLinkedScope(IConstraintDocument document, IExpressionScopeData data)
     {
-        ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
+        ConstraintsDocument constraintsDocument = (ConstraintsDocument)document;
         foreach (IRuleData ruleData in document.RulesByTypesMap.Values.SelectMany((IReadOnlyList<IRuleData> ruleDatas) => ruleDatas))
         {
-            RuleData rule = (RuleData)(object)ruleData;
+            RuleData rule = (RuleData)ruleData;
             // Rules whose scope expression text equals data.Expression are switched to this shared
             // scope. Usage counts are moved before the reference is replaced, and the two
             // expression slots are handled separately.
@@ -205,14 +205,14 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void UpdateScope(IConstraintDocument constraintDocument, IScopeData scope, string name, string[] newClassScopes)
     {
-        ScopeData scopeData = (ScopeData)(object)scope;
+        ScopeData scopeData = (ScopeData)scope;
         scopeData.Name = name;
         scopeData.IsDirty = true;
     }
 
     public void InitializeScopes(IConstraintDocument constraintDocument, IScopeHierarchyInfo hierarchy)
     {
-        ((ConstraintsDocument)(object)constraintDocument).InitializeScopes(hierarchy);
+        ((ConstraintsDocument)constraintDocument).InitializeScopes(hierarchy);
         foreach (IScopeData item in hierarchy.Scopes.SelectMany((KeyValuePair<ScopeType, IReadOnlyDictionary<IScopeData, IReadOnlyList<IScopeData>>> pairs) => pairs.Value.Keys))
         {
             if (IsDefaultScope(item))
@@ -226,7 +226,7 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public IScopeData AddClassScope(IConstraintDocument document, ScopeType scopeType, string identity, string name, string[] newClassScopes = null, bool isPredefined = false, bool isNew = false)
     {
-        ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
+        ConstraintsDocument constraintsDocument = (ConstraintsDocument)document;
         ScopeData scopeData = new ScopeData(scopeType, Guid.NewGuid().ToString(), name, isClass: true, isPredefined, isDeleted: false)
         {
             DomainIdentity = identity,
@@ -240,7 +240,7 @@ public abstract class BaseScopesRepository : IScopesRepository
             constraintsDocument.ScopesByType.Add(scopeType, new List<IScopeData>());
         }
         List<IScopeData> members = new List<IScopeData>();
-        Dictionary<IScopeData, IReadOnlyList<IScopeData>> membersByClass = (Dictionary<IScopeData, IReadOnlyList<IScopeData>>)(object)constraintsDocument.Scopes[scopeType];
+        Dictionary<IScopeData, IReadOnlyList<IScopeData>> membersByClass = (Dictionary<IScopeData, IReadOnlyList<IScopeData>>)constraintsDocument.Scopes[scopeType];
         // If a deleted class has the same name, ignoring case, it is replaced. If it had a domain
         // identity, the new class counts as an update to a stored class rather than a brand new
         // one.
@@ -287,7 +287,7 @@ public abstract class BaseScopesRepository : IScopesRepository
     public void AddDiffPairScope(IConstraintDocument document, IScopeData diffPairClass, IScopeData diffPair, IReadOnlyDictionary<DiffPairNetType, IScopeData> diffPairScopes)
     {
         AddScopeToClass(document, diffPair, diffPairClass);
-        ((ConstraintsDocument)(object)document).AddDiffPair(diffPair, diffPairScopes);
+        ((ConstraintsDocument)document).AddDiffPair(diffPair, diffPairScopes);
         analyticsService?.TrackFeature("DiffPairs", "CreateScope");
     }
 
@@ -320,7 +320,7 @@ public abstract class BaseScopesRepository : IScopesRepository
             IsNew = true
         };
         AddScopeToClass(document, xNetData, predefinedClass);
-        ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
+        ConstraintsDocument constraintsDocument = (ConstraintsDocument)document;
         List<IScopeData> members = new List<IScopeData>();
         // This lookup throws if the AllNet type is missing or if two live nets share a name, since
         // the comparison is case-sensitive.
@@ -342,11 +342,11 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void MarkxNetAsRemoved(IConstraintDocument document, IScopeData xNet)
     {
-        ScopeData scopeData = (ScopeData)(object)xNet;
+        ScopeData scopeData = (ScopeData)xNet;
         if (scopeData.IsNew)
         {
             RemoveScopeFromClasses(xNet, document);
-            ((ConstraintsDocument)(object)document).RemoveXNet(xNet);
+            ((ConstraintsDocument)document).RemoveXNet(xNet);
         }
         else
         {
@@ -357,8 +357,8 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void RemoveClassScope(IConstraintDocument document, IScopeData scopeClass)
     {
-        ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
-        ((Dictionary<IScopeData, IReadOnlyList<IScopeData>>)(object)constraintsDocument.Scopes[scopeClass.ScopeType]).Remove(scopeClass);
+        ConstraintsDocument constraintsDocument = (ConstraintsDocument)document;
+        ((Dictionary<IScopeData, IReadOnlyList<IScopeData>>)constraintsDocument.Scopes[scopeClass.ScopeType]).Remove(scopeClass);
         if (constraintsDocument.ScopesByType.TryGetValue(scopeClass.ScopeType, out var scopesOfType))
         {
             (scopesOfType as ICollection<IScopeData>)?.Remove(scopeClass);
@@ -373,12 +373,12 @@ public abstract class BaseScopesRepository : IScopesRepository
         {
             return;
         }
-        ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
+        ConstraintsDocument constraintsDocument = (ConstraintsDocument)document;
         if (!constraintsDocument.Scopes.ContainsKey(classScope.ScopeType))
         {
             constraintsDocument.Scopes.Add(classScope.ScopeType, new Dictionary<IScopeData, IReadOnlyList<IScopeData>>());
         }
-        Dictionary<IScopeData, IReadOnlyList<IScopeData>> membersByClass = (Dictionary<IScopeData, IReadOnlyList<IScopeData>>)(object)constraintsDocument.Scopes[classScope.ScopeType];
+        Dictionary<IScopeData, IReadOnlyList<IScopeData>> membersByClass = (Dictionary<IScopeData, IReadOnlyList<IScopeData>>)constraintsDocument.Scopes[classScope.ScopeType];
         if (!membersByClass.ContainsKey(classScope))
         {
             membersByClass.Add(classScope, new List<IScopeData>());
@@ -388,7 +388,7 @@ public abstract class BaseScopesRepository : IScopesRepository
         {
             return;
         }
-        ((List<IScopeData>)(object)membersByClass[classScope]).Add(scope);
+        ((List<IScopeData>)membersByClass[classScope]).Add(scope);
         if (!constraintsDocument.ScopesByType.ContainsKey(classScope.ScopeType))
         {
             constraintsDocument.ScopesByType.Add(classScope.ScopeType, new List<IScopeData>());
@@ -401,7 +401,7 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void RemoveScopeFromClass(IConstraintDocument document, IScopeData scope, IScopeData classScope)
     {
-        ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
+        ConstraintsDocument constraintsDocument = (ConstraintsDocument)document;
         DetachScopeFromClass(document, scope, classScope);
         if (constraintsDocument.ScopesByType.TryGetValue(classScope.ScopeType, out var scopesOfType))
         {
@@ -411,13 +411,13 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void AddNetsToScope(IConstraintDocument document, IScopeData sourceNet, IScopeData parentScope)
     {
-        ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
+        ConstraintsDocument constraintsDocument = (ConstraintsDocument)document;
         if (!document.NetsToScopes.ContainsKey(sourceNet))
         {
             Dictionary<ScopeType, IReadOnlyCollection<IScopeData>> newScopesByType = new Dictionary<ScopeType, IReadOnlyCollection<IScopeData>>();
             constraintsDocument.NetsToScopes.Add(sourceNet, newScopesByType);
         }
-        Dictionary<ScopeType, IReadOnlyCollection<IScopeData>> scopesByType = (Dictionary<ScopeType, IReadOnlyCollection<IScopeData>>)(object)constraintsDocument.NetsToScopes[sourceNet];
+        Dictionary<ScopeType, IReadOnlyCollection<IScopeData>> scopesByType = (Dictionary<ScopeType, IReadOnlyCollection<IScopeData>>)constraintsDocument.NetsToScopes[sourceNet];
         HashSet<IScopeData> parentScopes;
         // Each net keeps, for each scope type, a set of parent scopes, so adding the same parent
         // twice has no effect.
@@ -428,7 +428,7 @@ public abstract class BaseScopesRepository : IScopesRepository
         }
         else
         {
-            parentScopes = (HashSet<IScopeData>)(object)scopesByType[parentScope.ScopeType];
+            parentScopes = (HashSet<IScopeData>)scopesByType[parentScope.ScopeType];
         }
         parentScopes.Add(parentScope);
     }
@@ -444,11 +444,11 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void AddPinPair(IConstraintDocument document, IScopeData pinPair, IReadOnlyList<IScopeData> primitives)
     {
-        ScopeData scopeData = (ScopeData)(object)pinPair;
+        ScopeData scopeData = (ScopeData)pinPair;
         if (scopeData.IsNew)
         {
             AddScopeToClass(document, pinPair, null);
-            ((ConstraintsDocument)(object)document).AddPinPair(pinPair, primitives);
+            ((ConstraintsDocument)document).AddPinPair(pinPair, primitives);
         }
         else
         {
@@ -459,11 +459,11 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void RemovePinPair(IConstraintDocument document, IScopeData pinPair)
     {
-        ScopeData scopeData = (ScopeData)(object)pinPair;
+        ScopeData scopeData = (ScopeData)pinPair;
         if (scopeData.IsNew)
         {
             RemoveScopeFromClasses(pinPair, document);
-            ((ConstraintsDocument)(object)document).RemovePinPair(pinPair);
+            ((ConstraintsDocument)document).RemovePinPair(pinPair);
         }
         else
         {
@@ -501,8 +501,8 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void DetachScopeFromClass(IConstraintDocument document, IScopeData scope, IScopeData classScope)
     {
-        ConstraintsDocument constraintsDocument = (ConstraintsDocument)(object)document;
-        ScopeData scopeData = (ScopeData)(object)classScope;
+        ConstraintsDocument constraintsDocument = (ConstraintsDocument)document;
+        ScopeData scopeData = (ScopeData)classScope;
         // The class is marked dirty in the finally block, even when it was not found or held no
         // matching member.
         try
@@ -529,12 +529,12 @@ public abstract class BaseScopesRepository : IScopesRepository
 
     public void AddRoomInstanceIdToScope(IConstraintDocument document, uint instanceId, IScopeData scope)
     {
-        ((ConstraintsDocument)(object)document).RoomInstanceIdToScopeData[instanceId] = scope;
+        ((ConstraintsDocument)document).RoomInstanceIdToScopeData[instanceId] = scope;
     }
 
     public void ClearRoomInstanceIdToScopes(IConstraintDocument document)
     {
-        ((ConstraintsDocument)(object)document).RoomInstanceIdToScopeData.Clear();
+        ((ConstraintsDocument)document).RoomInstanceIdToScopeData.Clear();
     }
 
     public void RemoveAllRulesFromScope(IConstraintDocument document, IScopeData scope, IRepository repositories)
@@ -576,7 +576,7 @@ public abstract class BaseScopesRepository : IScopesRepository
     {
         // This removes the scope from every class of its type, and throws if members are not
         // stored as Lists.
-        foreach (List<IScopeData> item in ((Dictionary<IScopeData, IReadOnlyList<IScopeData>>)(object)document.Scopes[scope.ScopeType]).Values.Cast<List<IScopeData>>())
+        foreach (List<IScopeData> item in ((Dictionary<IScopeData, IReadOnlyList<IScopeData>>)document.Scopes[scope.ScopeType]).Values.Cast<List<IScopeData>>())
         {
             item.Remove(scope);
         }
