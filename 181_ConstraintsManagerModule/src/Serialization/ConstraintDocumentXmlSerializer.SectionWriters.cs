@@ -71,7 +71,7 @@ internal partial class ConstraintDocumentXmlSerializer : IDocumentSerializer
             // Each override source maps to a list of targets, and one element is written per pair,
             // so a source with three targets produces three elements sharing the same
             // from-attribute.
-            foreach (KeyValuePair<IScopeData, List<IScopeData>> scopeOverride in ((NetGroupScopeData)(object)netGroup.Scope).Overrides)
+            foreach (KeyValuePair<IScopeData, List<IScopeData>> scopeOverride in ((NetGroupScopeData)netGroup.Scope).Overrides)
             {
                 IScopeData overrideFrom = scopeOverride.Key;
                 foreach (IScopeData overrideTo in scopeOverride.Value)
