@@ -300,12 +300,12 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
                 // that rule really is one.
                 if (OriginalRule is not null && setter is not null)
                 {
-                    setter((PolygonConnectStyleData)(object)OriginalRule, value);
+                    setter((PolygonConnectStyleData)OriginalRule, value);
                 }
 
                 if (MirroredRule is not null)
                 {
-                    setter?.Invoke((PolygonConnectStyleData)(object)MirroredRule, value);
+                    setter?.Invoke((PolygonConnectStyleData)MirroredRule, value);
                 }
             }
             finally
