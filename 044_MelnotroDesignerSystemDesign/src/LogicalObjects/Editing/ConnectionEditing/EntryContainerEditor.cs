@@ -152,13 +152,13 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
             // The owner is cast through object to the generic container type; an owner that is
             // neither a block nor a compound connection throws when the property name is looked
             // up.
-            RemoveItem((IContainer<TEntry>)(object)entry.Owner, entry, GetEntriesPropertyName(entry.Owner));
+            RemoveItem((IContainer<TEntry>)entry.Owner, entry, GetEntriesPropertyName(entry.Owner));
 
             // Parts are removed only when asked for, and only those the entry owns entirely; parts
             // shared with other entries stay in place.
             entryParts?.Foreach(c => 
             {
-                RemoveItem<Component>((IContainer<Component>)(object)c.Owner, c, GetComponentsPropertyName(c.Owner));
+                RemoveItem<Component>((IContainer<Component>)c.Owner, c, GetComponentsPropertyName(c.Owner));
             });
         }
         #endregion

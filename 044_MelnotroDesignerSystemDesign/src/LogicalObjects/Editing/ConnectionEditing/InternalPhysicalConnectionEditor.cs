@@ -57,7 +57,7 @@ namespace Melnotro.Designer.SystemDesign.LogicalObjects.Editing.ConnectionEditin
         /// </summary>
         private void RemoveConnection(PhysicalConnection connection)
         {
-            var logicalContainer = (IContainer<PhysicalConnection>)(object)connection.Owner;
+            var logicalContainer = (IContainer<PhysicalConnection>)connection.Owner;
             RemoveItem(logicalContainer, connection, GetPhysicalConnectionsPropertyName(connection.Owner));
         }
 
