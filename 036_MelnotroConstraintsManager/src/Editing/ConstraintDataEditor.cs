@@ -168,8 +168,7 @@ namespace Melnotro.ConstraintsManager.Editing
                 return null;
             }
             
-            var scope = document.AvailableScopes[scopeType.Value].FirstOrDefault(s => s.Name == scopeGroup.Name);
-            return scope;
+            return document.AvailableScopes[scopeType.Value].FirstOrDefault(s => s.Name == scopeGroup.Name);
         }
         
         private IScopeGroupData GetScopeGroupByScopeData(IScopeData scope, IConstraintDocument document)
