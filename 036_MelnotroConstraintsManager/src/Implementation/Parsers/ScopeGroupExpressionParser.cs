@@ -688,8 +688,7 @@ namespace Melnotro.ConstraintsManager.Implementation.Parsers
                 builder.Append(GetSubScopeExpression(ruleData, subScope));
             }
 
-            var res = builder.ToString().Trim();
-            return res;
+            return builder.ToString().Trim();
         }
 
         public string ParseScopeData(IConstraintData constraint)
@@ -739,8 +738,7 @@ namespace Melnotro.ConstraintsManager.Implementation.Parsers
                 builder.Append(GetSubScopeExpression(ruleData, subScope));
             }
 
-            var res = builder.ToString().Trim();
-            return res;
+            return builder.ToString().Trim();
         }
 
         private string GetSubScopeExpression(IRuleData ruleData, KeyValuePair<ScopeType, List<IScopeData>> part)
