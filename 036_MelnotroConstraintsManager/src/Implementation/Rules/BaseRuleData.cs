@@ -184,14 +184,10 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
         {
             if (!ContainsScopePart(scopeType))
             {
-                var data = ScopeData.GetDefaultScopeData(scopeType);
-
-                return data;
+                return ScopeData.GetDefaultScopeData(scopeType);
             }
 
-            var defaultData = ScopeParts[scopeType].FirstOrDefault() ?? ScopeData.GetDefaultScopeData(scopeType);
-
-            return defaultData;
+            return ScopeParts[scopeType].FirstOrDefault() ?? ScopeData.GetDefaultScopeData(scopeType);
         }
 
         /// <summary>

@@ -262,8 +262,7 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
             // if scope parts does not contain Board (first scope rule type) create new default scope data
             if (!ScopeParts.ContainsKey(ScopeType.Board))
             {
-                var defaultScopeData = ScopeData.GetDefaultScopeData(ScopeType.Board);
-                return defaultScopeData;
+                return ScopeData.GetDefaultScopeData(ScopeType.Board);
             }
 
             // return first scope rule type available in scope data, or new default scope data if first rule type is not available (should be available)
