@@ -170,8 +170,7 @@ namespace Melnotro.ConstraintsManager.Validation.Interfaces
             }
 
             // Returns the live index list, so later removals for this object show through it.
-            IEnumerable<IValidationConclusion> result = validationConclusions;
-            return result;
+            return validationConclusions;
         }
 
         /// <summary>

@@ -103,8 +103,7 @@ namespace Melnotro.ConstraintsManager.Validation.Validators
         {
             // Lazy: no comparison runs until the caller enumerates the result, and each
             // enumeration compares again.
-            var result = ValidationProperties.SelectMany(p => ValidateProperty(obj, pattern, p, conclusionFactory));
-            return result;
+            return ValidationProperties.SelectMany(p => ValidateProperty(obj, pattern, p, conclusionFactory));
         }
 
     }
