@@ -80,8 +80,7 @@ namespace Melnotro.ConstraintsManager.UI.Services
 
 						streamWriter.Flush();
 						memoryStream.Position = 0;
-						var state = (TabVisualState)serializer.ReadObject(memoryStream);
-						return state;
+						return (TabVisualState)serializer.ReadObject(memoryStream);
 					}
 				}
 			}
