@@ -1193,20 +1193,17 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
 
         private DesignConstraintModel FindConstraintModel(IConstraintData constraintData)
         {
-            var constraintModel = Items.FirstOrDefault(c => Equals(c.Source, constraintData));
-            return constraintModel;
+            return Items.FirstOrDefault(c => Equals(c.Source, constraintData));
         }
 
         private DesignConstraintModel FindConstraintModel(BaseRule rule)
         {
-            var constraintModel = Items.FirstOrDefault(c => c.ContainsRule(rule));
-            return constraintModel;
+            return Items.FirstOrDefault(c => c.ContainsRule(rule));
         }
 
         private DesignConstraintModel FindConstraintModel(IRuleData ruleData)
         {
-            var constraintModel = Items.FirstOrDefault(c => c.ContainsRuleData(ruleData));
-            return constraintModel;
+            return Items.FirstOrDefault(c => c.ContainsRuleData(ruleData));
         }
 
         private bool FindRuleData(IRuleData ruleData, out DesignConstraintModel constraint, out BaseRule rule)
