@@ -115,8 +115,7 @@ public static class ColumnSetManager
             band.RuleClassType = exportAttr.RuleClassType;
             result.Add(band);
         }
-        var orderResult = result.OrderBy(x => x.SortIndex).ToList();
-        return orderResult;
+        return result.OrderBy(x => x.SortIndex).ToList();
     }
 
     /// <summary>

@@ -114,8 +114,7 @@ public class ColumnViewModel : ColumnDisplayViewModel
         {
             // Looks up a resource named Id plus "ColumnEditTemplate" on every read; null when no
             // such resource exists.
-            var templateByKey = GetResourceByKey<ControlTemplate>(Id + "ColumnEditTemplate");
-            return templateByKey;
+            return GetResourceByKey<ControlTemplate>(Id + "ColumnEditTemplate");
         }
     }
 
@@ -123,8 +122,7 @@ public class ColumnViewModel : ColumnDisplayViewModel
     {
         get
         {
-            var templateByKey = GetResourceByKey<DevExpress.Xpf.Editors.Settings.BaseEditSettings>(Id + "ColumnEditSettings");
-            return templateByKey;
+            return GetResourceByKey<DevExpress.Xpf.Editors.Settings.BaseEditSettings>(Id + "ColumnEditSettings");
         }
     }
 
