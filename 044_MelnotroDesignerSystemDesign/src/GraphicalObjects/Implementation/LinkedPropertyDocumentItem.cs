@@ -174,9 +174,7 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Implementation
             {
                 // Anchor point on the parent plus the offset: an anchor at (200,40) with offset
                 // (-5,12) gives (195,52).
-                var point = ObservablePoint + offset;
-
-                return point;
+                return ObservablePoint + offset;
             }
         }
 

@@ -53,8 +53,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Commenting
             {
                 return false;
             }
-            var isCommentingAvailable = commentsService.IsCommentingAvailable(serverDocument.GetProject());
-            return isCommentingAvailable;
+            return commentsService.IsCommentingAvailable(serverDocument.GetProject());
         }
 
         public void ClearCommentThreads()

@@ -45,9 +45,7 @@ namespace Melnotro.Designer.SystemDesign.Infrastructure.Mapping.Templates.Resolv
 
             // Rect built from two points normalises them, so corners that come in swapped still
             // give a non-negative width and height.
-            var mappingRect = new Rect(topLeft, bottomRight);
-
-            return mappingRect;
+            return new Rect(topLeft, bottomRight);
         }
     }
 }
