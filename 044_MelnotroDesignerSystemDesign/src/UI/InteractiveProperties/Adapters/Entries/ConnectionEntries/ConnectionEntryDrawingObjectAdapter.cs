@@ -338,22 +338,19 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Entri
             // Only the first part of the entry is consulted; the result is empty when there are no
             // parts or the parameter is absent.
             var part = Model.LogicalObject.GetParts().FirstOrDefault();
-            var srcLib = part?.Parameters.FirstOrDefault(p => p.Name == "SourceLibraryName")?.Value ?? string.Empty;
-            return srcLib;
+            return part?.Parameters.FirstOrDefault(p => p.Name == "SourceLibraryName")?.Value ?? string.Empty;
         }
 
         public string GetVaultGUID()
         {
             var part = Model.LogicalObject.GetParts().FirstOrDefault();
-            var vgid = part?.Parameters.FirstOrDefault(p => p.Name == "VaultGUID")?.Value ?? string.Empty;
-            return vgid;
+            return part?.Parameters.FirstOrDefault(p => p.Name == "VaultGUID")?.Value ?? string.Empty;
         }
 
         public string GetItemGUID()
         {
             var part = Model.LogicalObject.GetParts().FirstOrDefault();
-            var igid = part?.Parameters.FirstOrDefault(p => p.Name == "ItemGUID")?.Value ?? string.Empty;
-            return igid;
+            return part?.Parameters.FirstOrDefault(p => p.Name == "ItemGUID")?.Value ?? string.Empty;
         }
 
         public string GetRevisionGUID()
@@ -361,8 +358,7 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Entri
             var part = Model.LogicalObject.GetParts().FirstOrDefault();
             // The revision GUID is read from the "DesignItemId" parameter, not from a parameter
             // named after the revision.
-            var rgid = part?.Parameters.FirstOrDefault(p => p.Name == "DesignItemId")?.Value ?? string.Empty;
-            return rgid;
+            return part?.Parameters.FirstOrDefault(p => p.Name == "DesignItemId")?.Value ?? string.Empty;
         }
 
         private void UpdateHarnessDefinition()
