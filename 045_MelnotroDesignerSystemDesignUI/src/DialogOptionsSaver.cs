@@ -47,8 +47,7 @@ namespace Melnotro.Designer.SystemDesign.UI
 		/// </summary>
 		public static DialogOptions GetOptions(DialogType dialogType)
 		{
-			var options = DialogSizeSettings[dialogType];
-			return options;
+			return DialogSizeSettings[dialogType];
 		}
 
 		private static void FillSettings(DialogWindow window, DialogOptions options)

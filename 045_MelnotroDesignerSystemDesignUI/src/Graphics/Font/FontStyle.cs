@@ -72,9 +72,7 @@ public class FontStyle : IEquatable<FontStyle>, ICloneable
     public FontStyle Clone()
     {
         // A shallow copy is enough because every field is a value or an immutable string.
-        var style = MemberwiseClone() as FontStyle;
-
-        return style;
+        return MemberwiseClone() as FontStyle;
     }
 
     object ICloneable.Clone()

@@ -75,8 +75,7 @@ public class ActionFactory
         var action = CreateUserActonByType(currentItem, netModel, actionType);
         // If no pair item is found, GetPairItem returns null and this line throws.
         var pairAction = CreateUserActonByType(mapResult.Item1, mapResult.Item2, actionType);
-        var compoundAction = new CompoundAction([action, pairAction]);
-        return compoundAction;
+        return new CompoundAction([action, pairAction]);
     }
 
     private static IUserAction CreateUserActonByType(ConnectionAddressModel item, ModuleNetModel moduleNetModel, Type actionType)
