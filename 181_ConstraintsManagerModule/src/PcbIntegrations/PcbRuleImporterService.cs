@@ -762,8 +762,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
             {
                 string cleaned = SerializationHelper.RemoveUtf8Bom(s);
                 using var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(cleaned));
-                var savedDocument = _serializer.Deserialize(stream);
-                return savedDocument;
+                return _serializer.Deserialize(stream);
             }
             catch (Exception exception)
             {

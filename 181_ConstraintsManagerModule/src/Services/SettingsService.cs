@@ -18,9 +18,7 @@ public class SettingsService : ISettingsService
         using var _ = new ComObjectReleaser(optionsManager);
         using var releaser = new ComObjectReleaser(optionsReader);
 
-        string result = optionsReader.ReadString(sectionName, parameterName);
-
-        return result;
+        return optionsReader.ReadString(sectionName, parameterName);
     }
 
     public void WriteSection(string sectionName, string parameterName, string parameterValue)
