@@ -47,8 +47,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
                 return null;
             }
 
-            var value = getterFunc.Invoke(SourceObject);
-            return value;
+            return getterFunc.Invoke(SourceObject);
         }
 
         public override void SetValue(object value)

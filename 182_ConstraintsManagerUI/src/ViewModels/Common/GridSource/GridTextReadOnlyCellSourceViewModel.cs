@@ -47,8 +47,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.GridSource
             }
 
             var value = getterFunc.Invoke(SourceObject);
-            var text = converter?.Convert(value, null) ?? value?.ToString();
-            return text;
+            return converter?.Convert(value, null) ?? value?.ToString();
         }
 
         public TSource SourceObject => (TSource)base.SourceObject;
