@@ -75,8 +75,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Routing
                 LayerStacks = new ObservableCollection<LayerStackViewModel>(RuleData.LayerStacks.Select(
                     (ls) =>
                     {
-                        var stackViewModel = new LayerStackViewModel(ls);
-                        return stackViewModel;
+                        return new LayerStackViewModel(ls);
                     }));
                 
                 // The child takes the current flag at construction. The ImpedanceProfile setter

@@ -275,8 +275,7 @@ namespace ConstraintsManager.UI.ViewModels.Common.Rules.Routing
                 LayerStacks = new ObservableCollection<LayerStackViewModel>(
                     RuleData.LayerStacks.Select(ls =>
                     {
-                        var layerStackVM = new LayerStackViewModel(ls);
-                        return layerStackVM;
+                        return new LayerStackViewModel(ls);
                     }));
 
                 // The rows view model must exist before UpdateLayersCollection, which fills its
