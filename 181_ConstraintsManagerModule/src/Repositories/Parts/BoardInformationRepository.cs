@@ -63,13 +63,13 @@ namespace ConstraintsManager.Module.Repositories.Parts
             var masterLayerStack = sourceBoard.GetState_MasterStack();
             if (masterLayerStack == null)
                 yield break;
-            var localIterator = masterLayerStack.Iterator();
+            var layerIterator = masterLayerStack.Iterator();
             // The iterator has to be reset before the first Next() call, or the walk would start
             // wherever a previous walk left it.
-            localIterator.SetBeforeFirst();
-            while (localIterator.Next())
+            layerIterator.SetBeforeFirst();
+            while (layerIterator.Next())
             {
-                yield return localIterator.LayerObject();
+                yield return layerIterator.LayerObject();
             }
         }
 
@@ -202,21 +202,21 @@ namespace ConstraintsManager.Module.Repositories.Parts
 
             // The layers arrive already sorted in stack order, so the counter below numbers them
             // from the top.
-            using (var localEnumerator = GetSignalLayersImpl(Board).GetEnumerator())
+            using (var layerEnumerator = GetSignalLayersImpl(Board).GetEnumerator())
             {
                 // The order is 1-based and also appears in the title, for example "[1] Top Layer",
                 // "[2] Mid-Layer 1".
-                var localOrderCounter = 1;
-                while (localEnumerator.MoveNext())
+                var layerOrder = 1;
+                while (layerEnumerator.MoveNext())
                 {
-                    var v7_layer = new V7_Layer(localEnumerator.Current.V7_LayerID());
-                    var localName = localEnumerator.Current.GetState_LayerName();
+                    var v7_layer = new V7_Layer(layerEnumerator.Current.V7_LayerID());
+                    var layerName = layerEnumerator.Current.GetState_LayerName();
                     // A layer without a name gets an empty title instead of a numbered one.
-                    var title = localName == null ? string.Empty : $"[{localOrderCounter}] {localName}";
-                    var localItem = new LayerData(localEnumerator.Current.V7_LayerID().ID, title, localEnumerator.Current.V7_LayerID().LayerColor(), localName)
+                    var title = layerName == null ? string.Empty : $"[{layerOrder}] {layerName}";
+                    var signalLayer = new LayerData(layerEnumerator.Current.V7_LayerID().ID, title, layerEnumerator.Current.V7_LayerID().LayerColor(), layerName)
                     {
-                        Data = localEnumerator.Current.V7_LayerID(),
-                        Order = localOrderCounter,
+                        Data = layerEnumerator.Current.V7_LayerID(),
+                        Order = layerOrder,
                         LayerType = LayerType.Layer
                     };
 
@@ -224,18 +224,18 @@ namespace ConstraintsManager.Module.Repositories.Parts
                     // none of them keeps all three false.
                     if (v7_layer.IsTopLayer())
                     {
-                        localItem.IsTop = true;
+                        signalLayer.IsTop = true;
                     }
                     else if (v7_layer.IsMidLayer())
                     {
-                        localItem.IsMid = true;
+                        signalLayer.IsMid = true;
                     }
                     else if (v7_layer.IsBottomLayer())
                     {
-                        localItem.IsBottom = true;
+                        signalLayer.IsBottom = true;
                     }
-                    localOrderCounter++;
-                    layers.Add(localItem);
+                    layerOrder++;
+                    layers.Add(signalLayer);
                 }
             }
 
@@ -304,8 +304,8 @@ namespace ConstraintsManager.Module.Repositories.Parts
             var layerStackId = pcbLayerStack.Id().ToGuid();
             var layerStackName = pcbLayerStack.GetState_Name();
 
-            var localResult = new LayerStackData(layerStackId, layerStackName);
-            stackData.Add(localResult);
+            var newLayerStack = new LayerStackData(layerStackId, layerStackName);
+            stackData.Add(newLayerStack);
 
             var dsnlayerOrder = new List<Tuple<int, IPCB_LayerObject>>();
             var signalLayerObjects = GetStackLayers(pcbLayerStack).ToArray();
@@ -335,7 +335,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
                 {
                     // Dictionary.Add throws on a duplicate key, so each layer ID may occur only
                     // once per stack.
-                    localResult.AvailableLayers.Add(layer.LayerId, layer);
+                    newLayerStack.AvailableLayers.Add(layer.LayerId, layer);
                 }
             }
         }
@@ -413,7 +413,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
             var impedanceProfileType = pcbImpedanceProfile.GetState_IsDiffPair() ? ImpedanceProfileType.Differential : ImpedanceProfileType.SingleEnded;
             var impedanceProfileName = pcbImpedanceProfile.GetState_DisplayName();
 
-            var localResult = new ImpedanceProfileData(
+            var profileData = new ImpedanceProfileData(
                 impedanceProfileId.ToGuid(),
                 impedanceProfileName,
                 impedanceProfileType,
@@ -428,13 +428,13 @@ namespace ConstraintsManager.Module.Repositories.Parts
                 // Overwritten on each pass, so the profile ends up with the substack of its last
                 // trace entry. A missing substack gives Guid.Empty, and a profile with no traces
                 // keeps the default value.
-                localResult.LayerStackId = pcbTraceImpedance.GetState_SubStack()
+                profileData.LayerStackId = pcbTraceImpedance.GetState_SubStack()
                     ?.Id()
                     ?.ToGuid() ?? Guid.Empty;
-                ImportTransmissionLine(pcbTraceImpedance, localResult);
+                ImportTransmissionLine(pcbTraceImpedance, profileData);
             }
 
-            result.Add(localResult);
+            result.Add(profileData);
         }
 
         /// <summary>
@@ -457,7 +457,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
                 availableSignalLayers.AddRange(GetAvailableSignalLayers());
             }
 
-            var localItem = new TraceImpedanceData
+            var transmissionLine = new TraceImpedanceData
             {
                 LayerId = layer.ID,
                 LayerName = availableSignalLayers.FirstOrDefault(x => x.LayerId == layer.ID)
@@ -481,7 +481,7 @@ namespace ConstraintsManager.Module.Repositories.Parts
                 case int.MaxValue:
                     break;
                 default:
-                    localItem.TraceMinWidth = pcbTraceImpedance.GetState_TraceMinWidth().CoordToMils() * Length.Mil;
+                    transmissionLine.TraceMinWidth = pcbTraceImpedance.GetState_TraceMinWidth().CoordToMils() * Length.Mil;
                     break;
             }
             switch (pcbTraceImpedance.GetState_TraceMaxWidth())
@@ -490,21 +490,21 @@ namespace ConstraintsManager.Module.Repositories.Parts
                 case int.MaxValue:
                     break;
                 default:
-                    localItem.TraceMaxWidth = pcbTraceImpedance.GetState_TraceMaxWidth().CoordToMils() * Length.Mil;
+                    transmissionLine.TraceMaxWidth = pcbTraceImpedance.GetState_TraceMaxWidth().CoordToMils() * Length.Mil;
                     break;
             }
 
             // Gaps apply only to differential pairs. Single-ended entries keep no gap values.
             if (impedanceProfile.Type == ImpedanceProfileType.Differential)
             {
-                localItem.TraceGap = pcbTraceImpedance.GetState_DiffPairGap().CoordToMils() * Length.Mil;
+                transmissionLine.TraceGap = pcbTraceImpedance.GetState_DiffPairGap().CoordToMils() * Length.Mil;
                 switch (pcbTraceImpedance.GetState_DiffPairMinGap())
                 {
                     case 0:
                     case int.MaxValue:
                         break;
                     default:
-                        localItem.TraceMinGap = pcbTraceImpedance.GetState_DiffPairMinGap().CoordToMils() * Length.Mil;
+                        transmissionLine.TraceMinGap = pcbTraceImpedance.GetState_DiffPairMinGap().CoordToMils() * Length.Mil;
                         break;
                 }
                 switch (pcbTraceImpedance.GetState_DiffPairMaxGap())
@@ -513,24 +513,24 @@ namespace ConstraintsManager.Module.Repositories.Parts
                     case int.MaxValue:
                         break;
                     default:
-                        localItem.TraceMaxGap = pcbTraceImpedance.GetState_DiffPairMaxGap().CoordToMils() * Length.Mil;
+                        transmissionLine.TraceMaxGap = pcbTraceImpedance.GetState_DiffPairMaxGap().CoordToMils() * Length.Mil;
                         break;
                 }
             }
 
             // A trace entry counts as valid only when its nominal width is greater than zero. A
             // missing or zero width marks it invalid, but it is still added.
-            localItem.IsValid = localItem.TraceWidth.Value > 0;
+            transmissionLine.IsValid = transmissionLine.TraceWidth.Value > 0;
 
-            impedanceProfile.TransmissionLines.Add(localItem);
+            impedanceProfile.TransmissionLines.Add(transmissionLine);
 
             // Entries are grouped by substack, creating the list the first time a substack ID
             // appears. Many entries can share one key.
-            if (!impedanceProfile.TransmissionLinesForStack.ContainsKey(localItem.SubStackId))
+            if (!impedanceProfile.TransmissionLinesForStack.ContainsKey(transmissionLine.SubStackId))
             {
-                impedanceProfile.TransmissionLinesForStack.Add(localItem.SubStackId, new List<ITraceImpedanceData>());
+                impedanceProfile.TransmissionLinesForStack.Add(transmissionLine.SubStackId, new List<ITraceImpedanceData>());
             }
-            ((List<ITraceImpedanceData>)impedanceProfile.TransmissionLinesForStack[localItem.SubStackId]).Add(localItem);
+            ((List<ITraceImpedanceData>)impedanceProfile.TransmissionLinesForStack[transmissionLine.SubStackId]).Add(transmissionLine);
         }
 
         /// <inheritdoc />
@@ -573,18 +573,18 @@ namespace ConstraintsManager.Module.Repositories.Parts
             // The library manager may be null if the PCB server module is not available.
             var serverModule = DXP.GlobalVars.Client.GetServerModuleByName("PCB") as IPCBServerModule;
             var libraryManager = serverModule?.GetPadViaLibraryManager();
-            foreach (var localLibrary in GetLibraries())
+            foreach (var padViaLibrary in GetLibraries())
             {
-                var localCount = localLibrary.GetState_Count();
-                for (var i = 0; i < localCount; i++)
+                var templateCount = padViaLibrary.GetState_Count();
+                for (var i = 0; i < templateCount; i++)
                 {
-                    var localTemplate = localLibrary.GetState_Template(i);
+                    var padViaTemplate = padViaLibrary.GetState_Template(i);
                     // Backdrill templates are never offered.
-                    if (localTemplate.GetState_IsBackdrill())
+                    if (padViaTemplate.GetState_IsBackdrill())
                     {
                         continue;
                     }
-                    AddLibraryTemplate(localTemplate, libraryManager, templatesData);
+                    AddLibraryTemplate(padViaTemplate, libraryManager, templatesData);
                 }
             }
 
