@@ -427,13 +427,13 @@ namespace Melnotro.ConstraintsManager.Implementation.Document
         {
             // The type index is updated and the change event fires even when the group was not in
             // the list.
-            var res = availableScopeGroups.Remove(scopeGroup);
+            var removed = availableScopeGroups.Remove(scopeGroup);
             if (groupTypeToScopeGroups.ContainsKey(scopeGroup.GroupType))
             {
                 groupTypeToScopeGroups[scopeGroup.GroupType].Remove(scopeGroup);
             }
             AvailableScopeGroupsChanged?.Invoke(this, EventArgs.Empty);
-            return res;
+            return removed;
         }
 
         public event EventHandler AvailableScopeGroupsChanged;
