@@ -460,15 +460,15 @@ namespace Melnotro.ConstraintsManager.Implementation.Parsers
                         Match match = r.Match(expression);
                         if (match.Success && (match.Groups.Count > 1))
                         {
-                            string localMatch = match.Groups[1].Value;
+                            string capturedText = match.Groups[1].Value;
                             // Leading or trailing '*' wildcards are rejected, as stated in the
                             // class summary.
-                            if (localMatch.StartsWith("*") || localMatch.EndsWith("*"))
+                            if (capturedText.StartsWith("*") || capturedText.EndsWith("*"))
                             {
                                 throw new FormatException("Expression does not supported");
                             }
                             expression = expression.Remove(match.Index, match.Length);
-                            parts.Add(new ScopeParsingPart(localMatch, token.ScopeType));
+                            parts.Add(new ScopeParsingPart(capturedText, token.ScopeType));
                             haveMatchPattern = true;
                             break;
                         }
