@@ -167,14 +167,14 @@ namespace Melnotro.ConstraintsManager.Implementation.Rules
 
                     var prop = e.Change.PropertyName;
                     var clearanceByType = ClearanceByObjectTypeMatrix[cKey];
-                    var val = e.Change.NewValue;
-                    var propSetter = ExpressionExtensions.GetPropSetter(prop, clearanceByType, val);
+                    var newValue = e.Change.NewValue;
+                    var propSetter = ExpressionExtensions.GetPropSetter(prop, clearanceByType, newValue);
 
                     // No setter exists for the named property, so the change is dropped.
                     if (propSetter == null)
                         return;
 
-                    propSetter.DynamicInvoke(clearanceByType, val);
+                    propSetter.DynamicInvoke(clearanceByType, newValue);
 
                     return;
                 }
