@@ -1090,7 +1090,7 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
         {
             IConstraintData constraintData;
 
-            var localGroupType = fromScope.ScopeGroup.Kind.ToScopeGroupType(out var isClass);
+            var groupType = fromScope.ScopeGroup.Kind.ToScopeGroupType(out var isClass);
             var isPredefined = fromScope.ScopeGroup.Name.IsSuperClassName();
             var constraintKey = new Tuple<string, bool, bool, bool, bool, ScopeGroupType>(
                 fromScope.ScopeGroup.Name,
@@ -1098,15 +1098,15 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 false,
                 false,
                 isPredefined,
-                localGroupType);
+                groupType);
             if (constraintToScopeGroupMap.ContainsKey(constraintKey))
             {
                 constraintData = constraintToScopeGroupMap[constraintKey];
             }
             else
             {
-                var scopeGroup = new ScopeGroupData(fromScope.ScopeGroup.Name, localGroupType, isClass, isPredefined: isPredefined);
-                var scopeType = localGroupType.ToScopeType(isClass);
+                var scopeGroup = new ScopeGroupData(fromScope.ScopeGroup.Name, groupType, isClass, isPredefined: isPredefined);
+                var scopeType = groupType.ToScopeType(isClass);
                 if (scopeType != null && destDocument.TryFindAvailableScope(scopeGroup.Name, scopeType.Value, out var foundData))
                 {
                     scopeGroup.IsAliveOnPcb = foundData.IsAliveOnPcb;
