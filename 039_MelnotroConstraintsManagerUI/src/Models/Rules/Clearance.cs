@@ -713,22 +713,22 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         private ObservableCollection<ILayers> GetCurrentDataLayersClearanceParts()
         {
-            var res = new ObservableCollection<ILayers>();
+            var clearanceLayers = new ObservableCollection<ILayers>();
 
             // Only user-defined layers are listed; predefined ones are left out. If there is no
             // editing service, an empty list is returned.
             var availableLayers = EditingService?.Document.AvailableScopes[ScopeType.LayerDefinition].Where(p => !p.IsPredefined);
 
-            if (availableLayers == null) return res;
+            if (availableLayers == null) return clearanceLayers;
 
             foreach (var availableLayer in availableLayers)
             {
                 var clearanceLayer = new ClearanceLayers(availableLayer, this, EditingService);
                 clearanceLayer.CheckIsSelected();
-                res.Add(clearanceLayer);
+                clearanceLayers.Add(clearanceLayer);
             }
 
-            return res;
+            return clearanceLayers;
         }
 
         private ObservableCollection<ClearancePart> CreateCurrentDataClearanceParts(ClearanceData ruleData)

@@ -91,12 +91,12 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
 
         private bool CompareOrientations(IRuleData ruleData1, IRuleData ruleData2)
         {
-            var retVal = IsPassedDataCorrect(
+            var isDataCorrect = IsPassedDataCorrect(
                 ruleData1,
                 ruleData2,
                 out ComponentOrientationsData data1,
                 out ComponentOrientationsData data2);
-            return retVal && data1.Orientation == data2.Orientation;
+            return isDataCorrect && data1.Orientation == data2.Orientation;
         }
         
         /// <summary>

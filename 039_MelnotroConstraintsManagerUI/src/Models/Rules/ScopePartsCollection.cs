@@ -84,16 +84,16 @@ public class ScopePartsCollection : INotifyCollectionChanged, INotifyPropertyCha
     /// </summary>
     public bool IsContainsScopeData(ScopeType scopeType, string layerName)
     {
-        var ret = false;
+        var contains = false;
 
         List<IScopeData> scopeDatas;
         Source.ScopeParts.TryGetValue(scopeType, out scopeDatas);
         if (scopeDatas != null)
         {
-            ret = Source.ScopeParts[scopeType].Any(p => p.Name == layerName);
+            contains = Source.ScopeParts[scopeType].Any(p => p.Name == layerName);
         }
 
-        return ret;
+        return contains;
     }
 
     #endregion
