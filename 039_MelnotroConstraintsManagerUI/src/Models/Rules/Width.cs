@@ -964,8 +964,7 @@ public class Width : BaseRule<WidthData>
     private void CreateAllLayerRow()
     {
         currentDataWidthParts.Clear();
-        var tmp = new EmptyLayers(0, "All Layers", EditingService);
-        currentDataWidthParts.Add(tmp);
+        currentDataWidthParts.Add(new EmptyLayers(0, "All Layers", EditingService));
     }
 
     /// <summary>
