@@ -201,7 +201,7 @@ public class AdvancedRuleModelBuilder : IModelBuilder<AdvancedConstraintModel>
         }
 
         var constraintsForPriorityStaging = new List<IConstraintData>();
-        var dict = new Dictionary<IRuleData, ManagedAdvancedConstraintModel>();
+        var managedModelByRule = new Dictionary<IRuleData, ManagedAdvancedConstraintModel>();
         // Mirror copies are left out, and Distinct below keeps a rule data that appears twice from
         // being added to the dictionary twice.
         var managedOnlyRules = document.ManagedRules[ruleType].Where(x => !x.IsMirrorCopy).ToArray();
@@ -227,7 +227,7 @@ public class AdvancedRuleModelBuilder : IModelBuilder<AdvancedConstraintModel>
 
                 constraintsForPriorityStaging.Add(constraint);
 
-                dict.Add(ruleData, managedModel);
+                managedModelByRule.Add(ruleData, managedModel);
 
                 // Managed From and To labels are built as expression scopes from display names,
                 // not from the scope data itself.
@@ -254,10 +254,10 @@ public class AdvancedRuleModelBuilder : IModelBuilder<AdvancedConstraintModel>
         uint priority = 0;
         foreach (var data in managedOnlyRules.OrderBy(x => x.TempPriority))
         {
-            if (dict.ContainsKey(data))
+            if (managedModelByRule.ContainsKey(data))
             {
-                dict[data].BasePriority = basePriority;
-                dict[data].InternalPriority = ++priority;
+                managedModelByRule[data].BasePriority = basePriority;
+                managedModelByRule[data].InternalPriority = ++priority;
             }
         }
 
