@@ -529,7 +529,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
                 Func<bool> func = () =>
                 {
                     var dimUnit = DimUnitRepository.UnitsByDimension[Dimension.Distance]
-                        .FirstOrDefault(x1 => x1.Designator == unit);
+                        .FirstOrDefault(candidate => candidate.Designator == unit);
                     // The check is evaluated each time it is called, so it follows the current
                     // DimPreferences rather than those present when the command was registered.
                     var unitPref = (this.DimPreferences != null ? new DimPreferences(this.DimPreferences) : DimPreferences.CreateAsIsUnitAutoPrecisionPreferences(null, null)).UnitPreferences?.Dictionary?.GetOrDefault(Dimension.Distance);
@@ -605,17 +605,17 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
             // Order of precedence is the explicit designator, then the board's unit system, then
             // "mil".
             var unitSystemDesignator = unitDesignator ?? (this.document.DataProvider.UnitSystemDesignator ?? DefaultMeasurementSystem);
-            var dimUnit = DimUnitRepository.UnitsByDimension[Dimension.Distance].FirstOrDefault(x1 => x1.Designator == unitSystemDesignator);
+            var dimUnit = DimUnitRepository.UnitsByDimension[Dimension.Distance].FirstOrDefault(candidate => candidate.Designator == unitSystemDesignator);
             // Work on a copy, so the bound DimPreferences changes only once, by reference, when
             // the new value is assigned below. That assignment is what raises the change notice.
-            var temp = this.DimPreferences != null ? new DimPreferences(this.DimPreferences) : DimPreferences.CreateAsIsUnitAutoPrecisionPreferences(null, null);
+            var editedPreferences = this.DimPreferences != null ? new DimPreferences(this.DimPreferences) : DimPreferences.CreateAsIsUnitAutoPrecisionPreferences(null, null);
             if (dimUnit != null)
             {
                 // Current is set to the old preferences before the copy is edited, and the edited
                 // copy becomes Current further down only if a distance or angle unit was found.
                 DimPreferences.Current = this.DimPreferences;
-                temp.System = dimUnit.System;
-                var unitPref = temp.UnitPreferences?.Dictionary?.GetOrDefault(Dimension.Distance);
+                editedPreferences.System = dimUnit.System;
+                var unitPref = editedPreferences.UnitPreferences?.Dictionary?.GetOrDefault(Dimension.Distance);
                 var dimUnitPreferences = unitPref != null ? new DimUnitPreferences(unitPref) : new DimUnitPreferences(Dimension.Distance, false);
                 dimUnitPreferences.DimUnitId = dimUnit.Id;
                 dimUnitPreferences.AutoUnitSelection = false;
@@ -625,28 +625,28 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
                 dimUnitPreferences.ExponentialThreshold = 9;
                 // The old distance entry is removed before the new one is added, so the collection
                 // holds one entry per dimension.
-                temp.UnitPreferences.RemoveByKey(Dimension.Distance);
-                temp.UnitPreferences.Add(dimUnitPreferences);
+                editedPreferences.UnitPreferences.RemoveByKey(Dimension.Distance);
+                editedPreferences.UnitPreferences.Add(dimUnitPreferences);
             }
 
-            var dimDegUnit = DimUnitRepository.UnitsByDimension[Dimension.Angle].FirstOrDefault(x1 => x1.Designator == DefaultDegreeSystem);
+            var dimDegUnit = DimUnitRepository.UnitsByDimension[Dimension.Angle].FirstOrDefault(candidate => candidate.Designator == DefaultDegreeSystem);
             if (dimDegUnit != null)
             {
-                var unitPref = temp.UnitPreferences?.Dictionary?.GetOrDefault(Dimension.Angle);
+                var unitPref = editedPreferences.UnitPreferences?.Dictionary?.GetOrDefault(Dimension.Angle);
                 var dimUnitPreferences = unitPref != null ? new DimUnitPreferences(unitPref) : new DimUnitPreferences(Dimension.Angle, false);
                 dimUnitPreferences.DimUnitId = dimDegUnit.Id;
                 dimUnitPreferences.AutoUnitSelection = false;
                 dimUnitPreferences.System = dimDegUnit.System;
-                temp.UnitPreferences.RemoveByKey(Dimension.Angle);
-                temp.UnitPreferences.Add(dimUnitPreferences);
+                editedPreferences.UnitPreferences.RemoveByKey(Dimension.Angle);
+                editedPreferences.UnitPreferences.Add(dimUnitPreferences);
             }
 
             // Child views are told to refresh only when at least one unit was applied; if neither
             // designator matched, preferences are left as they were.
             if (dimUnit != null || dimDegUnit != null)
             {
-                DimPreferences.Current = temp;
-                this.DimPreferences = temp;
+                DimPreferences.Current = editedPreferences;
+                this.DimPreferences = editedPreferences;
                 foreach (var view in this.ChildViews)
                 {
                     view.ChangeUnitSystem();
