@@ -15,16 +15,16 @@ namespace Melnotro.ConstraintsManager.UI.Views.Behaviors
                 return value;
             }
 
-            double val = (double)value;
+            double width = (double)value;
             double subLength = (double)parameter;
 
-            if (double.IsNaN(val) || double.IsNaN(subLength))
+            if (double.IsNaN(width) || double.IsNaN(subLength))
             {
-                return val;
+                return width;
             }
 
             // Example: 300 with parameter 20 gives 280.
-            return val - subLength;
+            return width - subLength;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
