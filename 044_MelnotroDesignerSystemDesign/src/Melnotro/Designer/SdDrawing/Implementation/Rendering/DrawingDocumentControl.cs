@@ -245,16 +245,16 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering
             {
                 svg.UseColorAlphaChannel = true;
                 
-                using (var temp = new Melnotro.GeometryMaker.GeometryMaker(true))
+                using (var geometryMaker = new Melnotro.GeometryMaker.GeometryMaker(true))
                 {
-                    var group = temp.CreateOrFindGroup(null, "DocumentMainGroup");
+                    var group = geometryMaker.CreateOrFindGroup(null, "DocumentMainGroup");
 
                     foreach (DocumentPageControl control in pageControls)
                     {
-                        control.ExportToSvg(temp, group);
+                        control.ExportToSvg(geometryMaker, group);
                     }
 
-                    temp.Present(svg, new RawRectangleF(0, 0, (float)width, (float)height), 1f);
+                    geometryMaker.Present(svg, new RawRectangleF(0, 0, (float)width, (float)height), 1f);
                 }
             }
         }

@@ -55,10 +55,10 @@ internal class DrawingSnappingService : IDrawingSnappingService
     /// </summary>
     public DrawingSnapPrimitive TransformSnap(DrawingSnapPrimitive snap, Func<Point, Point> transformFunction)
     {
-        var res = (DrawingSnapPrimitive)snap.Clone();
-        if (res.SnapType == DrawingSnapType.Arc)
+        var transformedSnap = (DrawingSnapPrimitive)snap.Clone();
+        if (transformedSnap.SnapType == DrawingSnapType.Arc)
         {
-            var arc = res.Arc;
+            var arc = transformedSnap.Arc;
             arc.Center = transformFunction(arc.Center);
             arc.StartPoint = transformFunction(arc.StartPoint);
             arc.MiddlePoint = transformFunction(arc.MiddlePoint);
@@ -69,10 +69,10 @@ internal class DrawingSnappingService : IDrawingSnappingService
         }
         else
         {
-            res.Points = res.Points.Select(x => transformFunction(x)).ToArray();
+            transformedSnap.Points = transformedSnap.Points.Select(x => transformFunction(x)).ToArray();
         }
 
-        return res;
+        return transformedSnap;
     }
 
     /// <summary>

@@ -199,7 +199,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.Geometry
             {
                 // The selection arc uses the same degenerate start, middle and end point to mark
                 // the full circle.
-                var temp = Circle.Center + new Vector(Circle.Radius, 0);
+                var pointOnCircle = Circle.Center + new Vector(Circle.Radius, 0);
                 return new[]
                 {
                     new SelectionIndicatorPrimitive()
@@ -208,9 +208,9 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering.Items.Geometry
                         Arc = new SelectionIndicatorPrimitiveArc()
                         {
                             Center = Circle.Center,
-                            StartPoint = temp,
-                            MiddlePoint = temp,
-                            EndPoint = temp,
+                            StartPoint = pointOnCircle,
+                            MiddlePoint = pointOnCircle,
+                            EndPoint = pointOnCircle,
                             Radius = Circle.Radius
                         }
                     }
