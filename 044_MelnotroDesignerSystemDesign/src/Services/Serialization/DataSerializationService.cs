@@ -57,19 +57,19 @@ namespace Melnotro.Designer.SystemDesign.Services.Serialization
 
         public DrawingDocument LoadDocument(string fileName, bool showUnsupportedVersionMessage)
         {
-            DrawingDocument res;
+            DrawingDocument loadedDocument;
             using (var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
-                res = LoadDocument(stream, showUnsupportedVersionMessage);
+                loadedDocument = LoadDocument(stream, showUnsupportedVersionMessage);
             }
 
-            if (res is not null)
+            if (loadedDocument is not null)
             {
-                res.FileName = fileName;
-                res.DocumentKind = DrawingDocumentKindFromExt(Path.GetExtension(fileName));
+                loadedDocument.FileName = fileName;
+                loadedDocument.DocumentKind = DrawingDocumentKindFromExt(Path.GetExtension(fileName));
             }
 
-            return res;
+            return loadedDocument;
         }
 
         public DrawingDocument LoadDocument(Stream stream, bool showUnsupportedVersionMessage)
