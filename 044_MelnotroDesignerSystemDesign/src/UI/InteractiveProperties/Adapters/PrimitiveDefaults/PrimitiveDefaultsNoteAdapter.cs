@@ -205,9 +205,8 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Adapters.Primi
         /// </summary>
         public IDrawingObjectNoteElement[] GetElements()
         {
-            IDrawingObjectNoteElement[] retVal = DocumentDefaults.Note.Elements
+            return DocumentDefaults.Note.Elements
                 .Select(c => new PrimitiveDefaultNoteElementAdapter(c)).ToArray();
-            return retVal;
         }
 
         /// <summary>
