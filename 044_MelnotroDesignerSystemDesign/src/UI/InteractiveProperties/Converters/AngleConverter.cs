@@ -34,16 +34,16 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Converters
             // Letters and slashes are stripped, so typed units such as "deg" are accepted; a null
             // value throws.
             var regex = new Regex("[a-zA-Z/]");
-            string val = regex.Replace(value, "");
+            string numberText = regex.Replace(value, "");
 
-            if (val.EndsWith(DegreeSuffix, StringComparison.OrdinalIgnoreCase))
+            if (numberText.EndsWith(DegreeSuffix, StringComparison.OrdinalIgnoreCase))
             {
-                val = val.Replace(DegreeSuffix, "");
+                numberText = numberText.Replace(DegreeSuffix, "");
             }
 
-            val = val.Trim(' ');
+            numberText = numberText.Trim(' ');
 
-            if (string.IsNullOrEmpty(val) || string.IsNullOrWhiteSpace(val))
+            if (string.IsNullOrEmpty(numberText) || string.IsNullOrWhiteSpace(numberText))
             {
                 return 0;
             }
@@ -51,8 +51,8 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Converters
             {
                 // A comma decimal separator is normalised to a point, so "12,5" parses as 12.5.
                 // Blank or unparsable input gives 0, which cannot be told apart from a real 0.
-                val = val.Replace(",", ".");
-                if (double.TryParse(val, NumberStyles.Any, CultureInfo.InvariantCulture, out var result))
+                numberText = numberText.Replace(",", ".");
+                if (double.TryParse(numberText, NumberStyles.Any, CultureInfo.InvariantCulture, out var result))
                 {
                     return result;
                 }

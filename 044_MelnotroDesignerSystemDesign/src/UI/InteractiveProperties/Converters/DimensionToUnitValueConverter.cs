@@ -30,17 +30,17 @@ namespace Melnotro.Designer.SystemDesign.UI.InteractiveProperties.Converters
         public static double ConvertFrom(string value, MeasurementSystem measurementSystem)
         {
             var regex = new Regex(@"[a-zA-Z/]");
-            string val = regex.Replace(value, "");
-            val = val.Trim(' ');
+            string numberText = regex.Replace(value, "");
+            numberText = numberText.Trim(' ');
 
-            if (string.IsNullOrEmpty(val) || string.IsNullOrWhiteSpace(val))
+            if (string.IsNullOrEmpty(numberText) || string.IsNullOrWhiteSpace(numberText))
             {
                 return 0;
             }
             else
             {
-                val = val.Replace(",", ".");
-                if (double.TryParse(val, NumberStyles.Any, CultureInfo.InvariantCulture, out var result))
+                numberText = numberText.Replace(",", ".");
+                if (double.TryParse(numberText, NumberStyles.Any, CultureInfo.InvariantCulture, out var result))
                 {
                     return PointsToLengthConverter.ConvertFrom(result, measurementSystem);
                 }
