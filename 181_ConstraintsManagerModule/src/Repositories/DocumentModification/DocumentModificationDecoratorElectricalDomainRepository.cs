@@ -109,9 +109,9 @@ internal class DocumentModificationDecoratorElectricalDomainRepository : IElectr
             this.undoManager.OnBeginModify(document);
             // The result is held in a local so OnEndModify runs before returning; the finally
             // block then sends the message after the value is computed.
-            var retval = this.repository.CreateElectricalNetsConstraint(document, scope);
+            var constraint = this.repository.CreateElectricalNetsConstraint(document, scope);
             this.undoManager.OnEndModify(document);
-            return retval;
+            return constraint;
         }
         finally
         {
@@ -373,9 +373,9 @@ internal class DocumentModificationDecoratorElectricalDomainRepository : IElectr
         try
         {
             this.undoManager.OnBeginModify(document);
-            var retval = this.repository.CreateElectricalPinPairsConstraint(document, scope);
+            var constraint = this.repository.CreateElectricalPinPairsConstraint(document, scope);
             this.undoManager.OnEndModify(document);
-            return retval;
+            return constraint;
         }
         finally
         {
@@ -430,9 +430,9 @@ internal class DocumentModificationDecoratorElectricalDomainRepository : IElectr
         try
         {
             this.undoManager.OnBeginModify(document);
-            var retval = this.repository.AddElectricalPinPairsConstraint(document, scope);
+            var constraint = this.repository.AddElectricalPinPairsConstraint(document, scope);
             this.undoManager.OnEndModify(document);
-            return retval;
+            return constraint;
         }
         finally
         {
@@ -503,9 +503,9 @@ internal class DocumentModificationDecoratorElectricalDomainRepository : IElectr
         try
         {
             this.undoManager.OnBeginModify(document);
-            var retval = this.repository.CreateElectricalDiffPairsConstraint(document, scope);
+            var constraint = this.repository.CreateElectricalDiffPairsConstraint(document, scope);
             this.undoManager.OnEndModify(document);
-            return retval;
+            return constraint;
         }
         finally
         {

@@ -74,11 +74,11 @@ internal class DocumentModificationDecoratorPhysicalDomainRepository : IPhysical
             // skipped, but the finally block still sends the message.
             undoManager.OnBeginModify(document);
 
-            var res = repository.CreatePhysicalConstraint(document, scope);
+            var constraint = repository.CreatePhysicalConstraint(document, scope);
 
             undoManager.OnEndModify(document);
 
-            return res;
+            return constraint;
         }
         finally
         {
