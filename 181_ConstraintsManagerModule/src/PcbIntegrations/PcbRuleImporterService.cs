@@ -755,12 +755,12 @@ namespace ConstraintsManager.Module.PcbIntegrations
 
         private IConstraintDocument LoadStoredConstraintDocument(IPCB_Board4 board)
         {
-            string s = GetSavedData(board);
-            if (string.IsNullOrEmpty(s))
+            string savedData = GetSavedData(board);
+            if (string.IsNullOrEmpty(savedData))
                 return null;
             try
             {
-                string cleaned = SerializationHelper.RemoveUtf8Bom(s);
+                string cleaned = SerializationHelper.RemoveUtf8Bom(savedData);
                 using var stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(cleaned));
                 return _serializer.Deserialize(stream);
             }
