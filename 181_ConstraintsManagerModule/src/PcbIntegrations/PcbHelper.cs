@@ -172,18 +172,18 @@ public static class PcbHelper
     /// </summary>
     private static int MilsToCoord(double argM)
     {
-        var tmp = MilsToRealCoord(argM);
-        if (tmp >= -2147483648 && tmp <= 2147483647)
+        var realCoord = MilsToRealCoord(argM);
+        if (realCoord >= int.MinValue && realCoord <= int.MaxValue)
         {
-            return Convert.ToInt32(tmp);
+            return Convert.ToInt32(realCoord);
         }
 
-        if (tmp < -2147483648)
+        if (realCoord < int.MinValue)
         {
             return int.MinValue;
         }
 
-        if (tmp > 2147483647)
+        if (realCoord > int.MaxValue)
         {
             return int.MaxValue;
         }
