@@ -180,8 +180,8 @@ internal class ConstraintsDocument : IConstraintDocument, ICopyable<IConstraintD
         {
             // Each value is copied into a new List. RemoveFromScopes casts these values to List,
             // so they must not be the source's read-only instances.
-            var dict = scopeType.Value.ToDictionary(item => item.Key, item => (IReadOnlyList<IScopeData>)new List<IScopeData>(item.Value));
-            scopes.Add(scopeType.Key, new Dictionary<IScopeData, IReadOnlyList<IScopeData>>(dict));
+            var copiedScopes = scopeType.Value.ToDictionary(item => item.Key, item => (IReadOnlyList<IScopeData>)new List<IScopeData>(item.Value));
+            scopes.Add(scopeType.Key, new Dictionary<IScopeData, IReadOnlyList<IScopeData>>(copiedScopes));
         }
 
         scopesByType.Clear();
