@@ -655,9 +655,9 @@ public class ClearanceDomainRepository : IClearanceDomainRepository
             constraint = (IInternalClearanceConstraintData)document.ClearanceConstraints[fromScope];
         }
 
-        var dict = new Dictionary<ILayerData, IRuleData?>();
-        dict.Add(boardInformationRepository.GetDefaultLayerSubScope(), ruleData);
-        constraint.ScopesToClearanceRulesMap[toScope] = dict;
+        var rulesByLayer = new Dictionary<ILayerData, IRuleData?>();
+        rulesByLayer.Add(boardInformationRepository.GetDefaultLayerSubScope(), ruleData);
+        constraint.ScopesToClearanceRulesMap[toScope] = rulesByLayer;
         doc.AddRule(ruleData);
 
         return constraint;
@@ -775,13 +775,13 @@ public class ClearanceDomainRepository : IClearanceDomainRepository
             )
         )
         {
-            var dict = (Dictionary<ILayerData, IRuleData?>)constraintInfos;
+            var rulesByLayer = (Dictionary<ILayerData, IRuleData?>)constraintInfos;
 
-            if (dict.ContainsKey(subScope))
+            if (rulesByLayer.ContainsKey(subScope))
             {
-                doc.RemoveRule(dict[subScope]);
+                doc.RemoveRule(rulesByLayer[subScope]);
 
-                dict.Remove(subScope);
+                rulesByLayer.Remove(subScope);
             }
         }
     }
@@ -852,15 +852,15 @@ public class ClearanceDomainRepository : IClearanceDomainRepository
             );
         }
 
-        var dict = constraintInfo.ScopesToClearanceRulesMap[toScope] as Dictionary<ILayerData, IRuleData?>;
+        var rulesByLayer = constraintInfo.ScopesToClearanceRulesMap[toScope] as Dictionary<ILayerData, IRuleData?>;
 
-        if (dict?.ContainsKey(subScope) == true)
+        if (rulesByLayer?.ContainsKey(subScope) == true)
         {
-            dict[subScope] = ruleData;
+            rulesByLayer[subScope] = ruleData;
         }
         else
         {
-            dict?.Add(subScope, ruleData);
+            rulesByLayer?.Add(subScope, ruleData);
         }
     }
 }
