@@ -26,11 +26,11 @@ namespace ConstraintsManager.UI.Controls.XSignalEditors.Helpers
             var tcs = new TaskCompletionSource<object>();
             var registration = ThreadPool.RegisterWaitForSingleObject(handle, (state, timedOut) =>
             {
-                var localTcs = (TaskCompletionSource<object>) state;
+                var completionSource = (TaskCompletionSource<object>) state;
                 if (timedOut)
-                    localTcs.TrySetCanceled();
+                    completionSource.TrySetCanceled();
                 else
-                    localTcs.TrySetResult(null);
+                    completionSource.TrySetResult(null);
             }, tcs, timeout, executeOnlyOnce: true);
             // The wait registration is released once the task finishes, whatever the outcome.
             tcs.Task.ContinueWith((_, state) => ((RegisteredWaitHandle) state).Unregister(null), registration,
