@@ -19,10 +19,10 @@ namespace ConstraintsManager.UI.Helpers
             // back to the logical Parent. A child that is not a FrameworkElement ends the search.
             if (parentObject == null)
             {
-                var elem = child as FrameworkElement;
-                if (elem != null)
+                var element = child as FrameworkElement;
+                if (element != null)
                 {
-                    parentObject = elem.Parent;
+                    parentObject = element.Parent;
                     if (parentObject == null)
                     {
                         return null;
