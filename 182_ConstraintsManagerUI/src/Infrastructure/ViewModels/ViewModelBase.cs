@@ -168,8 +168,8 @@ namespace ConstraintsManager.UI.Infrastructure.ViewModels
 
             // Replaces, never appends to, the property's earlier errors; the event fires only when
             // errors exist or are removed.
-            var res = this.Rules.Apply(this, propertyName).ToList();
-            if (res.Count > 0)
+            var ruleErrors = this.Rules.Apply(this, propertyName).ToList();
+            if (ruleErrors.Count > 0)
             {
                 if (errors.ContainsKey(propertyName))
                 {
@@ -180,7 +180,7 @@ namespace ConstraintsManager.UI.Infrastructure.ViewModels
                     this.errors[propertyName] = new List<object>();
                 }
 
-                this.errors[propertyName].AddRange(res);
+                this.errors[propertyName].AddRange(ruleErrors);
                 this.OnErrorsChanged(propertyName);
             }
             else if (errors.ContainsKey(propertyName))
