@@ -63,10 +63,10 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
                     // not rebuild the ranges once per item; the ranges are rebuilt once in the
                     // finally block instead.
                     suspendUpdate = true;
-                    var retVal = ClearanceModificationContext.Create(string.Format(Resources.UndoCmdDesc_Clearance_SetClearanceValueFor, LocalizationHelper.GetLocalizedString(currentClearanceType), LocalizationHelper.GetLocalizedString(ObjectClearanceType.Track), value), Contracts.DataModels.DataDomain.Pcb, scopesProvider?.Scopes);
+                    var modificationContext = ClearanceModificationContext.Create(string.Format(Resources.UndoCmdDesc_Clearance_SetClearanceValueFor, LocalizationHelper.GetLocalizedString(currentClearanceType), LocalizationHelper.GetLocalizedString(ObjectClearanceType.Track), value), Contracts.DataModels.DataDomain.Pcb, scopesProvider?.Scopes);
                     // One undo transaction covers the writes to every linked rule, so a single
                     // undo reverts the edit across all of them together.
-                    using var transaction = UndoManager.StartTransaction(retVal);
+                    using var transaction = UndoManager.StartTransaction(modificationContext);
                     try
                     {
                         // Each item is written inside its own BeginUpdate/EndUpdate pair, and
@@ -107,8 +107,8 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
                 if (LengthValue.TryParse(value, out var length))
                 {
                     suspendUpdate = true;
-                    var retVal = ClearanceModificationContext.Create(string.Format(Resources.UndoCmdDesc_Clearance_SetClearanceValueFor, LocalizationHelper.GetLocalizedString(currentClearanceType), LocalizationHelper.GetLocalizedString(ObjectClearanceType.SMD), value), Contracts.DataModels.DataDomain.Pcb, scopesProvider?.Scopes);
-                    using var transaction = UndoManager.StartTransaction(retVal);
+                    var modificationContext = ClearanceModificationContext.Create(string.Format(Resources.UndoCmdDesc_Clearance_SetClearanceValueFor, LocalizationHelper.GetLocalizedString(currentClearanceType), LocalizationHelper.GetLocalizedString(ObjectClearanceType.SMD), value), Contracts.DataModels.DataDomain.Pcb, scopesProvider?.Scopes);
+                    using var transaction = UndoManager.StartTransaction(modificationContext);
                     try
                     {
                         foreach (var itItem in linkedClearanceItems)
@@ -142,8 +142,8 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
                 if (LengthValue.TryParse(value, out var length))
                 {
                     suspendUpdate = true;
-                    var retVal = ClearanceModificationContext.Create(string.Format(Resources.UndoCmdDesc_Clearance_SetClearanceValueFor, LocalizationHelper.GetLocalizedString(currentClearanceType), LocalizationHelper.GetLocalizedString(ObjectClearanceType.TH), value), Contracts.DataModels.DataDomain.Pcb, scopesProvider?.Scopes);
-                    using var transaction = UndoManager.StartTransaction(retVal);
+                    var modificationContext = ClearanceModificationContext.Create(string.Format(Resources.UndoCmdDesc_Clearance_SetClearanceValueFor, LocalizationHelper.GetLocalizedString(currentClearanceType), LocalizationHelper.GetLocalizedString(ObjectClearanceType.TH), value), Contracts.DataModels.DataDomain.Pcb, scopesProvider?.Scopes);
+                    using var transaction = UndoManager.StartTransaction(modificationContext);
                     try
                     {
                         foreach (var itItem in linkedClearanceItems)
@@ -177,8 +177,8 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
                 if (LengthValue.TryParse(value, out var length))
                 {
                     suspendUpdate = true;
-                    var retVal = ClearanceModificationContext.Create(string.Format(Resources.UndoCmdDesc_Clearance_SetClearanceValueFor, LocalizationHelper.GetLocalizedString(currentClearanceType), LocalizationHelper.GetLocalizedString(ObjectClearanceType.Via), value), Contracts.DataModels.DataDomain.Pcb, scopesProvider?.Scopes);
-                    using var transaction = UndoManager.StartTransaction(retVal);
+                    var modificationContext = ClearanceModificationContext.Create(string.Format(Resources.UndoCmdDesc_Clearance_SetClearanceValueFor, LocalizationHelper.GetLocalizedString(currentClearanceType), LocalizationHelper.GetLocalizedString(ObjectClearanceType.Via), value), Contracts.DataModels.DataDomain.Pcb, scopesProvider?.Scopes);
+                    using var transaction = UndoManager.StartTransaction(modificationContext);
                     try
                     {
                         foreach (var itItem in linkedClearanceItems)
@@ -212,8 +212,8 @@ namespace ConstraintsManager.UI.ViewModels.Clearances
                 if (LengthValue.TryParse(value, out var length))
                 {
                     suspendUpdate = true;
-                    var retVal = ClearanceModificationContext.Create(string.Format(Resources.UndoCmdDesc_Clearance_SetClearanceValueFor, LocalizationHelper.GetLocalizedString(currentClearanceType), LocalizationHelper.GetLocalizedString(ObjectClearanceType.Copper), value), Contracts.DataModels.DataDomain.Pcb, scopesProvider?.Scopes);
-                    using var transaction = UndoManager.StartTransaction(retVal);
+                    var modificationContext = ClearanceModificationContext.Create(string.Format(Resources.UndoCmdDesc_Clearance_SetClearanceValueFor, LocalizationHelper.GetLocalizedString(currentClearanceType), LocalizationHelper.GetLocalizedString(ObjectClearanceType.Copper), value), Contracts.DataModels.DataDomain.Pcb, scopesProvider?.Scopes);
+                    using var transaction = UndoManager.StartTransaction(modificationContext);
                     try
                     {
                         foreach (var itItem in linkedClearanceItems)
