@@ -477,10 +477,10 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
                 // share the set's string format.
                 Dictionary<RuleType, IRuleData> rules = new Dictionary<RuleType, IRuleData> { { rule.RuleType, rule } };
                 IElectricalNetsConstraintSetData constraintSet = Repository.ElectricalDomain.CreateElectricalNetsConstraintSet(string.Empty, rules);
-                string s = Repository.ElectricalDomain.GetElectricalNetsConstraintSetAsString(constraintSet);
+                string constraintSetXml = Repository.ElectricalDomain.GetElectricalNetsConstraintSetAsString(constraintSet);
                 // Plain cell text is put on the clipboard next to the custom format, so pasting
                 // outside this view still gets readable text.
-                FastGridControl_Clipboard.AddData(GetCellText(CurrentRow, CurrentColumn), new KeyValuePair<string, string>(ClipboardDataFormat, s));
+                FastGridControl_Clipboard.AddData(GetCellText(CurrentRow, CurrentColumn), new KeyValuePair<string, string>(ClipboardDataFormat, constraintSetXml));
             }
             catch
             {
@@ -553,11 +553,11 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
             try
             {
                 // Null when the custom format is absent; such a paste falls back to the normal one.
-                string s = FastGridControl_Clipboard.GetData(ClipboardDataFormat)?.ToString();
+                string constraintSetXml = FastGridControl_Clipboard.GetData(ClipboardDataFormat)?.ToString();
 
-                if (s != null && Repository.ElectricalDomain.IsElectricalNetsRules(s))
+                if (constraintSetXml != null && Repository.ElectricalDomain.IsElectricalNetsRules(constraintSetXml))
                 {
-                    IElectricalNetsConstraintSetData constraintSet = Repository.ElectricalDomain.GetElectricalNetsConstraintSetFromString(s);
+                    IElectricalNetsConstraintSetData constraintSet = Repository.ElectricalDomain.GetElectricalNetsConstraintSetFromString(constraintSetXml);
 
                     // Only the rules are applied (assignRulesOnly is true), so the pasted set is
                     // not recorded as the row's assigned set.
