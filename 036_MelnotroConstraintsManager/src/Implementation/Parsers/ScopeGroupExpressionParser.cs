@@ -503,15 +503,15 @@ namespace Melnotro.ConstraintsManager.Implementation.Parsers
             OperatorToken currentOperator = null;
             foreach (Token token in sequence)
             {
-                if (currentScopeGroup == null && token is OperandToken operandToken1)
+                if (currentScopeGroup == null && token is OperandToken firstOperand)
                 {
-                    currentScopeGroup = operandToken1;
+                    currentScopeGroup = firstOperand;
                     continue;
                 }
 
-                if (currentOperator == null && token is OperatorToken operatorToken)
+                if (currentOperator == null && token is OperatorToken firstOperator)
                 {
-                    currentOperator = operatorToken;
+                    currentOperator = firstOperator;
                     continue;
                 }
 
@@ -540,15 +540,15 @@ namespace Melnotro.ConstraintsManager.Implementation.Parsers
                     throw new FormatException("Expression does not supported");
                 }
 
-                if (token is OperatorToken operatorToken1)
+                if (token is OperatorToken nextOperator)
                 {
-                    currentOperator = operatorToken1;
+                    currentOperator = nextOperator;
                     continue;
                 }
 
-                if (token is OperandToken operandToken2)
+                if (token is OperandToken nextOperand)
                 {
-                    currentScopeGroup = operandToken2;
+                    currentScopeGroup = nextOperand;
                 }
             }
         }
