@@ -29,12 +29,12 @@ namespace Melnotro.ConstraintsManager.UI.Views.Converters
                 return ResourceHelper.GetSolidBrushByKey("TextBrush");
             }
 
-            if (values[0] is IDisplayValue values0)
+            if (values[0] is IDisplayValue displayValue)
             {
-                var rule = values0.Rule;
+                var rule = displayValue.Rule;
                 // An empty value on a non-default rule is shown dimmed: the disabled colour at 60%
                 // opacity, in a new brush on each call.
-                if (values0.IsEmpty && !rule.IsDefault)
+                if (displayValue.IsEmpty && !rule.IsDefault)
                 {
                     var brush = new SolidColorBrush(ResourceHelper.GetResourceByKey<Color>("TextDisabledColor"));
                     brush.Opacity = 0.6;
