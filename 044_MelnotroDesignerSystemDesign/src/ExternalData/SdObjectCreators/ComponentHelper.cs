@@ -32,11 +32,11 @@ namespace Melnotro.Designer.SystemDesign.ExternalData.SdObjectCreators
                 // stops at the first match, the message shows the matching id.
                 if (!string.IsNullOrEmpty(pinSourceId))
                 {
-                    string pinSourceId1 = p.GetSourceId();
+                    string existingPinSourceId = p.GetSourceId();
 
-                    if (!string.IsNullOrEmpty(pinSourceId1))
+                    if (!string.IsNullOrEmpty(existingPinSourceId))
                     {
-                        pin1_Id = pinSourceId1;
+                        pin1_Id = existingPinSourceId;
                         pin2_Id = pinSourceId;
                     }
                 }
