@@ -267,14 +267,14 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools
 			}
 			// Exactly one of the two casts succeeds here, because the check above returned for
 			// every other host type.
-			TSdConnectionType tSdConnectionType = (host as ConnectionDocumentItem)?.ConnectionType ?? (host as ConnectionPointDocumentItem).ConnectionType;
-			if (!tSdConnectionType.ConnectionTypesAllowBranches())
+			TSdConnectionType hostConnectionType = (host as ConnectionDocumentItem)?.ConnectionType ?? (host as ConnectionPointDocumentItem).ConnectionType;
+			if (!hostConnectionType.ConnectionTypesAllowBranches())
 			{
 				return false;
 			}
 			// A branch may join only a host whose connection type allows branches and equals the
 			// type set through SetConnectionType.
-			return tSdConnectionType == connectionType;
+			return hostConnectionType == connectionType;
 		}
 
 		public void SetConnectionType(TSdConnectionType type)
@@ -289,17 +289,17 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.DrawingTools
 			{
 				return false;
 			}
-			Point value = hostContext.HostConnectPosition.Value;
-			Vector vector = hostContext.HostConnectDirection;
-			ConnectionPointDocumentItem connectionPoint = DrawingToolsBuilder.CreateConnectionPoint(value, vector, hostContext.Host, ConnectionDrawingItemTypes.Branch, null, connectionType);
+			Point hostPosition = hostContext.HostConnectPosition.Value;
+			Vector hostDirection = hostContext.HostConnectDirection;
+			ConnectionPointDocumentItem hostedPoint = DrawingToolsBuilder.CreateConnectionPoint(hostPosition, hostDirection, hostContext.Host, ConnectionDrawingItemTypes.Branch, null, connectionType);
 			// The second point starts at the same position with no host and becomes the moving
 			// EditPoint. The first point is attached to the host.
-			ConnectionPointDocumentItem connectionPoint2 = DrawingToolsBuilder.CreateConnectionPoint(value, Vectors.Empty, null, ConnectionDrawingItemTypes.Branch, null, connectionType);
-			Item = DrawingToolsBuilder.CreateConnectionLine(connectionPoint, connectionPoint2, ConnectionDrawingItemTypes.Branch, null);
-			EditPoint = connectionPoint2;
-			hostMouseOverBehaviour.HostConnect(connectionPoint);
-			pathFinder.StartNewPath(connectionPoint.ConnectToPosition, vector);
-			pathFinder.AddStopPoint(connectionPoint2.ConnectToPosition, Vectors.Empty, true);
+			ConnectionPointDocumentItem movingPoint = DrawingToolsBuilder.CreateConnectionPoint(hostPosition, Vectors.Empty, null, ConnectionDrawingItemTypes.Branch, null, connectionType);
+			Item = DrawingToolsBuilder.CreateConnectionLine(hostedPoint, movingPoint, ConnectionDrawingItemTypes.Branch, null);
+			EditPoint = movingPoint;
+			hostMouseOverBehaviour.HostConnect(hostedPoint);
+			pathFinder.StartNewPath(hostedPoint.ConnectToPosition, hostDirection);
+			pathFinder.AddStopPoint(movingPoint.ConnectToPosition, Vectors.Empty, true);
 			// The branch's own segments and its edit point are excluded from obstacle checks, so
 			// the path is not routed around itself.
 			pathFinder.SetEditingItemToIgnoreObstacles(GraphicConnectionHelper.GetSegments(Item), EditPoint);
