@@ -76,12 +76,12 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Rendering.GeometryMaker
                 MiterLimit = 10,
             };
 
-            if (pen is WpfPenInfo pen2)
+            if (pen is WpfPenInfo wpfPen)
             {
-                if (pen2.WpfDashPattern != null)
+                if (wpfPen.WpfDashPattern != null)
                 {
                     pdfPen.DashStyle = XDashStyle.Custom;
-                    pdfPen.DashPattern = pen2.WpfDashPattern;
+                    pdfPen.DashPattern = wpfPen.WpfDashPattern;
                 }
             }
             else if (pen.DashPattern != null && pen.DashPattern.Length > 1)
