@@ -270,10 +270,10 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
             XBrush xbrush = graphicResourcesService.GetPdfBrush(color);
             // The layout wraps at maxTextWidth. The height limit is applied below, line by line.
             IFormattedText formattedText = textCachingService.GetFormattedText(text, font, color, horizontalAlignment, maxTextWidth);
-            Point location2 = location;
+            Point lineLocation = location;
             // location is the bottom-left corner. Moving up by the total text height gives the top
             // of the first line.
-            location2.Y -= formattedText.Height;
+            lineLocation.Y -= formattedText.Height;
 
             // Sums the heights of lines already drawn, in points, to check against maxTextHeight.
             double heightCount = 0;
@@ -290,7 +290,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
                 // and alignment is relative to that point.
                 XRect layoutRectangle = new XRect()
                 {
-                    Location = measurementUnitsService.PointsToPdf(location2).ToXPoint(),
+                    Location = measurementUnitsService.PointsToPdf(lineLocation).ToXPoint(),
                 };
                 if (maxTextWidth.HasValue)
                     layoutRectangle.Width = measurementUnitsService.PointsToPdf(maxTextWidth.Value);
@@ -301,7 +301,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
                 this.DrawingContext.DrawString(lineText.TrimEnd('\r', '\n'), xfont, xbrush, layoutRectangle, new XStringFormat { Alignment = HorizontalAlignmentToXStringAlignment(horizontalAlignment) });
                 // Advances in points, before the next conversion. The location and the limit stay
                 // in design units throughout.
-                location2.Y += lineInfo.Size.Height;
+                lineLocation.Y += lineInfo.Size.Height;
                 heightCount += lineInfo.Size.Height;
             }
         }

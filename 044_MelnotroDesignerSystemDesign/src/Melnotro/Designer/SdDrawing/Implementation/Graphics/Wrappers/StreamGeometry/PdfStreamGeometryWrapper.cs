@@ -58,19 +58,19 @@ internal class PdfStreamGeometryWrapper : StreamGeometryWrapper
 
     public override void LineTo(Point point, bool isStroked, bool isSmoothJoin)
     {
-        Point point2 = measurementUnitsService.PointsToPdf(point);
-        Path.AddLine(lastPoint.ToXPoint(), point2.ToXPoint());
-        lastPoint = point2;
+        Point pdfPoint = measurementUnitsService.PointsToPdf(point);
+        Path.AddLine(lastPoint.ToXPoint(), pdfPoint.ToXPoint());
+        lastPoint = pdfPoint;
     }
 
     public override void ArcTo(Point point, double radius, bool isLargeArc, SweepDirection sweepDirection,
         bool isSmoothJoin)
     {
-        Point point2 = measurementUnitsService.PointsToPdf(point);
+        Point pdfPoint = measurementUnitsService.PointsToPdf(point);
         double pdfRadius = measurementUnitsService.PointsToPdf(radius);
         // Zero rotation; the WPF sweep direction is passed through as it is.
-        Path.AddArc(lastPoint.ToXPoint(), point2.ToXPoint(), new XSize(pdfRadius, pdfRadius), 0.0, isLargeArc, (XSweepDirection)sweepDirection);
-        lastPoint = point2;
+        Path.AddArc(lastPoint.ToXPoint(), pdfPoint.ToXPoint(), new XSize(pdfRadius, pdfRadius), 0.0, isLargeArc, (XSweepDirection)sweepDirection);
+        lastPoint = pdfPoint;
     }
 
     public override void AddEllipse(Point center, Size radius, bool isFilled)
