@@ -778,9 +778,9 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Rendering
                 }
 
                 // set current size
-                Vector size1 = GetContentSize().ToVector().ToRound();
-                Width = size1.X;
-                Height = size1.Y;
+                Vector contentSize = GetContentSize().ToVector().ToRound();
+                Width = contentSize.X;
+                Height = contentSize.Y;
 
                 OnLayoutPageChanged?.Invoke(this);
             }
