@@ -113,7 +113,7 @@ public static class ClearanceDataHelper
             var scopeData = clearanceConstraint.Scope;
             // Creates the physical constraint for this scope on demand, but only when there are
             // rules to project.
-            if (clearanceConstraint.ScopesToClearanceRulesMap.TryGetValue(defaultScopeData, out var constraintsFromToScopesMap2) && constraintsFromToScopesMap2.Count > 0)
+            if (clearanceConstraint.ScopesToClearanceRulesMap.TryGetValue(defaultScopeData, out var rulesByLayer) && rulesByLayer.Count > 0)
             {
                 var physicalConstraint = document.PhysicalConstraints.ContainsKey(scopeData)
                                              ? document.PhysicalConstraints[scopeData]
@@ -123,7 +123,7 @@ public static class ClearanceDataHelper
                 // not add a duplicate.
                 if (!physicalConstraint.RulesByTypeMap.ContainsKey(RuleType.PcbClearanceObject))
                 {
-                    var physicalRule = PcbIntegrationMapper.CreatePhysicalProjectionOfElectricalRule(constraintsFromToScopesMap2);
+                    var physicalRule = PcbIntegrationMapper.CreatePhysicalProjectionOfElectricalRule(rulesByLayer);
                     repository.PhysicalDomain.AddPhysicalRule(document, physicalConstraint, physicalRule);
                 }
             }
