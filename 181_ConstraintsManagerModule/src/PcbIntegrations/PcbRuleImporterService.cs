@@ -161,12 +161,12 @@ namespace ConstraintsManager.Module.PcbIntegrations
                         foreach (IScopeData scopeData in clearanceConstraintData.ScopesToClearanceRulesMap.Keys)
                         {
                             if (CollectionHelper.TryGetValueOfSpecificType(document.ClearanceConstraints, scopeData, 
-                                    out IInternalClearanceConstraintData clearanceConstraintData1))
+                                    out IInternalClearanceConstraintData scopeConstraintData))
                             {
-                                foreach (IScopeData preservedRule in clearanceConstraintData1.ScopesToClearanceRulesMap.Keys.ToList()
+                                foreach (IScopeData preservedRule in scopeConstraintData.ScopesToClearanceRulesMap.Keys.ToList()
                                              .Where(preservedRule => !preservedScopes.Contains(preservedRule, comparer)))
                                 {
-                                    clearanceConstraintData1.ScopesToClearanceRulesMap.Remove(preservedRule);
+                                    scopeConstraintData.ScopesToClearanceRulesMap.Remove(preservedRule);
                                 }
                             }
                         }
