@@ -355,8 +355,8 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
 
             // The row index is into VisibleItems, not Items, so collapsed rows are skipped.
             ElectricalNetsItemViewModel sourceObject = VisibleItems[row];
-            ColumnViewModel column1 = Columns[column];
-            if (column1.FieldName == "RowNumber")
+            ColumnViewModel gridColumn = Columns[column];
+            if (gridColumn.FieldName == "RowNumber")
             {
                 RowNumberCellViewModel rowNumberCell = GetRowNumberCellViewModel(sourceObject);
                 // The grid row is zero-based while the displayed number starts at 1, so row 0
@@ -365,7 +365,7 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
                 Cells.Add(keyCell, rowNumberCell);
                 return rowNumberCell;
             }
-            if (column1.FieldName == "Name")
+            if (gridColumn.FieldName == "Name")
             {
                 ScopeGridCellSourceViewModel cellSource = new ScopeGridCellSourceViewModel(sourceObject);
                 cellSource.IsExpandedStateChanged += OnExpandedStateChanged;
@@ -373,11 +373,11 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
                 return cellSource;
             }
 
-            if (column1.FieldName == "ConstraintSet")
+            if (gridColumn.FieldName == "ConstraintSet")
             {
                 ConstraintSetCellValueConverter converter = new ConstraintSetCellValueConverter();
                 ConstraintsSetComboboxValueCellViewModel<ElectricalNetsConstraintSetViewModel, ElectricalNetsItemViewModel, ElectricalNetsConstraintSetViewModel> cell =
-                    new ConstraintsSetComboboxValueCellViewModel<ElectricalNetsConstraintSetViewModel, ElectricalNetsItemViewModel, ElectricalNetsConstraintSetViewModel>(column1.Expression, sourceObject,
+                    new ConstraintsSetComboboxValueCellViewModel<ElectricalNetsConstraintSetViewModel, ElectricalNetsItemViewModel, ElectricalNetsConstraintSetViewModel>(gridColumn.Expression, sourceObject,
                         ElectricalNetsConstraintSetViewModel.Empty, converter, GetSourceValues)
                     {
                         IsReadOnly = IsReadOnly
@@ -392,40 +392,40 @@ namespace ConstraintsManager.UI.ViewModels.Electrical.Nets
             // Columns with no rule mapping fall through with rule type 0 and get an ordinary
             // editable text cell in the default branch.
             RuleType ruleType = 0;
-            if (column1.FieldName != null && ColumnToRuleTypeMap.TryGetValue(column1.FieldName, out RuleType mappedRuleType))
+            if (gridColumn.FieldName != null && ColumnToRuleTypeMap.TryGetValue(gridColumn.FieldName, out RuleType mappedRuleType))
             {
                 ruleType = mappedRuleType;
             }
-            ElectricalNetsTextValuesCellViewModel cell1;
+            ElectricalNetsTextValuesCellViewModel valueCell;
             switch (ruleType)
             {
                 // Routing topology and layer set cells are always read-only here, whatever
                 // IsReadOnly says.
                 case RuleType.ElectricalNetsRoutingToplogy:
-                    cell1 = BuildElectricalNetsValueCell(sourceObject, ruleType, column1, isReadonlyCondition: model => true);
+                    valueCell = BuildElectricalNetsValueCell(sourceObject, ruleType, gridColumn, isReadonlyCondition: model => true);
                     break;
 
                 case RuleType.ElectricalRouting:
-                    cell1 = BuildElectricalNetsValueCell(sourceObject, ruleType, column1, isReadonlyCondition: model => true);
+                    valueCell = BuildElectricalNetsValueCell(sourceObject, ruleType, gridColumn, isReadonlyCondition: model => true);
                     break;
                 
                 case RuleType.ElectricalNetsMaxMinLength:
-                    cell1 = BuildElectricalNetsValueCell(sourceObject, ruleType, column1, isReadonlyCondition: model => IsReadOnly);
-                    cell1.RegisterValidation(source => source.HasMaxMinLengthValidationError);
+                    valueCell = BuildElectricalNetsValueCell(sourceObject, ruleType, gridColumn, isReadonlyCondition: model => IsReadOnly);
+                    valueCell.RegisterValidation(source => source.HasMaxMinLengthValidationError);
                     break;
                 
                 case RuleType.MaxMinImpedance:
-                    cell1 = BuildElectricalNetsValueCell(sourceObject, ruleType, column1, isReadonlyCondition: model => IsReadOnly);
-                    cell1.RegisterValidation(source => source.HasMaxMinImpedanceValidationError);
+                    valueCell = BuildElectricalNetsValueCell(sourceObject, ruleType, gridColumn, isReadonlyCondition: model => IsReadOnly);
+                    valueCell.RegisterValidation(source => source.HasMaxMinImpedanceValidationError);
                     break;
                 
                 default:
-                    cell1 = BuildElectricalNetsValueCell(sourceObject, ruleType, column1, isReadonlyCondition: model => IsReadOnly);
+                    valueCell = BuildElectricalNetsValueCell(sourceObject, ruleType, gridColumn, isReadonlyCondition: model => IsReadOnly);
                     break;
             }
             
-            Cells.Add(keyCell, cell1);
-            return cell1;
+            Cells.Add(keyCell, valueCell);
+            return valueCell;
         }
 
         private ElectricalNetsTextValuesCellViewModel BuildElectricalNetsValueCell(ElectricalNetsItemViewModel sourceObject,

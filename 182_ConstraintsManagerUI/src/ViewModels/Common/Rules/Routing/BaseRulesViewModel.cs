@@ -136,49 +136,49 @@ internal sealed class DiffPairsByLayersViewModel : BaseRulesViewModel<DiffPairsB
         // The row index counts visible items only; the filtered list is rebuilt on every cache
         // miss.
         DiffPairsByLayerViewModel? sourceObject = Items.Where(x => x.IsVisible).ToList()[row];
-        ColumnViewModel column1 = Columns[column];
-        switch (column1.FieldName)
+        ColumnViewModel gridColumn = Columns[column];
+        switch (gridColumn.FieldName)
         {
             case nameof(DiffPairsByLayerViewModel.MinimumWidth):
-                cell = new TextCellClass(column1.Expression, sourceObject, converter: column1.Converter);
+                cell = new TextCellClass(gridColumn.Expression, sourceObject, converter: gridColumn.Converter);
                 ((TextCellClass)cell).RegisterValidation(source => source.IsMinValueInvalid);
                 break;
             case nameof(DiffPairsByLayerViewModel.PreferredWidth):
                 // Preferred values become read-only while an impedance profile applies. The
                 // condition reads UseImpedanceProfile live, so a change affects cells that are
                 // already cached.
-                cell = new TextCellClass(column1.Expression, sourceObject, converter: column1.Converter,
+                cell = new TextCellClass(gridColumn.Expression, sourceObject, converter: gridColumn.Converter,
                     isReadonlyCondition: model => UseImpedanceProfile);
                 ((TextCellClass)cell).RegisterValidation(source => source.IsPrefValueInvalid);
                 break;
             case nameof(DiffPairsByLayerViewModel.MaximumWidth):
-                cell = new TextCellClass(column1.Expression, sourceObject, converter: column1.Converter);
+                cell = new TextCellClass(gridColumn.Expression, sourceObject, converter: gridColumn.Converter);
                 ((TextCellClass)cell).RegisterValidation(source => source.IsMaxValueInvalid);
                 break;
             case nameof(DiffPairsByLayerViewModel.MinimumGap):
-                cell = new TextCellClass(column1.Expression, sourceObject, converter: column1.Converter);
+                cell = new TextCellClass(gridColumn.Expression, sourceObject, converter: gridColumn.Converter);
                 ((TextCellClass)cell).RegisterValidation(source => source.IsMinGapValueInvalid);
                 break;
             case nameof(DiffPairsByLayerViewModel.PreferredGap):
-                cell = new TextCellClass(column1.Expression, sourceObject, converter: column1.Converter,
+                cell = new TextCellClass(gridColumn.Expression, sourceObject, converter: gridColumn.Converter,
                     isReadonlyCondition: model => UseImpedanceProfile);
                 ((TextCellClass)cell).RegisterValidation(source => source.IsPrefGapValueInvalid);
                 break;
             case nameof(DiffPairsByLayerViewModel.MaximumGap):
-                cell = new TextCellClass(column1.Expression, sourceObject, converter: column1.Converter);
+                cell = new TextCellClass(gridColumn.Expression, sourceObject, converter: gridColumn.Converter);
                 ((TextCellClass)cell).RegisterValidation(source => source.IsMaxGapValueInvalid);
                 break;
             case nameof(DiffPairsByLayerViewModel.Name):
                 // The layer name cell shows the layer color converted from its packed uint form,
                 // and it is always read-only.
-                cell = new ColorBoxTextValuesCellViewModel<DiffPairsByLayerViewModel>(column1.Expression,
+                cell = new ColorBoxTextValuesCellViewModel<DiffPairsByLayerViewModel>(gridColumn.Expression,
                     sourceObject, UIntToBrushConverter.UintColorToDrawingColor(sourceObject.LayerColor),
-                    column1.Converter, model => true);
+                    gridColumn.Converter, model => true);
                 break;
             default:
                 // Fallback for any column not listed above; its read-only state follows the grid's
                 // IsReadOnly flag.
-                cell = new TextCellClass(column1.Expression, sourceObject, converter: column1.Converter,
+                cell = new TextCellClass(gridColumn.Expression, sourceObject, converter: gridColumn.Converter,
                     isReadonlyCondition: model => IsReadOnly);
                 break;
         }
