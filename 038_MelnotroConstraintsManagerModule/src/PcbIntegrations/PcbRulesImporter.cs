@@ -1485,23 +1485,23 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
             var hierarchyManager = RuleModelService.GetScopeHierarchyManager();
             var resultMap = new Dictionary<ScopeGroupType, Dictionary<IScopeGroupData, IScopeGroupData>>();
             bool hasChanges = false;
-            foreach (var kvp in scopeHierarchyMap)
+            foreach (var groupTypeHierarchy in scopeHierarchyMap)
             {
-                foreach (var keyValuePair in kvp.Value)
+                foreach (var childToParent in groupTypeHierarchy.Value)
                 {
-                    if (syncScopeToDocumentScopeMap.ContainsKey(keyValuePair.Key) && syncScopeToDocumentScopeMap.ContainsKey(keyValuePair.Value))
+                    if (syncScopeToDocumentScopeMap.ContainsKey(childToParent.Key) && syncScopeToDocumentScopeMap.ContainsKey(childToParent.Value))
                     {
-                        var parentObj = syncScopeToDocumentScopeMap[keyValuePair.Value];
-                        var childObj = syncScopeToDocumentScopeMap[keyValuePair.Key];
+                        var parentObj = syncScopeToDocumentScopeMap[childToParent.Value];
+                        var childObj = syncScopeToDocumentScopeMap[childToParent.Key];
                         if (!Equals(hierarchyManager.GetParentObject(childObj), parentObj))
                         {
                             hasChanges = true;
-                            if (!resultMap.ContainsKey(kvp.Key))
+                            if (!resultMap.ContainsKey(groupTypeHierarchy.Key))
                             {
-                                resultMap.Add(kvp.Key, new Dictionary<IScopeGroupData, IScopeGroupData>());
+                                resultMap.Add(groupTypeHierarchy.Key, new Dictionary<IScopeGroupData, IScopeGroupData>());
                             }
 
-                            resultMap[kvp.Key].Add(childObj, parentObj);
+                            resultMap[groupTypeHierarchy.Key].Add(childObj, parentObj);
 
                             hierarchyManager.RemoveMapRecord(childObj);
                             hierarchyManager.RegisterObjectInClass(parentObj, childObj);
@@ -1734,13 +1734,13 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 scopeHierarchyMap.Add(scopeGroup.GroupType, new Dictionary<IScopeGroupData, IScopeGroupData>());
             }
 
-            var objects = scopeHierarchyMap[scopeGroup.GroupType];
+            var groupHierarchy = scopeHierarchyMap[scopeGroup.GroupType];
 
-            foreach (var keyValuePair in scopeToPrimitiveMap.Where(x => x.Key.GroupType == scopeGroup.GroupType))
+            foreach (var scopeToPrimitive in scopeToPrimitiveMap.Where(x => x.Key.GroupType == scopeGroup.GroupType))
             {
-                if (!objects.ContainsKey(keyValuePair.Key) && objectClass.IsMember_IPCB_ObjectClass2(keyValuePair.Value))
+                if (!groupHierarchy.ContainsKey(scopeToPrimitive.Key) && objectClass.IsMember_IPCB_ObjectClass2(scopeToPrimitive.Value))
                 {
-                    objects.Add(keyValuePair.Key, scopeGroup);
+                    groupHierarchy.Add(scopeToPrimitive.Key, scopeGroup);
                 }
             }
         }
