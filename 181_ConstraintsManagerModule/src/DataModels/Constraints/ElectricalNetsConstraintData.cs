@@ -41,9 +41,9 @@ internal sealed class ElectricalNetsConstraintData : IElectricalNetsConstraintDa
 		}
 		Scope.CopyFrom(sourceElectricalNetsConstraintData.Scope);
 		ruleByTypeMap.Clear();
-		foreach (var keyValuePair in ((IElectricalScopedConstraintData) sourceElectricalNetsConstraintData).RulesByTypeMap)
+		foreach (var typeAndRule in ((IElectricalScopedConstraintData) sourceElectricalNetsConstraintData).RulesByTypeMap)
 		{
-			ruleByTypeMap[keyValuePair.Key] = keyValuePair.Value;
+			ruleByTypeMap[typeAndRule.Key] = typeAndRule.Value;
 		}
 		AssignedConstraint = sourceElectricalNetsConstraintData.AssignedConstraint;
 		return true;

@@ -41,9 +41,9 @@ internal sealed class PhysicalConstraintData : IPhysicalConstraintData, ICloneab
 		}
 		Scope.CopyFrom(sourcePhysicalConstraintData.Scope);
 		ruleByTypeMap.Clear();
-		foreach (var keyValuePair in ((IElectricalScopedConstraintData) sourcePhysicalConstraintData).RulesByTypeMap)
+		foreach (var typeAndRule in ((IElectricalScopedConstraintData) sourcePhysicalConstraintData).RulesByTypeMap)
 		{
-			ruleByTypeMap[keyValuePair.Key] = keyValuePair.Value;
+			ruleByTypeMap[typeAndRule.Key] = typeAndRule.Value;
 		}
 		AssignedConstraint = sourcePhysicalConstraintData.AssignedConstraint;
 		return true;
