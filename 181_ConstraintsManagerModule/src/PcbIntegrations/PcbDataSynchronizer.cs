@@ -452,7 +452,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
             // A board room is added only when the document neither has it as a definition nor maps
             // its instance id to a scope.
             var addedRooms = pcbRooms.Where(p => !docRoomIds.Contains(p.Key) && !document.RoomInstanceIdToScopeData.ContainsKey(p.Key));
-            foreach (var keyValuePair in addedRooms)
+            foreach (var addedRoom in addedRooms)
             {
                 if (!rulesMap.TryGetValue(RuleType.RoomDefinition, out IReadOnlyList<IRuleData> roomRules))
                 {
@@ -461,7 +461,7 @@ namespace ConstraintsManager.Module.PcbIntegrations
                     rulesMap.Add(RuleType.RoomDefinition, roomRules = new List<IRuleData>());
                 }
 
-                (roomRules as List<IRuleData>)?.Add(keyValuePair.Value);
+                (roomRules as List<IRuleData>)?.Add(addedRoom.Value);
             }
         }
 
