@@ -276,9 +276,9 @@ namespace ConstraintsManager.UI.ViewModels.Common.ObjectClasses
 				ObjectClassTypeViewModel classType =
 					new ObjectClassTypeViewModel(LocalizationHelper.GetLocalizedString(scopeTypeKV.Key) + " " + Resources.ViewModel_ScopeType_Classes, scopeTypeKV.Key);
 
-				foreach (var keyValuePair in scopeTypeKV.Value)
+				foreach (var classAndMembers in scopeTypeKV.Value)
 				{
-					var scopeData = keyValuePair.Key;
+					var scopeData = classAndMembers.Key;
 					// Deleted or missing scopes are left out of the tree, so they can be neither
 					// edited nor reported.
 					if (scopeData.IsDeleted || scopeData.IsMissing)
