@@ -710,11 +710,11 @@ namespace Melnotro.ConstraintsManager.Implementation.Parsers
                 string scopeFromStr = constraint.ScopeGroup.ScopeDataFrom.Expression ?? String.Empty;
                 string scopeToStr = constraint.ScopeGroup.ScopeDataTo.Expression ?? String.Empty;
 
-                var r1 = new Regex("Not Same", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
-                scopeToStr = r1.Replace(scopeToStr, "Not (" + scopeFromStr + ")");
+                var reNotSame = new Regex("Not Same", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
+                scopeToStr = reNotSame.Replace(scopeToStr, "Not (" + scopeFromStr + ")");
 
-                var r2 = new Regex("Same", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
-                scopeToStr = r2.Replace(scopeToStr, (scopeFromStr ?? ""));
+                var reSame = new Regex("Same", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
+                scopeToStr = reSame.Replace(scopeToStr, (scopeFromStr ?? ""));
                 return scopeToStr;
             }
 
