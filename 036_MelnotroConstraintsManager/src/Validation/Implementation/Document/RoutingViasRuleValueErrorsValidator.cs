@@ -29,8 +29,7 @@ public class RoutingViasRuleValueErrorsValidator : IChildRuleErrorsValidator
             return conclusions;
         foreach (var item in rules)
         {
-            var result = ValidateRule((RoutingViasData)item);
-            conclusions.AddRange(result);
+            conclusions.AddRange(ValidateRule((RoutingViasData)item));
         }
         return conclusions;
     }
