@@ -146,8 +146,8 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                     availableKinds = new Dictionary<TestpointValidKind, string>();
                     foreach (var value in EnumHelper<TestpointValidKind>.GetValues())
                     {
-                        var item = EnumHelper<TestpointValidKind>.GetDisplayValue(value);
-                        availableKinds.Add(value, item);
+                        var displayValue = EnumHelper<TestpointValidKind>.GetDisplayValue(value);
+                        availableKinds.Add(value, displayValue);
                     }
                 }
                 return availableKinds;
