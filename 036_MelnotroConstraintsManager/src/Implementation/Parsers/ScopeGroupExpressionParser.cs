@@ -225,9 +225,9 @@ namespace Melnotro.ConstraintsManager.Implementation.Parsers
             return builder.ToString();
         }
 
-        private static bool Priority(string token, string p)
+        private static bool Priority(string token, string stackTop)
         {
-            return GetPriority(token) <= GetPriority(p);
+            return GetPriority(token) <= GetPriority(stackTop);
         }
 
         private static int GetPriority(string token)
