@@ -292,12 +292,12 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
             this.Messenger.Unregister<ValidateDocumentMessage>(this, this.OnValidateDocumentMessage);
         }
         
-        private void OnValidateDocumentMessage(ValidateDocumentMessage obj)
+        private void OnValidateDocumentMessage(ValidateDocumentMessage message)
         {
             this.ValidateDocumentCommand?.Execute(null);
         }
 
-        private void OnSwitchToDialogViewMessage(SwitchToDialogViewMessage obj)
+        private void OnSwitchToDialogViewMessage(SwitchToDialogViewMessage message)
         {
             this.SwitchToDialogView();
         }
@@ -503,7 +503,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels
             return this.document?.CanRedo == true;
         }
 
-        private bool ChangeMeasurementUnitsCommandState(int obj)
+        private bool ChangeMeasurementUnitsCommandState(int index)
         {
             return true;
         }

@@ -339,7 +339,7 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Design
             renamedRuleDataCommand ??
             (renamedRuleDataCommand = new RelayCommand<string>(OnRenamedRuleData, CanRenamedRuleData));
 
-        private bool CanRenamedRuleData(string obj)
+        private bool CanRenamedRuleData(string newName)
         {
             return CurrentRule != null && !CurrentRule.IsDefault;
         }
