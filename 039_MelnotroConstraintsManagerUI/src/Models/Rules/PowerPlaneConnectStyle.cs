@@ -100,23 +100,23 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// </summary>
         private bool ComparePlaneConductorWidthValue(PlaneConnectPrimitiveType style, PowerPlaneConnectStyleData data1, PowerPlaneConnectStyleData data2)
         {
-            var st1 = data1?.GetStyleByType(style);
-            var st2 = data2?.GetStyleByType(style);
+            var style1 = data1?.GetStyleByType(style);
+            var style2 = data2?.GetStyleByType(style);
 
-            if (st1?.ConnectStyle != st2?.ConnectStyle)
+            if (style1?.ConnectStyle != style2?.ConnectStyle)
             {
                 return false;
             }
 
-            if (st1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
+            if (style1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
+                style1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return false;
             }
 
-            var a = st1?.ConductorWidth;
-            var b = st2?.ConductorWidth;
-            if (a.HasValue != b.HasValue)
+            var width1 = style1?.ConductorWidth;
+            var width2 = style2?.ConductorWidth;
+            if (width1.HasValue != width2.HasValue)
             {
                 return false;
             }
@@ -124,7 +124,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
             // Both widths unset counts as a match. One set and one unset was already rejected
             // above. For example, null and null gives true, 10 and 10 gives true, and 10 and 12
             // gives false.
-            return a == null || a == b;
+            return width1 == null || width1 == width2;
         }
 
         /// <summary>
@@ -133,21 +133,21 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// </summary>
         private bool ComparePlaneConductorsValue(PlaneConnectPrimitiveType style, PowerPlaneConnectStyleData data1, PowerPlaneConnectStyleData data2)
         {
-            var st1 = data1?.GetStyleByType(style);
-            var st2 = data2?.GetStyleByType(style);
+            var style1 = data1?.GetStyleByType(style);
+            var style2 = data2?.GetStyleByType(style);
 
-            if (st1?.ConnectStyle != st2?.ConnectStyle)
+            if (style1?.ConnectStyle != style2?.ConnectStyle)
             {
                 return false;
             }
 
-            if (st1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
+            if (style1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
+                style1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return false;
             }
 
-            return st1?.ConductorsCount == st2?.ConductorsCount;
+            return style1?.ConductorsCount == style2?.ConductorsCount;
         }
 
         /// <summary>
@@ -157,28 +157,28 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// </summary>
         private bool ComparePlaneExpansionValue(PlaneConnectPrimitiveType style, PowerPlaneConnectStyleData data1, PowerPlaneConnectStyleData data2)
         {
-            var st1 = data1?.GetStyleByType(style);
-            var st2 = data2?.GetStyleByType(style);
+            var style1 = data1?.GetStyleByType(style);
+            var style2 = data2?.GetStyleByType(style);
 
-            if (st1?.ConnectStyle != st2?.ConnectStyle)
+            if (style1?.ConnectStyle != style2?.ConnectStyle)
             {
                 return false;
             }
 
-            if (st1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
+            if (style1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
+                style1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return false;
             }
 
-            var a = st1?.Expansion;
-            var b = st2?.Expansion;
-            if (a.HasValue != b.HasValue)
+            var expansion1 = style1?.Expansion;
+            var expansion2 = style2?.Expansion;
+            if (expansion1.HasValue != expansion2.HasValue)
             {
                 return false;
             }
 
-            return a == null || a == b;
+            return expansion1 == null || expansion1 == expansion2;
         }
 
         /// <summary>
@@ -187,28 +187,28 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// </summary>
         private bool ComparePlaneAirGapWidthValue(PlaneConnectPrimitiveType style, PowerPlaneConnectStyleData data1, PowerPlaneConnectStyleData data2)
         {
-            var st1 = data1?.GetStyleByType(style);
-            var st2 = data2?.GetStyleByType(style);
+            var style1 = data1?.GetStyleByType(style);
+            var style2 = data2?.GetStyleByType(style);
 
-            if (st1?.ConnectStyle != st2?.ConnectStyle)
+            if (style1?.ConnectStyle != style2?.ConnectStyle)
             {
                 return false;
             }
 
-            if (st1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
-                st1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
+            if (style1?.ConnectStyle == PlaneConnectStyle.NoConnect ||
+                style1?.ConnectStyle == PlaneConnectStyle.DirectConnect)
             {
                 return false;
             }
 
-            var a = st1?.AirGap;
-            var b = st2?.AirGap;
-            if (a.HasValue != b.HasValue)
+            var airGap1 = style1?.AirGap;
+            var airGap2 = style2?.AirGap;
+            if (airGap1.HasValue != airGap2.HasValue)
             {
                 return false;
             }
 
-            return a == null || a == b;
+            return airGap1 == null || airGap1 == airGap2;
         }
 
         /// <summary>
