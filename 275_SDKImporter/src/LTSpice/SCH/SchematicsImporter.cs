@@ -1111,8 +1111,8 @@ namespace SDKImporter.LTSpice.SCH
 					ISch_Parameter param = CreateParameter("SubKind", subkind);
 					schModel.AddSchObject(param);
 
-					string[] str2 = { "Initial value 1", "Initial value 2", "Time delay", "Rise time", "Fall time", "Ton(s)", "Period", "Phase" };
-					FillParams(str2, tokens, schModel);
+					string[] pulseParamNames = { "Initial value 1", "Initial value 2", "Time delay", "Rise time", "Fall time", "Ton(s)", "Period", "Phase" };
+					FillParams(pulseParamNames, tokens, schModel);
 
 					break;
 
@@ -1121,8 +1121,8 @@ namespace SDKImporter.LTSpice.SCH
 					param = CreateParameter("SubKind", subkind);
 					schModel.AddSchObject(param);
 
-					string[] str1 = { "Offset", "Amplitude", "Frequency", "Delay", "Theta (1/s)", "Phi(deg)", "Ncycles" };
-					FillParams(str1, tokens, schModel);
+					string[] sineParamNames = { "Offset", "Amplitude", "Frequency", "Delay", "Theta (1/s)", "Phi(deg)", "Ncycles" };
+					FillParams(sineParamNames, tokens, schModel);
 					break;
 
 				case "EXP":
@@ -1130,8 +1130,8 @@ namespace SDKImporter.LTSpice.SCH
 					param = CreateParameter("SubKind", subkind);
 					schModel.AddSchObject(param);
 
-					string[] str3 = { "Initial value", "Pulsed value", "Rise Delay Time", "Rise Time Constant", "Fall Delay Time", "Fall Time Constant" };
-					FillParams(str3, tokens, schModel);
+					string[] expParamNames = { "Initial value", "Pulsed value", "Rise Delay Time", "Rise Time Constant", "Fall Delay Time", "Fall Time Constant" };
+					FillParams(expParamNames, tokens, schModel);
 					break;
 
 				case "SFFM":
@@ -1139,8 +1139,8 @@ namespace SDKImporter.LTSpice.SCH
 					param = CreateParameter("SubKind", subkind);
 					schModel.AddSchObject(param);
 
-					string[] str4 = { "Offset", "Amplitude", "Carrier Frequency", "Modulation Inse", "Signal Frequency" };
-					FillParams(str4, tokens, schModel);
+					string[] sffmParamNames = { "Offset", "Amplitude", "Carrier Frequency", "Modulation Inse", "Signal Frequency" };
+					FillParams(sffmParamNames, tokens, schModel);
 					break;
 
 				case "PWL":
@@ -1157,8 +1157,8 @@ namespace SDKImporter.LTSpice.SCH
 					param = CreateParameter("SubKind", subkind);
 					schModel.AddSchObject(param);
 
-					string[] str6 = { "Voltage1[V]", "Value1[A]", "Voltage2[V]", "Value2[A]", "Voltage3[V]", "Value3[A]", "Voltage4[V]", "Value4[A]" };
-					FillParams(str6, tokens, schModel);
+					string[] tableParamNames = { "Voltage1[V]", "Value1[A]", "Voltage2[V]", "Value2[A]", "Voltage3[V]", "Value3[A]", "Voltage4[V]", "Value4[A]" };
+					FillParams(tableParamNames, tokens, schModel);
 
 					break;
 
@@ -1445,9 +1445,9 @@ namespace SDKImporter.LTSpice.SCH
 					ISch_Parameter param = CreateParameter("SubKind", subkind);
 					schModel.AddSchObject(param);
 
-					string[] str2 = { "Initial Value", "Pulsed Value", "Time Delay", "Rise Time", "Fall Time", "Pulse Width", "Period", "Phase" };
+					string[] pulseParamNames = { "Initial Value", "Pulsed Value", "Time Delay", "Rise Time", "Fall Time", "Pulse Width", "Period", "Phase" };
 
-					FillParams(str2, tokens, schModel);
+					FillParams(pulseParamNames, tokens, schModel);
 
 					break;
 
@@ -1456,8 +1456,8 @@ namespace SDKImporter.LTSpice.SCH
 					param = CreateParameter("SubKind", subkind);
 					schModel.AddSchObject(param);
 
-					string[] str1 = { "Offset", "Amplitude", "Frequency", "Delay", "Damping Factor", "Phase", "Ncycles", "AC Magnitude", "AC Phase" };
-					FillParams(str1, tokens, schModel);
+					string[] sineParamNames = { "Offset", "Amplitude", "Frequency", "Delay", "Damping Factor", "Phase", "Ncycles", "AC Magnitude", "AC Phase" };
+					FillParams(sineParamNames, tokens, schModel);
 					break;
 
 				case "EXP":
@@ -1465,8 +1465,8 @@ namespace SDKImporter.LTSpice.SCH
 					param = CreateParameter("SubKind", subkind);
 					schModel.AddSchObject(param);
 
-					string[] str3 = { "Initial Value", "Pulsed Value", "Rise Delay Time", "Rise Time Constant", "Fall Delay Time", "Fall Time Constant", "AC Magnitude", "AC Phase" };
-					FillParams(str3, tokens, schModel);
+					string[] expParamNames = { "Initial Value", "Pulsed Value", "Rise Delay Time", "Rise Time Constant", "Fall Delay Time", "Fall Time Constant", "AC Magnitude", "AC Phase" };
+					FillParams(expParamNames, tokens, schModel);
 					break;
 
 				case "SFFM":
@@ -1474,8 +1474,8 @@ namespace SDKImporter.LTSpice.SCH
 					param = CreateParameter("SubKind", subkind);
 					schModel.AddSchObject(param);
 
-					string[] str4 = { "Offset", "Amplitude", "Carrier Frequency", "Modulation Index", "Signal Frequency" };
-					FillParams(str4, tokens, schModel);
+					string[] sffmParamNames = { "Offset", "Amplitude", "Carrier Frequency", "Modulation Index", "Signal Frequency" };
+					FillParams(sffmParamNames, tokens, schModel);
 					break;
 
 				case "PWL":
@@ -1547,13 +1547,13 @@ namespace SDKImporter.LTSpice.SCH
 
 		private void FillPWLParams(ISch_Implementation schModel, string[] tokens)
 		{
-			string str = "";
+			string timeValuePairs = "";
 
 			// Token 0 is the "PWL" keyword. The rest are kept in order as one space-joined list.
 			for (int i = 1; i < tokens.Length; i++)
-				str += tokens[i] + " ";
+				timeValuePairs += tokens[i] + " ";
 
-			ISch_Parameter param = CreateParameter("Time-Value Pairs", str.Trim());
+			ISch_Parameter param = CreateParameter("Time-Value Pairs", timeValuePairs.Trim());
 			schModel.AddSchObject(param);
 		}
 
