@@ -48,9 +48,9 @@ namespace Melnotro.PCB.FullComponents
 
         public static bool IsAlternativeUID(string uid)
         {
-            string str1;
-            string str2;
-            return Variants.IsAlternativeUID(uid, out str1, out str2);
+            string baseUid;
+            string variantName;
+            return Variants.IsAlternativeUID(uid, out baseUid, out variantName);
         }
 
         /// <summary>
@@ -180,10 +180,10 @@ namespace Melnotro.PCB.FullComponents
 
             public bool GetIsPlaced()
             {
-                var str = _parameters.GetValueByNameDef(TSystemParameterHelper.ToString(TSystemParameter.SysParamIsComponentPlaced), string.Empty);
+                var placedValue = _parameters.GetValueByNameDef(TSystemParameterHelper.ToString(TSystemParameter.SysParamIsComponentPlaced), string.Empty);
                 // Placement is stored inversely: only the value "None" means not placed, so a
                 // missing parameter means placed.
-                return !"None".Equals(str);
+                return !"None".Equals(placedValue);
             }
 
             public string GetItemGUID()
@@ -295,16 +295,16 @@ namespace Melnotro.PCB.FullComponents
                 if (_parameters.GetIsFullyInheritedAllVariants())
                     return true;
                 string variantUniqueId = _parameters.GetVariantUniqueID();
-                bool flag;
+                bool isSingle;
                 try
                 {
-                    flag = true;
+                    isSingle = true;
                     this.SwitchToFirstComponent();
                     while (_parameters.TrySwitchToNextVariant())
                     {
                         if (this.GetIsPlaced())
                         {
-                            flag = false;
+                            isSingle = false;
                             break;
                         }
                     }
@@ -313,7 +313,7 @@ namespace Melnotro.PCB.FullComponents
                 {
                     _parameters.SwitchToVariantByUniqueID(variantUniqueId);
                 }
-                return flag;
+                return isSingle;
             }
 
             /// <summary>
@@ -534,10 +534,10 @@ namespace Melnotro.PCB.FullComponents
             public bool TrySwitchToNextComponent()
             {
                 string variantUniqueId = _parameters.GetVariantUniqueID();
-                var flag = _parameters.TrySwitchToNextVariant();
-                if (!flag)
+                var switched = _parameters.TrySwitchToNextVariant();
+                if (!switched)
                     _parameters.SwitchToVariantByUniqueID(variantUniqueId);
-                return flag;
+                return switched;
             }
 
             private bool FindVariantNameByID(string id, out string name)
@@ -597,12 +597,12 @@ namespace Melnotro.PCB.FullComponents
             /// </summary>
             private bool UseNativeFields()
             {
-                string str1;
-                string str2;
+                string baseUid;
+                string variantName;
                 return _parameters.GetIsDefaultVariant() ||
                        Variants.IsAlternativeUID(((IPCB_Component3)_component)
-                           .GetState_SourceUniqueId_WithoutVariants(), out str1, out str2) &&
-                       string.Equals(str2, _parameters.GetVariantName(), StringComparison.OrdinalIgnoreCase);
+                           .GetState_SourceUniqueId_WithoutVariants(), out baseUid, out variantName) &&
+                       string.Equals(variantName, _parameters.GetVariantName(), StringComparison.OrdinalIgnoreCase);
             }
         }
     }
