@@ -57,10 +57,10 @@ public abstract class ConstraintManagerBaseData : IConstraintManagerData, IDMObj
         }
         // Limit of two splits only at the first separator, so separators inside the payload are
         // kept. Example: "xNetDiffPair;a;b" gives "xNetDiffPair" and "a;b".
-        string[] array = serializedData.Split(new[] { ';' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        string[] parts = serializedData.Split(new[] { ';' }, 2, StringSplitOptions.RemoveEmptyEntries);
         // Enum.TryParse also accepts numeric text, so "0;..." parses as whatever member has value
         // zero.
-        if (array.Length != 0 && Enum.TryParse<ConstraintManagerDataType>(array[0], out ConstraintManagerDataType result))
+        if (parts.Length != 0 && Enum.TryParse<ConstraintManagerDataType>(parts[0], out ConstraintManagerDataType result))
         {
             return result;
         }
@@ -73,13 +73,13 @@ public abstract class ConstraintManagerBaseData : IConstraintManagerData, IDMObj
     {
         // Null input throws here, unlike GetTypeFromSerializedData. Empty entries are dropped, so
         // a leading separator shifts the fields.
-        string[] array = serializedData.Split(new[] { ';' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        string[] parts = serializedData.Split(new[] { ';' }, 2, StringSplitOptions.RemoveEmptyEntries);
         // Fails when there is no payload or the stored type differs from this instance's type.
-        if (array.Length != 2 || !Enum.TryParse<ConstraintManagerDataType>(array[0], out ConstraintManagerDataType result) || dataType != result)
+        if (parts.Length != 2 || !Enum.TryParse<ConstraintManagerDataType>(parts[0], out ConstraintManagerDataType result) || dataType != result)
         {
             return false;
         }
-        return Deserialize(array[1]);
+        return Deserialize(parts[1]);
     }
 
     public abstract bool Deserialize(string serializedData);

@@ -109,19 +109,19 @@ public class ConstraintManagerxNetDiffPairData : ConstraintManagerBaseData, ICon
     {
         // No split limit here, so a ';' inside any field changes the count and fails the check
         // below.
-        string[] array = serializedData.Split(';');
-        if (array.Length != 6)
+        string[] fields = serializedData.Split(';');
+        if (fields.Length != 6)
         {
             return false;
         }
         // Fields are assigned before validation, so a failed result still leaves the object
         // holding the new values.
-        scope = UnpackScope(array[0]);
-        prefix = array[1];
-        positiveSuffix = array[2];
-        negativeSuffix = array[3];
-        positivexNetScope = UnpackScope(array[4]);
-        negativexNetScope = UnpackScope(array[5]);
+        scope = UnpackScope(fields[0]);
+        prefix = fields[1];
+        positiveSuffix = fields[2];
+        negativeSuffix = fields[3];
+        positivexNetScope = UnpackScope(fields[4]);
+        negativexNetScope = UnpackScope(fields[5]);
         // A scope without five parts unpacks to default with a null packed text, which makes the
         // data invalid.
         if (string.IsNullOrEmpty(scope.PackedScope) || string.IsNullOrEmpty(positivexNetScope.PackedScope) || string.IsNullOrEmpty(negativexNetScope.PackedScope))
@@ -135,17 +135,17 @@ public class ConstraintManagerxNetDiffPairData : ConstraintManagerBaseData, ICon
     {
         // Limit of five keeps any extra colons within the name. Example: "T:1:0:x:a:b" gives the
         // name "a:b".
-        string[] array = packedScope.Split(new[] { ':' }, 5);
-        if (array.Length != 5)
+        string[] scopeParts = packedScope.Split(new[] { ':' }, 5);
+        if (scopeParts.Length != 5)
         {
             return default(ScopeInfo);
         }
-        string scopeType = array[0];
+        string scopeType = scopeParts[0];
         // int.Parse throws on non-numeric flags; any value other than 1 means false.
-        bool isPredefined = int.Parse(array[1]) == 1;
-        bool isClass = int.Parse(array[2]) == 1;
-        _ = array[3];
-        string name = array[4];
+        bool isPredefined = int.Parse(scopeParts[1]) == 1;
+        bool isClass = int.Parse(scopeParts[2]) == 1;
+        _ = scopeParts[3];
+        string name = scopeParts[4];
         return new ScopeInfo(packedScope, scopeType, isPredefined, isClass, name);
     }
 }
