@@ -40,9 +40,9 @@ namespace Melnotro.Edp.Classes.StringParameters
 
             // Values are not unescaped here. A value containing '|' or '=' must already be encoded
             // with EncodeParameterString, or it splits into wrong pairs.
-            var array = parameters.Split('|');
+            var pairs = parameters.Split('|');
 
-            foreach (var parameter in array)
+            foreach (var parameter in pairs)
             {
                 // Only the first '=' separates key from value, so "a=b=c" gives key "a" and value
                 // "b=c".
