@@ -23,8 +23,7 @@ internal class SchematicsV6Loader : SymbolLibraryV6Loader
 
         if (!File.Exists(Document.SrcFileName))
         {
-            var str = $"Document {Document.SrcFileName} doesn't exists";
-            LogError(str);
+            LogError($"Document {Document.SrcFileName} doesn't exists");
             return false;
         }
 
@@ -134,8 +133,7 @@ internal class SchematicsV6Loader : SymbolLibraryV6Loader
     {
         if (!File.Exists(filename))
         {
-            var str = $"Document {filename} doesn't exists";
-            LogError(str);
+            LogError($"Document {filename} doesn't exists");
             return false;
         }
 
@@ -161,8 +159,7 @@ internal class SchematicsV6Loader : SymbolLibraryV6Loader
                 // rejected early and never goes to the EDIF loader.
                 if (firstLine == null || !firstLine.StartsWith("(kicad_sch"))
                 {
-                    var str = $"'kicad_sch' node not found in document: {filename}";
-                    LogError(str);
+                    LogError($"'kicad_sch' node not found in document: {filename}");
                     return false;
                 }
             }
@@ -173,8 +170,7 @@ internal class SchematicsV6Loader : SymbolLibraryV6Loader
         }
         catch (ImporterException ex)
         {
-            var str = $"Document loading error.\nFile : {filename}\n{ex.Message}";
-            LogError(str);
+            LogError($"Document loading error.\nFile : {filename}\n{ex.Message}");
             designNode = null;
             return false;
         }
@@ -185,8 +181,7 @@ internal class SchematicsV6Loader : SymbolLibraryV6Loader
             // A missing node is only logged; LoadSheetFromNode is still called with null.
             if (kicadSchNode == null)
             {
-                var str = $"'kicad_sch' node not found in document: {filename}";
-                LogError(str);
+                LogError($"'kicad_sch' node not found in document: {filename}");
             }
 
             // RootNode is replaced for every sheet, so after loading it points to the last sheet
@@ -196,8 +191,7 @@ internal class SchematicsV6Loader : SymbolLibraryV6Loader
         }
         catch (ImporterException ex)
         {
-            var str = $"Document load critical error\n File : {filename}\n {ex.Message}";
-            LogError(str);
+            LogError($"Document load critical error\n File : {filename}\n {ex.Message}");
             return false;
         }
     }
