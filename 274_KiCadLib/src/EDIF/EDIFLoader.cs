@@ -19,7 +19,7 @@ namespace EDIF
         public void LoadFromFile(string fileName, EDIFNode rootNode)
         {
             Status = LoaderStatus.Busy;
-            string text = File.ReadAllText(fileName);
+            string content = File.ReadAllText(fileName);
             rootNode.AddValue(fileName);
             EDIFNode current = rootNode;
             int line = 1;
@@ -34,19 +34,19 @@ namespace EDIF
                 inValue = false;
             }
 
-            for (int pos = 0; pos < text.Length; pos++)
+            for (int pos = 0; pos < content.Length; pos++)
             {
-                char c = text[pos];
+                char c = content[pos];
                 if (c == '\n')
                 {
                     line++;
                     if (OnProgress != null && pos % 4096 == 0)
-                        OnProgress(this, new ProgressEventArgs(text.Length, pos));
+                        OnProgress(this, new ProgressEventArgs(content.Length, pos));
                 }
                 if (quoted)
                 {
-                    if (c == '\\' && pos + 1 < text.Length && (text[pos + 1] == '"' || text[pos + 1] == '\\'))
-                        value.Append(text[++pos]);
+                    if (c == '\\' && pos + 1 < content.Length && (content[pos + 1] == '"' || content[pos + 1] == '\\'))
+                        value.Append(content[++pos]);
                     else if (c == '"')
                         quoted = false;
                     else
@@ -80,7 +80,7 @@ namespace EDIF
             if (quoted || current != rootNode)
                 throw new SDKImporter.KiCad.KiCadException("Unexpected end of file at line " + line);
             rootNode.Tag = line;
-            OnProgress?.Invoke(this, new ProgressEventArgs(text.Length, text.Length));
+            OnProgress?.Invoke(this, new ProgressEventArgs(content.Length, content.Length));
             Status = LoaderStatus.Succeed;
         }
     }

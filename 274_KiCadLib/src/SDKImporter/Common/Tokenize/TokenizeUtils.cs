@@ -58,25 +58,25 @@ public class TokenizeUtils
 
     // Quotes are stripped by GetToken, so a quoted "" yields an empty token that skipEmpty can
     // drop.
-    for (var str = GetToken(ref line); str != null; str = GetToken(ref line))
+    for (var tokenText = GetToken(ref line); tokenText != null; tokenText = GetToken(ref line))
     {
-      if (skipEmpty && str.Length<=0) continue;
+      if (skipEmpty && tokenText.Length<=0) continue;
 
       var newToken = new Token();
 
       newToken.Type = TokenType.Name;
-      newToken.Value = str;
+      newToken.Value = tokenText;
 
       // The unquoted copy is only local and is not stored, so Value still holds the token as
       // returned.
-      if (str.StartsWith("\"") && str.EndsWith("\""))
-        str = str.Substring(1, str.Length - 2);
+      if (tokenText.StartsWith("\"") && tokenText.EndsWith("\""))
+        tokenText = tokenText.Substring(1, tokenText.Length - 2);
       else
       {
         int v;
         // Integer parsing is tried first, so "12" becomes IntegerVal and "1.5" falls through to
         // the float parse.
-        if (int.TryParse(str, out v))
+        if (int.TryParse(tokenText, out v))
         {
           newToken.Type = TokenType.IntegerVal;
           newToken.IntValue = v;
@@ -87,7 +87,7 @@ public class TokenizeUtils
           // Currency style with "." as separator accepts "1.5" regardless of the machine culture.
           NumberFormatInfo nfi = new NumberFormatInfo();
           nfi.CurrencyDecimalSeparator = ".";
-          if (double.TryParse(str, NumberStyles.Currency, nfi, out f))
+          if (double.TryParse(tokenText, NumberStyles.Currency, nfi, out f))
           {
             newToken.Type = TokenType.FloatVal;
             newToken.RealValue = f;
