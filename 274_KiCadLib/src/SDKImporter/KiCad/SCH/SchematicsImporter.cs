@@ -94,12 +94,12 @@ namespace SDKImporter.KiCad.SCH
 
             foreach (var drawing in symbol.Drawings)
             {
-                var obj = CreateDrawing(drawing, symbol, p => p);
-                if (obj == null)
+                var schObject = CreateDrawing(drawing, symbol, p => p);
+                if (schObject == null)
                     continue;
-                obj.SetState_OwnerPartId(drawing.UnitNumber);
-                obj.SetState_OwnerPartDisplayMode((byte)System.Math.Max(drawing.AlternateNumber - 1, 0));
-                component.AddSchObject(obj);
+                schObject.SetState_OwnerPartId(drawing.UnitNumber);
+                schObject.SetState_OwnerPartDisplayMode((byte)System.Math.Max(drawing.AlternateNumber - 1, 0));
+                component.AddSchObject(schObject);
             }
             AddFields(component, symbol.UserFields);
             return component;
@@ -221,11 +221,11 @@ namespace SDKImporter.KiCad.SCH
                          (d.UnitNumber == 0 || d.UnitNumber == instance.UnitNumber) &&
                          (d.AlternateNumber == 0 || d.AlternateNumber == System.Math.Max(instance.AlternateNumber, 1))))
             {
-                var obj = CreateDrawing(drawing, symbol, Place, instance.Rotation);
-                if (obj == null)
+                var schObject = CreateDrawing(drawing, symbol, Place, instance.Rotation);
+                if (schObject == null)
                     continue;
-                obj.SetState_OwnerPartId(System.Math.Max(instance.UnitNumber, 1));
-                component.AddSchObject(obj);
+                schObject.SetState_OwnerPartId(System.Math.Max(instance.UnitNumber, 1));
+                component.AddSchObject(schObject);
             }
             AddFields(component, instance.UserFields);
             return component;
