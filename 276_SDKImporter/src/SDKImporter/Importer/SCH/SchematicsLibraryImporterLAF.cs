@@ -102,10 +102,10 @@ namespace SDKImporter.Importer.SCH
             }
             catch (ImporterException e)
             {
-                var text = $"Document importing critical error" +
+                var message = $"Document importing critical error" +
                     $"\n File : {Document.SrcFileName}" +
                     $"\n {e.Message}";
-                LogSectionHelper.AddError(mainSection, text);
+                LogSectionHelper.AddError(mainSection, message);
             }
         }
 

@@ -99,9 +99,9 @@ namespace SDKImporter.Importer.SCH
                                 var part = lcdb.GetPart(pn, mainSection);
                                 if (part == null)
                                 {
-                                    string text = "Could not create part : " + pn +
+                                    string message = "Could not create part : " + pn +
                                                  "\n Skipped!";
-                                    LogSectionHelper.AddError(mainSection, text);
+                                    LogSectionHelper.AddError(mainSection, message);
                                     continue;
                                 }
                                 foreach (var opart in part.OutParts)
@@ -127,17 +127,17 @@ namespace SDKImporter.Importer.SCH
                                     }
                                     catch (Exception e)
                                     {
-                                        string text = "Component importing error\n Component : " + opart.Name +
+                                        string message = "Component importing error\n Component : " + opart.Name +
                                                      "\n " + e.Message;
-                                        LogSectionHelper.AddError(mainSection, text);
+                                        LogSectionHelper.AddError(mainSection, message);
                                     }
                                 }
                             }
                             catch (Exception e)
                             {
-                                string text = "Part importing error! Part : " + pn +
+                                string message = "Part importing error! Part : " + pn +
                                               "\n " + e.Message;
-                                LogSectionHelper.AddError(mainSection, text);
+                                LogSectionHelper.AddError(mainSection, message);
                             }
                         }
                     }
@@ -157,10 +157,10 @@ namespace SDKImporter.Importer.SCH
             }
             catch (Exception e)
             {
-                var text = "Document importing critical error" +
+                var message = "Document importing critical error" +
                            "\n File : " + Document.SrcFileName +
                            "\n " + e.Message;
-                LogSectionHelper.AddError(mainSection, text);
+                LogSectionHelper.AddError(mainSection, message);
             }
         }
 
