@@ -79,12 +79,12 @@ namespace EDIF
 
 		private static string FormatValue(object value)
 		{
-			string text = System.Convert.ToString(value);
-			if (text.Length == 0 || text.IndexOfAny(new[] { ' ', '\t', '\r', '\n', '(', ')' }) >= 0)
+			string valueText = System.Convert.ToString(value);
+			if (valueText.Length == 0 || valueText.IndexOfAny(new[] { ' ', '\t', '\r', '\n', '(', ')' }) >= 0)
 			{
-				return "\"" + text + "\"";
+				return "\"" + valueText + "\"";
 			}
-			return text;
+			return valueText;
 		}
 
 		private void WriteNodeChildren(StreamWriter file, EDIFNode node, int level)

@@ -86,12 +86,12 @@ namespace SDKImporter.Zuken.CR5000
         /// </summary>
         protected bool? GetNodeValueAsBool(EDIFNode node, int index = 1)
         {
-            var str = GetNodeValue(node, index);
-            if (Utils.SameText(str, "TRUE") || Utils.SameText(str, "YES") || Utils.SameText(str, "ON"))
+            var nodeValue = GetNodeValue(node, index);
+            if (Utils.SameText(nodeValue, "TRUE") || Utils.SameText(nodeValue, "YES") || Utils.SameText(nodeValue, "ON"))
                 return true;
-            if (Utils.SameText(str, "FALSE") || Utils.SameText(str, "NO"))
+            if (Utils.SameText(nodeValue, "FALSE") || Utils.SameText(nodeValue, "NO"))
                 return false;
-            if (Utils.SameText(str, "OFF"))
+            if (Utils.SameText(nodeValue, "OFF"))
                 return false;
             return false;
         }
