@@ -459,11 +459,11 @@ namespace SDKImporter.LCDB
             if (!pinNumbers.TryGetValue(pinIdx, out string value))
                 return string.Empty;
 
-            string[] str = value.Split(',');
-            if (str.Length == 1)
-                return str[0];
-            if ((str.Length > gateIdx) && (gateIdx >= 0))
-                return str[gateIdx];
+            string[] gatePins = value.Split(',');
+            if (gatePins.Length == 1)
+                return gatePins[0];
+            if ((gatePins.Length > gateIdx) && (gateIdx >= 0))
+                return gatePins[gateIdx];
             return string.Empty;
         }
     }
