@@ -447,10 +447,10 @@ namespace SDKImporter.Zuken.CR5000.PCB
 			Condition.Check(text.String != null, "String not assigned.");
 			// Spaces and line breaks at both ends are removed before storing the text. Only breaks
 			// left inside the string turn on multiline mode further down.
-			string str = text.String.Trim(' ', '\n', '\r');
+			string trimmedText = text.String.Trim(' ', '\n', '\r');
 			pcbText.SetState_XLocation(MelnotroCoordX(text.Pt.X));
 			pcbText.SetState_YLocation(MelnotroCoordY(text.Pt.Y));
-			pcbText.SetState_Text(str);
+			pcbText.SetState_Text(trimmedText);
 
 			if (!string.IsNullOrEmpty(Options.FontName))
 			{
@@ -476,7 +476,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
 				pcbText.RotateBy(text.TextAngle.Value);
 			}
 
-			if (str.Split('\n').Length > 1)
+			if (trimmedText.Split('\n').Length > 1)
 			{
 				pcbText.SetState_Multiline(true);
 			}
