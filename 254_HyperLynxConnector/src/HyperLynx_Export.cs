@@ -504,7 +504,7 @@ namespace HyperLynxConnector
 
         private static string BUD__STACKUP(ref struct_fullexport exportData)
 		{
-			string text = "{STACKUP\n";
+			string section = "{STACKUP\n";
 			int isonelayer = 0;
 			foreach (LayerStackRow layerStackRow in exportData.viewmodel.LayerStack)
 			{
@@ -554,9 +554,9 @@ namespace HyperLynxConnector
 				}
 
 				T = " T=" + (Thickness  / 1000).ToString("E4").Replace("E", "e").Replace(',', '.');
-				text = string.Concat(new string[]
+				section = string.Concat(new string[]
 				{
-					text,
+					section,
 					"(",
 					LAYTYPE,
 					R2,
@@ -569,13 +569,13 @@ namespace HyperLynxConnector
 				});
 				isonelayer++;
 			}
-			text += "}\n\n";
-			return text;
+			section += "}\n\n";
+			return section;
 		}
 
 		private static string BUD__SUPPLIES(ref struct_fullexport exportData)
 		{
-			string text = "{SUPPLIES\n";
+			string section = "{SUPPLIES\n";
 			foreach (PowerNetRow powerNetRow in exportData.viewmodel.PowerNets)
 			{
 				if (!powerNetRow.Enable)
@@ -594,9 +594,9 @@ namespace HyperLynxConnector
 					continue;
 				}
 
-				text = string.Concat(new string[]
+				section = string.Concat(new string[]
 				{
-					text,
+					section,
 					"(S NAME=",
 					Name.ToString(),
 					" VAL=",
@@ -604,15 +604,15 @@ namespace HyperLynxConnector
 					" V?=NO C?=NO)\n"
 				});
 			}
-			text += "}\n";
-			return text;
+			section += "}\n";
+			return section;
 		}
 
 		private static string BUD__DIFF_PAIR_CANDIDATES(ref HyperLynx_Export.struct_fullexport exportData)
 		{
 			if (exportData.viewmodel.DifferentialPairs.Count > 0)
 			{
-				string text = "{DIFF_PAIR_CANDIDATES\n";
+				string section = "{DIFF_PAIR_CANDIDATES\n";
 				foreach (string differentialPair in exportData.viewmodel.DifferentialPairs)
 				{
 					string[] netNames = differentialPair.Trim().Split(new string[]
@@ -621,9 +621,9 @@ namespace HyperLynxConnector
 					}, StringSplitOptions.None);
 					if (netNames.Count<string>() > 1)
 					{
-						text = string.Concat(new string[]
+						section = string.Concat(new string[]
 						{
-							text,
+							section,
 							"(DP NET1=",
 							netNames[0],
 							" NET2=",
@@ -632,20 +632,20 @@ namespace HyperLynxConnector
 						});
 					}
 				}
-				text += "}\n";
-				return text;
+				section += "}\n";
+				return section;
 			}
 			return "";
 		}
 
 		private static string BUD__NET_RULES(ref HyperLynx_Export.struct_fullexport exportData)
 		{
-			string text = "{NET_RULES\n(R C = \"(All)\" MIN_DELAY=-5.00000e-09 MAX_DELAY=1.00000e-06 S_OVERSHOOT_LOW=0.3 S_OVERSHOOT_HIGH=0.3 CROSSTALK=" + (exportData.viewmodel.default_crosstalk / 1000).ToString().Replace(',', '.') + " STIMULUS=" + exportData.viewmodel.default_stimulus + " STIM_FREQ=" + (exportData.viewmodel.default_frequency * (1e6)).ToString("E4").Replace("E", "e").Replace(',', '.') + " STIM_DUTY=" + exportData.viewmodel.default_dutycycle.ToString();
+			string section = "{NET_RULES\n(R C = \"(All)\" MIN_DELAY=-5.00000e-09 MAX_DELAY=1.00000e-06 S_OVERSHOOT_LOW=0.3 S_OVERSHOOT_HIGH=0.3 CROSSTALK=" + (exportData.viewmodel.default_crosstalk / 1000).ToString().Replace(',', '.') + " STIMULUS=" + exportData.viewmodel.default_stimulus + " STIM_FREQ=" + (exportData.viewmodel.default_frequency * (1e6)).ToString("E4").Replace("E", "e").Replace(',', '.') + " STIM_DUTY=" + exportData.viewmodel.default_dutycycle.ToString();
 
 			if (double.TryParse(exportData.viewmodel.default_delay, out double def_delay))
-				text += " STIM_DELAY=" + (def_delay / 1e9).ToString("E4").Replace("E", "e").Replace(',', '.');
+				section += " STIM_DELAY=" + (def_delay / 1e9).ToString("E4").Replace("E", "e").Replace(',', '.');
 
-			text += ")\n";
+			section += ")\n";
 			foreach (NetRuleRow netRuleRow in exportData.viewmodel.PowerRules)
 			{
 				string NetClass = netRuleRow.NetClass;
@@ -681,9 +681,9 @@ namespace HyperLynxConnector
 
 				if ((CROSSTALKt != "" || STIMULUSt != "" || STIM_DELAYt != "" || STIM_FREQt != "") || STIM_DUTYt != "")
 				{
-					text = string.Concat(new string[]
+					section = string.Concat(new string[]
 					{
-						text,
+						section,
 						"(R N = \"",
 						NetClass,
 						"\"",
@@ -696,18 +696,18 @@ namespace HyperLynxConnector
 					});
 				}
 			}
-			text += "}\n";
-			return text;
+			section += "}\n";
+			return section;
 		}
 
 		private static string BUD__VALUES(ref struct_fullexport exportData)
 		{
-			string text = "{VALUES\n";
+			string section = "{VALUES\n";
 			foreach (KeyValuePair<string, string> keyValuePair in exportData.viewmodel.ResistanceValues)
 			{
 				string ComponentType = Commands.GetComponentType(keyValuePair.Key, exportData.viewmodel);
 				if (ComponentType == "R")
-					text =  text + "(V REF=" + keyValuePair.Key + " VAL=" + Commands.ConvertToDigit(keyValuePair.Value) + ")\n";
+					section =  section + "(V REF=" + keyValuePair.Key + " VAL=" + Commands.ConvertToDigit(keyValuePair.Value) + ")\n";
 				else
 				{
 					string tVALUE = "0";
@@ -723,18 +723,18 @@ namespace HyperLynxConnector
 						}
 					}
 
-					text = text + "(V REF=" + keyValuePair.Key + " VAL=" + Commands.ConvertToDigit(tVALUE) + " VAL2=" + Commands.ConvertToDigit(keyValuePair.Value) + ")\n";
+					section = section + "(V REF=" + keyValuePair.Key + " VAL=" + Commands.ConvertToDigit(tVALUE) + " VAL2=" + Commands.ConvertToDigit(keyValuePair.Value) + ")\n";
 
 				}
 			}
-			text += "}\n";
-			return text;
+			section += "}\n";
+			return section;
 		}
 
 		private static string BUD_PI_VRM(ref HyperLynx_Export.struct_fullexport exportData)
 		{
 			int tempid = 0;
-			string text = "{PI_VRM\n";
+			string section = "{PI_VRM\n";
 			var All_Chains = exportData.viewmodel.AllChains;
 
 			foreach (HyperLynxConnectorViewModel.Chain Chain in All_Chains)
@@ -768,14 +768,14 @@ namespace HyperLynxConnector
 							t_ref = " REF_NET=" + Chain.RefNet;
 						}
 
-						text = text + "(VRM ID=" + tempid + " PHASES=1 TYPE=SIMPLE V=" + PI_Analyze.GetVoltage(item.NetNames, exportData.viewmodel) + " MAXBOOSTV=0)\n";
-						text = text + "(PHASE VRM=" + tempid + " PERCENT=100.000000 R=0 L=2.00000e-09" + t_net + t_ref + treq + tref + " )\n";
+						section = section + "(VRM ID=" + tempid + " PHASES=1 TYPE=SIMPLE V=" + PI_Analyze.GetVoltage(item.NetNames, exportData.viewmodel) + " MAXBOOSTV=0)\n";
+						section = section + "(PHASE VRM=" + tempid + " PERCENT=100.000000 R=0 L=2.00000e-09" + t_net + t_ref + treq + tref + " )\n";
 						tempid++;
 					}
 				}
 			}
-			text += "}\n";
-			return text;
+			section += "}\n";
+			return section;
 		}
 
 		internal static string BUD_PI_VRM_ItemLine(string TYPE, PIRow row)
@@ -784,7 +784,7 @@ namespace HyperLynxConnector
 		}
 		private static string BUD_PI_SIGNAL_SOURCES(ref HyperLynx_Export.struct_fullexport exportData)
 		{
-			string text = "{PI_SIGNAL_SOURCES\n";
+			string section = "{PI_SIGNAL_SOURCES\n";
 			var All_Chains = exportData.viewmodel.AllChains;
 
 			foreach (HyperLynxConnectorViewModel.Chain Chain in All_Chains)
@@ -807,9 +807,9 @@ namespace HyperLynxConnector
 
 								foreach (IPCB_Pad pin in item.Pads)
 								{
-									text = text + "(DC REF_PIN=" + item.RefDes + "|" + pin.GetState_Name() + " I="+ IDC.ToString().Replace(',', '.') + " R=1e+06)\n";
+									section = section + "(DC REF_PIN=" + item.RefDes + "|" + pin.GetState_Name() + " I="+ IDC.ToString().Replace(',', '.') + " R=1e+06)\n";
 									if (!string.IsNullOrEmpty(refNet))
-										text += "(REF_DATA PIN=" + item.RefDes + "|" + pin.GetState_Name() + " REF_NET=" + refNet + " )\n";
+										section += "(REF_DATA PIN=" + item.RefDes + "|" + pin.GetState_Name() + " REF_NET=" + refNet + " )\n";
 								}
 							}
 						}
@@ -817,8 +817,8 @@ namespace HyperLynxConnector
 				}
 			}
 
-			text += "}\n";
-			return text;
+			section += "}\n";
+			return section;
 		}
 
 		internal static string BUD_PI_SIGNAL_SOURCES_ItemLine(HyperLynxConnectorViewModel.ChainItem item, ref struct_pivrm pivrm)
@@ -826,7 +826,7 @@ namespace HyperLynxConnector
 			if (item.GroupType.Equals("1 Source IC"))
 				pivrm.SelectedStartICPins = item.Pins;
 
-			string text = "(ChainItem " +
+			return "(ChainItem " +
 				" Type=" + item.Type + 
 				" RefDes=" + item.RefDes +
 				" Pin=" + item.PinNames +
@@ -837,7 +837,6 @@ namespace HyperLynxConnector
 				" ResistanseEnabled=" + item.ResistanseEnabled +
 				" IC=" + item.IC +
 				" )\n";
-			return text;
 		}
 
 		[StructLayout(LayoutKind.Auto)]
