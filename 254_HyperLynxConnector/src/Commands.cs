@@ -195,9 +195,9 @@ namespace HyperLynxConnector
             try
             {
                 SCH.ISch_IteratorHelper.AddFilter_ObjectSet(iterator, new SCH.TObjectSet(Rt_Schematic.TObjectId.eSchComponent));
-                for (var obj = iterator.FirstSchObject(); obj != null; obj = iterator.NextSchObject())
+                for (var schObject = iterator.FirstSchObject(); schObject != null; schObject = iterator.NextSchObject())
                 {
-                    if (obj is Rt_Schematic.ISch_Component component && component.GetState_SchDesignator()?.GetState_Text() == refDes)
+                    if (schObject is Rt_Schematic.ISch_Component component && component.GetState_SchDesignator()?.GetState_Text() == refDes)
                     {
                         component.SetState_Selection(true);
                         DXP.Utils.RunCommand("Sch:Zoom", "Action=Selected");

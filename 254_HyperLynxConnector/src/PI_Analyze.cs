@@ -72,10 +72,10 @@ namespace HyperLynxConnector
             //Пины веревки
             var iterator = PCB.IPCB_GroupHelper.GroupIterator_Create(comp);
             PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(iterator, new PCB.TObjectSet(RT_PCB.TObjectId.ePadObject));
-            var obj = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
-            while (obj != null)
+            var padObject = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(iterator);
+            while (padObject != null)
             {
-                var pad = (RT_PCB.IPCB_Pad)obj;
+                var pad = (RT_PCB.IPCB_Pad)padObject;
                 if (pad.GetState_Net() != null)
                 {
                     if (ActiveNets.ContainsKey(pad.GetState_Net().GetState_Name()))
@@ -97,7 +97,7 @@ namespace HyperLynxConnector
                     }
                 }
 
-                obj = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
+                padObject = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(iterator);
             }
             // The group iterator must be destroyed on the same component it was created on.
             PCB.IPCB_GroupHelper.GroupIterator_Destroy(comp, ref iterator);
@@ -505,11 +505,11 @@ namespace HyperLynxConnector
             PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(boardIterator, new PCB.TObjectSet(RT_PCB.TObjectId.eNetObject));
             boardIterator.AddFilter_AllLayers();
             PCB.IPCB_BoardIteratorHelper.AddFilter_Method(boardIterator, RT_PCB.TIterationMethod.eProcessAll);
-            var obj = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(boardIterator);
-            while (obj != null)
+            var netObject = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(boardIterator);
+            while (netObject != null)
             {
                 progressMax++;
-                obj = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(boardIterator);
+                netObject = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(boardIterator);
             }
             PCB.IPCB_BoardHelper.BoardIterator_Destroy(_pcbBoard, ref boardIterator);
 
@@ -528,11 +528,11 @@ namespace HyperLynxConnector
             PCB.IPCB_AbstractIteratorHelper.AddFilter_ObjectSet(boardIterator, new PCB.TObjectSet(RT_PCB.TObjectId.eNetObject));
             boardIterator.AddFilter_AllLayers();
             PCB.IPCB_BoardIteratorHelper.AddFilter_Method(boardIterator, RT_PCB.TIterationMethod.eProcessAll);
-            obj = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(boardIterator);
+            netObject = PCB.IPCB_AbstractIteratorHelper.FirstPCBObject(boardIterator);
 
-            while (obj != null)
+            while (netObject != null)
             {
-                var net = (RT_PCB.IPCB_Net)obj;
+                var net = (RT_PCB.IPCB_Net)netObject;
                 DXP.Utils.PercentUpdate();
 
 
@@ -639,7 +639,7 @@ namespace HyperLynxConnector
                 }
 
 
-                obj = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(boardIterator);
+                netObject = PCB.IPCB_AbstractIteratorHelper.NextPCBObject(boardIterator);
             }
 
             PCB.IPCB_BoardHelper.BoardIterator_Destroy(_pcbBoard, ref boardIterator);
