@@ -105,19 +105,19 @@ internal class DifferenceManager : IDifferenceManager
         // the second was added.
         if (objectInDocument1 is not null)
         {
-            var obj = objectInDocument1;
-            report.AddRemovedObject(obj);
+            var removedObject = objectInDocument1;
+            report.AddRemovedObject(removedObject);
             // The log line reads the kind, descriptor and owner document name of the recorded
             // object.
             SystemLogger.Debug(
-                $"RemovedObject: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}, {obj.DM_OwnerDocumentName()}");
+                $"RemovedObject: {removedObject.DM_ObjectKind()}, {removedObject.DM_LongDescriptorString()}, {removedObject.DM_OwnerDocumentName()}");
         }
         else
         {
-            var obj = objectInDocument2;
-            report.AddAddedObject(obj);
+            var addedObject = objectInDocument2;
+            report.AddAddedObject(addedObject);
             SystemLogger.Debug(
-                $"AddedObject: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}, {obj.DM_OwnerDocumentName()}");
+                $"AddedObject: {addedObject.DM_ObjectKind()}, {addedObject.DM_LongDescriptorString()}, {addedObject.DM_OwnerDocumentName()}");
         }
     }
 
@@ -133,8 +133,8 @@ internal class DifferenceManager : IDifferenceManager
         report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Comment);
         // The log uses the second object, so a pair with no second object would fail here after
         // the report entry is added.
-        var obj = objectInDocument2;
-        SystemLogger.Debug($"ComponentCommentChanged: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
+        var changedObject = objectInDocument2;
+        SystemLogger.Debug($"ComponentCommentChanged: {changedObject.DM_ObjectKind()}, {changedObject.DM_LongDescriptorString()}");
     }
 
     void IDifferenceManager.CreateDifferenceObject_ComponentDescription(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
@@ -145,8 +145,8 @@ internal class DifferenceManager : IDifferenceManager
         }
         
         report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Description);
-        var obj = objectInDocument2;
-        SystemLogger.Debug($"ComponentDescriptionChanged: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
+        var changedObject = objectInDocument2;
+        SystemLogger.Debug($"ComponentDescriptionChanged: {changedObject.DM_ObjectKind()}, {changedObject.DM_LongDescriptorString()}");
     }
 
     void IDifferenceManager.CreateDifferenceObject_ComponentDesignator(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
@@ -157,8 +157,8 @@ internal class DifferenceManager : IDifferenceManager
         }
         
         report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Designator);
-        var obj = objectInDocument2;
-        SystemLogger.Debug($"ComponentDesignatorChanged: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
+        var changedObject = objectInDocument2;
+        SystemLogger.Debug($"ComponentDesignatorChanged: {changedObject.DM_ObjectKind()}, {changedObject.DM_LongDescriptorString()}");
     }
 
     void IDifferenceManager.CreateDifferenceObject_ComponentDesignItemID(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
@@ -276,8 +276,8 @@ internal class DifferenceManager : IDifferenceManager
     {
         // Net names are always recorded; they are not checked against the ignore list.
         report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.NetName);
-        var obj = objectInDocument2;
-        SystemLogger.Debug($"NetNameChanged: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
+        var changedObject = objectInDocument2;
+        SystemLogger.Debug($"NetNameChanged: {changedObject.DM_ObjectKind()}, {changedObject.DM_LongDescriptorString()}");
     }
 
     void IDifferenceManager.CreateDifferenceObject_ExtraMember(IDocument ownerDocument, IDocument document1, IDocument document2, IDMObject objectInDocument1, IDMObject objectInDocument2, IDMObject parentOfObject1, IDMObject parentOfObject2)
@@ -321,8 +321,8 @@ internal class DifferenceManager : IDifferenceManager
     {
         // Class-name differences are also recorded without consulting the ignore list.
         report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Name);
-        var obj = objectInDocument2;
-        SystemLogger.Debug($"ComponentClassName: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
+        var changedObject = objectInDocument2;
+        SystemLogger.Debug($"ComponentClassName: {changedObject.DM_ObjectKind()}, {changedObject.DM_LongDescriptorString()}");
     }
 
     void IDifferenceManager.CreateDifferenceObject_ChannelClassName(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
@@ -340,8 +340,8 @@ internal class DifferenceManager : IDifferenceManager
     void IDifferenceManager.CreateDifferenceObject_DifferentialPairClassName(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
     {
         report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Name);
-        var obj = objectInDocument2;
-        SystemLogger.Debug($"DifferentialPairClassName: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
+        var changedObject = objectInDocument2;
+        SystemLogger.Debug($"DifferentialPairClassName: {changedObject.DM_ObjectKind()}, {changedObject.DM_LongDescriptorString()}");
     }
 
     void IDifferenceManager.CreateDifferenceObject_DifferentialPairNegativeNet(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
@@ -387,8 +387,8 @@ internal class DifferenceManager : IDifferenceManager
     void IDifferenceManager.CreateDifferenceObject_NetClassName(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
     {
         report.AddPropertyDifference(objectInDocument1, objectInDocument2, DmObjectProperty.Name);
-        var obj = objectInDocument2;
-        SystemLogger.Debug($"NetClassName: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
+        var changedObject = objectInDocument2;
+        SystemLogger.Debug($"NetClassName: {changedObject.DM_ObjectKind()}, {changedObject.DM_LongDescriptorString()}");
     }
 
     void IDifferenceManager.CreateDifferenceObject_NetColor(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
@@ -432,8 +432,8 @@ internal class DifferenceManager : IDifferenceManager
         // Only the object pair is registered with no property attached, so the report shows the
         // object as changed without saying which property.
         report.GetOrAddObjectChanges(objectInDocument1, objectInDocument2);
-        var obj = objectInDocument2;
-        SystemLogger.Debug($"SchObjectChanged: {obj.DM_ObjectKind()}, {obj.DM_LongDescriptorString()}");
+        var changedObject = objectInDocument2;
+        SystemLogger.Debug($"SchObjectChanged: {changedObject.DM_ObjectKind()}, {changedObject.DM_LongDescriptorString()}");
     }
 
     void IDifferenceManager.CreateDifferenceObject_SystemDesignConnectionProperties(IDMObject objectInDocument1, IDMObject objectInDocument2, IDocument document1, IDocument document2)
