@@ -20,22 +20,22 @@ namespace TeldeZa.Serialization
         [return: MarshalAs(UnmanagedType.Interface)]
         public ICMP_DocumentChanges Deserialize([In, MarshalAs(UnmanagedType.BStr)] string argJsonStr)
         {
-            var obj = ReportDeserializer.Deserialize(argJsonStr);
+            var deserialized = ReportDeserializer.Deserialize(argJsonStr);
 
             DocumentChanges documentChanges = null;
             ObjectDifference objectDifference = null;
-            if (obj is ChangesReport changesReport)
+            if (deserialized is ChangesReport changesReport)
             {
                 // Documents is not null-checked, so a physical section without a Documents array
                 // throws here.
                 documentChanges = changesReport.PhysicalChanges?.Documents.FirstOrDefault();
                 objectDifference = ReportDeserializer.GetObjectDifference(changesReport);
             }
-            else if (obj is List<ComparisonObject> comparisonObjects)
+            else if (deserialized is List<ComparisonObject> comparisonObjects)
             {
                 objectDifference = ReportDeserializer.GetObjectDifference(comparisonObjects, null);
             }
-            else if (obj is ComparisonObject comparisonObject)
+            else if (deserialized is ComparisonObject comparisonObject)
             {
                 objectDifference = ReportDeserializer.GetObjectDifference(comparisonObject);
             }
