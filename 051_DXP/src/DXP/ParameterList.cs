@@ -186,8 +186,8 @@ namespace DXP
         /// </summary>
         public bool GetParameterValueAsBool(string name, ref bool value)
         {
-            string text = null;
-            if (GetParameterAsString(name, ref text) && BoolUtils.TryParse(text, out bool result))
+            string valueText = null;
+            if (GetParameterAsString(name, ref valueText) && BoolUtils.TryParse(valueText, out bool result))
             {
                 value = result;
                 return true;
@@ -197,8 +197,8 @@ namespace DXP
 
         public bool GetParameterValueAsInt(string name, ref int value)
         {
-            string text = null;
-            if (GetParameterAsString(name, ref text) && int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out int result))
+            string valueText = null;
+            if (GetParameterAsString(name, ref valueText) && int.TryParse(valueText, NumberStyles.Integer, CultureInfo.InvariantCulture, out int result))
             {
                 value = result;
                 return true;
@@ -212,8 +212,8 @@ namespace DXP
         /// </summary>
         public bool GetParameterValueAsDouble(string name, ref double value)
         {
-            string text = null;
-            if (GetParameterAsString(name, ref text) && double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double result))
+            string valueText = null;
+            if (GetParameterAsString(name, ref valueText) && double.TryParse(valueText, NumberStyles.Float, CultureInfo.InvariantCulture, out double result))
             {
                 value = result;
                 return true;
@@ -238,16 +238,16 @@ namespace DXP
         /// </summary>
         public override string ToString()
         {
-            var text = new StringBuilder();
+            var builder = new StringBuilder();
             foreach (Parameter parameter in parameters)
             {
-                if (text.Length > 0)
+                if (builder.Length > 0)
                 {
-                    text.Append(ParameterListConsts.ParametersSeparator);
+                    builder.Append(ParameterListConsts.ParametersSeparator);
                 }
-                text.Append(parameter.Name).Append(ParameterListConsts.NameValueSeparator).Append(parameter.Value);
+                builder.Append(parameter.Name).Append(ParameterListConsts.NameValueSeparator).Append(parameter.Value);
             }
-            return text.ToString();
+            return builder.ToString();
         }
     }
 }

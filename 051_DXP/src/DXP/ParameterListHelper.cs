@@ -9,8 +9,8 @@ namespace DXP
         /// </summary>
         public static bool GetParameterIfExists(ParameterList parameters, string name, ref bool value)
         {
-            string text = null;
-            if (parameters == null || !parameters.GetParameterAsString(name, ref text) || !bool.TryParse(text, out var parsed))
+            string valueText = null;
+            if (parameters == null || !parameters.GetParameterAsString(name, ref valueText) || !bool.TryParse(valueText, out var parsed))
             {
                 return false;
             }
