@@ -58,11 +58,11 @@ namespace DXP
                 edmsInterfaceLibraryHandle = WindowsAPI.LoadLibrary(Utils.MelnotroSystemPath + "EDMSInterface.dll");
             if (edmsInterfaceLibraryHandle != IntPtr.Zero)
             {
-                object obj = WindowsAPI.GetFunctionAddress(edmsInterfaceLibraryHandle, "API_GetEDMS_DXPServerManager", typeof(InterfaceEntry));
+                object entryPoint = WindowsAPI.GetFunctionAddress(edmsInterfaceLibraryHandle, "API_GetEDMS_DXPServerManager", typeof(InterfaceEntry));
                 // A non-OK result, or an object that does not implement the interface, returns
                 // null.
                 if (
-                  ((InterfaceEntry)obj).Invoke(out IntPtr objPtr) == (int)WindowsAPI.TInterfaceErrors.IE_OK)
+                  ((InterfaceEntry)entryPoint).Invoke(out IntPtr objPtr) == (int)WindowsAPI.TInterfaceErrors.IE_OK)
                 {
                     var managerObj = System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(objPtr);
                     manager = managerObj as IEDMS_DXPServerManager;
@@ -80,9 +80,9 @@ namespace DXP
                 edmsInterfaceLibraryHandle = WindowsAPI.LoadLibrary(Utils.MelnotroSystemPath + "EDMSInterface.dll");
             if (edmsInterfaceLibraryHandle != IntPtr.Zero)
             {
-                object obj = WindowsAPI.GetFunctionAddress(edmsInterfaceLibraryHandle, "API_GetEDMS_AFSManager", typeof(InterfaceEntry));
+                object entryPoint = WindowsAPI.GetFunctionAddress(edmsInterfaceLibraryHandle, "API_GetEDMS_AFSManager", typeof(InterfaceEntry));
                 if (
-                  ((InterfaceEntry)obj).Invoke(out IntPtr objPtr) == (int)WindowsAPI.TInterfaceErrors.IE_OK)
+                  ((InterfaceEntry)entryPoint).Invoke(out IntPtr objPtr) == (int)WindowsAPI.TInterfaceErrors.IE_OK)
                 {
                     var managerObj = System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(objPtr);
                     manager = managerObj as IEDMS_AFSManager;
