@@ -230,13 +230,13 @@ public sealed class CategoriesPanelViewModel
     /// </summary>
     private string GetStringId(CategoryViewModel category)
     {
-        var str = category.Id.ToString().TrimEnd('\\');
-        if( !str.Contains('\\') )
-            return str;
-        var i = str.LastIndexOf('\\') + 1;
-        if( str.Length > i )
-            str = str[i..];
-        return str;
+        var stringId = category.Id.ToString().TrimEnd('\\');
+        if( !stringId.Contains('\\') )
+            return stringId;
+        var i = stringId.LastIndexOf('\\') + 1;
+        if( stringId.Length > i )
+            stringId = stringId[i..];
+        return stringId;
     }
 
     public void SetScopeToFirstSoruce()
