@@ -13,12 +13,12 @@ public class EventManager : IEventManager
 
     public void RegisterEventHandler(string eventId, Func<Task> handler)
     {
-        if (!handlers.TryGetValue(eventId, out var list))
+        if (!handlers.TryGetValue(eventId, out var eventHandlers))
         {
-            handlers[eventId] = list = new List<Func<Task>>();
+            handlers[eventId] = eventHandlers = new List<Func<Task>>();
         }
 
-        list.Add(handler);
+        eventHandlers.Add(handler);
     }
 
     public void RegisterEventHandlerDelayed(string eventId, Func<Task> handler, int delayMilliseconds)
@@ -39,9 +39,9 @@ public class EventManager : IEventManager
 
     public void UnregisterEventHandler(string eventId, Func<Task> handler)
     {
-        if (handlers.TryGetValue(eventId, out var list))
+        if (handlers.TryGetValue(eventId, out var eventHandlers))
         {
-            list.Remove(delayedWrappers.TryGetValue(handler, out var wrapper) ? wrapper : handler);
+            eventHandlers.Remove(delayedWrappers.TryGetValue(handler, out var wrapper) ? wrapper : handler);
         }
     }
 
@@ -50,19 +50,19 @@ public class EventManager : IEventManager
 
     public Task RaiseEvent(string eventId)
     {
-        if (frozen.TryGetValue(eventId, out var count) && count > 0 || !handlers.TryGetValue(eventId, out var list))
+        if (frozen.TryGetValue(eventId, out var count) && count > 0 || !handlers.TryGetValue(eventId, out var eventHandlers))
         {
             return Task.CompletedTask;
         }
 
-        var task = RunHandlersAsync(list.ToList());
+        var task = RunHandlersAsync(eventHandlers.ToList());
         processing[eventId] = task;
         return task;
     }
 
-    private static async Task RunHandlersAsync(List<Func<Task>> list)
+    private static async Task RunHandlersAsync(List<Func<Task>> eventHandlers)
     {
-        foreach (var handler in list)
+        foreach (var handler in eventHandlers)
         {
             await handler();
         }
