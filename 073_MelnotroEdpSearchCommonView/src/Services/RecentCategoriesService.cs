@@ -37,9 +37,9 @@ public class RecentCategoriesService : IRecentCategoriesService
 
     public IEnumerable<CategoryViewModel> GetRecentCategories(IEnumerable<CategoryViewModel> categories)
     {
-        var list = categories.ToList();
+        var categoryList = categories.ToList();
         return Load()
-            .Select(id => list.FirstOrDefault(category => category.UniqueServerId == id))
+            .Select(id => categoryList.FirstOrDefault(category => category.UniqueServerId == id))
             .Where(category => category != null)
             .ToList();
     }

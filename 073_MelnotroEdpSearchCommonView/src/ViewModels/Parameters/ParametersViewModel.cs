@@ -260,8 +260,8 @@ namespace Melnotro.Edp.Search.Common.View.ViewModels.Parameters
         private void CopyToClipboard(IEnumerable<T> parameters)
         {
             // Copied lines are always ordered by name, whatever the selection or display order.
-            var stringList = parameters.OrderBy(item => item.Name, StringComparer.OrdinalIgnoreCase).Select(item => item.GetClipboardData());
-            Clipboard.SetDataObject(string.Join(Environment.NewLine, stringList));
+            var clipboardLines = parameters.OrderBy(item => item.Name, StringComparer.OrdinalIgnoreCase).Select(item => item.GetClipboardData());
+            Clipboard.SetDataObject(string.Join(Environment.NewLine, clipboardLines));
         }
     }
 }
