@@ -328,11 +328,11 @@ namespace EDP
       Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(aSchObjectID);
       aIterator.AddFilter_ObjectSet(ref objectSet);
 
-      Rt_Schematic.ISch_BasicContainer aSchObject2 = aIterator.FirstSchObject();
-      while (aSchObject2 != null)
+      Rt_Schematic.ISch_BasicContainer aChildObject = aIterator.FirstSchObject();
+      while (aChildObject != null)
       {
-        aResult.Add(aSchObject2);
-        aSchObject2 = aIterator.NextSchObject();
+        aResult.Add(aChildObject);
+        aChildObject = aIterator.NextSchObject();
       }
       // The iterator is not destroyed if aResult.Add throws. The try/finally variants below do
       // destroy it in that case.
@@ -349,11 +349,11 @@ namespace EDP
       Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(aSchObjectID);
       aIterator.AddFilter_ObjectSet(ref objectSet);
 
-      Rt_Schematic.ISch_BasicContainer aSchObject2 = aIterator.FirstSchObject();
-      while (aSchObject2 != null)
+      Rt_Schematic.ISch_BasicContainer aChildObject = aIterator.FirstSchObject();
+      while (aChildObject != null)
       {
-        aResult.Add(aSchObject2);
-        aSchObject2 = aIterator.NextSchObject();
+        aResult.Add(aChildObject);
+        aChildObject = aIterator.NextSchObject();
       }
       aSchObject.SchIterator_Destroy(ref aIterator);
     }
@@ -429,7 +429,7 @@ namespace EDP
 
       Rt_Schematic.ISch_Iterator aIterator = aSchObject.SchIterator_Create();
       aIterator.SetState_IterationDepth(Rt_Schematic.TIterationDepth.eIterateFirstLevel);
-      Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet((Rt_Schematic.TObjectId)Rt_Schematic.TObjectId.eParameter);
+      Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eParameter);
       aIterator.AddFilter_ObjectSet(ref objectSet);
 
       Rt_Schematic.ISch_Parameter schParam = (Rt_Schematic.ISch_Parameter)aIterator.FirstSchObject();
@@ -456,7 +456,7 @@ namespace EDP
       try
       {
         aIterator.SetState_IterationDepth(Rt_Schematic.TIterationDepth.eIterateFirstLevel);
-        Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet((Rt_Schematic.TObjectId)Rt_Schematic.TObjectId.ePin);
+        Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.ePin);
         aIterator.AddFilter_ObjectSet(ref objectSet);
 
         Rt_Schematic.ISch_Pin aSchObjects = (Rt_Schematic.ISch_Pin)aIterator.FirstSchObject();
@@ -480,7 +480,7 @@ namespace EDP
 
       Rt_Schematic.ISch_Iterator aIterator = aSchObject.SchIterator_Create();
       aIterator.SetState_IterationDepth(Rt_Schematic.TIterationDepth.eIterateFirstLevel);
-      Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet((Rt_Schematic.TObjectId)Rt_Schematic.TObjectId.eParameter);
+      Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eParameter);
       aIterator.AddFilter_ObjectSet(ref objectSet);
 
       Rt_Schematic.ISch_Parameter aParam = (Rt_Schematic.ISch_Parameter)aIterator.FirstSchObject();
@@ -496,7 +496,7 @@ namespace EDP
 
 	public static RT_InterfaceListAdapter.IInterfaceListAdapter GetState_AllImplementations( Rt_Schematic.ISch_Component aSchComponent)
     {
-      RT_InterfaceListAdapter.IInterfaceListAdapter retVal2 = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter();
+      RT_InterfaceListAdapter.IInterfaceListAdapter retVal = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter();
       {
 	    try
 	    {
@@ -504,13 +504,13 @@ namespace EDP
 	        try
 	        {
 		      aIterator.SetState_IterationDepth(Rt_Schematic.TIterationDepth.eIterateFirstLevel);
-	          Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet((Rt_Schematic.TObjectId)Rt_Schematic.TObjectId.eImplementation);
+	          Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.eImplementation);
 		      aIterator.AddFilter_ObjectSet(ref objectSet);
 
 		      Rt_Schematic.ISch_Implementation aSchObject = (Rt_Schematic.ISch_Implementation)aIterator.FirstSchObject();
 		      while (aSchObject!=null)
 		      {
-				retVal2.Add(aSchObject);
+				retVal.Add(aSchObject);
 				aSchObject=(Rt_Schematic.ISch_Implementation)aIterator.NextSchObject();
 			  }
 	        }
@@ -522,10 +522,10 @@ namespace EDP
 	    catch
 	    {
 		    // Clears the result and then rethrows, so callers never get a partly filled list.
-		    retVal2 = null;
+		    retVal = null;
 		    throw;
 	    }
-	    return retVal2;
+	    return retVal;
 	  }
     }
 
@@ -592,7 +592,7 @@ namespace EDP
 
       Rt_Schematic.ISch_Iterator aIterator = aSchComponent.SchIterator_Create();
       aIterator.SetState_IterationDepth(Rt_Schematic.TIterationDepth.eIterateFirstLevel);
-      Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet((Rt_Schematic.TObjectId)Rt_Schematic.TObjectId.ePin);
+      Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.ePin);
       aIterator.AddFilter_ObjectSet(ref objectSet);
 
       Rt_Schematic.ISch_Pin aSchObject = (Rt_Schematic.ISch_Pin)aIterator.FirstSchObject();
@@ -626,7 +626,7 @@ namespace EDP
       try
       {
         aIterator.SetState_IterationDepth(Rt_Schematic.TIterationDepth.eIterateFirstLevel);
-        Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet((Rt_Schematic.TObjectId)Rt_Schematic.TObjectId.ePin);
+        Rt_Schematic.TObjectSet objectSet = new Rt_Schematic.TObjectSet(Rt_Schematic.TObjectId.ePin);
         aIterator.AddFilter_ObjectSet(ref objectSet);
         aIterator.AddFilter_CurrentDisplayModePrimitives();
 
