@@ -209,7 +209,7 @@ internal class DifferenceManager : IDifferenceManager
         // The entry for this object pair is fetched or created once, before the loop. All
         // non-value parameter changes for the pair then collect into that single entry. It is
         // requested even when no item takes the else branch.
-        var changes2 = report.GetOrAddObjectChanges(objectInDocument1, objectInDocument2);
+        var pairChanges = report.GetOrAddObjectChanges(objectInDocument1, objectInDocument2);
         for (int i = 0, max = changes.GetCount(); i < max; i++)
         {
             var paramChanges = (IComponentParametersChange)changes.GetItem(i);
@@ -266,7 +266,7 @@ internal class DifferenceManager : IDifferenceManager
             {
                 // The returned tuple carries the display text and the kind of change that the
                 // report derived for this parameter pair.
-                var tuple = changes2.AddItem(p1, p2);
+                var tuple = pairChanges.AddItem(p1, p2);
                 SystemLogger.Debug($"ComponentParametersChanged: {tuple.AnyObject.DM_ObjectKind()}, {tuple.DisplayText}, {tuple.ChangesKind}");
             }
         }
