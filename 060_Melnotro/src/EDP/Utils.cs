@@ -317,15 +317,15 @@ public class Utils
     {
         // Expects exactly two or three quoted parts; the first group may itself be a quoted
         // "x"."y" pair. On no match the group values are empty.
-        var escapedString2 =
+        var match =
                 Regex.Match(escapedString, "^\"(\".*?\".\".*?\"|.*?)\"\\.\"(.*?)\"$");
-        var list = new List<string>(escapedString2.Groups.Count - 1);
-        for (var j = 1; j < escapedString2.Groups.Count; j++)
+        var parts = new List<string>(match.Groups.Count - 1);
+        for (var j = 1; j < match.Groups.Count; j++)
         {
-            list.Add(escapedString2.Groups[j].Value);
+            parts.Add(match.Groups[j].Value);
         }
 
-        return list;
+        return parts;
     }
 
     #region IntegratedLibrary
@@ -773,10 +773,10 @@ public class Utils
             return false;
         }
 
-        var posColon2 = name.IndexOf("..", StringComparison.OrdinalIgnoreCase);
+        var posDots = name.IndexOf("..", StringComparison.OrdinalIgnoreCase);
         var posClosed = name.IndexOf(']');
 
         // Needs "[" then ".." then "]" in that order; the first occurrence of each is used.
-        return posColon2 > posOpen && posClosed > posColon2;
+        return posDots > posOpen && posClosed > posDots;
     }
 }
