@@ -83,7 +83,7 @@ public class PcbHelperService : IPcbHelperService
 				    using ComObjectReleaser releaser = new ComObjectReleaser(prim);
 				    if (prim is IPCB_ObjectClass2 objectClass)
 				    {
-					    using ComObjectReleaser releaser2 = new ComObjectReleaser(objectClass);
+					    using ComObjectReleaser classReleaser = new ComObjectReleaser(objectClass);
 					    // Only net classes count here, and super classes are skipped, so "All
 					    // Nets" style classes never appear in the list.
 					    if (objectClass.GetState_MemberKind() == TClassMemberKind.eClassMemberKind_Net &&
@@ -134,7 +134,7 @@ public class PcbHelperService : IPcbHelperService
 				    using ComObjectReleaser releaser = new ComObjectReleaser(prim);
 				    if (prim is IPCB_ObjectClass2 objectClass)
 				    {
-					    using ComObjectReleaser releaser2 = new ComObjectReleaser(objectClass);
+					    using ComObjectReleaser classReleaser = new ComObjectReleaser(objectClass);
 					    
 					    if (objectClass.GetState_MemberKind() == memberKind)
 					    {
@@ -198,7 +198,7 @@ public class PcbHelperService : IPcbHelperService
 				    using ComObjectReleaser releaser = new ComObjectReleaser(prim);
 				    if (prim is IPCB_ObjectClass2 objectClass)
 				    {
-					    using ComObjectReleaser releaser2 = new ComObjectReleaser(objectClass);
+					    using ComObjectReleaser classReleaser = new ComObjectReleaser(objectClass);
 					    
 					    if (objectClass.GetState_MemberKind() == memberKind)
 					    {
