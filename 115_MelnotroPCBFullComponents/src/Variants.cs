@@ -333,7 +333,7 @@ namespace Melnotro.PCB.FullComponents
                 var itemGuid = GetItemGUID();
                 var revisionGuid = GetRevisionGUID();
                 var userParameters = GetUserParameters();
-                var primitiveParameters1 = GetFootprintParameters();
+                var footprintParameters = GetFootprintParameters();
                 // After this point the getters would return defaults, so the reads above must stay
                 // before it.
                 _parameters.RemoveAllParametersAndVariants();
@@ -354,7 +354,7 @@ namespace Melnotro.PCB.FullComponents
                 SetItemGUID(itemGuid);
                 SetRevisionGUID(revisionGuid);
                 SetUserParameters(userParameters);
-                SetFootprintParameters(primitiveParameters1);
+                SetFootprintParameters(footprintParameters);
             }
 
             public void RemoveComponent()
