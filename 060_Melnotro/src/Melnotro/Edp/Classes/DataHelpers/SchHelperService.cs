@@ -8,29 +8,29 @@ public class SchHelperService : ISchHelperService
 {
     public IEnumerable<String> GetHarnessListFromProject(string fileName)
     {
-        var list = new List<string>();
+        var harnessIds = new List<string>();
         
         // Each step is null-conditional, so an unknown path, missing workspace or project without
         // harness support yields an empty list.
-        var docFromDoa = 
+        var harnessDefinitionList = 
 	        (GlobalVars.Client.GetDXPWorkspace()?.DM_GetDocumentFromPath(fileName)?.DM_Project() as ISignalHarnessProject)?.
 	        DM_GetHarnessDefinitionList();
         
-        if (docFromDoa != null)
+        if (harnessDefinitionList != null)
         {
 	        // Definitions are loaded before reading the count, since the count is read from the
 	        // loaded list.
-	        docFromDoa.DM_LoadHarnessDefinitions();
-	        for (int i = 0; i < docFromDoa.DM_GetState_HarnessDefinitionCount(); ++i)
+	        harnessDefinitionList.DM_LoadHarnessDefinitions();
+	        for (int i = 0; i < harnessDefinitionList.DM_GetState_HarnessDefinitionCount(); ++i)
 	        {
-		        IHarnessDefinition definition = docFromDoa.DM_GetState_HarnessDefinition_ByIndex(i);
+		        IHarnessDefinition definition = harnessDefinitionList.DM_GetState_HarnessDefinition_ByIndex(i);
 		        if (definition != null)
 		        {
-			        list.Add(definition.DM_GetState_HarnessID());
+			        harnessIds.Add(definition.DM_GetState_HarnessID());
 		        }
 	        }
         }
 
-        return list;
+        return harnessIds;
     }
 }
