@@ -128,8 +128,7 @@ namespace Melnotro.Edp.Search.Common.View.ViewModels.Details
             get
             {
                 // Builds a new list on each read, currently always empty.
-                var lst = GetNavigateOptions().ToList();
-                return lst;
+                return GetNavigateOptions().ToList();
             }
         }
 
