@@ -128,8 +128,7 @@ namespace SDKImporter.LCDB
                         // as "3,7". PinNumber picks from that list by gate index.
                         pinNumbers.Add(pinIdx, properties[i]);
 
-                        var arr = properties[i].Split(',');
-                        AllPins.UnionWith(arr);
+                        AllPins.UnionWith(properties[i].Split(','));
                     }
                     if (component.PinTypeKeyIdx.HasValue && (i == component.PinTypeKeyIdx.Value))
                         pinTypes.Add(pinIdx, properties[i]);
@@ -154,8 +153,7 @@ namespace SDKImporter.LCDB
                 {
                     if (!string.IsNullOrEmpty(pinType) && !pinType.Equals("NC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("VCC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("GND", System.StringComparison.InvariantCultureIgnoreCase))
                     {
-                        var arr = pin.Value.Split(',');
-                        FunctionalPins.UnionWith(arr);
+                        FunctionalPins.UnionWith(pin.Value.Split(','));
                     }
                 }
             }
@@ -190,8 +188,7 @@ namespace SDKImporter.LCDB
                         {
                             if (!string.IsNullOrEmpty(pId))
                             {
-                                var arr = pId.Split(',');
-                                symbolPins.UnionWith(arr);
+                                symbolPins.UnionWith(pId.Split(','));
                             }
                         }
                     }
@@ -291,8 +288,7 @@ namespace SDKImporter.LCDB
                     // not exclude.
                     if (!string.IsNullOrEmpty(pinType) && !pinType.Equals("NC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("POWER", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("GROUND", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("VCC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("GND", System.StringComparison.InvariantCultureIgnoreCase))
                     {
-                        var arr = pin.Value.Split(',');
-                        FunctionalPins.UnionWith(arr);
+                        FunctionalPins.UnionWith(pin.Value.Split(','));
                     }
                 }
             }
@@ -325,8 +321,7 @@ namespace SDKImporter.LCDB
                         {
                             if (!string.IsNullOrEmpty(pId))
                             {
-                                var arr = pId.Split(',');
-                                symbolPins.UnionWith(arr);
+                                symbolPins.UnionWith(pId.Split(','));
                             }
                         }
                     }
@@ -378,8 +373,7 @@ namespace SDKImporter.LCDB
                     {
                         if (!string.IsNullOrEmpty(pinType) && !pinType.Equals("NC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("POWER", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("GROUND", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("VCC", System.StringComparison.InvariantCultureIgnoreCase) && !pinType.Equals("GND", System.StringComparison.InvariantCultureIgnoreCase))
                         {
-                            var arr = pin.Value.Split(',');
-                            FunctionalPins.UnionWith(arr);
+                            FunctionalPins.UnionWith(pin.Value.Split(','));
                         }
                     }
                 }
@@ -404,8 +398,7 @@ namespace SDKImporter.LCDB
                         {
                             if (!string.IsNullOrEmpty(pId))
                             {
-                                var arr = pId.Split(',');
-                                symbolPins.UnionWith(arr);
+                                symbolPins.UnionWith(pId.Split(','));
                             }
                         }
                     }
