@@ -108,7 +108,7 @@ namespace SDKImporter.LCDB
             // A trailing backslash escapes the following space. For example, "a\ b c" gives the
             // columns "a b" and "c". A token ending the line with a backslash is dropped.
             var parts = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-            List<string> list = new List<string>();
+            List<string> columns = new List<string>();
             var data = string.Empty;
             foreach (var part in parts)
             {
@@ -119,12 +119,12 @@ namespace SDKImporter.LCDB
                 }
 
                 data += part;
-                list.Add(data);
+                columns.Add(data);
                 data = string.Empty;
             }
 
             // Blank lines produce zero columns and are logged as a wrong column count.
-            if (!fileData.AddData(list.ToArray()))
+            if (!fileData.AddData(columns.ToArray()))
             {
                 LogError("Wrong column number in .cmp component file line " + lineNumber + ".");
             }
