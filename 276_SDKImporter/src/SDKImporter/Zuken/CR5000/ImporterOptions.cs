@@ -252,14 +252,14 @@ namespace SDKImporter.Zuken.CR5000
             {
                 var lines = File.ReadAllLines(fileName);
                 var list = new List<string>(lines);
-                foreach (var str in list)
+                foreach (var line in list)
                 {
-                    var strs = str.Split('=').ToList();
-                    if (strs.Count < 2)
+                    var parts = line.Split('=').ToList();
+                    if (parts.Count < 2)
                         continue;
-                    var layer = LayerUtilites.StringToLayer(strs[1]);
+                    var layer = LayerUtilites.StringToLayer(parts[1]);
                     if (layer != null)
-                        layerMap[strs[0]] = (V7_Layer)layer;
+                        layerMap[parts[0]] = (V7_Layer)layer;
                 }
             }
         }
