@@ -353,16 +353,16 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 surface.Shape.Vertices.Add(pointOnLeftSideRawOfUnionFirstArgument);
             }
 
-            var list = new List<IPCB_Primitive>();
+            var regionPrimitives = new List<IPCB_Primitive>();
 
             // Regions made here are also recorded in Teardrops, when that list is set, so callers
             // can find them later. Tracks added earlier for the remaining segment are not recorded
             // there.
-            CreateSurfacePCBPrimitivesAsRegions(surface, melnotroLayer, list, false);
+            CreateSurfacePCBPrimitivesAsRegions(surface, melnotroLayer, regionPrimitives, false);
 
             if (Teardrops != null)
             {
-                foreach (var primitive in list)
+                foreach (var primitive in regionPrimitives)
                 {
                     if (primitive is IPCB_Region)
                     {
@@ -371,7 +371,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
                 }
             }
 
-            outputPrimitives.AddRange(list);
+            outputPrimitives.AddRange(regionPrimitives);
 
             return outputPrimitives;
         }
