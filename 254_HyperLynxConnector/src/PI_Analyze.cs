@@ -519,7 +519,7 @@ namespace HyperLynxConnector
 
             // Caches the ComponentsRows lookup per RefDes, including misses stored as null, so the
             // linear search runs once per part.
-            var dict = new Dictionary<string, dynamic>();
+            var rowsByRefDes = new Dictionary<string, dynamic>();
 
             DXP.Utils.PercentInit("PI Analyze Power Nets", progressMax);
 
@@ -559,10 +559,10 @@ namespace HyperLynxConnector
                             string refdes = pad.GetState_Component().GetState_Name().GetState_Text();
 
 
-                            if (!dict.TryGetValue(refdes, out var row))
+                            if (!rowsByRefDes.TryGetValue(refdes, out var row))
                             {
                                 row = components.FirstOrDefault(n => refdes == ((dynamic)n).RefDes);
-                                dict.Add(refdes, row);
+                                rowsByRefDes.Add(refdes, row);
                             }
 
                             if (row != null)
