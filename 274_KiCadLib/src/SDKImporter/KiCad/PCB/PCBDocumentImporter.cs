@@ -326,11 +326,11 @@ namespace SDKImporter.KiCad.PCB
 			IPCB_GeometricPolygon emptyPoly = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
 			GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, polygon, emptyPoly,
 				polygon);
-			IInterfaceList list = new IntfList();
-			GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, list);
-			for (int i = 0; i < list.GetCount(); i++)
+			IInterfaceList connectedPolygons = new IntfList();
+			GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, connectedPolygons);
+			for (int i = 0; i < connectedPolygons.GetCount(); i++)
 			{
-				polygon = list.Get(i) as IPCB_GeometricPolygon;
+				polygon = connectedPolygons.Get(i) as IPCB_GeometricPolygon;
 				var region = CreatePCBObject(TObjectId.eRegionObject) as IPCB_Region;
 				SetLayer(region, melnotroLayer);
 				region.SetGeometricPolygon(polygon);
@@ -368,11 +368,11 @@ namespace SDKImporter.KiCad.PCB
 			IPCB_GeometricPolygon emptyPoly = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
 			GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, polygon, emptyPoly,
 				polygon);
-			IInterfaceList list = new IntfList();
-			GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, list);
-			for (int i = 0; i < list.GetCount(); i++)
+			IInterfaceList connectedPolygons = new IntfList();
+			GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, connectedPolygons);
+			for (int i = 0; i < connectedPolygons.GetCount(); i++)
 			{
-				polygon = list.Get(i) as IPCB_GeometricPolygon;
+				polygon = connectedPolygons.Get(i) as IPCB_GeometricPolygon;
 				var region = CreatePCBObject(TObjectId.eRegionObject) as IPCB_Region;
 				SetLayer(region, melnotroLayer);
 				region.SetGeometricPolygon(polygon);
@@ -966,11 +966,11 @@ namespace SDKImporter.KiCad.PCB
 					IPCB_GeometricPolygon emptyPoly = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
 					GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, polygon, emptyPoly,
 						polygon);
-					IInterfaceList list = new IntfList();
-					GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, list);
-					for (int i = 0; i < list.GetCount(); i++)
+					IInterfaceList connectedPolygons = new IntfList();
+					GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, connectedPolygons);
+					for (int i = 0; i < connectedPolygons.GetCount(); i++)
 					{
-						polygon = list.Get(i) as IPCB_GeometricPolygon;
+						polygon = connectedPolygons.Get(i) as IPCB_GeometricPolygon;
 						IPCB_Region region = (IPCB_Region) CreatePCBObject(TObjectId.eRegionObject);
 						SetLayer(region, melnotroLayer);
 						region.SetGeometricPolygon(polygon);
@@ -1021,11 +1021,11 @@ namespace SDKImporter.KiCad.PCB
 					IPCB_GeometricPolygon emptyPoly = GlobalVars.PCBServer.PCBGeometricPolygonFactory();
 					GlobalVars.PCBServer.PCBContourUtilities().ClipSetSet(TSetOperation.eSetOperation_Intersection, polygon, emptyPoly,
 						polygon);
-					IInterfaceList list = new IntfList();
-					GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, list);
-					for (int i = 0; i < list.GetCount(); i++)
+					IInterfaceList connectedPolygons = new IntfList();
+					GlobalVars.PCBServer.PCBContourUtilities().SplitIntoConnectedPolygons(polygon, connectedPolygons);
+					for (int i = 0; i < connectedPolygons.GetCount(); i++)
 					{
-						polygon = list.Get(i) as IPCB_GeometricPolygon;
+						polygon = connectedPolygons.Get(i) as IPCB_GeometricPolygon;
 						IPCB_Region region = (IPCB_Region) CreatePCBObject(TObjectId.eRegionObject);
 						SetLayer(region, melnotroLayer);
 						region.SetGeometricPolygon(polygon);
