@@ -110,8 +110,7 @@ namespace DXP
                 return false;
 
             // This is rather used in the File Dialogs, where we can't access the revision into because of vault blowout
-            bool result = File.Exists(Path.Combine(RtUtils.GetDirectoryName(fileName), cFileLessEditingRevisionInfoFileName));
-            return result;
+            return File.Exists(Path.Combine(RtUtils.GetDirectoryName(fileName), cFileLessEditingRevisionInfoFileName));
         }
 
         public static string EvaluateEDM_SpecialString(
@@ -185,8 +184,7 @@ namespace DXP
             if (commentsService == null)
                 return null;
 
-            var preferences = commentsService.Preferences();
-            return preferences;
+            return commentsService.Preferences();
         }
 
         // ==========================================================================
@@ -241,8 +239,7 @@ namespace DXP
             if (dxpServerManager == null)
                 return false;
 
-            var result = dxpServerManager.IsConnected();
-            return result;
+            return dxpServerManager.IsConnected();
         }
 
         public static bool IsConnectedToTargetServer(string serverGuid)
@@ -262,8 +259,7 @@ namespace DXP
 
             var currentVaultGuid = vault.GetVaultGUID();
             // The GUID comparison ignores case.
-            var result = currentVaultGuid.Equals(serverGuid, StringComparison.OrdinalIgnoreCase);
-            return result;
+            return currentVaultGuid.Equals(serverGuid, StringComparison.OrdinalIgnoreCase);
         }
 
         public static bool IsConnectedToWorkspace()
@@ -286,8 +282,7 @@ namespace DXP
                 return false;
             }
 
-            var result = afsManager.IsWorkspace(vault);
-            return result;
+            return afsManager.IsWorkspace(vault);
         }
 
         /// <returns>true if this document is an EDMS file-less-editing file</returns>
@@ -316,8 +311,7 @@ namespace DXP
 
         public static string GetServerTypeUIName()
         {
-            var result = IsConnectedToWorkspace() ? cServerTypeUIName_Workspace : cServerTypeUIName_OnPrem;
-            return result;
+            return IsConnectedToWorkspace() ? cServerTypeUIName_Workspace : cServerTypeUIName_OnPrem;
         }
 
         public static void LoginToWorkspace(string workspaceId)
