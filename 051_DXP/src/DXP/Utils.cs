@@ -83,8 +83,7 @@ namespace DXP
         private static Encoding GetEncodingACP()
         {
             var codePage = GetACP();
-            var encoding = Encoding.GetEncoding(codePage);
-            return encoding;
+            return Encoding.GetEncoding(codePage);
         }
 
         public static Encoding EncodingDefault => EncodingACP;
