@@ -91,8 +91,7 @@ namespace EDP
         private static string GetManagedDocumentBasePathForProjectPath(string aProjectPath, string aFileExt)
         {
             string localFolderName = GetManagedDocumentLocalFolderName(aFileExt);
-            string result = Path.Combine(DXP.RtUtils.GetDirectoryName(aProjectPath), ItemsFolderManaged, localFolderName);
-            return result;
+            return Path.Combine(DXP.RtUtils.GetDirectoryName(aProjectPath), ItemsFolderManaged, localFolderName);
         }
 
         /// <summary>

@@ -121,8 +121,7 @@ namespace Melnotro.Edp.Classes.Vault
         public async Task<IULB_ItemsResult> GetItemsByGUID(string vaultGuid, string itemGuid)
         {
             var vault = VaultUtils.GetVaultByGuid(vaultGuid);
-            var result = await vault.GetItemsByGUIDAsync2(itemGuid);
-            return result;
+            return await vault.GetItemsByGUIDAsync2(itemGuid);
         }
 
         /// <summary>
