@@ -95,8 +95,7 @@ namespace TeldeZa.Serialization
             // A null logical report is passed, so only the physical section carries data.
             var serializedReport = ReportSerializer.GetSerializationObject(null, null, report);
 
-            var result = JsonConvert.SerializeObject(serializedReport, Formatting.Indented);
-            return result;
+            return JsonConvert.SerializeObject(serializedReport, Formatting.Indented);
         }
     }
 }
