@@ -81,8 +81,7 @@ namespace SDKImporter.KiCad.PCB
 		protected string GetLayerName(V7_Layer layer)
 		{
 			var pcblayer = LayerStack.GetState_LayerObject_V7(new V7_LayerBase(layer));
-			var layerName = pcblayer.GetState_LayerName();
-			return layerName;
+			return pcblayer.GetState_LayerName();
 		}
 
         #region Current Component

@@ -1185,8 +1185,7 @@ namespace SDKImporter.KiCad.SCH
             int x = KiCadInternalUnitFromNodeOrDefault(node, idx: 1);
             int y = KiCadInternalUnitFromNodeOrDefault(node, idx: 2);
 
-            Pt result = new Pt(x, y);
-            return result;
+            return new Pt(x, y);
         }
     }
 }
