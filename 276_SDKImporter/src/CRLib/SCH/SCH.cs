@@ -242,8 +242,7 @@ namespace CRLib.SCH {
             return true;
         }
         public SCHLibrary FindByName( string name ) {
-            var toReturn = TryGetValue( name, out var library ) ? library : null;
-            return toReturn;
+            return TryGetValue( name, out var library ) ? library : null;
         }
     }
     internal class SCHNet : SCHPrimitive {

@@ -405,8 +405,7 @@ namespace SDKImporter.LCDB
                 HashSet<string> otherPins = other.Pins();
                 // This is a strict subset check. Equal pin sets return false, so elements with
                 // identical pins never remove each other.
-                bool result = !otherPins.IsSubsetOf(Pins()) && Pins().IsSubsetOf(otherPins);
-                return result;
+                return !otherPins.IsSubsetOf(Pins()) && Pins().IsSubsetOf(otherPins);
             }
 
             public bool IsAlternate(OutPartElement other)
