@@ -118,8 +118,7 @@ namespace SDKImporter.Zuken.CR5000
 
         public SystemLayerType StrToSystemLayerType(string str, bool exceptionIfUnknown = true)
         {
-            var value = EnumValueByName(str, SystemLayerType.UNKNOWN, exceptionIfUnknown ? "Unknown SystemLayerType" : null);
-            return value;
+            return EnumValueByName(str, SystemLayerType.UNKNOWN, exceptionIfUnknown ? "Unknown SystemLayerType" : null);
         }
 
         public PropertyType StrToPropertyType(string str, bool exceptionIfUnknown = true)
@@ -214,8 +213,7 @@ namespace SDKImporter.Zuken.CR5000
         
         public PinLockMode StrToPinLockMode(string str)
         {
-            var value = EnumValueByName(str, PinLockMode.UNKNOWN, "Unknown PinLockMode");
-            return value;
+            return EnumValueByName(str, PinLockMode.UNKNOWN, "Unknown PinLockMode");
         }
         
         public LineType StrToLineType(string str)
