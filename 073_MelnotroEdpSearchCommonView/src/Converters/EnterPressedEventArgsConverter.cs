@@ -16,8 +16,7 @@ namespace Melnotro.Edp.Search.Common.View.Converters
         {
             if (args.Key != Key.Enter && args.Key != Key.Return)
                 return null;
-            var source = args.Source;
-            return source;
+            return args.Source;
         }
 
     }

@@ -71,8 +71,7 @@ namespace Melnotro.Edp.Search.Common.View.ViewModels.Filters
             // breadcrumbs.
             if (RangeItem.IsSelected)
             {
-                IEnumerable<ParameterFilterValueViewModel> rangeQuery = new[] { RangeItem };
-                return rangeQuery;
+                return new[] { RangeItem };
             }
 
             return base.GetFlatList();
