@@ -32,7 +32,7 @@ public static class RT_GeometryUtils
         // Large angles are first reduced by whole turns in one step so the loops below stay short;
         // the cast to long can overflow for huge inputs.
         while (resAngle > 720)
-            resAngle -= 360 * (long)Math.Truncate((double)resAngle / 360);
+            resAngle -= 360 * (long)Math.Truncate(resAngle / 360);
 
         while (resAngle > 360)
             resAngle -= 360;
@@ -83,7 +83,7 @@ public static class RT_GeometryUtils
     public static int Quadrant(double angle)
     {
         while (angle > 720)
-            angle -= 360 * (long)Math.Truncate((double)angle / 360);
+            angle -= 360 * (long)Math.Truncate(angle / 360);
 
         while (angle > 360)
             angle -= 360;
@@ -100,7 +100,7 @@ public static class RT_GeometryUtils
         else
         {
             // Quadrants are 1..4; boundary angles fall into the higher one, e.g. 90 gives 2.
-            aQuadrant = (int)((long)Math.Truncate((double)angle / 90) + 1);
+            aQuadrant = (int)((long)Math.Truncate(angle / 90) + 1);
         }
 
         return aQuadrant;
@@ -113,19 +113,19 @@ public static class RT_GeometryUtils
         // quadrant offset; the origin falls through to 0.
         if (x > 0 && y > 0)
         {
-            aCartesianAngle = Math.Atan((double)y / x) * _180DivPI;
+            aCartesianAngle = Math.Atan(y / x) * _180DivPI;
         }
         else if (x < 0 && y > 0)
         {
-            aCartesianAngle = Math.Atan((double)-x / y) * _180DivPI + 90;
+            aCartesianAngle = Math.Atan(-x / y) * _180DivPI + 90;
         }
         else if (x < 0 && y < 0)
         {
-            aCartesianAngle = Math.Atan((double)y / x) * _180DivPI + 180;
+            aCartesianAngle = Math.Atan(y / x) * _180DivPI + 180;
         }
         else if (x > 0 && y < 0)
         {
-            aCartesianAngle = Math.Atan((double)-x / y) * _180DivPI + 270;
+            aCartesianAngle = Math.Atan(-x / y) * _180DivPI + 270;
         }
         else if (x == 0 && y > 0)
         {
@@ -222,7 +222,7 @@ public static class RT_GeometryUtils
         else
         {
             // atan gives only the reference angle; the signs of dx and dy pick the quadrant below.
-            resAngle = (double)Math.Abs(Radians2Degrees(Math.Atan(dy / dx)));
+            resAngle = Math.Abs(Radians2Degrees(Math.Atan(dy / dx)));
 
             if (dx < 0)
             {
@@ -258,7 +258,7 @@ public static class RT_GeometryUtils
                aCosinus = 0;
 
         while (angle > 720)
-            angle -= 360 * (long)Math.Truncate((double)angle / 360);
+            angle -= 360 * (long)Math.Truncate(angle / 360);
 
         while (angle > 360)
             angle -= 360;
@@ -326,7 +326,7 @@ public static class RT_GeometryUtils
         // Radius shrinks by height*tan(angle) and is clamped at zero before doubling, so the
         // result is never negative. Example: bottom 100, height 10, angle 45 gives (50 - 10) * 2 =
         // 80.
-        return (int)(long)Math.Round(((double)Math.Max(0, (bottomDiameter / 2d) - (height * Math.Tan(Degrees2Radians(angle))))) * 2d);
+        return (int)(long)Math.Round(Math.Max(0, (bottomDiameter / 2d) - (height * Math.Tan(Degrees2Radians(angle)))) * 2d);
     }
 
     public static int GetConeHeightForDiameter(int bottomDiameter, int topDiameter, double angle)
@@ -338,6 +338,6 @@ public static class RT_GeometryUtils
 
         // Inverse of GetConeDiameterOnHeight: height = (rb - rt) / tan(angle). Example: bottom
         // 100, top 80, angle 45 gives 10.
-        return (int)(long)Math.Round(((double)(bottomDiameter / 2d - topDiameter / 2d)) / Math.Tan(Degrees2Radians(angle)));
+        return (int)(long)Math.Round((bottomDiameter / 2d - topDiameter / 2d) / Math.Tan(Degrees2Radians(angle)));
     }
 }
