@@ -106,7 +106,7 @@ public static class RtPcbUtils
     /// </summary>
     private static double CoordToMMs(double c)
     {
-        return MMAccuracy(0.0254 * (double)c / 10000.0);
+        return MMAccuracy(0.0254 * c / 10000.0);
     }
 
     /// <summary>
@@ -129,7 +129,7 @@ public static class RtPcbUtils
     /// </summary>
     private static double CoordToMils(double c)
     {
-        return MilAccuracy((double)c / 10000.0);
+        return MilAccuracy(c / 10000.0);
     }
 
     private static double MilAccuracy(double d)

@@ -174,7 +174,7 @@ public static class RT_PCBProcs {
 
     public static string CoordToMMStr(double n)
     {
-        double d = RT_PCBProcs.CoordToMMs((double)n);
+        double d = RT_PCBProcs.CoordToMMs(n);
         // The invariant culture keeps '.' as the decimal point, which TrimZeroes depends on; e.g.
         // 1.500 becomes "1.5mm".
         return TrimZeroes(d.ToString("F" + RT_PCBProcs.MMDigits, System.Globalization.CultureInfo.InvariantCulture)) + "mm";
@@ -182,7 +182,7 @@ public static class RT_PCBProcs {
 
     public static string CoordToMilStr(double n)
     {
-        double d = RT_PCBProcs.CoordToMils((double)n);
+        double d = RT_PCBProcs.CoordToMils(n);
         return TrimZeroes(d.ToString("F" + RT_PCBProcs.MilDigits, System.Globalization.CultureInfo.InvariantCulture)) + "mil";
     }
 
