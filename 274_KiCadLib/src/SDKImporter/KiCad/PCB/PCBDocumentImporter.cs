@@ -1853,11 +1853,11 @@ namespace SDKImporter.KiCad.PCB
 			melnotroArc.SetState_EndAngle(arcc.Angle2);
 			if (arc.Begin.Width.HasValue)
 			{
-				melnotroArc.SetState_LineWidth(MelnotroCoord((double)arc.Begin.Width.Value));
+				melnotroArc.SetState_LineWidth(MelnotroCoord(arc.Begin.Width.Value));
 			}
 			else if (width.HasValue)
 			{
-				melnotroArc.SetState_LineWidth(MelnotroCoord((double)width.Value));
+				melnotroArc.SetState_LineWidth(MelnotroCoord(width.Value));
 			}
 
 			return melnotroArc;
@@ -1892,11 +1892,11 @@ namespace SDKImporter.KiCad.PCB
 			melnotroTrack.SetState_Y2(MelnotroCoordY(pointEnd.Y));
 			if (pointBegin.Width.HasValue)
 			{
-				melnotroTrack.SetState_Width(MelnotroCoord((double)pointBegin.Width.Value));
+				melnotroTrack.SetState_Width(MelnotroCoord(pointBegin.Width.Value));
 			}
 			else if (width.HasValue)
 			{
-				melnotroTrack.SetState_Width(MelnotroCoord((double)width.Value));
+				melnotroTrack.SetState_Width(MelnotroCoord(width.Value));
 			}
 
 			return melnotroTrack;
