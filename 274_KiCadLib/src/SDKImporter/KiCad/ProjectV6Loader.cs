@@ -29,8 +29,7 @@ class ProjectV6Loader : ProjectLoader
     {
         if (!File.Exists(Document.SrcFileName))
         {
-            string message = $"Document {Document.SrcFileName} doesn't exists";
-            LogError(message);
+            LogError($"Document {Document.SrcFileName} doesn't exists");
             return false;
         }
 
@@ -104,8 +103,7 @@ class ProjectV6Loader : ProjectLoader
         // instead of being added.
         if (string.IsNullOrEmpty(netClass.Name))
         {
-            string message = "Net Class should have set name";
-            LogWarning(message);
+            LogWarning("Net Class should have set name");
             return;
         }
 

@@ -329,8 +329,7 @@ namespace SDKImporter.KiCad.PCB
            }
            catch (ImporterException ime)
            {
-               string msg = string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ime.Message);
-               LogSectionHelper.AddError(importLogSection, msg);
+               LogSectionHelper.AddError(importLogSection, string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ime.Message));
 
                DXP.GlobalVars.AnalyticsMonitor.TrackFeatureCancel(
                    "Importers",

@@ -61,8 +61,7 @@ namespace SDKImporter.KiCad.PCB
             // false.
             if (!File.Exists(Document.SrcFileName))
             {
-                string message = string.Format("Document {0} doesn't exists", Document.SrcFileName);
-                LogError(message);
+                LogError(string.Format("Document {0} doesn't exists", Document.SrcFileName));
                 return false;
             }
 
@@ -107,8 +106,7 @@ namespace SDKImporter.KiCad.PCB
             }
             catch (SDKImporter.Common.ImporterException ex)
             {
-                string msg = string.Format("Document building critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message);
-                LogError(msg);
+                LogError(string.Format("Document building critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message));
                 return false;
             }
 

@@ -109,8 +109,7 @@ namespace SDKImporter.KiCad.PCB
             }
             catch (ImporterException e)
             {
-                string errorText = string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, e.Message);
-                LogSectionHelper.AddError(logSection, errorText);
+                LogSectionHelper.AddError(logSection, string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, e.Message));
                 DXP.GlobalVars.AnalyticsMonitor.TrackFeatureCancel("Importers", "KiCAD.PCB.ImportDuration");
                 DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "KiCAD.PCB.Success", false);
 

@@ -64,8 +64,7 @@ namespace SDKImporter.KiCad.PCB
                 EDIFNode moduleNode = new EDIFNode(0);
                 if (!File.Exists(module.Value))
                 {
-                    var logError = string.Format("Document {0} doesn't exists", this.Document.SrcFileName);
-                    this.LogError(logError);
+                    this.LogError(string.Format("Document {0} doesn't exists", this.Document.SrcFileName));
                     continue;
                 }
 
@@ -111,8 +110,7 @@ namespace SDKImporter.KiCad.PCB
                 }
                 catch (ImporterException ex)
                 {
-                    var logError = string.Format("Document building critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message);
-                    this.LogError(logError);
+                    this.LogError(string.Format("Document building critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message));
                     return false;
                 }
             }

@@ -29,8 +29,7 @@ class SchematicsV5Loader : DocumentLoader
         {
             // Only importer exceptions are caught, logged and turned into a false result; any
             // other exception propagates.
-            var msg = string.Format("Document building critical error: {0}", ie.Message);
-            LogError(msg);
+            LogError(string.Format("Document building critical error: {0}", ie.Message));
             return false;
         }
 

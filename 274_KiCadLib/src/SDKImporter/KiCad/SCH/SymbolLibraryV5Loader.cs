@@ -30,8 +30,7 @@ internal class SymbolLibraryV5Loader : DocumentLoader
         }
         catch (ImporterException e)
         {
-            string message = string.Format("Document building critical error: {0}", e.Message);
-            LogError(message);
+            LogError(string.Format("Document building critical error: {0}", e.Message));
             return false;
         }
 

@@ -60,8 +60,7 @@ namespace SDKImporter.KiCad.SCH
 
             if (!File.Exists(this.Document.SrcFileName))
             {
-                string errMsg = "Document " + this.Document.SrcFileName + " doesn't exists";
-                LogError(errMsg);
+                LogError("Document " + this.Document.SrcFileName + " doesn't exists");
                 return false;
             }
 
@@ -85,8 +84,7 @@ namespace SDKImporter.KiCad.SCH
                     }
                     if (line == null || !line.StartsWith("(kicad_symbol_lib"))
                     {
-                        string errMsg = "'kicad_symbol_lib' node not found in document: " + Document.SrcFileName;
-                        LogError(errMsg);
+                        LogError("'kicad_symbol_lib' node not found in document: " + Document.SrcFileName);
                         return false;
                     }
                 }
@@ -96,8 +94,7 @@ namespace SDKImporter.KiCad.SCH
             }
             catch (SDKImporter.Common.ImporterException ex)
             {
-                string errMsg = "Document loading error.\nFile : " + Document.SrcFileName + "\n" + ex.Message;
-                LogError(errMsg);
+                LogError("Document loading error.\nFile : " + Document.SrcFileName + "\n" + ex.Message);
                 rootLibNode = (EDIFNode)null;
                 return false;
             }
@@ -107,16 +104,14 @@ namespace SDKImporter.KiCad.SCH
                 EDIFNode? kicadSymbolLibNode = GetNodeChildByName(rootLibNode, "kicad_symbol_lib", -1);
                 if (kicadSymbolLibNode == null)
                 {
-                    string errMsg = "'kicad_symbol_lib' node not found in document: " + Document.SrcFileName;
-                    LogError(errMsg);
+                    LogError("'kicad_symbol_lib' node not found in document: " + Document.SrcFileName);
                 }
                 RootNode = rootLibNode;
                 return LoadLibraryFromNode(kicadSymbolLibNode);
             }
             catch (SDKImporter.Common.ImporterException ex)
             {
-                string errMsg = "Document load critical error\n File : " + Document.SrcFileName + "\n " + ex.Message;
-                LogError(errMsg);
+                LogError("Document load critical error\n File : " + Document.SrcFileName + "\n " + ex.Message);
                 return false;
             }
         }
