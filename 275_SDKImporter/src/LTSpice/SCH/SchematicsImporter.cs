@@ -315,8 +315,7 @@ namespace SDKImporter.LTSpice.SCH
 						}
 						catch (Exception ex)
 						{
-							string errmsg = String.Format("importing symbol {0} for part {1} failed", part.Name, part.GetAttrib("InstName").Value);
-							LogSectionHelper.AddError(LogSection, errmsg);
+							LogSectionHelper.AddError(LogSection, String.Format("importing symbol {0} for part {1} failed", part.Name, part.GetAttrib("InstName").Value));
 							LogSectionHelper.AddError(LogSection, ex.Message);
 						}
 					}
@@ -346,8 +345,7 @@ namespace SDKImporter.LTSpice.SCH
 			}
 			catch (Exception ex)
 			{
-				string errmsg = String.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message);
-				LogSectionHelper.AddError(LogSection, errmsg);
+				LogSectionHelper.AddError(LogSection, String.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message));
 			}
 		}
 
@@ -375,8 +373,7 @@ namespace SDKImporter.LTSpice.SCH
 				// sMulti lands here, so a label where several wires meet is logged and keeps its
 				// default orientation.
 				default:
-					string errmsg = String.Format("Unknown port rotation {0}", FindSideForWire(p).ToString());
-					LogSectionHelper.AddError(LogSection, errmsg); 
+					LogSectionHelper.AddError(LogSection, String.Format("Unknown port rotation {0}", FindSideForWire(p).ToString())); 
 					break;
 			}
 		}
@@ -465,8 +462,7 @@ namespace SDKImporter.LTSpice.SCH
 						ISch_PortHelper.SetState_IOType(port, TPortIO.ePortInput);
 						break;
 					default:
-						string errmsg = String.Format("Unknown port IO type {0}", flag.Pin.Type);
-						LogSectionHelper.AddError(LogSection, errmsg);
+						LogSectionHelper.AddError(LogSection, String.Format("Unknown port IO type {0}", flag.Pin.Type));
 						break;
 				}
 
@@ -491,8 +487,7 @@ namespace SDKImporter.LTSpice.SCH
 						((ISch_GraphicalObject)port).RotateBy90(refPoint, TRotationBy90.eRotate90);
 						break;
 					default:
-						string errmsg = String.Format("Unknown port rotation {0}", FindSideForWire(location).ToString());
-						LogSectionHelper.AddError(LogSection, errmsg);
+						LogSectionHelper.AddError(LogSection, String.Format("Unknown port rotation {0}", FindSideForWire(location).ToString()));
 						break;
 				}
 				port.SetState_Location(location);
@@ -759,8 +754,7 @@ namespace SDKImporter.LTSpice.SCH
 			{
 				if (param == null || !HandleSpiceComponentData(param.GetState_Text(), inst, storePath, schComp, ref modelName, ref newFileName, schModel))
 				{
-					string errmsg = String.Format("Could not recognize simulation model : {0}  for part {1}", inst.Name, schComp.GetState_SchDesignator().GetState_Text());
-					LogSectionHelper.AddError(LogSection, errmsg);
+					LogSectionHelper.AddError(LogSection, String.Format("Could not recognize simulation model : {0}  for part {1}", inst.Name, schComp.GetState_SchDesignator().GetState_Text()));
 				}
 			}
 		}
@@ -1096,8 +1090,7 @@ namespace SDKImporter.LTSpice.SCH
 
 			if (tokens == null)
 			{
-				string errmsg = string.Format("Current source {0} has no parameters! Could not create simulation data! Default subkind will be used", inst.GetAttribValue("InstName"));
-				LogSectionHelper.AddError(LogSection, errmsg);
+				LogSectionHelper.AddError(LogSection, string.Format("Current source {0} has no parameters! Could not create simulation data! Default subkind will be used", inst.GetAttribValue("InstName")));
 				subkind = "DC Source";
 				ISch_Parameter p = CreateParameter("SubKind", subkind);
 				schModel.AddSchObject(p);
@@ -1227,8 +1220,7 @@ namespace SDKImporter.LTSpice.SCH
 				}
 				catch
 				{
-					string errmsg = string.Format("Current source {0} could not parse Value2 parameter", inst.GetAttribValue("InstName"));
-					LogSectionHelper.AddError(LogSection, errmsg);
+					LogSectionHelper.AddError(LogSection, string.Format("Current source {0} could not parse Value2 parameter", inst.GetAttribValue("InstName")));
 				}
 			}
 			return param2;
@@ -1239,8 +1231,7 @@ namespace SDKImporter.LTSpice.SCH
 			var tokens = GetTokens(inst);
 			if (tokens == null)
 			{
-				string errmsg = string.Format("Inductor {0} has no parameters! Could not create simulation data!", inst.GetAttribValue("InstName"));
-				LogSectionHelper.AddError(LogSection, errmsg);
+				LogSectionHelper.AddError(LogSection, string.Format("Inductor {0} has no parameters! Could not create simulation data!", inst.GetAttribValue("InstName")));
 				return;
 			}
 
@@ -1304,8 +1295,7 @@ namespace SDKImporter.LTSpice.SCH
 			var tokens = GetTokens(inst);
 			if (tokens == null)
 			{
-				string errmsg = string.Format("Capacitor {0} has no parameters! Could not create simulation data!", inst.GetAttribValue("InstName"));
-				LogSectionHelper.AddError(LogSection, errmsg);
+				LogSectionHelper.AddError(LogSection, string.Format("Capacitor {0} has no parameters! Could not create simulation data!", inst.GetAttribValue("InstName")));
 				return;
 			}
 
@@ -1379,8 +1369,7 @@ namespace SDKImporter.LTSpice.SCH
 			var tokens = GetTokens(inst);
 			if (tokens == null)
 			{
-				string errmsg = string.Format("Resistor {0} has no parameters! Could not create simulation data!", inst.GetAttribValue("InstName"));
-				LogSectionHelper.AddError(LogSection, errmsg);
+				LogSectionHelper.AddError(LogSection, string.Format("Resistor {0} has no parameters! Could not create simulation data!", inst.GetAttribValue("InstName")));
 				return;
 			}
 
@@ -1430,8 +1419,7 @@ namespace SDKImporter.LTSpice.SCH
 			var tokens = GetTokens(v);
 			if (tokens == null)
 			{
-				string errmsg = string.Format("Voltage source {0} has no parameters! Could not create simulation data!", inst.GetAttribValue("InstName"));
-				LogSectionHelper.AddError(LogSection, errmsg);
+				LogSectionHelper.AddError(LogSection, string.Format("Voltage source {0} has no parameters! Could not create simulation data!", inst.GetAttribValue("InstName")));
 				subkind = "DC Source";
 				ISch_Parameter p = CreateParameter("SubKind", subkind);
 				schModel.AddSchObject(p);
@@ -1597,8 +1585,7 @@ namespace SDKImporter.LTSpice.SCH
 							// ones containing "..".
 							if (!IsPathInFolder(modelFolder, filename))
 							{
-								string errmsg = String.Format("Invalid model file name : {0}\n for part {1}", filename, s1[1]);
-								LogSectionHelper.AddError(LogSection, errmsg);
+								LogSectionHelper.AddError(LogSection, String.Format("Invalid model file name : {0}\n for part {1}", filename, s1[1]));
 							}
 							else if (!File.Exists(filename))
 							{
@@ -1611,8 +1598,7 @@ namespace SDKImporter.LTSpice.SCH
 							}
 							else
 							{
-								string errmsg = String.Format("Could not overwrite model file : {0}\n for part {1}", filename, s1[1]);
-								LogSectionHelper.AddError(LogSection, errmsg);
+								LogSectionHelper.AddError(LogSection, String.Format("Could not overwrite model file : {0}\n for part {1}", filename, s1[1]));
 							}
 						};
 
@@ -1652,8 +1638,7 @@ namespace SDKImporter.LTSpice.SCH
 							string filename = Path.Combine(modelFolder, Path.ChangeExtension(s1[1], ".SUBCKT"));
 							if (!IsPathInFolder(modelFolder, filename))
 							{
-								string errmsg = String.Format("Invalid model file name : {0}\n for part {1}", filename, s1[1]);
-								LogSectionHelper.AddError(LogSection, errmsg);
+								LogSectionHelper.AddError(LogSection, String.Format("Invalid model file name : {0}\n for part {1}", filename, s1[1]));
 							}
 							else if (!File.Exists(filename))
 							{
@@ -1666,8 +1651,7 @@ namespace SDKImporter.LTSpice.SCH
 							}
 							else
 							{
-								string errmsg = String.Format("Could not overwrite model file : {0}\n for part {1}", filename, s1[1]);
-								LogSectionHelper.AddError(LogSection, errmsg);
+								LogSectionHelper.AddError(LogSection, String.Format("Could not overwrite model file : {0}\n for part {1}", filename, s1[1]));
 							}
 						};
 
