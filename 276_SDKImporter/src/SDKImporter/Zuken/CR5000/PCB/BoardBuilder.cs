@@ -47,8 +47,7 @@ class BoardBuilder : PCBDocumentBuilder
 		}
 		catch (SDKImporter.Common.ImporterException e)
 		{
-			string message = string.Format("Document building critical error\n File : {0}\n {1}", Document.SrcFileName, e.Message);
-			LogError(message);
+			LogError(string.Format("Document building critical error\n File : {0}\n {1}", Document.SrcFileName, e.Message));
 			return false;
 		}
 	}

@@ -265,8 +265,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
             catch (ImporterException ex)
             {
-                string logMessage = String.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message);
-                LogSectionHelper.AddError(logSection, logMessage);
+                LogSectionHelper.AddError(logSection, String.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message));
                 global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureCancel("Importers", "ZukenCR5000.PCB.ImportDuration");
                 global::DXP.GlobalVars.AnalyticsMonitor.TrackFeatureBoolean("Importers", "ZukenCR5000.PCB.Success", false);
                 return;

@@ -102,8 +102,7 @@ namespace SDKImporter.Zuken.CR5000.PCB
             }
             catch (ImporterException imporerException)
             {
-                string message = string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, imporerException.Message);
-                logSection.AddError(message);
+                logSection.AddError(string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, imporerException.Message));
             }
         }
 

@@ -188,8 +188,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
             }
             catch (ImporterException e)
             {
-                var message = $"Document building critical error\n File : {Document.SrcFileName}\n {e.Message}";
-                LogError(message);
+                LogError($"Document building critical error\n File : {Document.SrcFileName}\n {e.Message}");
                 return false;
             }
         }

@@ -180,8 +180,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			}
 			catch (ImporterException ex)
 			{
-				string message = string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message);
-				LogSectionHelper.AddError(logSection, message);
+				LogSectionHelper.AddError(logSection, string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message));
 			}
 		}
 
@@ -238,8 +237,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			}
 			catch (ImporterException ex)
 			{
-				string message = string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message);
-				LogSectionHelper.AddError(logSection, message);
+				LogSectionHelper.AddError(logSection, string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message));
 			}
 		}
 
@@ -2417,8 +2415,7 @@ namespace SDKImporter.Zuken.CR5000.SCH
 			}
 			catch (ImporterException ex)
 			{
-				string message = string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message);
-				LogSectionHelper.AddError(logSection, message);
+				LogSectionHelper.AddError(logSection, string.Format("Document importing critical error\n File : {0}\n {1}", Document.SrcFileName, ex.Message));
 			}
 		}
 
