@@ -36,12 +36,12 @@ namespace Melnotro.Designer.Mechatronic.Services
       get
       {
         if (this.serverUnsupportsSettings)
-          return (Sdk.DxpAppServer.SettingsClient) null;
+          return null;
         if (this.dxpClinet == null)
         {
           ServerConnectionData data = this.serverConnectionService.CheckConnectionStatus(false, false);
           if (data == null)
-            return (Sdk.DxpAppServer.SettingsClient) null;
+            return null;
           // Subscribes only when the client is first built, and Reset unsubscribes. This keeps at
           // most one handler attached per build.
           this.serverConnectionService.OnLoggedInHandler += new EventHandler<ServerConnectionDataEventArgs>(this.ServerConnectionService_OnLoggedInHandler);
@@ -61,18 +61,18 @@ namespace Melnotro.Designer.Mechatronic.Services
     private string GetKeyValue(string keyName)
     {
       if (this.serverUnsupportsSettings)
-        return (string) null;
+        return null;
       if (this.DxpSettingsClient != null)
       {
-        string str = (string) null;
+        string keyValue = null;
         if (!this.DxpSettingsClient.GetSettings(new string[1]
         {
           keyName
-        }).TryGetValue(keyName, out str))
-          return (string) null;
-        return str;
+        }).TryGetValue(keyName, out keyValue))
+          return null;
+        return keyValue;
       }
-      return (string) null;
+      return null;
     }
 
     /// <summary>
@@ -135,7 +135,7 @@ namespace Melnotro.Designer.Mechatronic.Services
         {
           this.errorHandlingService.LogWarning($"Cannot obtain server setting {nameof(CompanyComponentId)} due to {ex.Message}.");
         }
-        return (string) null;
+        return null;
       }
     }
 
@@ -151,7 +151,7 @@ namespace Melnotro.Designer.Mechatronic.Services
         {
           this.errorHandlingService.LogWarning($"Cannot obtain server setting {nameof(MCompanyComponentId)} due to {ex.Message}.");
         }
-        return (string) null;
+        return null;
       }
     }
 
@@ -167,7 +167,7 @@ namespace Melnotro.Designer.Mechatronic.Services
         {
           this.errorHandlingService.LogWarning($"Cannot obtain server setting {nameof(ECompanyComponentId)} due to {ex.Message}.");
         }
-        return (string) null;
+        return null;
       }
     }
 
@@ -183,7 +183,7 @@ namespace Melnotro.Designer.Mechatronic.Services
         {
           this.errorHandlingService.LogWarning($"Cannot obtain server setting {nameof(DMSComponentName)} due to {ex.Message}.");
         }
-        return (string) null;
+        return null;
       }
     }
 
@@ -238,7 +238,7 @@ namespace Melnotro.Designer.Mechatronic.Services
         }
         catch (FaultException ex)
         {
-          this.errorHandlingService.Logger.Error("Cannot obtain server setting ComponentModelNamingType due to " + ((Exception) ex).Message);
+          this.errorHandlingService.Logger.Error("Cannot obtain server setting ComponentModelNamingType due to " + ex.Message);
         }
         return ComponentModelNamingType.FootprintFirst;
       }
@@ -256,7 +256,7 @@ namespace Melnotro.Designer.Mechatronic.Services
         {
           this.errorHandlingService.Logger.Error($"Cannot obtain server setting {nameof(ComponentModelNamingCustomPropertyName)} due to {ex.Message}.");
         }
-        return (string) null;
+        return null;
       }
     }
 
@@ -268,7 +268,7 @@ namespace Melnotro.Designer.Mechatronic.Services
     {
       this.serverUnsupportsSettings = false;
       this.serverConnectionService.OnLoggedInHandler -= new EventHandler<ServerConnectionDataEventArgs>(this.ServerConnectionService_OnLoggedInHandler);
-      this.dxpClinet = (Sdk.DxpAppServer.SettingsClient) null;
+      this.dxpClinet = null;
     }
   }
 }
