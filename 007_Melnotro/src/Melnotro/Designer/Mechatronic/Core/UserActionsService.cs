@@ -79,7 +79,7 @@ namespace Melnotro.Designer.Mechatronic.Core
     ~UserActionsService()
     {
       this.autoTestService?.CloseChannel(false);
-      this.autoTestService = (IAutoTestCommunicationService) null;
+      this.autoTestService = null;
     }
 
     public CollaborationUiConfiguration Configuration
@@ -464,10 +464,10 @@ namespace Melnotro.Designer.Mechatronic.Core
       bool raiseOnCancel = false)
     {
       if (this.projectService.CurrentProject == null)
-        return (ServerEnvironment) null;
+        return null;
       ServerConnectionData connection = this.serverConnectionService.CheckConnectionStatus(raiseOnCancel, false);
       if (connection == null)
-        return (ServerEnvironment) null;
+        return null;
       if (this.projectService.CurrentProject != null)
         this.projectService.CurrentProject.RepositoryID = connection.GetWorkspaceUrl();
       return new ServerEnvironment()
@@ -485,10 +485,10 @@ namespace Melnotro.Designer.Mechatronic.Core
     {
       ProjectData chosenProject = project ?? this.projectService.CurrentProject;
       if (chosenProject == null)
-        return (ServerEnvironment) null;
+        return null;
       ServerConnectionData connection = this.serverConnectionService.CheckConnectionStatus(false, false);
       if (connection == null)
-        return (ServerEnvironment) null;
+        return null;
       chosenProject.RepositoryID = connection.GetWorkspaceUrl();
       return new ServerEnvironment()
       {
@@ -509,7 +509,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       string variantId,
       out string projectFullPath)
     {
-      projectFullPath = (string) null;
+      projectFullPath = null;
       // If two projects share the id in different case, the first in the array wins. A project
       // with a null ID throws here.
       ProjectData selectedProject = ((IEnumerable<ProjectData>) availableProjects).FirstOrDefault<ProjectData>((Func<ProjectData, bool>) (prj => prj.ID.Equals(managedProjectGuid, StringComparison.OrdinalIgnoreCase)));
@@ -548,11 +548,11 @@ namespace Melnotro.Designer.Mechatronic.Core
       bool linkOnly)
     {
       bool enabled = this.autoTestService?.IsEnabled() ?? false;
-      actionsData.Environment = (ServerEnvironment) null;
+      actionsData.Environment = null;
       ServerConnectionData serverConnectionData = this.serverConnectionService.CheckConnectionStatus(false, false);
       if (serverConnectionData == null)
         return false;
-      ProjectData project = (ProjectData) null;
+      ProjectData project = null;
       if (enabled)
       {
         // The workspace is matched by exact, case-sensitive name. Its index in the connection's
@@ -575,7 +575,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       // Passing true here appears to let the check reconnect with its UI. The connection fetched
       // here, not the earlier one, is the one used for the checkout.
       ServerConnectionData connection = this.serverConnectionService.CheckConnectionStatus(true, false);
-      this.errorHandlingService.Logger.Info((string) $"Checking out project {project.Name} ({project.ID})");
+      this.errorHandlingService.Logger.Info($"Checking out project {project.Name} ({project.ID})");
       ProgressVM dialogPart = new ProgressVM(uiProgressData)
       {
         OperationDescription = LocalizedStrings.CreatingPcbAssembly,
@@ -660,7 +660,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         NewDesignData = (object) latestDesignFromRepo,
         Project = project
       };
-      BoardVariant selectedVariant = (BoardVariant) null;
+      BoardVariant selectedVariant = null;
       BoardVariants variants = latestDesignFromRepo.Variants;
       // Variant choice, in order: legacy collections match on the design's variant description.
       // The id of 33 zeros clears the selection. A stored id is matched by UniqueId. If nothing
@@ -672,7 +672,7 @@ namespace Melnotro.Designer.Mechatronic.Core
           selectedVariant = ((IEnumerable<BoardVariant>) latestDesignFromRepo.Variants.Variants).FirstOrDefault<BoardVariant>((Func<BoardVariant, bool>) (variant => variant.Description == latestDesignFromRepo.DesignVariantName));
         else if (project.SelectedVariantId == "000000000000000000000000000000000")
         {
-          selectedVariant = (BoardVariant) null;
+          selectedVariant = null;
           project.SelectedVariantId = (string) null;
           project.SelectedVariantName = (string) null;
         }
@@ -899,9 +899,9 @@ namespace Melnotro.Designer.Mechatronic.Core
       string value;
       bool allowGUI = !actionsData.Parameters.TryGetValue("autonomous", out value) || !value.Equals("true");
       UiProgressData uiProgressData = allowGUI ? new UiProgressData() : (UiProgressData) null;
-      IDesignData designFromFile = (IDesignData) null;
-      IDesignData currentDesign = (IDesignData) null;
-      IndicationContext indicationBoardContext = (IndicationContext) null;
+      IDesignData designFromFile = null;
+      IDesignData currentDesign = null;
+      IndicationContext indicationBoardContext = null;
       bool result = false;
       Action action = (Action) (() => result = this.uiService.ExceptionBarrier((Action) (() =>
      {
@@ -1037,7 +1037,7 @@ namespace Melnotro.Designer.Mechatronic.Core
     /// </summary>
     public bool CreateInitialLocalProjectAndLinkToServer(UserActionsData actionsData)
     {
-      actionsData.Environment = (ServerEnvironment) null;
+      actionsData.Environment = null;
       if (this.projectService.CurrentProject != null)
         throw new InformationMessageException(LocalizedStrings.PleaseCloseCurrentProjectBeforeCreateNew);
       ServerConnectionData serverConnectionData = this.serverConnectionService.CheckConnectionStatus(false, false);
@@ -1177,7 +1177,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         UiProgressData uiProgressData = new UiProgressData();
         // CurrentProject is read here even though a project argument is passed, so it must not be
         // null.
-        this.errorHandlingService.Logger.Info((string) $"Pushing the changes for {this.projectService.CurrentProject.Name} ({this.projectService.CurrentProject.ID})");
+        this.errorHandlingService.Logger.Info($"Pushing the changes for {this.projectService.CurrentProject.Name} ({this.projectService.CurrentProject.ID})");
         DateTime now = DateTime.Now;
         bool errorsShown = false;
         ProgressVM dialogPart = new ProgressVM(uiProgressData)
@@ -1465,11 +1465,11 @@ namespace Melnotro.Designer.Mechatronic.Core
     {
       // This dereferences CurrentProject before any null check, so the method needs an open
       // project.
-      this.errorHandlingService.Logger.Info((string) $"Detecting incoming changes for {this.projectService.CurrentProject.Name} ({this.projectService.CurrentProject.ID})");
+      this.errorHandlingService.Logger.Info($"Detecting incoming changes for {this.projectService.CurrentProject.Name} ({this.projectService.CurrentProject.ID})");
       DateTime now = DateTime.Now;
       UiProgressData uiProgressData = new UiProgressData();
       this.errorHandlingService.ClearLog();
-      IList<DesignChangeItemsViewModel> changes = (IList<DesignChangeItemsViewModel>) null;
+      IList<DesignChangeItemsViewModel> changes = null;
       this.documentService.DocumentNotificationsSuspended = true;
       bool canceled = false;
       bool isNoDesign = false;
@@ -1541,7 +1541,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       if ((revision = this.GetLatestDesignRevision(this.GetOppositeDomain(this.configuration.RepositoryDomain), environment)) == null)
       {
         noIncomingDesign = true;
-        return (IList<DesignChangeItemsViewModel>) null;
+        return null;
       }
       noIncomingDesign = false;
       uiProgressData.Update(10, (string) null);
@@ -1552,7 +1552,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       actionsData.LatestDesignFromRepoTimeStamp = actionsData.LatestDesignFromRepo != null ? revision.Timestamp : DateTime.MinValue;
       IDesignData incomingDesign;
       if ((incomingDesign = actionsData.LatestDesignFromRepo as IDesignData) == null)
-        return (IList<DesignChangeItemsViewModel>) null;
+        return null;
       if (!(this.autoTestService?.IsEnabled() ?? false))
       {
         this.analyticsService.TrackEvent("MelmedexCollaboration.Pull");
@@ -1573,7 +1573,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       if ((current = actionsData.CurrentDesign as IDesignData) == null)
       {
         this.errorHandlingService.LogError("Local design is invalid");
-        return (IList<DesignChangeItemsViewModel>) null;
+        return null;
       }
       // ECAD rejects a design whose variant differs from the local one. Incoming without a variant
       // against a local variant means the changes cannot be applied. An incoming variant must
@@ -1652,7 +1652,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       {
         string message = string.Format(LocalizedStrings.NoDesign0Side, (object) this.GetDomainDisplayName(this.GetOppositeDomain(this.configuration.RepositoryDomain)));
         this.errorHandlingService.LogError(message, (Exception) null, LogEntry.LogType.Undefined, LogEntry.Status.Error);
-        return (IList<DesignChangeItemsViewModel>) null;
+        return null;
       }
       ServerSettingsLazyCache cache = new ServerSettingsLazyCache(this.serverSettingsService, this.serverConnectionService, this.errorHandlingService);
       actionsData.LatestDesignFromRepo = this.PullDesignData<IMbaDesignData>(revision, environment.Connection, cache);
@@ -1823,13 +1823,13 @@ namespace Melnotro.Designer.Mechatronic.Core
       string targetProjectName,
       bool isMultiboard)
     {
-      actionsData.Environment = (ServerEnvironment) null;
+      actionsData.Environment = null;
       if (this.projectService.CurrentProject != null)
         throw new InformationMessageException(LocalizedStrings.CloseTheProjectBeforeCheckout);
       ServerConnectionData connection = this.serverConnectionService.CheckConnectionStatus(false, false);
       if (connection == null)
         return false;
-      ProjectData selectedProject = (ProjectData) null;
+      ProjectData selectedProject = null;
       ProjectData[] availableProjects = this.projectService.GetAvailableProjects(connection, (UiProgressData) null);
       try
       {
@@ -1864,7 +1864,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       ServerEnvironment serverEnvironment;
       if (!result)
       {
-        serverEnvironment = (ServerEnvironment) null;
+        serverEnvironment = null;
       }
       else
       {
