@@ -139,36 +139,36 @@ public class PagesViewModel : BaseSettingsBlockViewModel<Models.PagesTabContent>
 
     private string GetSetDescriptionByType(PageSetType printSetType)
     {
-        string str = string.Empty;
+        string description = string.Empty;
         switch (printSetType)
         {
             case PageSetType.Final:
-                str = Resource.PrintPreviewDialog_PresetCreation_FinalDescription;
+                description = Resource.PrintPreviewDialog_PresetCreation_FinalDescription;
                 break;
             case PageSetType.Composite:
-                str = Resource.PrintPreviewDialog_PresetCreation_CompositeDescription;
+                description = Resource.PrintPreviewDialog_PresetCreation_CompositeDescription;
                 break;
             case PageSetType.PowerPlane:
-                str = Resource.PrintPreviewDialog_PresetCreation_PowerPlaneDescription;
+                description = Resource.PrintPreviewDialog_PresetCreation_PowerPlaneDescription;
                 break;
             case PageSetType.Mask:
-                str = Resource.PrintPreviewDialog_PresetCreation_MaskDescription;
+                description = Resource.PrintPreviewDialog_PresetCreation_MaskDescription;
                 break;
             case PageSetType.DrillDrawing:
-                str = Resource.PrintPreviewDialog_PresetCreation_DrillDrawingDescription;
+                description = Resource.PrintPreviewDialog_PresetCreation_DrillDrawingDescription;
                 break;
             case PageSetType.AssemblyDrawing:
-                str = Resource.PrintPreviewDialog_PresetCreation_AssemblyDrawingDescription;
+                description = Resource.PrintPreviewDialog_PresetCreation_AssemblyDrawingDescription;
                 break;
             case PageSetType.CompositeDrillGuide:
-                str = Resource.PrintPreviewDialog_PresetCreation_CompositeDrawingDescription;
+                description = Resource.PrintPreviewDialog_PresetCreation_CompositeDrawingDescription;
                 break;
         }
         // A newline is appended only to a non-empty description, so an unknown set type adds no
         // blank line to the confirmation text.
-        if (!string.IsNullOrEmpty(str))
-            str += Environment.NewLine;
-        return str;
+        if (!string.IsNullOrEmpty(description))
+            description += Environment.NewLine;
+        return description;
     }
 
     private void CreateFinal() => this.CreatePrintSet(Resource.PrintPreviewDialog_CreatePrintSet_Final, PageSetType.Final);
