@@ -38,12 +38,12 @@ namespace Melnotro.PCB.Dialogs.ReuseTopologyDialog.ViewModels
                 mainComponent.IsMain = true;
 
             var data = repository.GetMatchedFragments();
-            int num = 0;
+            int groupNumber = 0;
             foreach (var (blocks, routing) in new[] { (data.TargetBlocksNoRouting, false), (data.TargetBlocksRoutingDetected, true) })
             {
                 foreach (var block in blocks.ToList())
                 {
-                    var group = new PcbComponentTargetGroupViewModel(++num, block) { IsChecked = !routing };
+                    var group = new PcbComponentTargetGroupViewModel(++groupNumber, block) { IsChecked = !routing };
                     BlockGroups.Add(group);
                     foreach (var model in block.Components)
                     {
