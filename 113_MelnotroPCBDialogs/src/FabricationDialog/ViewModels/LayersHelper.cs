@@ -111,7 +111,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
         {
             // The order of this array must follow the numeric values of TGerberFileKind, because
             // entries are read by casting the kind to int. Index 0 is empty.
-            string[] array = new string[] { string.Empty,
+            string[] prefixes = new string[] { string.Empty,
                 Melnotro.PCB.Dialogs.Properties.Resource.FabricationDialog_CopperPrefix,
                 Melnotro.PCB.Dialogs.Properties.Resource.FabricationDialog_SoldermaskPrefix,
                 Melnotro.PCB.Dialogs.Properties.Resource.FabricationDialog_KeepOutPrefix,
@@ -128,7 +128,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                 Melnotro.PCB.Dialogs.Properties.Resource.FabricationDialog_BackdrillsPrefix,
                 Melnotro.PCB.Dialogs.Properties.Resource.FabricationDialog_uViasPrefix };
 
-            return ExtractStringFromGerberFileKindArray(array, board, fileKind, layer);
+            return ExtractStringFromGerberFileKindArray(prefixes, board, fileKind, layer);
         }
 
         /// <summary>
