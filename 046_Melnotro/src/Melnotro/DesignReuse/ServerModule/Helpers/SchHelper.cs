@@ -86,10 +86,10 @@ namespace Melnotro.DesignReuse.ServerModule.Helpers
             schematicBlock.GetIteratedObjects(TIterationDepth.eIterateFirstLevel, list);
             for (int count = list.GetCount_ISafeInterfaceList(), i = 0; i < count; i++)
             {
-                var obj = (IGraphicalObject)list.Get_ISafeInterfaceList(i);
-                if (obj.GetState_IsSchematicBlockObject())
+                var child = (IGraphicalObject)list.Get_ISafeInterfaceList(i);
+                if (child.GetState_IsSchematicBlockObject())
                 {
-                    yield return obj;
+                    yield return child;
                 }
             }
         }
@@ -106,15 +106,15 @@ namespace Melnotro.DesignReuse.ServerModule.Helpers
         public static Dictionary<string, string> GetPinNets(IProject project, IEnumerable<ISchComponent> schComponents)
         {
             // Dictionary<$"{component.GetState_UniqueId()}-{pin.GetState_Name()}", net>
-            var dictionary = new Dictionary<string, string>();
-            var dictionaryPins = new Dictionary<ISchPin, ISchComponent>();
+            var pinNets = new Dictionary<string, string>();
+            var componentsByPin = new Dictionary<ISchPin, ISchComponent>();
             foreach (var comp in schComponents)
             {
                 foreach (var pin in comp.GetPins())
                 {
                     // A pin shared by several components stays mapped to the first component that
                     // lists it.
-                    dictionaryPins.TryAdd(pin, comp);
+                    componentsByPin.TryAdd(pin, comp);
                 }
             }
             // Compiles first so the nets and pin links reflect the current schematics before the
@@ -130,11 +130,11 @@ namespace Melnotro.DesignReuse.ServerModule.Helpers
                     foreach (var netItem in net.GetPins().ToList())
                     {
                         if (dataModel.SupportsInterface(netItem.DM_SchHandle(), out var o) && o is ISchPin pin
-                            && dictionaryPins.TryGetValue(pin, out var comp))
+                            && componentsByPin.TryGetValue(pin, out var comp))
                         {
                             var key = $"{comp.GetState_UniqueId()}-{pin.GetState_Name()}";
                             // When a pin appears on more than one net, the first net found wins.
-                            dictionary.TryAdd(key, net.DM_FullNetName());
+                            pinNets.TryAdd(key, net.DM_FullNetName());
                         }
                     }
                 }
@@ -143,7 +143,7 @@ namespace Melnotro.DesignReuse.ServerModule.Helpers
             {
                 dataModel.EndRead();
             }
-            return dictionary;
+            return pinNets;
         }
         #endregion
     }

@@ -717,12 +717,12 @@ namespace Melnotro.DesignReuse.ServerModule.ReuseBlockCreation
         /// </summary>
         private static IEnumerable<SCHInterfaces.ISchComponent> GetAllSourceSchComponents(this IEnumerable<Accordance> map)
         {
-            var source = new HashSet<SCHInterfaces.ISchComponent>(ReuseBlocks(map)
+            var schComponents = new HashSet<SCHInterfaces.ISchComponent>(ReuseBlocks(map)
                 .Select(rb => rb.SchSource)
                 .Where(rb => rb != null)
                 .SelectMany(rb => SchHelper.GetSchematicBlockComponents(rb)));
-            source.UnionWith(Components(map).Select(c => c.SchSource).Where(c => c != null));
-            return source;
+            schComponents.UnionWith(Components(map).Select(c => c.SchSource).Where(c => c != null));
+            return schComponents;
         }
 
         /// <summary>
@@ -731,12 +731,12 @@ namespace Melnotro.DesignReuse.ServerModule.ReuseBlockCreation
         /// </summary>
         private static IEnumerable<SCHInterfaces.ISchComponent> GetAllTargetSchComponents(this IEnumerable<Accordance> map)
         {
-            var source = new HashSet<SCHInterfaces.ISchComponent>(ReuseBlocks(map)
+            var schComponents = new HashSet<SCHInterfaces.ISchComponent>(ReuseBlocks(map)
                 .Select(rb => rb.SchTarget)
                 .Where(rb => rb != null)
                 .SelectMany(rb => SchHelper.GetSchematicBlockComponents(rb)));
-            source.UnionWith(Components(map).Select(c => c.SchTarget).Where(c => c != null));
-            return source;
+            schComponents.UnionWith(Components(map).Select(c => c.SchTarget).Where(c => c != null));
+            return schComponents;
         }
 
         /// <summary>
