@@ -31,10 +31,10 @@ namespace Melnotro.Comments.UI.Utilities.Converters
             bool isVisible = !string.IsNullOrEmpty(value.ToString());
 
             Parameter p;
-            var str = (string)parameter;
+            var parameterText = (string)parameter;
             // The parameter is parsed case-insensitively. Missing or unknown text leaves the
             // normal meaning.
-            if (!string.IsNullOrEmpty(str) && Enum.TryParse(str, true, out p) && p == Parameter.Inverted)
+            if (!string.IsNullOrEmpty(parameterText) && Enum.TryParse(parameterText, true, out p) && p == Parameter.Inverted)
             {
                 isVisible = !isVisible;
             }
