@@ -328,36 +328,36 @@ namespace Melnotro.Comments.UI.ViewModels
                 return "All";
             }
 
-            var str = new System.Text.StringBuilder();
+            var description = new System.Text.StringBuilder();
             switch (UserFrom)
             {
                 case UsersFilter.all:
-                    str.Append("All ");
+                    description.Append("All ");
                     break;
                 case UsersFilter.my:
-                    str.Append("My ");
+                    description.Append("My ");
                     break;
             }
 
             if (UnresolvedOnly)
             {
-                str.Append("unresolved");
+                description.Append("unresolved");
             }
 
             switch (ProviderFrom)
             {
                 case ProvidersFilter.comment:
-                    str.Append(" Comments");
+                    description.Append(" Comments");
                     break;
                 case ProvidersFilter.lwtask:
-                    str.Append(" Tasks");
+                    description.Append(" Tasks");
                     break;
                 case ProvidersFilter.jira:
-                    str.Append(" Jira issues");
+                    description.Append(" Jira issues");
                     break;
             }
 
-            return str.ToString();
+            return description.ToString();
         }
 
         private void OnShowNotificationSettings()
