@@ -73,7 +73,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.Painters
       public void RedrawLayer()
       {
          /*
-          * Related to DXP-61723 - Basically, DxpWindow's ArrangeMdiChildView method runs on thread pool
+          * DxpWindow's ArrangeMdiChildView method runs on thread pool
           * and different dll (Melnotro.Comments.Mba.dll) is actually trying to invoke a method here.
           * This leads to a long-standing conflict when trying to update a form from a thread pool thread.
           * If painter is trying to repaint on the window rearrange, we just return (possibly some graphics will be shifted)
@@ -83,7 +83,6 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.Painters
             return;
          }
 
-         // Related to DXP-69132
          if (!commentsLayerForm.Visible)
          {
             return;
