@@ -160,17 +160,17 @@ namespace Melnotro.BOM.Schema
                 SetPcbParameter("Ref-X(mm)",  refLoc.X.AsMetric() .ToStringNetFx(CultureInfo.InvariantCulture));
                 SetPcbParameter("Ref-Y(mm)",  refLoc.Y.AsMetric() .ToStringNetFx(CultureInfo.InvariantCulture));
 
-                var refLoc2 = component.CenterLocation;
-                SetPcbParameter("Center-X(Mil)", refLoc2.X.AsImperial().ToStringNetFx(CultureInfo.InvariantCulture));
-                SetPcbParameter("Center-Y(Mil)", refLoc2.Y.AsImperial().ToStringNetFx(CultureInfo.InvariantCulture));
-                SetPcbParameter("Center-X(mm)",  refLoc2.X.AsMetric() .ToStringNetFx(CultureInfo.InvariantCulture));
-                SetPcbParameter("Center-Y(mm)",  refLoc2.Y.AsMetric() .ToStringNetFx(CultureInfo.InvariantCulture));
+                var centerLoc = component.CenterLocation;
+                SetPcbParameter("Center-X(Mil)", centerLoc.X.AsImperial().ToStringNetFx(CultureInfo.InvariantCulture));
+                SetPcbParameter("Center-Y(Mil)", centerLoc.Y.AsImperial().ToStringNetFx(CultureInfo.InvariantCulture));
+                SetPcbParameter("Center-X(mm)",  centerLoc.X.AsMetric() .ToStringNetFx(CultureInfo.InvariantCulture));
+                SetPcbParameter("Center-Y(mm)",  centerLoc.Y.AsMetric() .ToStringNetFx(CultureInfo.InvariantCulture));
 
-                var refLoc3 = component.FirstPinLocation;
-                SetPcbParameter("Pad-X(Mil)", refLoc3.X.AsImperial().ToStringNetFx(CultureInfo.InvariantCulture));
-                SetPcbParameter("Pad-Y(Mil)", refLoc3.Y.AsImperial().ToStringNetFx(CultureInfo.InvariantCulture));
-                SetPcbParameter("Pad-X(mm)",  refLoc3.X.AsMetric() .ToStringNetFx(CultureInfo.InvariantCulture));
-                SetPcbParameter("Pad-Y(mm)",  refLoc3.Y.AsMetric() .ToStringNetFx(CultureInfo.InvariantCulture));
+                var firstPinLoc = component.FirstPinLocation;
+                SetPcbParameter("Pad-X(Mil)", firstPinLoc.X.AsImperial().ToStringNetFx(CultureInfo.InvariantCulture));
+                SetPcbParameter("Pad-Y(Mil)", firstPinLoc.Y.AsImperial().ToStringNetFx(CultureInfo.InvariantCulture));
+                SetPcbParameter("Pad-X(mm)",  firstPinLoc.X.AsMetric() .ToStringNetFx(CultureInfo.InvariantCulture));
+                SetPcbParameter("Pad-Y(mm)",  firstPinLoc.Y.AsMetric() .ToStringNetFx(CultureInfo.InvariantCulture));
 
                 SetPcbParameter("Rotation", component.Rotation.ToStringNetFx(CultureInfo.InvariantCulture));
                 SetPcbParameter("Layer",    component.Layer);
