@@ -351,9 +351,9 @@ namespace Melnotro.BOM.Catalog
             // Years use 365 days, so 360 days rounds to 1 year and gives "Updated 1 year ago".
             var year = Math.Round(day / 365);
             var yearAsString = year.ToString(CultureInfo.InvariantCulture);
-            var isTenth2 = yearAsString[^1] == '1' && (year < 21 || yearAsString[^2] != '1');
-            var result2 = "Updated " + yearAsString;
-            return result2 + (isTenth2 ? " year" : " years") + " ago";
+            var isTenthYear = yearAsString[^1] == '1' && (year < 21 || yearAsString[^2] != '1');
+            var yearResult = "Updated " + yearAsString;
+            return yearResult + (isTenthYear ? " year" : " years") + " ago";
         }
 
         #endregion
