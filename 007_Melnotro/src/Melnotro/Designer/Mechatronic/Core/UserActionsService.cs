@@ -323,7 +323,7 @@ namespace Melnotro.Designer.Mechatronic.Core
               {
                 IList<DesignChangeItemsViewModel> designChangesItems = this.DetectIncomingDesignChanges(actionResult);
                 // Each change group is flattened into single items.
-                result.Changes = ((IEnumerable<DesignChangeItemsViewModel>) designChangesItems).SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (x => x.Changes)).Select<DesignChangeItem, AT_ChangeItem>((Func<DesignChangeItem, AT_ChangeItem>) (ch => new AT_ChangeItem()
+                result.Changes = designChangesItems.SelectMany<DesignChangeItemsViewModel, DesignChangeItem>(x => x.Changes).Select<DesignChangeItem, AT_ChangeItem>((Func<DesignChangeItem, AT_ChangeItem>) (ch => new AT_ChangeItem()
                 {
                   ComponentId = ch.ComponentId,
                   ObjectDesignator = ch.ObjectDesignator,
@@ -353,7 +353,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             {
               errorText,
               this.errorHandlingService.CreateDetailReport()
-            }.Where<string>((Func<string, bool>) (s => s.Trim().Length > 0)).ToArray<string>();
+            }.Where<string>(s => s.Trim().Length > 0).ToArray<string>();
             this.autoTestService.AsClient().SendMessage(id, new string[1]
             {
               JsonConvert.SerializeObject((object) result)
@@ -387,7 +387,7 @@ namespace Melnotro.Designer.Mechatronic.Core
               if (this.CheckoutLocalProjectFromServer(actionResult, false, false))
               {
                 IList<DesignChangeItemsViewModel> designChangesItems = this.DetectIncomingDesignChanges(actionResult);
-                result.Changes = ((IEnumerable<DesignChangeItemsViewModel>) designChangesItems).SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (x => x.Changes)).Select<DesignChangeItem, AT_ChangeItem>((Func<DesignChangeItem, AT_ChangeItem>) (ch => new AT_ChangeItem()
+                result.Changes = designChangesItems.SelectMany<DesignChangeItemsViewModel, DesignChangeItem>(x => x.Changes).Select<DesignChangeItem, AT_ChangeItem>((Func<DesignChangeItem, AT_ChangeItem>) (ch => new AT_ChangeItem()
                 {
                   ComponentId = ch.ComponentId,
                   ObjectDesignator = ch.ObjectDesignator,
@@ -413,7 +413,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             {
               errorText,
               this.errorHandlingService.CreateDetailReport()
-            }.Where<string>((Func<string, bool>) (s => s.Trim().Length > 0)).ToArray<string>();
+            }.Where<string>(s => s.Trim().Length > 0).ToArray<string>();
             this.autoTestService.AsClient().SendMessage(id, new string[1]
             {
               JsonConvert.SerializeObject((object) result)
@@ -512,7 +512,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       projectFullPath = null;
       // If two projects share the id in different case, the first in the array wins. A project
       // with a null ID throws here.
-      ProjectData selectedProject = ((IEnumerable<ProjectData>) availableProjects).FirstOrDefault<ProjectData>((Func<ProjectData, bool>) (prj => prj.ID.Equals(managedProjectGuid, StringComparison.OrdinalIgnoreCase)));
+      ProjectData selectedProject = availableProjects.FirstOrDefault<ProjectData>(prj => prj.ID.Equals(managedProjectGuid, StringComparison.OrdinalIgnoreCase));
       if (selectedProject == null)
         return false;
       ServerConnectionData connection = this.serverConnectionService.CheckConnectionStatus(false, false);
@@ -557,12 +557,12 @@ namespace Melnotro.Designer.Mechatronic.Core
       {
         // The workspace is matched by exact, case-sensitive name. Its index in the connection's
         // list is what ReconnectToWorkspace expects.
-        int workspaceIndex = ((IEnumerable<IWorkspaceDefinition>) serverConnectionData.Workspaces).Select<IWorkspaceDefinition, string>((Func<IWorkspaceDefinition, string>) (ws => ws.Name)).ToList<string>().FindIndex((Predicate<string>) (x => x.Equals(this.autoTestService.AsClient().GetWorkspace())));
+        int workspaceIndex = serverConnectionData.Workspaces.Select<IWorkspaceDefinition, string>(ws => ws.Name).ToList<string>().FindIndex((Predicate<string>) (x => x.Equals(this.autoTestService.AsClient().GetWorkspace())));
         if (workspaceIndex < 0)
           return false;
         this.connectionService.ReconnectToWorkspace(workspaceIndex, (UiProgressData) null);
         // The project list is read through the connection taken before the reconnect.
-        project = ((IEnumerable<ProjectData>) this.projectService.GetAvailableProjects(serverConnectionData, (UiProgressData) null)).Where<ProjectData>((Func<ProjectData, bool>) (prj => prj.Name.Equals(this.autoTestService.AsClient().GetProject()))).FirstOrDefault<ProjectData>();
+        project = this.projectService.GetAvailableProjects(serverConnectionData, (UiProgressData) null).Where<ProjectData>(prj => prj.Name.Equals(this.autoTestService.AsClient().GetProject())).FirstOrDefault<ProjectData>();
       }
       else
         project = this.projectService.SelectProjectUi(serverConnectionData, (ProjectData[]) null, false, isMultiboard);
@@ -669,7 +669,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       if ((variants?.Variants?.Any<BoardVariant>()).GetValueOrDefault())
       {
         if (latestDesignFromRepo.Variants.IsLegacyVariantsCollection)
-          selectedVariant = ((IEnumerable<BoardVariant>) latestDesignFromRepo.Variants.Variants).FirstOrDefault<BoardVariant>((Func<BoardVariant, bool>) (variant => variant.Description == latestDesignFromRepo.DesignVariantName));
+          selectedVariant = latestDesignFromRepo.Variants.Variants.FirstOrDefault<BoardVariant>(variant => variant.Description == latestDesignFromRepo.DesignVariantName);
         else if (project.SelectedVariantId == "000000000000000000000000000000000")
         {
           selectedVariant = null;
@@ -679,7 +679,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         else
         {
           if (!string.IsNullOrEmpty(project.SelectedVariantId))
-            selectedVariant = ((IEnumerable<BoardVariant>) latestDesignFromRepo.Variants.Variants).FirstOrDefault<BoardVariant>((Func<BoardVariant, bool>) (variant => variant.UniqueId == project.SelectedVariantId));
+            selectedVariant = latestDesignFromRepo.Variants.Variants.FirstOrDefault<BoardVariant>(variant => variant.UniqueId == project.SelectedVariantId);
           if (selectedVariant == null && !this.uiService.ShowSelectVariantDialog(latestDesignFromRepo.Variants, latestDesignFromRepo.DesignVariantId, out selectedVariant, false))
             return false;
         }
@@ -755,7 +755,7 @@ namespace Melnotro.Designer.Mechatronic.Core
     {
       if (this.hostingEnvironmentService.HostApp != HostingApplicationType.Mcad)
         return true;
-      int amountOfRecognizedComponents = designData.GetComponentTypesPassingByHeight(this.settingsService, this.measurementUnitsService).SelectMany<BoardComponentType, BoardComponent>((Func<BoardComponentType, IEnumerable<BoardComponent>>) (type => type.Components)).Count<BoardComponent>();
+      int amountOfRecognizedComponents = designData.GetComponentTypesPassingByHeight(this.settingsService, this.measurementUnitsService).SelectMany<BoardComponentType, BoardComponent>(type => type.Components).Count<BoardComponent>();
       if (amountOfRecognizedComponents <= this.boardDesignService.SafePullComponentsAmountTreshold)
         return true;
       ComponentsAmountQuestionResult? nullable = this.uiService.ShowComponentsAmountQuestionUi(amountOfRecognizedComponents);
@@ -1055,7 +1055,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       {
         // The server project is created only when the selected one has no id or is not among the
         // projects listed before the dialog.
-        if (string.IsNullOrEmpty(createdProject.ID) || ((IEnumerable<ProjectData>) availableProjects).Where<ProjectData>((Func<ProjectData, bool>) (x => x.ID.Equals(createdProject.ID))).Count<ProjectData>() < 1)
+        if (string.IsNullOrEmpty(createdProject.ID) || availableProjects.Where<ProjectData>(x => x.ID.Equals(createdProject.ID)).Count<ProjectData>() < 1)
           this.projectService.CreateProject(connection, createdProject);
         createdProject.RepositoryID = connection.GetWorkspaceUrl();
         if (projectMapCreated && !this.projectService.ResolveOneProjectLocalMap(createdProject))
@@ -1197,7 +1197,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             this.CollectDataToUpload(environment.Project, designsToUpload, uiProgressData, cache);
             // Only Error and Critical entries block the upload. If the auto-fix is declined or not
             // offered, nothing is uploaded and the errors are shown after the dialog.
-            if (this.errorHandlingService.WarningsAndErrors.Any<LogEntry>((Func<LogEntry, bool>) (e => e.Level == LogEntry.Status.Error || e.Level == LogEntry.Status.Critical)))
+            if (this.errorHandlingService.WarningsAndErrors.Any<LogEntry>(e => e.Level == LogEntry.Status.Error || e.Level == LogEntry.Status.Critical))
             {
               List<string> strings;
               if (this.errorHandlingService.TryToGetMicroSegmentMessages(out strings) && this.ShowQuestionedMessage(LocalizedStrings.MessageAutoFixSegments, string.Join(Environment.NewLine, (IEnumerable<string>) strings)).GetValueOrDefault())
@@ -1226,7 +1226,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                     // On ECAD hosts, circular cutouts smaller than the free-pad recognition size
                     // will be sent as holes, so the user gets a warning.
                     Func<BoardCutout, bool> func = (Func<BoardCutout, bool>) (c => c.Shape is CircleShape shape && (decimal) shape.Diameter < this.settingsService.MaxFreePadRecognizeSizeInCoord);
-                    if (boardCutouts.Where<BoardCutout>(func).Select<BoardCutout, string>((Func<BoardCutout, string>) (c => c.Designator)).Any<string>())
+                    if (boardCutouts.Where<BoardCutout>(func).Select<BoardCutout, string>(c => c.Designator).Any<string>())
                       this.errorHandlingService.LogWarning(LocalizedStrings.MessageCutoutsTransferedAsHoles);
                   }
                   List<BoardComponentType> componentTypesUnprocessed;
@@ -1235,7 +1235,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                   this.repositoryService.ValidateComponentTypeCCIDs(environment.Connection, (keyValuePair.Value as IDesignData).ComponentTypes, cache, out componentTypesUnprocessed);
                   if (componentTypesUnprocessed.Any<BoardComponentType>())
                   {
-                    IEnumerable<string> elements = componentTypesUnprocessed.SelectMany<BoardComponentType, BoardComponent>((Func<BoardComponentType, IEnumerable<BoardComponent>>) (ct => ct.Components)).Select<BoardComponent, string>((Func<BoardComponent, string>) (c => c.Designator)).Distinct<string>();
+                    IEnumerable<string> elements = componentTypesUnprocessed.SelectMany<BoardComponentType, BoardComponent>(ct => ct.Components).Select<BoardComponent, string>(c => c.Designator).Distinct<string>();
                     this.errorHandlingService.LogWarning(string.Format(LocalizedStrings.Components0CouldBeNotRecognized, (object) string.Join(",", elements)));
                   }
                   if (MultiRegionUtilities.IsMultiRegion(keyValuePair.Value as IDesignData))
@@ -1278,10 +1278,10 @@ namespace Melnotro.Designer.Mechatronic.Core
     private void ValidateComponentsOnFlex(IDesignData designData)
     {
       List<string> source = new List<string>();
-      IEnumerable<string> strings = designData.BoardRegions.Where<KeyValuePair<string, BoardRegion>>((Func<KeyValuePair<string, BoardRegion>, bool>) (x => x.Value.IsFlex)).Select<KeyValuePair<string, BoardRegion>, string>((Func<KeyValuePair<string, BoardRegion>, string>) (x => x.Key));
-      foreach (BoardComponent component in designData.ComponentTypes.Where<BoardComponentType>((Func<BoardComponentType, bool>) (x => !x.BodyShape.IsBodylessOnEcad)).SelectMany<BoardComponentType, BoardComponent>((Func<BoardComponentType, IEnumerable<BoardComponent>>) (x => x.Components)))
+      IEnumerable<string> strings = designData.BoardRegions.Where<KeyValuePair<string, BoardRegion>>(x => x.Value.IsFlex).Select<KeyValuePair<string, BoardRegion>, string>(x => x.Key);
+      foreach (BoardComponent component in designData.ComponentTypes.Where<BoardComponentType>(x => !x.BodyShape.IsBodylessOnEcad).SelectMany<BoardComponentType, BoardComponent>(x => x.Components))
       {
-        if (strings.Any<string>((Func<string, bool>) (x => x == component.BoardRegionName)))
+        if (strings.Any<string>(x => x == component.BoardRegionName))
           source.Add(component.Designator);
       }
       if (source.Any<string>())
@@ -1359,7 +1359,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         this.uiService.ShowDefaultErrorUi((IEnumerable<Contracts.Issues.IssueDescriptor>) collection);
       }
       if (warnings.Any<Contracts.Issues.IssueDescriptor>())
-        this.errorHandlingService.LogWarning(string.Join(Environment.NewLine, warnings.Select<Contracts.Issues.IssueDescriptor, string>((Func<Contracts.Issues.IssueDescriptor, string>) (i => i.Message))), LogEntry.LogType.Undefined, string.Empty);
+        this.errorHandlingService.LogWarning(string.Join(Environment.NewLine, warnings.Select<Contracts.Issues.IssueDescriptor, string>(i => i.Message)), LogEntry.LogType.Undefined, string.Empty);
       return true;
     }
 
@@ -1595,7 +1595,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         // On MCAD with non-legacy variants, if the local variant id is missing from every incoming
         // variant, the user is asked which incoming variant to compare against.
         bool isLegacyVariants = (incomingDesign?.Variants?.Variants?.Any<BoardVariant>()).GetValueOrDefault() && incomingDesign.Variants.IsLegacyVariantsCollection;
-        if (!isLegacyVariants && !string.IsNullOrEmpty(current?.DesignVariantId) && incomingDesign != null && (incomingDesign.Variants?.Variants?.All<BoardVariant>((Func<BoardVariant, bool>) (variant => variant.UniqueId != current.DesignVariantId))).GetValueOrDefault())
+        if (!isLegacyVariants && !string.IsNullOrEmpty(current?.DesignVariantId) && incomingDesign != null && (incomingDesign.Variants?.Variants?.All<BoardVariant>(variant => variant.UniqueId != current.DesignVariantId)).GetValueOrDefault())
         {
           BoardVariant variant;
           if (!this.uiService.ShowSelectVariantDialog(incomingDesign.Variants, incomingDesign.DesignVariantId, out variant, true))
@@ -1625,7 +1625,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       {
         // Warns about changes that break constraints and move a component that is not a free 3D
         // body. Components of another object type do not count.
-        List<DesignChangeItemsViewModel> list = items.Where<DesignChangeItemsViewModel>((Func<DesignChangeItemsViewModel, bool>) (c => c.ConstraintsViolation && c.Changes.Any<DesignChangeItem>((Func<DesignChangeItem, bool>) (change => (change.NewObject as BoardComponent)?.IsFree3DBody == false)))).ToList<DesignChangeItemsViewModel>();
+        List<DesignChangeItemsViewModel> list = items.Where<DesignChangeItemsViewModel>(c => c.ConstraintsViolation && c.Changes.Any<DesignChangeItem>(change => (change.NewObject as BoardComponent)?.IsFree3DBody == false)).ToList<DesignChangeItemsViewModel>();
         list.ForEach((Action<DesignChangeItemsViewModel>) (c => this.errorHandlingService.LogWarning(string.Format(LocalizedStrings.MessageConstraintAppliedToMoveComponent, (object) c.ObjectName))));
       }
       uiProgressData.Update(90, (string) null);
@@ -1728,7 +1728,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       string applyFileName = "";
       actionsData.Parameters.TryGetValue("apply_file_name", out applyFileName);
       string[] applyFileLines = File.ReadAllLines(applyFileName);
-      IEnumerable<int> selectedNumbers = ((IEnumerable<string>) applyFileLines.FirstOrDefault<string>().Split(',')).Select<string, int>((Func<string, int>) (x => UserActionsService.StrToIntDef(x, -1)));
+      IEnumerable<int> selectedNumbers = ((IEnumerable<string>) applyFileLines.FirstOrDefault<string>().Split(',')).Select<string, int>(x => UserActionsService.StrToIntDef(x, -1));
       // "all" parses to the single value -1, and only this exact text selects every change.
       bool applyAll = 1 == selectedNumbers.Count<int>() && -1 == selectedNumbers.First<int>() && applyFileLines[0].Equals("all");
       int changeNumber = 1;
@@ -1833,7 +1833,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       ProjectData[] availableProjects = this.projectService.GetAvailableProjects(connection, (UiProgressData) null);
       try
       {
-        selectedProject = ((IEnumerable<ProjectData>) availableProjects).First<ProjectData>((Func<ProjectData, bool>) (p => p.Name.Equals(serverProjectName)));
+        selectedProject = availableProjects.First<ProjectData>(p => p.Name.Equals(serverProjectName));
       }
       catch (InvalidOperationException ex)
       {
@@ -1974,7 +1974,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         IDesignData designData2;
         using (FileStream sourceStream = new FileStream(file2, FileMode.Open, FileAccess.Read))
           designData2 = this.designImportService.ImportDesign((Stream) sourceStream, new DataImportContext(), cache);
-        List<DesignChangeItem> allChanges = this.designChangeDetectionService.DetectDesignChanges(designData1, designData2, cache).SelectMany<DesignChangeItemsViewModel, DesignChangeItem>((Func<DesignChangeItemsViewModel, IEnumerable<DesignChangeItem>>) (m => m.Changes)).ToList<DesignChangeItem>();
+        List<DesignChangeItem> allChanges = this.designChangeDetectionService.DetectDesignChanges(designData1, designData2, cache).SelectMany<DesignChangeItemsViewModel, DesignChangeItem>(m => m.Changes).ToList<DesignChangeItem>();
         List<DesignChangeItem> items = allChanges.ToList<DesignChangeItem>();
         if (filter == RemoteActionsSettings.CompareFilter.Mechatronic)
         {
@@ -1992,7 +1992,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                   // and equal once its first word is replaced by the other's first word. For
                   // example, "G_1 R5" and "X R5" match. A null designator throws and fails the
                   // whole comparison.
-                  if (bodyModelDesignator.Split(' ').Length > 1 && modelDesignator.Split(' ').Length > 1 && bodyModelDesignator.StartsWith("G_") && bodyModelDesignator.Replace(((IEnumerable<string>) bodyModelDesignator.Split(' ')).First<string>(), ((IEnumerable<string>) modelDesignator.Split(' ')).First<string>()).Equals(modelDesignator))
+                  if (bodyModelDesignator.Split(' ').Length > 1 && modelDesignator.Split(' ').Length > 1 && bodyModelDesignator.StartsWith("G_") && bodyModelDesignator.Replace(bodyModelDesignator.Split(' ').First<string>(), modelDesignator.Split(' ').First<string>()).Equals(modelDesignator))
                   {
                     items.Remove(bodyModelChange);
                     items.Remove(modelChange);
@@ -2002,7 +2002,7 @@ namespace Melnotro.Designer.Mechatronic.Core
             }
           }
         }
-        result = items.Select<DesignChangeItem, string>((Func<DesignChangeItem, string>) (c => this.DesignChangeItemToString(c, maxIndent))).ToList<string>();
+        result = items.Select<DesignChangeItem, string>(c => this.DesignChangeItemToString(c, maxIndent)).ToList<string>();
         return true;
       }
       catch (Exception ex)
