@@ -110,7 +110,7 @@ namespace RT_Workspace
       // Folds the bytes into a hash starting at 495, multiplying by 397 and XOR-ing each byte. For
       // the bytes {1, 2}: 495*397^1 = 196514, then 196514*397^2 = 78016060. Unallocated sets hash
       // to 0, matching Equals, which never treats them as equal to an allocated set.
-      return !this.Allocated ? 0 : ((IEnumerable<byte>) this.RawData).Aggregate<byte, int>(495, (System.Func<int, byte, int>) ((current, item) => current * 397 ^ (int) item));
+      return !this.Allocated ? 0 : this.RawData.Aggregate<byte, int>(495, (current, item) => current * 397 ^ (int) item);
     }
 
     /// <summary>
@@ -127,7 +127,7 @@ namespace RT_Workspace
     {
       // Compares byte by byte in order, so two sets compare equal only when their arrays have the
       // same length and identical contents at every index.
-      return this.RawData.Length == value.Length && !((IEnumerable<byte>) this.RawData).Where<byte>((System.Func<byte, int, bool>) ((item, index) => (int) item != (int) value[index])).Any<byte>();
+      return this.RawData.Length == value.Length && !this.RawData.Where<byte>((item, index) => (int) item != (int) value[index]).Any<byte>();
     }
   }
 
@@ -224,14 +224,14 @@ namespace RT_Workspace
 
     public override int GetHashCode()
     {
-      return !this.Allocated ? 0 : ((IEnumerable<byte>) this.RawData).Aggregate<byte, int>(495, (System.Func<int, byte, int>) ((current, item) => current * 397 ^ (int) item));
+      return !this.Allocated ? 0 : this.RawData.Aggregate<byte, int>(495, (current, item) => current * 397 ^ (int) item);
     }
 
     public bool Allocated => this.RawData != null;
 
     private bool RawDataEquals(byte[] value)
     {
-      return this.RawData.Length == value.Length && !((IEnumerable<byte>) this.RawData).Where<byte>((System.Func<byte, int, bool>) ((item, index) => (int) item != (int) value[index])).Any<byte>();
+      return this.RawData.Length == value.Length && !this.RawData.Where<byte>((item, index) => (int) item != (int) value[index]).Any<byte>();
     }
   }
 
@@ -366,14 +366,14 @@ namespace RT_Workspace
 
     public override int GetHashCode()
     {
-      return !this.Allocated ? 0 : ((IEnumerable<byte>) this.RawData).Aggregate<byte, int>(495, (System.Func<int, byte, int>) ((current, item) => current * 397 ^ (int) item));
+      return !this.Allocated ? 0 : this.RawData.Aggregate<byte, int>(495, (current, item) => current * 397 ^ (int) item);
     }
 
     public bool Allocated => this.RawData != null;
 
     private bool RawDataEquals(byte[] value)
     {
-      return this.RawData.Length == value.Length && !((IEnumerable<byte>) this.RawData).Where<byte>((System.Func<byte, int, bool>) ((item, index) => (int) item != (int) value[index])).Any<byte>();
+      return this.RawData.Length == value.Length && !this.RawData.Where<byte>((item, index) => (int) item != (int) value[index]).Any<byte>();
     }
   }
 
@@ -467,14 +467,14 @@ namespace RT_Workspace
 
     public override int GetHashCode()
     {
-      return !this.Allocated ? 0 : ((IEnumerable<byte>) this.RawData).Aggregate<byte, int>(495, (System.Func<int, byte, int>) ((current, item) => current * 397 ^ (int) item));
+      return !this.Allocated ? 0 : this.RawData.Aggregate<byte, int>(495, (current, item) => current * 397 ^ (int) item);
     }
 
     public bool Allocated => this.RawData != null;
 
     private bool RawDataEquals(byte[] value)
     {
-      return this.RawData.Length == value.Length && !((IEnumerable<byte>) this.RawData).Where<byte>((System.Func<byte, int, bool>) ((item, index) => (int) item != (int) value[index])).Any<byte>();
+      return this.RawData.Length == value.Length && !this.RawData.Where<byte>((item, index) => (int) item != (int) value[index]).Any<byte>();
     }
   }
 
@@ -558,14 +558,14 @@ namespace RT_Workspace
 
     public override int GetHashCode()
     {
-      return !this.Allocated ? 0 : ((IEnumerable<byte>) this.RawData).Aggregate<byte, int>(495, (System.Func<int, byte, int>) ((current, item) => current * 397 ^ (int) item));
+      return !this.Allocated ? 0 : this.RawData.Aggregate<byte, int>(495, (current, item) => current * 397 ^ (int) item);
     }
 
     public bool Allocated => this.RawData != null;
 
     private bool RawDataEquals(byte[] value)
     {
-      return this.RawData.Length == value.Length && !((IEnumerable<byte>) this.RawData).Where<byte>((System.Func<byte, int, bool>) ((item, index) => (int) item != (int) value[index])).Any<byte>();
+      return this.RawData.Length == value.Length && !this.RawData.Where<byte>((item, index) => (int) item != (int) value[index]).Any<byte>();
     }
   }
 
@@ -684,14 +684,14 @@ namespace RT_Workspace
 
     public override int GetHashCode()
     {
-      return !this.Allocated ? 0 : ((IEnumerable<byte>) this.RawData).Aggregate<byte, int>(495, (System.Func<int, byte, int>) ((current, item) => current * 397 ^ (int) item));
+      return !this.Allocated ? 0 : this.RawData.Aggregate<byte, int>(495, (current, item) => current * 397 ^ (int) item);
     }
 
     public bool Allocated => this.RawData != null;
 
     private bool RawDataEquals(byte[] value)
     {
-      return this.RawData.Length == value.Length && !((IEnumerable<byte>) this.RawData).Where<byte>((System.Func<byte, int, bool>) ((item, index) => (int) item != (int) value[index])).Any<byte>();
+      return this.RawData.Length == value.Length && !this.RawData.Where<byte>((item, index) => (int) item != (int) value[index]).Any<byte>();
     }
   }
 
@@ -774,14 +774,14 @@ namespace RT_Workspace
 
     public override int GetHashCode()
     {
-      return !this.Allocated ? 0 : ((IEnumerable<byte>) this.RawData).Aggregate<byte, int>(495, (System.Func<int, byte, int>) ((current, item) => current * 397 ^ (int) item));
+      return !this.Allocated ? 0 : this.RawData.Aggregate<byte, int>(495, (current, item) => current * 397 ^ (int) item);
     }
 
     public bool Allocated => this.RawData != null;
 
     private bool RawDataEquals(byte[] value)
     {
-      return this.RawData.Length == value.Length && !((IEnumerable<byte>) this.RawData).Where<byte>((System.Func<byte, int, bool>) ((item, index) => (int) item != (int) value[index])).Any<byte>();
+      return this.RawData.Length == value.Length && !this.RawData.Where<byte>((item, index) => (int) item != (int) value[index]).Any<byte>();
     }
   }
 
@@ -860,14 +860,14 @@ namespace RT_Workspace
 
     public override int GetHashCode()
     {
-      return !this.Allocated ? 0 : ((IEnumerable<byte>) this.RawData).Aggregate<byte, int>(495, (System.Func<int, byte, int>) ((current, item) => current * 397 ^ (int) item));
+      return !this.Allocated ? 0 : this.RawData.Aggregate<byte, int>(495, (current, item) => current * 397 ^ (int) item);
     }
 
     public bool Allocated => this.RawData != null;
 
     private bool RawDataEquals(byte[] value)
     {
-      return this.RawData.Length == value.Length && !((IEnumerable<byte>) this.RawData).Where<byte>((System.Func<byte, int, bool>) ((item, index) => (int) item != (int) value[index])).Any<byte>();
+      return this.RawData.Length == value.Length && !this.RawData.Where<byte>((item, index) => (int) item != (int) value[index]).Any<byte>();
     }
   }
 
