@@ -1378,9 +1378,9 @@ namespace TeldeZa.Helpers
 
                 // The graph is taken from the net's own board and may be null when that board does
                 // not expose IPCB_BoardEx3.
-                var conn = pcbNet.GetPinToPinConnections((pcbNet.GetState_Board() as RT_PCB.IPCB_BoardEx3)?.GetCurrentConnectivityGraph()).ToList();
+                var pinConnections = pcbNet.GetPinToPinConnections((pcbNet.GetState_Board() as RT_PCB.IPCB_BoardEx3)?.GetCurrentConnectivityGraph()).ToList();
 
-                foreach (var c in conn)
+                foreach (var c in pinConnections)
                     {
                         var pins = new List<RT_PCB.IPCB_Pad>();
 
@@ -1402,16 +1402,16 @@ namespace TeldeZa.Helpers
                             var from = pins.First();
                             var to = pins.Last();
 
-                            var conn2 = new WideConnection(pcbBoard);
-                            conn2.Pins.Add(from);
-                            conn2.Pins.Add(to);
-                            conn2.Primitives.AddRange(objs);
-                            conn2.NetName = pcbNet.GetState_Name();
+                            var wideConnection = new WideConnection(pcbBoard);
+                            wideConnection.Pins.Add(from);
+                            wideConnection.Pins.Add(to);
+                            wideConnection.Primitives.AddRange(objs);
+                            wideConnection.NetName = pcbNet.GetState_Name();
                             // The net handle is the board file path and the net name joined by a
                             // backslash, the same form SplitHandle divides at its last backslash.
-                            conn2.NetHandle = $"{pcbBoard.GetState_FileName()}\\{conn2.NetName}";
-                            conn2.Handle = $"{from.GetFullName()} -> {to.GetFullName()}";
-                            result.Add(conn2);
+                            wideConnection.NetHandle = $"{pcbBoard.GetState_FileName()}\\{wideConnection.NetName}";
+                            wideConnection.Handle = $"{from.GetFullName()} -> {to.GetFullName()}";
+                            result.Add(wideConnection);
                         }
 
                         if (polygonsByNets.TryGetValue(pcbNet, out var polygons))
@@ -1435,16 +1435,16 @@ namespace TeldeZa.Helpers
                                         if (points.Length > 0)
                                         {
 
-                                            var conn2 = new WideConnection(pcbBoard);
-                                            conn2.Pins.Add(pad);
-                                            conn2.Primitives.Add(pad);
-                                            conn2.NetName = pcbNet.GetState_Name();
-                                            conn2.NetHandle = $"{pcbBoard.GetState_FileName()}\\{conn2.NetName}";
+                                            var wideConnection = new WideConnection(pcbBoard);
+                                            wideConnection.Pins.Add(pad);
+                                            wideConnection.Primitives.Add(pad);
+                                            wideConnection.NetName = pcbNet.GetState_Name();
+                                            wideConnection.NetHandle = $"{pcbBoard.GetState_FileName()}\\{wideConnection.NetName}";
                                             // The handle appends the net name again and the
                                             // polygon unique id after a double backslash, so each
                                             // pad-polygon pair gets a distinct handle.
-                                            conn2.Handle = $"{pcbBoard.GetState_FileName()}\\{conn2.NetName}\\\\{conn2.NetName}.{poly.GetState_UniqueId()}";
-                                            result.Add(conn2);
+                                            wideConnection.Handle = $"{pcbBoard.GetState_FileName()}\\{wideConnection.NetName}\\\\{wideConnection.NetName}.{poly.GetState_UniqueId()}";
+                                            result.Add(wideConnection);
                                         }
                                     }
                                 }
