@@ -51,10 +51,10 @@ namespace TeldeZa.Helpers
         private static bool UseGuid(this IPCB_Primitive prim)
         {
             // Do not use GUIDs to identify board outline and region as a runtime MCF update doesn't cause an objects to change GUIDs
-            // and result in a `Different substructures(          PCB6 v. PCB5)` error. (149496)
+            // and result in a `Different substructures(          PCB6 v. PCB5)` error.
             if (prim is IPCB_BoardOutline) return false;
 
-            // Do not use GUIDs to identify board regions because we ignore Color as comment. (156392)
+            // Do not use GUIDs to identify board regions because we ignore Color as comment.
             if (prim is IPCB_BoardRegion) return false;
 
             // Don't use GUID to identify what is in a dimension or a coordinate
@@ -272,7 +272,7 @@ namespace TeldeZa.Helpers
             $"{traceImpedance.GetState_SubStack()?.Id()} " +
             $"{traceImpedance.GetState_Layer().ToStringShort()}").Trim();
 
-        // TMechanicalLayerPair is a struct that handles value semantics of cases when layer1 = Min OR layer2 = Max (5188353)
+        // TMechanicalLayerPair is a struct that handles value semantics of cases when layer1 = Min OR layer2 = Max
         // Use standard format for layer pair handle as for IPCB_DrillLayerPair.GetHandle
         public static string GetHandle(this TMechanicalLayerPair mechLayerPair)
             => $"{mechLayerPair.Layer1.ToStringShort()}-{mechLayerPair.Layer2.ToStringShort()}";
