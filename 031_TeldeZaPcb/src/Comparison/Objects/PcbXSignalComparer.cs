@@ -24,16 +24,16 @@ namespace TeldeZa.Pcb.Comparison.Objects
                 return null;
 
             // Prefers the newer object, falling back to the old one when the signal was removed.
-            var obj = (IPCB_PinPair)obj2 ?? (IPCB_PinPair)obj1;
-            if (obj is null)
+            var xsignal = (IPCB_PinPair)obj2 ?? (IPCB_PinPair)obj1;
+            if (xsignal is null)
                 return null;
 
             var data = new PcbXSignalMetadata
             {
-                PinNames = GetPinNames(obj),
-                Length = MathHelper.CoordToMil(obj.GetState_Length()),
-                RoutedLength = MathHelper.CoordToMil(obj.GetState_RoutedLength()),
-                UnroutedLength = MathHelper.CoordToMil(obj.GetState_UnroutedLength())
+                PinNames = GetPinNames(xsignal),
+                Length = MathHelper.CoordToMil(xsignal.GetState_Length()),
+                RoutedLength = MathHelper.CoordToMil(xsignal.GetState_RoutedLength()),
+                UnroutedLength = MathHelper.CoordToMil(xsignal.GetState_UnroutedLength())
             };
 
             // Lengths are stored in mils, for example a coord length converted by CoordToMil.
@@ -50,10 +50,10 @@ namespace TeldeZa.Pcb.Comparison.Objects
         /// Returns null rather than a string of bare separators when every pin entry is null or
         /// empty, including when there are no pins.
         /// </summary>
-        private string GetPinsInfo(IPCB_PinPair obj, Func<int, string> getInfoFunc)
+        private string GetPinsInfo(IPCB_PinPair xsignal, Func<int, string> getInfoFunc)
         {
             var infos = new List<string>();
-            var pinsCount = obj.GetState_PinsCount();
+            var pinsCount = xsignal.GetState_PinsCount();
             for (int i = 0; i < pinsCount; i++)
                 infos.Add(getInfoFunc(i));
             if (infos.All(s => string.IsNullOrEmpty(s)))
