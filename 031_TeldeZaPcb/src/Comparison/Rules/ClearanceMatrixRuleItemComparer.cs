@@ -54,22 +54,22 @@ namespace TeldeZa.Pcb.Comparison.Rules
         {
             // Metadata comes from the second design's item, or from the first when the item was
             // removed.
-            var obj = obj2;
-            if (obj == null)
+            var matrixItem = obj2;
+            if (matrixItem == null)
             {
-                obj = obj1;
+                matrixItem = obj1;
             }
 
-            if (obj == null)
+            if (matrixItem == null)
             {
                 return null;
             }
 
             var meta = new ClearanceMatrixRuleItemMetadata
             {
-                Scope1 = obj.Scope1,
-                Scope2 = obj.Scope2,
-                LayerKey = new ClearanceLayerKey(obj.LayerKey.LayerType, obj.LayerKey.Layer.ID)
+                Scope1 = matrixItem.Scope1,
+                Scope2 = matrixItem.Scope2,
+                LayerKey = new ClearanceLayerKey(matrixItem.LayerKey.LayerType, matrixItem.LayerKey.Layer.ID)
             };
             return JsonConvert.SerializeObject(meta);
         }
@@ -82,7 +82,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
         private string GetClearanceAsString(int defaultClearance, System.Func<TObjectClearanceId, TObjectClearanceId, int> clearanceCallback, bool userRepresentation)
         {
             var infos = new List<ClearancePropertyMetadata>();
-            var strs = new List<string>();
+            var cellTexts = new List<string>();
 
             // The loop only visits pairs with j >= i, because clearance between two object kinds
             // is symmetric. With n ids that gives n(n+1)/2 pairs, for example 3 ids give 6.
@@ -116,7 +116,7 @@ namespace TeldeZa.Pcb.Comparison.Rules
                         }
                         else
                         {
-                            strs.Add($"{id1}-{id2}={clearance.GetSizeStrFromCoord()}");
+                            cellTexts.Add($"{id1}-{id2}={clearance.GetSizeStrFromCoord()}");
                         }
                     }
                 }
@@ -131,18 +131,16 @@ namespace TeldeZa.Pcb.Comparison.Rules
                     return null;
                 }
 
-                var serializedValue = JsonConvert.SerializeObject(infos);
-                return serializedValue;
+                return JsonConvert.SerializeObject(infos);
             }
             else
             {
-                if (!strs.Any())
+                if (!cellTexts.Any())
                 {
                     return null;
                 }
 
-                var result = string.Join(", ", strs);
-                return result;
+                return string.Join(", ", cellTexts);
             }
         }
     }
