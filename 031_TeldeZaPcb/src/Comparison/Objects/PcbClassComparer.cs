@@ -25,10 +25,10 @@ internal class PcbClassComparer<TObj>(PcbComparer parent, IComparisonContext con
 
     private string GetContainedMembersAsString(TObj obj)
     {
-        var text = string.Join(", ", EdpHelper.GetContainedMembers(obj));
+        var members = string.Join(", ", EdpHelper.GetContainedMembers(obj));
         // An empty join becomes null so a class with no members shows no value instead of an empty
         // string.
-        return CommonHelper.IsNullOrEmpty(text) ? null : text;
+        return CommonHelper.IsNullOrEmpty(members) ? null : members;
     }
 
     protected override CollectionPropertyDifference CompareItems(TObj obj1, TObj obj2)
