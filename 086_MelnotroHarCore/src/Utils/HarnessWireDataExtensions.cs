@@ -18,81 +18,81 @@ namespace Melnotro.Har.Core.Utils
 			bool swapEndJunctions = false)
 		{
 			// A missing end connection gives an empty string, not null.
-			var obj = swapEndJunctions
+			var owner = swapEndJunctions
 				? wireData.DataObject.GetEndVertex2ConnectedObject()?.GetOwner()
 				: wireData.DataObject.GetEndVertex1ConnectedObject()?.GetOwner();
 				
-			return GetOwnerComponentName(obj);
+			return GetOwnerComponentName(owner);
 		}
 
 		public static string GetFromPinDescription(
 			this HarnessWireData wireData,
 			bool swapEndJunctions = false)
 		{
-			var obj = swapEndJunctions
+			var owner = swapEndJunctions
 				? wireData.DataObject.GetEndVertex2ConnectedObject()?.GetOwner()
 				: wireData.DataObject.GetEndVertex1ConnectedObject()?.GetOwner();
 			
-			return GetPinName(obj);
+			return GetPinName(owner);
 		}
 
 		public static string GetToComponentDescription(
 			this HarnessWireData wireData,
 			bool swapEndJunctions = false)
 		{
-			var obj = swapEndJunctions
+			var owner = swapEndJunctions
 				? wireData.DataObject.GetEndVertex1ConnectedObject()?.GetOwner()
 				: wireData.DataObject.GetEndVertex2ConnectedObject()?.GetOwner();
 
-			return GetOwnerComponentName(obj);
+			return GetOwnerComponentName(owner);
 		}
 
 		public static string GetToPinDescription(
 			this HarnessWireData wireData,
 			bool swapEndJunctions = false)
 		{
-			var obj = swapEndJunctions
+			var owner = swapEndJunctions
 				? wireData.DataObject.GetEndVertex1ConnectedObject()?.GetOwner()
 				: wireData.DataObject.GetEndVertex2ConnectedObject()?.GetOwner();
 
-			return GetPinName(obj);
+			return GetPinName(owner);
 		}
 
-		private static string GetOwnerComponentName(ISch_BasicContainer obj)
+		private static string GetOwnerComponentName(ISch_BasicContainer owner)
 		{
-			if (obj is null)
+			if (owner is null)
 			{
 				return String.Empty;
 			}
 	
 			// Components return their designator text. Splices and shields return their own
 			// designator. Anything else returns empty.
-			if (obj.GetState_SchBasicContainer() is ISch_Component s_ISch_Component && s_ISch_Component.GetState_ObjectId() == TObjectId.eSchComponent)
+			if (owner.GetState_SchBasicContainer() is ISch_Component component && component.GetState_ObjectId() == TObjectId.eSchComponent)
 			{
-				return (s_ISch_Component as ISch_Component)?.GetState_SchDesignator().GetState_Text();
+				return component.GetState_SchDesignator().GetState_Text();
 			} else
 			{	
-				switch(obj.GetState_ObjectId())
+				switch(owner.GetState_ObjectId())
 				{
 					case TObjectId.eHarnessSpliceData:
-						return ((ISch_HarnessSpliceData)obj).GetState_Designator();
+						return ((ISch_HarnessSpliceData)owner).GetState_Designator();
 					case TObjectId.eHarnessShieldData:
-						return ((ISch_HarnessShieldData)obj).GetState_Designator();
+						return ((ISch_HarnessShieldData)owner).GetState_Designator();
 					default:
 						return String.Empty;
 				}
 			}
 		}
 
-		private static string GetPinName(ISch_BasicContainer obj)
+		private static string GetPinName(ISch_BasicContainer owner)
 		{
 			// A null object matches no case and yields empty.
-			switch (obj?.GetState_ObjectId())
+			switch (owner?.GetState_ObjectId())
 			{
 				case TObjectId.ePin:
-					return ((ISch_Pin)obj).GetState_Designator();
+					return ((ISch_Pin)owner).GetState_Designator();
 				case TObjectId.eHarnessNoConnectData:
-					return ((ISch_HarnessNoConnectData)obj).GetState_Designator();
+					return ((ISch_HarnessNoConnectData)owner).GetState_Designator();
 
 				default:
 					return String.Empty;
