@@ -292,7 +292,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
 
         protected IEnumerable<ISchDataHarnessPin> GetDataHarnessPins(ISchDataHarnessComponent dataHarnessComponent)
         {
-            // We cannot use ChildrenWithoutObject extension method here (see ADAT-29423)
+            // We cannot use ChildrenWithoutObject extension method here
             SchDataIterator iterator = new SchDataIterator(dataHarnessComponent);
             // Only direct children are visited, so pins nested deeper are not returned.
             iterator.SetDepth(TLookupDepth.eLookupFirstLevel);
