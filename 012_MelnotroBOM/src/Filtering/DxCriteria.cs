@@ -21,9 +21,9 @@ namespace Melnotro.BOM.Filtering
 
         public static DxCriteriaV1 Read(BinaryReader reader)
         {
-            var obj = new DxCriteriaV1();
-            obj.ReadData(reader);
-            return obj;
+            var criteria = new DxCriteriaV1();
+            criteria.ReadData(reader);
+            return criteria;
         }
 
         public void Write(BinaryWriter writer)
@@ -134,16 +134,16 @@ namespace Melnotro.BOM.Filtering
 
         public DxCriteriaItem AddItem(string id, DxOperatorType oper, object value, string displayValue)
         {
-            var obj = new DxCriteriaItem(displayValue, id, oper, value);
-            Items.Add(obj);
-            return obj;
+            var item = new DxCriteriaItem(displayValue, id, oper, value);
+            Items.Add(item);
+            return item;
         }
 
         public DxCriteriaItemList AddList(DxBoolOperator boolOperator)
         {
-            var obj = new DxCriteriaItemList(boolOperator);
-            Items.Add(obj);
-            return obj;
+            var subList = new DxCriteriaItemList(boolOperator);
+            Items.Add(subList);
+            return subList;
         }
 
         public void Clear()
