@@ -1436,44 +1436,44 @@ namespace Melnotro.LayerStackManager.Serialization
                 case PropertyValueSerializationMethod.Conversion:
                     {
 
-                        var str = reader.ReadElementContentAsString();
+                        var valueText = reader.ReadElementContentAsString();
                         try
                         {
                             if (propertyType.IsEnum)
                             {
-                                value = Enum.Parse(propertyType, str);
+                                value = Enum.Parse(propertyType, valueText);
                             }
                             else if (propertyType.IsPrimitive)
                             {
-                                value = Convert.ChangeType(str, propertyType, CultureInfo.InvariantCulture);
+                                value = Convert.ChangeType(valueText, propertyType, CultureInfo.InvariantCulture);
                             }
                             else if (propertyType == typeof(DimValue))
                             {
                                 if (dimension != null)
                                 {
-                                    value = DimValue.Parse(str, dimension.Value);
+                                    value = DimValue.Parse(valueText, dimension.Value);
                                 }
                                 else
                                 {
-                                    value = DimValue.Parse(str);
+                                    value = DimValue.Parse(valueText);
                                 }
                             }
                             else if (propertyType == typeof(EntityReference))
                             {
-                                value = EntityReference.ParseFromSerializationString(str);
+                                value = EntityReference.ParseFromSerializationString(valueText);
                             }
                             else if (TypeDescriptor.GetConverter(propertyType) is TypeConverter typeConverter && typeConverter.CanConvertFrom(typeof(string)))
                             {
-                                value = typeConverter.ConvertFromInvariantString(str);
+                                value = typeConverter.ConvertFromInvariantString(valueText);
                             }
                             else
                             {
-                                value = propertyType.GetMethod("Parse", new[] { typeof(string) }).Invoke(null, new object[] { str });
+                                value = propertyType.GetMethod("Parse", new[] { typeof(string) }).Invoke(null, new object[] { valueText });
                             }
                         }
                         catch
                         {
-                            value = str;
+                            value = valueText;
                         }
                         return value;
                     }
