@@ -919,9 +919,9 @@ public static partial class TeardropBuilder
                 return;
             }
 
-            for (int obj = 0, objs = aNet.Container.Count(); obj < objs; obj++)
+            for (int index = 0, count = aNet.Container.Count(); index < count; index++)
             {
-                Primitive p = (Primitive)aNet.Container.At(obj);
+                Primitive p = (Primitive)aNet.Container.At(index);
                 // Pads and vias flagged as teardrops are left visible; only fillet tracks, arcs
                 // and regions are shown or hidden.
                 if (p.TearDrop() && p.ObjectID != TObjectId.ePadObject && p.ObjectID != TObjectId.eViaObject)
@@ -1090,17 +1090,17 @@ public static partial class TeardropBuilder
 
             // Slot 0 holds teardrops to delete and slot 1 holds new fillet regions; both are only
             // touched on the board here, so nothing changes until a flush.
-            foreach (Primitive item in filletList[0])
+            foreach (Primitive deletedFillet in filletList[0])
             {
-                p = item;
+                p = deletedFillet;
                 // Deletions are applied before the new fillets are registered, so a fillet queued
                 // for removal and one just built never both stay on the board from this flush.
                 fBoard.CancelPrimaryWarehouseRegistration(p);
             }
 
-            foreach (Primitive item2 in filletList[1])
+            foreach (Primitive newFillet in filletList[1])
             {
-                p = item2;
+                p = newFillet;
                 fBoard.RegisterWithPrimaryWarehouse(p);
                 if (p is PolyRegion poly)
                 {
