@@ -311,14 +311,14 @@ namespace Melnotro.Designer.Mechatronic.Services
       DataContractJsonSerializer contractJsonSerializer = new DataContractJsonSerializer(typeof (RequestParams));
       using (MemoryStream memoryStream = new MemoryStream())
       {
-        contractJsonSerializer.WriteObject((Stream) memoryStream, (object) new RequestParams()
+        contractJsonSerializer.WriteObject(memoryStream, new RequestParams()
         {
           ChannelName = channelName,
           Data = data,
           Operation = "Broadcast"
         });
         memoryStream.Position = 0L;
-        return new StreamReader((Stream) memoryStream).ReadToEnd();
+        return new StreamReader(memoryStream).ReadToEnd();
       }
     }
 
@@ -438,10 +438,10 @@ namespace Melnotro.Designer.Mechatronic.Services
           if (notification == null)
             return;
           this.connectionThrottleDelay = 0;
-          this.NewNotificationEx?.Invoke((object) this, new NewNotificationEventExArgs(e.Data, notification));
+          this.NewNotificationEx?.Invoke(this, new NewNotificationEventExArgs(e.Data, notification));
         }
         else
-          this.OnNewNotificationHandler?.Invoke((object) this, new NewNotificationEventArgs()
+          this.OnNewNotificationHandler?.Invoke(this, new NewNotificationEventArgs()
           {
             NotificationText = e.Data
           });
