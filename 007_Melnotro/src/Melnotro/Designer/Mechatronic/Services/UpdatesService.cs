@@ -44,11 +44,11 @@ namespace Melnotro.Designer.Mechatronic.Services
       {
         using (RegistryKey rootKey = Registry.CurrentUser.OpenSubKey("Software\\Melnotro\\CoDesigner"))
         {
-          string updatesEnabled = (string) rootKey?.GetValue("UpdatesEnabled", (object) string.Empty);
+          string updatesEnabled = (string) rootKey?.GetValue("UpdatesEnabled", string.Empty);
           if (string.IsNullOrEmpty(updatesEnabled))
           {
             using (RegistryKey localMachine32Key = Registry.LocalMachine.OpenSubKey("Software\\WOW6432Node\\Melnotro\\CoDesigner"))
-              updatesEnabled = (string) localMachine32Key?.GetValue("UpdatesEnabled", (object) string.Empty);
+              updatesEnabled = (string) localMachine32Key?.GetValue("UpdatesEnabled", string.Empty);
           }
           return !(updatesEnabled == "0");
         }
@@ -62,7 +62,7 @@ namespace Melnotro.Designer.Mechatronic.Services
         RegistryKey registryKey = Registry.CurrentUser.OpenSubKey("Software\\Melnotro\\CoDesigner", true) ?? Registry.CurrentUser.CreateSubKey("Software\\Melnotro\\CoDesigner");
         if (registryKey == null)
           return;
-        registryKey.SetValue("UpdatesEnabled", (object) (value ? "1" : "0"));
+        registryKey.SetValue("UpdatesEnabled", value ? "1" : "0");
         registryKey.Dispose();
       }
     }
