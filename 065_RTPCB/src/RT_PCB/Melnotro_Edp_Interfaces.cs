@@ -30,8 +30,7 @@ namespace RT_PCB
         {
             // The wrapper's array is adopted as-is, so later in-place edits through Set and Unset
             // also affect the wrapper's bytes.
-            var set = new TLogicalDrawingModeSet { RawData = source.RawData };
-            return set;
+            return new TLogicalDrawingModeSet { RawData = source.RawData };
         }
 
         public static bool operator ==(TLogicalDrawingModeSet left, TLogicalDrawingModeSet right) => left.Equals(right);
@@ -149,8 +148,7 @@ namespace RT_PCB
 
         public static implicit operator TRuleSet(SetWrapper<TRuleKind> source)
         {
-            var set = new TRuleSet { RawData = source.RawData };
-            return set;
+            return new TRuleSet { RawData = source.RawData };
         }
 
         public static bool operator ==(TRuleSet left, TRuleSet right) => left.Equals(right);
@@ -243,8 +241,7 @@ namespace RT_PCB
             // Only the pointer is copied, so Data reads whatever the referenced set holds when
             // GetValues is called. A Data value must not be used after the memory behind Pointer
             // stops being valid.
-            var data = new Data { Pointer = source.Pointer };
-            return data;
+            return new Data { Pointer = source.Pointer };
         }
 
         public struct Data
@@ -273,8 +270,7 @@ namespace RT_PCB
 
         public static implicit operator TTestpointAllowedSideSet(SetWrapper<TTestpointAllowedSide> source)
         {
-            var set = new TTestpointAllowedSideSet { RawData = source.RawData };
-            return set;
+            return new TTestpointAllowedSideSet { RawData = source.RawData };
         }
 
         public static bool operator ==(TTestpointAllowedSideSet left, TTestpointAllowedSideSet right) => left.Equals(right);
@@ -363,8 +359,7 @@ namespace RT_PCB
 
         public static implicit operator TScopeObjectSet(SetWrapper<TScopeObjectId> source)
         {
-            var set = new TScopeObjectSet { RawData = source.RawData };
-            return set;
+            return new TScopeObjectSet { RawData = source.RawData };
         }
 
         public static bool operator ==(TScopeObjectSet left, TScopeObjectSet right) => left.Equals(right);
@@ -453,8 +448,7 @@ namespace RT_PCB
 
         public static implicit operator TRegionKindSet(SetWrapper<TRegionKind> source)
         {
-            var set = new TRegionKindSet { RawData = source.RawData };
-            return set;
+            return new TRegionKindSet { RawData = source.RawData };
         }
 
         public static bool operator ==(TRegionKindSet left, TRegionKindSet right) => left.Equals(right);
@@ -543,8 +537,7 @@ namespace RT_PCB
 
         public static implicit operator TSetOf3DModelType(SetWrapper<T3DModelType> source)
         {
-            var set = new TSetOf3DModelType { RawData = source.RawData };
-            return set;
+            return new TSetOf3DModelType { RawData = source.RawData };
         }
 
         public static bool operator ==(TSetOf3DModelType left, TSetOf3DModelType right) => left.Equals(right);
@@ -633,8 +626,7 @@ namespace RT_PCB
 
         public static implicit operator TKeepoutRestrictionsSet(SetWrapper<TKeepoutObj> source)
         {
-            var set = new TKeepoutRestrictionsSet { RawData = source.RawData };
-            return set;
+            return new TKeepoutRestrictionsSet { RawData = source.RawData };
         }
 
         public static bool operator ==(TKeepoutRestrictionsSet left, TKeepoutRestrictionsSet right) => left.Equals(right);
@@ -722,8 +714,7 @@ namespace RT_PCB
 
         public static implicit operator TDirectionSet(SetWrapper<TDirection> source)
         {
-            var set = new TDirectionSet { RawData = source.RawData };
-            return set;
+            return new TDirectionSet { RawData = source.RawData };
         }
 
         public static bool operator ==(TDirectionSet left, TDirectionSet right) => left.Equals(right);

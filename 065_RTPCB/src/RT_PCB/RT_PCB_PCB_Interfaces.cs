@@ -137,8 +137,7 @@ namespace RT_PCB
             if (this.RawData.Length != value.Length)
                 return false;
             // Byte-by-byte comparison that stops at the first mismatch.
-            var result = (!this.RawData.Where((item, index) => item != value[index]).Any());
-            return result;
+            return (!this.RawData.Where((item, index) => item != value[index]).Any());
         }
 	}
 
@@ -249,8 +248,7 @@ namespace RT_PCB
             // The length check guards the indexed comparison below.
             if (this.RawData.Length != value.Length)
                 return false;
-            var result = (!this.RawData.Where((item, index) => item != value[index]).Any());
-            return result;
+            return (!this.RawData.Where((item, index) => item != value[index]).Any());
         }
 	}
 
@@ -358,8 +356,7 @@ namespace RT_PCB
         {
             if (this.RawData.Length != value.Length)
                 return false;
-            var result = (!this.RawData.Where((item, index) => item != value[index]).Any());
-            return result;
+            return (!this.RawData.Where((item, index) => item != value[index]).Any());
         }
 	}
 
@@ -467,8 +464,7 @@ namespace RT_PCB
             // The length check guards the indexed comparison below.
             if (this.RawData.Length != value.Length)
                 return false;
-            var result = (!this.RawData.Where((item, index) => item != value[index]).Any());
-            return result;
+            return (!this.RawData.Where((item, index) => item != value[index]).Any());
         }
 	}
 
@@ -576,8 +572,7 @@ namespace RT_PCB
         {
             if (this.RawData.Length != value.Length)
                 return false;
-            var result = (!this.RawData.Where((item, index) => item != value[index]).Any());
-            return result;
+            return (!this.RawData.Where((item, index) => item != value[index]).Any());
         }
 	}
 
@@ -685,8 +680,7 @@ namespace RT_PCB
         {
             if (this.RawData.Length != value.Length)
                 return false;
-            var result = (!this.RawData.Where((item, index) => item != value[index]).Any());
-            return result;
+            return (!this.RawData.Where((item, index) => item != value[index]).Any());
         }
 	}
 
@@ -795,8 +789,7 @@ namespace RT_PCB
             // The length check guards the indexed comparison below.
             if (this.RawData.Length != value.Length)
                 return false;
-            var result = (!this.RawData.Where((item, index) => item != value[index]).Any());
-            return result;
+            return (!this.RawData.Where((item, index) => item != value[index]).Any());
         }
 	}
 
