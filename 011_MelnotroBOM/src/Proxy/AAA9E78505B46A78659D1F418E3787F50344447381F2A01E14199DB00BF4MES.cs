@@ -22,22 +22,19 @@ internal sealed class ProxyBomSchema(Melnotro.BOM.Schema.IBomSchema schema) : RT
     public RT_BOM2.IBomComponentList GetComponents()
     {
         var csharpComponents = schema.Components;
-        RT_BOM2.IBomComponentList rt2Components = new ProxyBomComponentList(csharpComponents);
-        return rt2Components;
+        return new ProxyBomComponentList(csharpComponents);
     }
 
     public RT_BOM2.IBomParameterDefinitionList GetParameterDefinitions()
     {
         var csharpParameterDefinitions = schema.ParameterDefinitions;
-        RT_BOM2.IBomParameterDefinitionList rt2ParameterDefinitions = new ProxyBomParameterDefinitionList(csharpParameterDefinitions);
-        return rt2ParameterDefinitions;
+        return new ProxyBomParameterDefinitionList(csharpParameterDefinitions);
     }
 
     public RT_BOM2.IBomParameterDictionary GetTotals()
     {
         var csharpTotals = schema.Totals;
-        RT_BOM2.IBomParameterDictionary rt2Totals = new ProxyBomParameterDictionary(csharpTotals);
-        return rt2Totals;
+        return new ProxyBomParameterDictionary(csharpTotals);
     }
 }
 
