@@ -371,8 +371,7 @@ namespace Melnotro.Comments.UI.Views.CommentsLayer.Painters
 
       public CommentMarkerModel DrawMarker(ICommentThread argThread, bool highlight = false)
       {
-         var result = DrawMarkerInternal(argThread, false, highlight);
-         return result;
+         return DrawMarkerInternal(argThread, false, highlight);
       }
 
       /// <summary>
