@@ -419,8 +419,7 @@ namespace TeldeZa.Pcb.Helpers
             var options = pcbServer.GetState_SystemOptions();
             var color = (int)options.GetState_LayerColors_V7(layer);
             // The stored colour carries no usable alpha, so full opacity is forced for the caller.
-            var result = BGRtoRGB(color, 255);
-            return result;
+            return BGRtoRGB(color, 255);
         }
 
         public static void SetLayerColor(this RT_ClientServerInterface.IClient client, TV7_Layer layer, int color)
