@@ -614,8 +614,7 @@ namespace Melnotro.Har.Core
             if (!FileExtensionsHelper.IsHarnessProjectFile(projectFilePath) && !PathHelper.IsFreeDocumentsProject(projectFilePath))
                 return null;
             
-            var projectContainer = GetOrAddProjectContainer(projectFilePath);
-            return projectContainer;
+            return GetOrAddProjectContainer(projectFilePath);
         }
 
         public void SetOriginalProject(string projectFilePath, IProject originalProject)

@@ -45,7 +45,6 @@ internal class HarnessParameterEvaluator : ParameterEvaluator, IHarnessParameter
     // formulas.
     var parameterProvider = new HarnessParametersProvider(graphicalObject, harnessDocument, harnessProject, harnessProjectOptions);
 
-    var result = FormulaEvaluatorUtils.Evaluate(formula, parameterProvider);
-    return result;
+    return FormulaEvaluatorUtils.Evaluate(formula, parameterProvider);
   }
 }

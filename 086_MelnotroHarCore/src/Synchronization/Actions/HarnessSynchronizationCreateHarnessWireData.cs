@@ -51,8 +51,7 @@ namespace Melnotro.Har.Core.Synchronization.Actions
             var harnessWire = ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessWire) as ISchHarnessWireData;
             DestinationDocument.I_RegisterInDocument(harnessWire);
 
-            var result = GetDataObject<ISchDataHarnessWireData>(harnessWire);
-            return result;
+            return GetDataObject<ISchDataHarnessWireData>(harnessWire);
         }
     }
 }
