@@ -236,8 +236,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
             var layerStackData = CreateDefaultStackData(stackup, stackType, stackId);
 
             // Insert
-            var res = stackupDataModel.InsertLayerStack(layerStackData.Id, layerStackData, refStackId, insertBefore);
-            return res;
+            return stackupDataModel.InsertLayerStack(layerStackData.Id, layerStackData, refStackId, insertBefore);
         }
 
         /// <summary>
@@ -267,8 +266,7 @@ namespace Melnotro.LayerStackManager.Implementation.Editors
         protected virtual ILayerStack InsertStackOperation(StackupDataModel stackupDataModel, ILayerStackData layerStackData, Guid? refStackId, bool insertBefore)
         {
             // Insert
-            var res = stackupDataModel.InsertLayerStack(layerStackData.Id, layerStackData, refStackId, insertBefore);
-            return res;
+            return stackupDataModel.InsertLayerStack(layerStackData.Id, layerStackData, refStackId, insertBefore);
         }
 
         /// <summary>
