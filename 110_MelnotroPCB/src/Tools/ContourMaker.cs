@@ -1329,8 +1329,7 @@ namespace Melnotro.Pcb.Tools {
                 ContourHelper.RotateAboutPoint(contour, aPad.Rotation + aPad.HoleRotation, RT_Geometry.Point2D(aPad.x, aPad.y));
             }
 
-            Polygon retVal = CreatePolygonFromContour(contour);
-            return retVal;
+            return CreatePolygonFromContour(contour);
 
         }
 
