@@ -2293,8 +2293,7 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
             }
 
             //If no any already checked then we can enable by default.
-            var allowEnable = !anyCheckedExit;
-            return allowEnable;
+            return !anyCheckedExit;
         }
 
         /// <summary>
