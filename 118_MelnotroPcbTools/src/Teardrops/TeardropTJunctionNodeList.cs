@@ -36,8 +36,7 @@ public static class TeardropTJunctionNodeList
 
     public static TNodeTrack NodeTrack(LineType line, int width)
     {
-        TNodeTrack nodeTrack = new TNodeTrack() { Line = line, Width = width };
-        return nodeTrack;
+        return new TNodeTrack() { Line = line, Width = width };
     }
 
     /// <summary>
@@ -70,8 +69,7 @@ public static class TeardropTJunctionNodeList
 
         public GeoPointType AsGeoPoint()
         {
-            GeoPointType pointType = new GeoPointType() { x = X, y = Y };
-            return pointType;
+            return new GeoPointType() { x = X, y = Y };
         }
     }
 
