@@ -69,10 +69,10 @@ namespace Melnotro.LayerStackManager.UI.Behaviors
             {
                 // Only the first root item is expanded and searched; its containers must exist
                 // before the selected item can be found.
-                var source = SourceTreeView.ItemContainerGenerator.ContainerFromIndex(0) as TreeViewItem;
-                source?.ExpandSubtree();
+                var rootItem = SourceTreeView.ItemContainerGenerator.ContainerFromIndex(0) as TreeViewItem;
+                rootItem?.ExpandSubtree();
 
-                TrySelectItemInTree(source, breadcrumb.SelectedItem);
+                TrySelectItemInTree(rootItem, breadcrumb.SelectedItem);
             }
         }
 
