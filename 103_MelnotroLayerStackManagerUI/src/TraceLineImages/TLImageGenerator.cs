@@ -371,8 +371,7 @@ namespace Melnotro.LayerStackManager.UI.TraceLineImages
                 rectBottomY = Math.Max(rectBottomY, bottomLastPoint.Y);
             }
 
-            Rect rect = new Rect(rectLeftX, rectTopY, rectRightX - rectLeftX, rectBottomY - rectTopY);
-            return rect;
+            return new Rect(rectLeftX, rectTopY, rectRightX - rectLeftX, rectBottomY - rectTopY);
         }
 
         /// <summary>
@@ -396,8 +395,7 @@ namespace Melnotro.LayerStackManager.UI.TraceLineImages
                 rectBottomY = Math.Max(rectBottomY, drawingRect.Bottom);
             }
 
-            Rect rect = new Rect(rectLeftX, rectTopY, rectRightX - rectLeftX, rectBottomY - rectTopY);
-            return rect;
+            return new Rect(rectLeftX, rectTopY, rectRightX - rectLeftX, rectBottomY - rectTopY);
         }
 
         private void LabelDielectricLayersHeights(DrawingGroup drawingGroup, List<TLLayerDrawing> layers, double textHeight, double leftOffset)

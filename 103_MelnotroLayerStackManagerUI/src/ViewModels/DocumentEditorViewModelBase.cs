@@ -1007,8 +1007,7 @@ namespace Melnotro.LayerStackManager.UI.ViewModels
                     optionNames.Add(feature.FeatureDescriptor.DisplayName);
                     Func<bool> func = () =>
                         {
-                            var isActive = this.FeatureSetManager.ActiveFeatureSet.ContainsKey(feature.FeatureDescriptor.Id);
-                            return isActive;
+                            return this.FeatureSetManager.ActiveFeatureSet.ContainsKey(feature.FeatureDescriptor.Id);
                         };
 
                     activated.Add(func);

@@ -389,8 +389,7 @@ public class ViaSpanViewModel
     {
         // Checks whether this span overlaps the span it mirrors on the master stack.
         var masterLayerSpan = stackInfo.GetSymmetricMasterLayerSpan(SourceViaSpan);
-        var result = stackInfo.AreLayerSpansOverlapped(SourceViaSpan, masterLayerSpan);
-        return result;
+        return stackInfo.AreLayerSpansOverlapped(SourceViaSpan, masterLayerSpan);
     }
 
     private void UpdateSourceViaSpan()
