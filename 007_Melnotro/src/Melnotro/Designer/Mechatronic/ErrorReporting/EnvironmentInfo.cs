@@ -115,8 +115,7 @@ namespace Melnotro.Designer.Mechatronic.ErrorReporting
 
                 // Gives dash-separated hex octets such as "00-1A-2B-3C-4D-5E". An interface with
                 // no hardware address yields an empty string.
-                string mac = BitConverter.ToString(interfaces[0].GetPhysicalAddress().GetAddressBytes());
-                return mac;
+                return BitConverter.ToString(interfaces[0].GetPhysicalAddress().GetAddressBytes());
             }
             catch (NetworkInformationException)
             {
