@@ -13,9 +13,9 @@ namespace Melnotro.Designer.Mechatronic
         private const int DefaultCheckConnectionEpsilon = 100;
         private const bool DefaultSegmentsConnectionFixingMode = false;
 
-        public static int MinStartEndDistance { get; set; } = 300;
+        public static int MinStartEndDistance { get; set; } = DefaultMinStartEndDistance;
         public static int MinArcStartEndDistance { get; set; } = 300;
-        public static int CheckConnectionEpsilon { get; set; } = 100;
+        public static int CheckConnectionEpsilon { get; set; } = DefaultCheckConnectionEpsilon;
 
         /// <summary>
         /// Whether the end points of neighbouring segments that do not meet are moved together
