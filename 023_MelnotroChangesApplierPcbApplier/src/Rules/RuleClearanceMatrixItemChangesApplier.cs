@@ -180,47 +180,47 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 		bool isDefaultRule = IsDefaultRule(scope1, scope2);
 		IPCB_ClearanceGapByLayerConstraint cellRule = GetCellRule(matrixRule, scope1, scope2);
 		// With no entry for this layer, the cell rule itself serves as the template.
-		IPCB_ClearanceConstraint ruleToUpdate = (cellRule.GetState_RuleOnLayer(layerKey) as IPCB_ClearanceConstraint) ?? cellRule;
+		IPCB_ClearanceConstraint templateRule = (cellRule.GetState_RuleOnLayer(layerKey) as IPCB_ClearanceConstraint) ?? cellRule;
 		// The default pair gets a fresh clearance rule; other cells start from a copy of the
 		// existing one so unchanged properties carry over.
-		IPCB_ClearanceConstraint ruleToUpdate2 = (isDefaultRule ? (EdpHelper.CreateRule(Client, TRuleKind.eRule_Clearance) as IPCB_ClearanceConstraint) : (ruleToUpdate.Replicate() as IPCB_ClearanceConstraint));
+		IPCB_ClearanceConstraint newRule = (isDefaultRule ? (EdpHelper.CreateRule(Client, TRuleKind.eRule_Clearance) as IPCB_ClearanceConstraint) : (templateRule.Replicate() as IPCB_ClearanceConstraint));
 		// The matrix flag is set before any cell is written, on add, update and default paths
 		// alike.
 		matrixRule.SetState_IsMatrix(true);
-		if (ruleToUpdate2 != null)
+		if (newRule != null)
 		{
-			ruleToUpdate2.SetState_Board(matrixRule.GetState_Board());
+			newRule.SetState_Board(matrixRule.GetState_Board());
 		}
 		if (isDefaultRule)
 		{
 			// A fresh rule carries no net scope, so it receives one here: different nets for a
 			// cell, same net when no second scope is given.
-			SetNetScopeToNewRule(ruleToUpdate2, scope1, scope2);
+			SetNetScopeToNewRule(newRule, scope1, scope2);
 		}
 		// Changed items apply only the differing properties; added items apply every recorded
 		// value.
 		IEnumerable<ICMP_PropertyValue> propertyValues = ((changes.GetChangesKind() != TCMP_ChangesKind.Updated) ? DiffHelper.EnumeratePropertyValues(changes, null).ToList() : DiffHelper.ConvertToPropertyValues(DiffHelper.EnumeratePropertyDifferences(changes, null)).ToList());
-		SetRuleProperties(changes, ruleToUpdate2, propertyValues);
+		SetRuleProperties(changes, newRule, propertyValues);
 		// For all layers, the new rule itself becomes the cell. For one layer, the entry goes into
 		// a copy of the cell, or into the cell itself for the default pair.
-		IPCB_ClearanceGapByLayerConstraint iPCB_ClearanceGapByLayerConstraint = ((!PcbRulesHelper.IsAllLayers(layerKey)) ? (isDefaultRule ? cellRule : (cellRule.Replicate() as IPCB_ClearanceGapByLayerConstraint)) : (ruleToUpdate2 as IPCB_ClearanceGapByLayerConstraint));
+		IPCB_ClearanceGapByLayerConstraint newCellRule = ((!PcbRulesHelper.IsAllLayers(layerKey)) ? (isDefaultRule ? cellRule : (cellRule.Replicate() as IPCB_ClearanceGapByLayerConstraint)) : (newRule as IPCB_ClearanceGapByLayerConstraint));
 		if (!PcbRulesHelper.IsAllLayers(layerKey))
 		{
-			iPCB_ClearanceGapByLayerConstraint.SetState_RuleOnLayer(layerKey, ruleToUpdate2);
+			newCellRule.SetState_RuleOnLayer(layerKey, newRule);
 		}
 		// Cells go to the pair grid, the "all" same-net rule to the default slot, and other
 		// same-net scopes to the diagonal of the same-net grid.
 		if (scope2.HasValue)
 		{
-			matrixRule.GetState_ClearanceRulesInfrastructure().SetCellRule(scope1.Name, scope1.Type, scope2.Value.Name, scope2.Value.Type, iPCB_ClearanceGapByLayerConstraint);
+			matrixRule.GetState_ClearanceRulesInfrastructure().SetCellRule(scope1.Name, scope1.Type, scope2.Value.Name, scope2.Value.Type, newCellRule);
 		}
 		else if (scope1.IsAll())
 		{
-			matrixRule.SetState_DefaultSameClearanceRule(iPCB_ClearanceGapByLayerConstraint);
+			matrixRule.SetState_DefaultSameClearanceRule(newCellRule);
 		}
 		else
 		{
-			matrixRule.GetState_SameClearanceRulesInfrastructure().SetCellRule(scope1.Name, scope1.Type, scope1.Name, scope1.Type, iPCB_ClearanceGapByLayerConstraint);
+			matrixRule.GetState_SameClearanceRulesInfrastructure().SetCellRule(scope1.Name, scope1.Type, scope1.Name, scope1.Type, newCellRule);
 		}
 	}
 
@@ -255,18 +255,18 @@ internal class RuleClearanceMatrixItemChangesApplier : RuleClearanceChangesAppli
 		{
 			return matrixRule.GetState_ClearanceRulesInfrastructure().GetCellRule(scope1.Name, scope1.Type, scope2.Value.Name, scope2.Value.Type) as IPCB_ClearanceGapByLayerConstraint;
 		}
-		IPCB_ClearanceGapByLayerConstraint iPCB_ClearanceGapByLayerConstraint = ((!scope1.IsAll()) ? (matrixRule.GetState_SameClearanceRulesInfrastructure().GetCellRule(scope1.Name, scope1.Type, scope1.Name, scope1.Type) as IPCB_ClearanceGapByLayerConstraint) : (matrixRule.GetState_DefaultSameClearanceRule() as IPCB_ClearanceGapByLayerConstraint));
-		if (iPCB_ClearanceGapByLayerConstraint == null)
+		IPCB_ClearanceGapByLayerConstraint cellRule = ((!scope1.IsAll()) ? (matrixRule.GetState_SameClearanceRulesInfrastructure().GetCellRule(scope1.Name, scope1.Type, scope1.Name, scope1.Type) as IPCB_ClearanceGapByLayerConstraint) : (matrixRule.GetState_DefaultSameClearanceRule() as IPCB_ClearanceGapByLayerConstraint));
+		if (cellRule == null)
 		{
-			IPCB_Rule iPCB_Rule = EdpHelper.CreateRule(Client, TRuleKind.eRule_Clearance);
-			if (iPCB_Rule != null)
+			IPCB_Rule newRule = EdpHelper.CreateRule(Client, TRuleKind.eRule_Clearance);
+			if (newRule != null)
 			{
-				iPCB_Rule.SetState_Board(DestinationBoard);
+				newRule.SetState_Board(DestinationBoard);
 			}
-			SetNetScopeToNewRule(iPCB_Rule as IPCB_ClearanceConstraint, scope1, scope2);
-			return iPCB_Rule as IPCB_ClearanceGapByLayerConstraint;
+			SetNetScopeToNewRule(newRule as IPCB_ClearanceConstraint, scope1, scope2);
+			return newRule as IPCB_ClearanceGapByLayerConstraint;
 		}
-		return iPCB_ClearanceGapByLayerConstraint;
+		return cellRule;
 	}
 
 	private void SetNetScopeToNewRule(IPCB_ClearanceConstraint ruleToUpdate, ClearanceMatrixRuleScope scope1, ClearanceMatrixRuleScope? scope2)
