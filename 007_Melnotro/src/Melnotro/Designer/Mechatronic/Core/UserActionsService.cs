@@ -652,7 +652,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       }
       // An empty board acts as the "current" design, so detection reports everything in the pulled
       // design as added.
-      IDesignData designData = (IDesignData) new BoardDesignData((IEnumerable<BoardComponentType>) new List<BoardComponentType>(), (IEnumerable<BoardHole>) new List<BoardHole>(), (IEnumerable<BoardCutout>) new List<BoardCutout>(), (IEnumerable<BoardArea>) new List<BoardArea>(), this.configuration.BoardDataCaseSensitive, this.errorHandlingService);
+      IDesignData designData = new BoardDesignData((IEnumerable<BoardComponentType>) new List<BoardComponentType>(), (IEnumerable<BoardHole>) new List<BoardHole>(), (IEnumerable<BoardCutout>) new List<BoardCutout>(), (IEnumerable<BoardArea>) new List<BoardArea>(), this.configuration.BoardDataCaseSensitive, this.errorHandlingService);
       object currentApplicationSpecificConfig = this.GetApplicationSpecificDesignDataConfiguration(this.configuration.HostApplication, project);
       IndicationContext currentIndicationBoardContext = new IndicationContext()
       {
@@ -740,7 +740,7 @@ namespace Melnotro.Designer.Mechatronic.Core
       // latestDesignFromRepo cannot be null at this point, so the timestamp is always the
       // revision's.
       actionResult.LatestDesignFromRepoTimeStamp = latestDesignFromRepo != null ? latestRevision.Timestamp : DateTime.MinValue;
-      actionResult.CurrentDesign = (IDesignData) designData;
+      actionResult.CurrentDesign = designData;
       actionResult.CurrentIndicationBoardContext = currentIndicationBoardContext;
       return true;
     }
@@ -810,7 +810,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         changes = this.designChangeDetectionService.DetectMbaDesignChanges(design, currentDesign, cache, childProjectsForMba);
       }
       this.multiboardDesignService.ApplyChanges(project, currentDesign, (IList<DesignChangeItemsViewModel>) changes, (Dictionary<string, string>) null, (Dictionary<string, string>) null, uiProgressData);
-      actionResult.CurrentDesign = (IDesignData) currentDesign;
+      actionResult.CurrentDesign = currentDesign;
       return true;
     }
 
@@ -1085,9 +1085,9 @@ namespace Melnotro.Designer.Mechatronic.Core
         ServerSettingsLazyCache cache = new ServerSettingsLazyCache(this.serverSettingsService, this.serverConnectionService, this.errorHandlingService);
         List<DesignChangeItemsViewModel> items = this.designChangeDetectionService.DetectDesignChanges((IDesignData) newDesign, (IDesignData) emptyDesign, cache);
         this.boardDesignService.ApplyChangesToBoard(configuration, (IDesignData) newDesign, (IList<DesignChangeItemsViewModel>) items, cache, false, (UiProgressData) null, false);
-        actionsData.LatestDesignFromRepo = (IDesignData) newDesign;
+        actionsData.LatestDesignFromRepo = newDesign;
         actionsData.LatestDesignFromRepoTimeStamp = DateTime.Now;
-        actionsData.CurrentDesign = (IDesignData) emptyDesign;
+        actionsData.CurrentDesign = emptyDesign;
         actionsData.CurrentIndicationBoardContext = indicationBoardContext;
         // Notifications are turned back on here on success. On an exception the catch below logs
         // it, turns them back on and returns false.
@@ -1255,7 +1255,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                     this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "MelmedexCollaboration.MCAD.Push.Multiboard" : "MelmedexCollaboration.ECAD.Push.Multiboard");
                   }
                 }
-                result.AddRange((IEnumerable<NotificationMessage>) this.UploadDesign(keyValuePair.Value, uiProgressData, environment.Connection, keyValuePair.Key, commentText));
+                result.AddRange(this.UploadDesign(keyValuePair.Value, uiProgressData, environment.Connection, keyValuePair.Key, commentText));
                 uiProgressData.IncProgress();
               }
             }
@@ -1267,7 +1267,7 @@ namespace Melnotro.Designer.Mechatronic.Core
           this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Push.Time" : "CoDesigner.ECAD.Push.Time", (long) (DateTime.Now - now).TotalSeconds);
         if (this.errorHandlingService.WarningsAndErrors.Any<LogEntry>() && !errorsShown)
           this.ShowCurrentErrors(false);
-        return (IEnumerable<NotificationMessage>) result;
+        return result;
       }
     }
 
@@ -1601,7 +1601,7 @@ namespace Melnotro.Designer.Mechatronic.Core
           if (!this.uiService.ShowSelectVariantDialog(incomingDesign.Variants, incomingDesign.DesignVariantId, out variant, true))
           {
             canceledByUser = true;
-            return (IList<DesignChangeItemsViewModel>) new List<DesignChangeItemsViewModel>();
+            return new List<DesignChangeItemsViewModel>();
           }
           if (variant == null)
             variant = new BoardVariant()
@@ -1629,7 +1629,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         list.ForEach((Action<DesignChangeItemsViewModel>) (c => this.errorHandlingService.LogWarning(string.Format(LocalizedStrings.MessageConstraintAppliedToMoveComponent, (object) c.ObjectName))));
       }
       uiProgressData.Update(90, (string) null);
-      return (IList<DesignChangeItemsViewModel>) items;
+      return items;
     }
 
     /// <summary>
@@ -1667,7 +1667,7 @@ namespace Melnotro.Designer.Mechatronic.Core
         CurrentDesignData = actionsData.CurrentDesign,
         NewDesignData = actionsData.LatestDesignFromRepo
       };
-      return (IList<DesignChangeItemsViewModel>) this.designChangeDetectionService.DetectMbaDesignChanges(actionsData.LatestDesignFromRepo as IMbaDesignData, actionsData.CurrentDesign as IMbaDesignData, cache, childProjectsForMba);
+      return this.designChangeDetectionService.DetectMbaDesignChanges(actionsData.LatestDesignFromRepo as IMbaDesignData, actionsData.CurrentDesign as IMbaDesignData, cache, childProjectsForMba);
     }
 
     /// <summary>
