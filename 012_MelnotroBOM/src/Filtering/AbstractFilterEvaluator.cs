@@ -277,14 +277,14 @@ namespace Melnotro.BOM.Filtering
             public override Expression CompileExpression(Expression[] paramExpr,
                 ParameterExpression context)
             {
-                Expression expr = paramExpr[0];
-                Expression expr1 = paramExpr[1];
-                Expression expr2 = paramExpr[2];
+                Expression valueExpr = paramExpr[0];
+                Expression lowerExpr = paramExpr[1];
+                Expression upperExpr = paramExpr[2];
                 // Both bounds are inclusive, and each comparison coerces the value to the type of
                 // its own bound.
                 return Expression.AndAlso(
-                    Expression.GreaterThanOrEqual(expr.EnsureType(expr1.Type), expr1),
-                    Expression.LessThanOrEqual(expr.EnsureType(expr2.Type), expr2));
+                    Expression.GreaterThanOrEqual(valueExpr.EnsureType(lowerExpr.Type), lowerExpr),
+                    Expression.LessThanOrEqual(valueExpr.EnsureType(upperExpr.Type), upperExpr));
             }
         }
 
@@ -298,15 +298,15 @@ namespace Melnotro.BOM.Filtering
             public override Expression CompileExpression(Expression[] paramExpr,
                 ParameterExpression context)
             {
-                Expression paramExpr0 = paramExpr[0];
+                Expression valueExpr = paramExpr[0];
                 Expression resultExpr = null;
                 // Items are joined with OrElse, so the first equal item ends evaluation; with only
                 // the value and no items the result is null.
                 for (int i = 1; i < paramExpr.Length; i++)
                 {
-                    Expression pExpr = paramExpr[i];
-                    var temp = Expression.Equal(paramExpr0.EnsureType(pExpr.Type), pExpr);
-                    resultExpr = resultExpr != null ? Expression.OrElse(resultExpr, temp) : temp;
+                    Expression itemExpr = paramExpr[i];
+                    var equalExpr = Expression.Equal(valueExpr.EnsureType(itemExpr.Type), itemExpr);
+                    resultExpr = resultExpr != null ? Expression.OrElse(resultExpr, equalExpr) : equalExpr;
                 }
                 return resultExpr;
             }
