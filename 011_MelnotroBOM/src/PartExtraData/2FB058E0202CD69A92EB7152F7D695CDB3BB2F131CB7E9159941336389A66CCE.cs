@@ -71,10 +71,10 @@ class PartExtraDataProviders : IPartExtraDataProviders, IExportableImportable<IP
     {
         foreach (var provider in providers.Values)
         {
-            var tmp = ParameterList.FromEnumerable(ToEnumerable(provider));
+            var fields = ParameterList.FromEnumerable(ToEnumerable(provider));
             // Each provider becomes one entry, keyed by Id, whose value is its fields joined with
             // the broken bar character.
-            destination.Set(provider.Id, tmp.AsString('\u00A6'));
+            destination.Set(provider.Id, fields.AsString('\u00A6'));
         }
     }
 
@@ -82,14 +82,14 @@ class PartExtraDataProviders : IPartExtraDataProviders, IExportableImportable<IP
     {
         foreach (var item in source)
         {
-            var temp = ParameterList.FromString(item.Value, '\u00A6');
+            var fields = ParameterList.FromString(item.Value, '\u00A6');
 
             var provider =
                 new PartExtraDataProvider
                 {
                     Id = item.Key,
-                    Name = temp.Get(nameof(IPartExtraDataProvider.Name), ""),
-                    PngIcon16x16Url = new Uri(temp.Get(nameof(IPartExtraDataProvider.PngIcon16x16Url), ""))
+                    Name = fields.Get(nameof(IPartExtraDataProvider.Name), ""),
+                    PngIcon16x16Url = new Uri(fields.Get(nameof(IPartExtraDataProvider.PngIcon16x16Url), ""))
                 };
 
             // Add throws on a duplicate Id.
