@@ -151,9 +151,9 @@ class ManufacturerPartExtraParameters : IManufacturerPartExtraParameters, IExpor
         // The owner key joins manufacturer name and MPN with the broken bar character, which
         // ImportFrom splits on. A broken bar inside either value would shift the split.
         var owner = $"{ManufacturerPartKey.ManufacturerName}{'\u00A6'}{ManufacturerPartKey.Mpn}";
-        var tmp = parameters.Values.Select(p => new KeyValuePair<string, string>(p.Definition.Id, p.StringValue));
+        var idValuePairs = parameters.Values.Select(p => new KeyValuePair<string, string>(p.Definition.Id, p.StringValue));
         // All parameters of the part are packed into one value under the owner key.
-        destination.Set(owner, ParameterList.FromEnumerable(tmp).AsString('\u00A6'));
+        destination.Set(owner, ParameterList.FromEnumerable(idValuePairs).AsString('\u00A6'));
     }
 
     public void ImportFrom(IParameterList source)
