@@ -500,9 +500,9 @@ namespace Melnotro.Designer.Mechatronic
                 // The removed control point is recorded as a zero-length two-point polyline.
                 microsegmentPoints.Add(new PolylineShape { Points = new List<BoardPoint>() { source.ControlPoints[splineControlPointToRemoveIndex], source.ControlPoints[splineControlPointToRemoveIndex] }.ToArray() });
 
-                var tmp = source.ControlPoints.ToList();
-                tmp.RemoveAt(splineControlPointToRemoveIndex);
-                source.ControlPoints = tmp.ToArray();
+                var controlPoints = source.ControlPoints.ToList();
+                controlPoints.RemoveAt(splineControlPointToRemoveIndex);
+                source.ControlPoints = controlPoints.ToArray();
 
                 // One knot is removed per control point, offset by half the order, so the knot
                 // count keeps matching the control point count.
