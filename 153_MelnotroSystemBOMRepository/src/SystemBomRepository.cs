@@ -167,7 +167,7 @@ namespace Melnotro.SystemBOM.Repository
             if (systemBom is null)
                 yield break;
 
-            var n = 0;
+            var itemNumber = 0;
             // Unless all variants are requested, items with zero quantity are dropped: the plain
             // Quantity when there is no current variant, otherwise the quantity for that variant.
             var allComponents = componentsForAllVariants ? systemBom.Items.ToList() : systemBom.Items.Where(n => CurrentVariant == "" && n.Quantity != 0 || CurrentVariant != "" && n.QuantityForVariant(CurrentVariant) != 0).ToList();
@@ -178,17 +178,17 @@ namespace Melnotro.SystemBOM.Repository
             {
                 // One counter numbers parents and alternates together, e.g. a parent gets 1, its
                 // two alternates 2 and 3, and the next parent 4.
-                var pc = new SystemBomRepositoryComponent(this, c, ++n);
+                var parentComponent = new SystemBomRepositoryComponent(this, c, ++itemNumber);
                 if (alternativeComponents.Any())
                 {
                     var bomAlternativeComponents = alternativeComponents.Where(n => n.ParentId == c.Id);
                     foreach (var a in bomAlternativeComponents)
                     {
-                        var pa = new SystemBomRepositoryComponent(this, a, ++n, pc);
-                        pc.AlternateItems.Add(pa);
+                        var alternateComponent = new SystemBomRepositoryComponent(this, a, ++itemNumber, parentComponent);
+                        parentComponent.AlternateItems.Add(alternateComponent);
                     }
                 }
-                yield return pc;
+                yield return parentComponent;
             }
         }
 
