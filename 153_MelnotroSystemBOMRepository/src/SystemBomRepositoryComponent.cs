@@ -159,12 +159,12 @@ public sealed class SystemBomRepositoryComponent : IBomRepositoryComponent
     /// </summary>
     private IEnumerable<IBomRepositoryParameter> GetComponentParameters()
     {
-        foreach (var k in component.Parameters)
+        foreach (var parameter in component.Parameters)
         {
-            if (k.Key.StartsWith(VariantIndicator))
+            if (parameter.Key.StartsWith(VariantIndicator))
             {
                 // The variant name is the text after the first '@', so "Quantity@A" gives "A".
-                var variant = k.Key[(k.Key.IndexOf('@') + 1)..];
+                var variant = parameter.Key[(parameter.Key.IndexOf('@') + 1)..];
                 // Repeated keys for a variant already recorded are skipped, so Add never throws on
                 // a duplicate.
                 if (!variations.ContainsKey(variant))
@@ -180,8 +180,7 @@ public sealed class SystemBomRepositoryComponent : IBomRepositoryComponent
                 }
             }
 
-            var n = new SystemBomRepositoryParameter(k, BomParameterSource.DBLib);
-            yield return n;
+            yield return new SystemBomRepositoryParameter(parameter, BomParameterSource.DBLib);
         }
     }
 }
