@@ -56,10 +56,10 @@ public partial class PartSearchViewModel : NotifyPropertyChangedBase, IBusyIndic
 		var supplyChainViewModel = new SupplyChainViewModel_IPP(isReadOnly: true);
 		supplyChainViewModel.Init(managedDesignDescriptor);
 		var result = await supplyChainViewModel.LoadSupplyChainDataAsync();
-		var set1 = supplyChainViewModel.PartChoices as PartChoice.IPP.ViewModels.PartChoiceListViewModel_IPP;
+		var partChoiceList = supplyChainViewModel.PartChoices as PartChoice.IPP.ViewModels.PartChoiceListViewModel_IPP;
 		// Only the first part choice is acquired; an empty or differently typed choice list leaves
 		// nothing acquired.
-		var firstPart = set1?.Items.FirstOrDefault();
+		var firstPart = partChoiceList?.Items.FirstOrDefault();
 		if(firstPart != null)
 		{
 			// The part's dynamic data must finish loading before its Part is read.
