@@ -21,12 +21,12 @@ namespace TeldeZa.Contracts.Matching
             Dictionary<string, int> index = new Dictionary<string, int>();
             for (int i = 0; i < list.Length; i++)
             {
-                var obj = list[i];
-                if (obj == null)
+                var item = list[i];
+                if (item == null)
                 {
                     continue;
                 }
-                string key = getKey(obj);
+                string key = getKey(item);
                 // Empty keys never match, and on duplicate keys only the first index is kept.
                 if (!string.IsNullOrEmpty(key) && !index.ContainsKey(key))
                 {
