@@ -48,17 +48,17 @@ public class LayoutNetSignalAdaptersCollector : SignalAdaptersCollector
 
         visitedWires.Add(wireData);
 
-        var result1 = CollectDataFromPin(wireData.EndJunction1ConnectedObjectId, pinAdapters);
-        var result2 = CollectDataFromPin(wireData.EndJunction2ConnectedObjectId, pinAdapters);
+        var end1Collected = CollectDataFromPin(wireData.EndJunction1ConnectedObjectId, pinAdapters);
+        var end2Collected = CollectDataFromPin(wireData.EndJunction2ConnectedObjectId, pinAdapters);
 
         // Only an end that is not a layout pin is followed further, through a splice if there is
         // one.
-        if (!result1)
+        if (!end1Collected)
         {
             MoveOtherDirections(wireData.EndJunction1ConnectedObjectId, pinAdapters, visitedWires);
         }
 
-        if (!result2)
+        if (!end2Collected)
         {
             MoveOtherDirections(wireData.EndJunction2ConnectedObjectId, pinAdapters, visitedWires);
         }
