@@ -385,17 +385,17 @@ namespace Melnotro.Designer.Mechatronic
             switch (shape.ShapeType)
             {
                 case GeometricShapeType.Arc:
-                    var arc1 = shape as ArcShape;
-                    arc1.StartPoint = currentPoint;
+                    var nextArc = shape as ArcShape;
+                    nextArc.StartPoint = currentPoint;
                     // The large-arc flag is taken from the moved start point and the old centre.
                     // The centre is then recomputed with the radius kept, and the start angle is
                     // recomputed from the new centre.
-                    var isMajor = ArcUtils.GetIsLargeArc(arc1.StartPoint, arc1.EndPoint, arc1.Center, arc1.Clockwise);
-                    arc1.Center = ArcUtils.ComputeArcCenter(arc1.StartPoint, arc1.EndPoint, arc1.Radius, isMajor, arc1.Clockwise);
-                    arc1.StartAngle = ArcUtils.ComputeAngleByCenterAndPoint(arc1.Center.X,
-                                                                            arc1.Center.Y,
-                                                                            currentPoint.X,
-                                                                            currentPoint.Y);
+                    var isMajor = ArcUtils.GetIsLargeArc(nextArc.StartPoint, nextArc.EndPoint, nextArc.Center, nextArc.Clockwise);
+                    nextArc.Center = ArcUtils.ComputeArcCenter(nextArc.StartPoint, nextArc.EndPoint, nextArc.Radius, isMajor, nextArc.Clockwise);
+                    nextArc.StartAngle = ArcUtils.ComputeAngleByCenterAndPoint(nextArc.Center.X,
+                                                                               nextArc.Center.Y,
+                                                                               currentPoint.X,
+                                                                               currentPoint.Y);
                     break;
                 case GeometricShapeType.ARCELLIEPSE:
                     break;
