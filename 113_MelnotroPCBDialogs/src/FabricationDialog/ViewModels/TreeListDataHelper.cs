@@ -1997,19 +1997,19 @@ namespace Melnotro.PCB.Dialogs.FabricationDialog.ViewModels
                     continue;
                 }
 
-                TLayerGroupType groupType1 = GetLayerGroupByLayer(layerObject, board);
-                if (groupType1 == TLayerGroupType.lgtViaStructures &&
+                TLayerGroupType layerGroupType = GetLayerGroupByLayer(layerObject, board);
+                if (layerGroupType == TLayerGroupType.lgtViaStructures &&
                     !OptionsHelper.IsIPC4761Support())
                 {
                     continue;
                 }
 
-                if (!categories.ContainsKey(groupType1))
+                if (!categories.ContainsKey(layerGroupType))
                 {
                     continue;
                 }
 
-                string categoryName = categories[groupType1];
+                string categoryName = categories[layerGroupType];
                 TV7_Layer layerV7Id = layerId;
 
                 var layerRow = new TreeViewControlRow();
