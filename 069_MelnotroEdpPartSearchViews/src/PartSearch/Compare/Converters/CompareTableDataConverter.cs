@@ -14,14 +14,14 @@ namespace Melnotro.Edp.PartSearch.Views.PartSearch.Compare.Converters
             // Expects the part first and the parameter row second; if either is missing it gives
             // null, and if the part lacks the parameter it gives an empty string.
             var foundPart = values[0] as FoundPartViewModel;
-            var parameter1 = values[1] as ParameterViewModel;
+            var parameterRow = values[1] as ParameterViewModel;
             
-            if (foundPart == null || parameter1 == null)
+            if (foundPart == null || parameterRow == null)
                 return null;
 
-            if (foundPart.Data.Parameters.TryGetValue(parameter1.Name, out var val))
+            if (foundPart.Data.Parameters.TryGetValue(parameterRow.Name, out var parameterValue))
             {
-                return val;
+                return parameterValue;
             }
 
             else
