@@ -152,9 +152,9 @@ namespace Melnotro.Edp.PartSearch.Views.PartChoice.ViewModels
             // the part's own offers, never by both.
             if (this.customPartsForMergeSuppliers != null)
             {
-                var supplierPartsViewModels1 = GetSupplierPartsViewModels(this.customPartsForMergeSuppliers,
+                var customSupplierPartsViewModels = GetSupplierPartsViewModels(this.customPartsForMergeSuppliers,
                     out IList<SupplierLinkPresentation> customPresentationItems);
-                supplierPartsInner.AddRange(supplierPartsViewModels1);
+                supplierPartsInner.AddRange(customSupplierPartsViewModels);
                 presentationItems.AddRange(customPresentationItems);
             }
 
