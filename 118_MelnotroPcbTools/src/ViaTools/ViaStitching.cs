@@ -282,7 +282,7 @@ namespace Melnotro.Pcb.Tools.ViaTools {
 
         private ClearanceConstraint SetClearanceRuleForStitching()
         {
-            string strLogicalScope2 = string.Empty;
+            string scope2Expression = string.Empty;
 
             if (options.Board == null || options.Net == null) {
                 return null;
@@ -295,43 +295,43 @@ namespace Melnotro.Pcb.Tools.ViaTools {
             }
             //check whether a rule already exists for same net via to via and pad to via
             //if same net via and pad rule already exist for the design then we need not continue
-            bool rc = SameNetViaRuleExists();
-            bool pc = SameNetPadRuleExists();
+            bool viaRuleExists = SameNetViaRuleExists();
+            bool padRuleExists = SameNetPadRuleExists();
             //need to clear the owner board and net
             options.TemplateVia.OwnerBoard = null;
             options.TemplateVia.vNet = null;
             // When both kinds of rule already exist, no temporary rule is made and null is
             // returned, so the cleanup in PerformFlood skips it.
-            if (rc && pc) {
+            if (viaRuleExists && padRuleExists) {
                 return null;
             }
             // Scope 2 covers only the object kinds that lack a rule: vias that are not stitching
             // vias, pads, or both.
-            if (!(rc || pc)) {
-                strLogicalScope2 = "(IsVia And (Not IsStitchingVia)) Or IsPad";
-            } else if (!rc) {
-                strLogicalScope2 = "IsVia And (Not IsStitchingVia)";
-            } else if (!pc) {
-                strLogicalScope2 = "IsPad";
+            if (!(viaRuleExists || padRuleExists)) {
+                scope2Expression = "(IsVia And (Not IsStitchingVia)) Or IsPad";
+            } else if (!viaRuleExists) {
+                scope2Expression = "IsVia And (Not IsStitchingVia)";
+            } else if (!padRuleExists) {
+                scope2Expression = "IsPad";
             }
-            var cc = (ClearanceConstraint)C.Utils.ConvertPrimitive<Wrap.Primitive>(
+            var stitchingRule = (ClearanceConstraint)C.Utils.ConvertPrimitive<Wrap.Primitive>(
                 (IPCB_Primitive)(Wrap.Common.Utils.ConvertPrimitive(options.Board) as IPCB_Board2).CreateRuleObject(TRuleKind.eClearanceRule));
 
-            cc.Name = "Via Stitching Default Constraint";
-            cc.Scope1Expression = "IsStitchingVia";
-            cc.Scope2Expression = strLogicalScope2;
-            cc.Gap = options.ViaPadClearance;
-            cc.NetScope = TNetScope.eScope_SameNet;
-            options.Board.RegisterWithPrimaryWarehouse(cc);
+            stitchingRule.Name = "Via Stitching Default Constraint";
+            stitchingRule.Scope1Expression = "IsStitchingVia";
+            stitchingRule.Scope2Expression = scope2Expression;
+            stitchingRule.Gap = options.ViaPadClearance;
+            stitchingRule.NetScope = TNetScope.eScope_SameNet;
+            options.Board.RegisterWithPrimaryWarehouse(stitchingRule);
 
             // When the new rule sorts first, it is deleted and inserted again so that it does not
             // keep the first place in the sorted clearance rules.
-            if (options.Board.SortedRules[TRuleKind.eClearanceRule].IndexOf(cc) == 0)
+            if (options.Board.SortedRules[TRuleKind.eClearanceRule].IndexOf(stitchingRule) == 0)
             {
-                options.Board.SortedRules[TRuleKind.eClearanceRule].Delete(cc);
-                options.Board.SortedRules[TRuleKind.eClearanceRule].Insert(cc);
+                options.Board.SortedRules[TRuleKind.eClearanceRule].Delete(stitchingRule);
+                options.Board.SortedRules[TRuleKind.eClearanceRule].Insert(stitchingRule);
             }
-            return cc;
+            return stitchingRule;
         }
 
         private bool InRestrictedArea(Via via, STreeContainer obstacles)
