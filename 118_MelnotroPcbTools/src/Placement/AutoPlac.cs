@@ -52,9 +52,9 @@ namespace Melnotro.Pcb.Tools.Placement
 
             using (var iter = GetBoardCompIteratorTopBottom(aBoard))
             {
-                for (Comp localComp1 = iter.First<Comp>(); localComp1 != null; localComp1 = iter.Next<Comp>())
+                for (Comp comp = iter.First<Comp>(); comp != null; comp = iter.Next<Comp>())
                 {
-                    if (localComp1.Selected) // If selected then
+                    if (comp.Selected) // If selected then
                     {
                         if (noOfComps < maxComps) noOfComps++;
                     }
@@ -119,28 +119,28 @@ namespace Melnotro.Pcb.Tools.Placement
 
             using (var iter = GetBoardCompIteratorTopBottom(aBoard))
             {
-                for (Comp localComp1 = iter.First<Comp>(); localComp1 != null; localComp1 = iter.Next<Comp>())
+                for (Comp comp = iter.First<Comp>(); comp != null; comp = iter.Next<Comp>())
                 {
-                    if (localComp1.Selected) // If selected then
+                    if (comp.Selected) // If selected then
                     {
-                        ((Board)localComp1.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(localComp1);
-                        localComp1.BeginModify(true);
+                        ((Board)comp.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(comp);
+                        comp.BeginModify(true);
 
                         try
                         {
                             if (!nameNoChange)
                             {
-                                localComp1.SetState_PlaceNameAutoposition(aNamePosition);
+                                comp.SetState_PlaceNameAutoposition(aNamePosition);
                             }
                             if (!commentNoChange)
                             {
-                                localComp1.SetState_PlaceCommentAutoposition(aCommentPosition);
+                                comp.SetState_PlaceCommentAutoposition(aCommentPosition);
                             }
                         }
                         finally
                         {
-                            localComp1.EndModify(IntPtr.Zero);
-                            ((Board)localComp1.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(localComp1);
+                            comp.EndModify(IntPtr.Zero);
+                            ((Board)comp.OwnerBoard).ViewManager.GraphicallyInvalidatePrimitive(comp);
                         }
                     }
                 }
