@@ -582,7 +582,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
 
                 var entryPointList = new List<GeoPointType>();
                 var entryEdgeList = new List<LineType>();
-                var entryPointList2 = new List<GeoPointType>();
+                var movedEntryPointList = new List<GeoPointType>();
 
                 var center = TeardropUtils.GeoPoint(0, 0);
                 GeoPointType p;
@@ -635,32 +635,32 @@ namespace Melnotro.Pcb.Tools.Teardrops
                     else
                         TeardropUtils.MovePointAwayFromPoint(ref p, (LineType)line, entryPointNormal, size.Length);
 
-                    entryPointList2.Add(p);
+                    movedEntryPointList.Add(p);
                 }
 
-                if (entryPointList2.Count == 0) return null;
+                if (movedEntryPointList.Count == 0) return null;
 
                 var res = new List<PolygonClipper_intf.IContour>();
 
-                int count2 = entryPointList2.Count;
+                int count2 = movedEntryPointList.Count;
 
                 for (i1 = 0; i1 < count2; i1++)
                 {
-                    MoveOrigin(entryPointList2[i1], entryPointList[i1]);
+                    MoveOrigin(movedEntryPointList[i1], entryPointList[i1]);
 
                     // Get the entry points of the original polygon using the original second points
-                    TeardropUtils.GetPolygonEntryPoints(points, entryPointList[i1], entryPointList2[i1], out entry[0], out entry[1]);
+                    TeardropUtils.GetPolygonEntryPoints(points, entryPointList[i1], movedEntryPointList[i1], out entry[0], out entry[1]);
 
                     // Use half of track width to calculate the parallel projected point
                     double trackWidth = size.Width * 0.5;
 
                     // Unlike the circle case, this scale factor is not capped at 1.
                     if (options.GetState_Adjust() && size.Length > 0)
-                        trackWidth *= entryPointList2[i1].Dist(entryPointList[i1]) / size.Length;
+                        trackWidth *= movedEntryPointList[i1].Dist(entryPointList[i1]) / size.Length;
 
                     // Project a parallel line and get the second vertex points of the track polygon
                     ParallelProjection(trackWidth, ref entry[0], ref entry[1], 
-                        entryPointList2[i1], entryPointList[i1], edges, ref l, ref r);
+                        movedEntryPointList[i1], entryPointList[i1], edges, ref l, ref r);
 
                     // Teardrops whose contact points are no wider apart than the track are
                     // skipped.
@@ -673,7 +673,7 @@ namespace Melnotro.Pcb.Tools.Teardrops
 
                     if (options.GetState_Style() == RT_PCB.TTeardropStyleEx.RT_Teardrop_Style_Circle)
                     {
-                        extEdge.P1 = entryPointList2[i1];
+                        extEdge.P1 = movedEntryPointList[i1];
                         extEdge.P2 = entryPointList[i1];
                         TeardropUtils.GetPolygonBezierControlPoints(edges, extEdge, 
                             origin[0], origin[1], entry[0], entry[1], l, r, out extPoint[0], out extPoint[1]);
