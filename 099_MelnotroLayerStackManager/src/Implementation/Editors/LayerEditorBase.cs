@@ -2760,8 +2760,8 @@ public abstract class LayerEditorBase: StackupEntityEditorBase, ILayerEditor, IL
                 {
                     if (value is LengthValue length)
                     {
-                        var val = length.ConvertTo(LengthUnit.Mil);
-                        var actualThicknessInMils = val.Value;
+                        var lengthInMils = length.ConvertTo(LengthUnit.Mil);
+                        var actualThicknessInMils = lengthInMils.Value;
                         // Lengths above 214748 mils are capped at that value before rounding, so
                         // any modified length property that comes out larger is stored as exactly
                         // 214748 mil.
