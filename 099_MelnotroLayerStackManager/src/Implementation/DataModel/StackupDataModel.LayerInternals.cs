@@ -352,14 +352,14 @@ public partial class StackupDataModel {
                Guid id2 = layer == botSharedLayer ? newLayer.Id : botSharedLayer.Id;
                
                var isTop = layer == topSharedLayer;
-               foreach (LayerStack topSharedLayerStack in StackupImpl.Stacks) {
-                  Layer topSharedLayer2 = topSharedLayerStack.Layers.GetByKey(id1);
-                  Layer botSharedLayer2 = topSharedLayerStack.Layers.GetByKey(id2);
+               foreach (LayerStack layerStack in StackupImpl.Stacks) {
+                  Layer topSharedLayerInStack = layerStack.Layers.GetByKey(id1);
+                  Layer botSharedLayerInStack = layerStack.Layers.GetByKey(id2);
 
-                  if (((isTop || topSharedLayer2.IsEnabled) && botSharedLayer2.IsEnabled) || ((!isTop || botSharedLayer2.IsEnabled) && topSharedLayer2.IsEnabled))
-                     ReEnabledLayers(topSharedLayer2, botSharedLayer2, topSharedLayerStack);
+                  if (((isTop || topSharedLayerInStack.IsEnabled) && botSharedLayerInStack.IsEnabled) || ((!isTop || botSharedLayerInStack.IsEnabled) && topSharedLayerInStack.IsEnabled))
+                     ReEnabledLayers(topSharedLayerInStack, botSharedLayerInStack, layerStack);
 
-                  ReSetSharedProperty(topSharedLayerStack);
+                  ReSetSharedProperty(layerStack);
                }
             }
          }
