@@ -2963,8 +2963,8 @@ namespace Melnotro.PCB.Dialogs.PrintPreviewDialog.Repositories
         public void DeletePageLayer(int pageIdx, int layerIdx)
         {
             IPCBPrint_PrintOut printOut = generator.GetState_TypedPrintOut(pageIdx);
-            IPCBPrint_PrintOutLayer printOutLayer1 = printOut.GetState_PrintOutLayer(layerIdx);
-            printOut.RemoveLayer(printOutLayer1);
+            IPCBPrint_PrintOutLayer printOutLayer = printOut.GetState_PrintOutLayer(layerIdx);
+            printOut.RemoveLayer(printOutLayer);
         }
 
         public void ChangePageLayerPosition(int pageIdx, int layerIdx, int newLayerIdx)
