@@ -1224,14 +1224,14 @@ namespace PDNAnalyzer.Source_Code
 			{
 				// Both the plugin process and the solver process are killed by name; this includes
 				// instances started for other boards.
-				Process[] processesByName2 = Process.GetProcessesByName("melnotro_plugin_AMD64");
-				foreach (var process in processesByName2)
+				Process[] pluginProcesses = Process.GetProcessesByName("melnotro_plugin_AMD64");
+				foreach (var process in pluginProcesses)
 				{
 					process.Kill();
 				}
 
-				Process[] processesByName = Process.GetProcessesByName("solverccd_AMD64");
-				foreach (var process in processesByName)
+				Process[] solverProcesses = Process.GetProcessesByName("solverccd_AMD64");
+				foreach (var process in solverProcesses)
 				{
 					process.Kill();
 				}

@@ -51,27 +51,27 @@ namespace PDNAnalyzer.Source_Code
         public void GenerateSettingsFile(string fileName)
         {
             var conductors = simulator.Settings.Conductors;
-            var text = new StringBuilder();
-            text.AppendLine("# PDN analyzer simulation settings");
-            text.AppendLine("board = " + Quote(simulator.BoardInfo.OdbFile));
-            text.AppendLine("conductivity = " + Number(conductors.ConductivitySettings.WorkConductivity));
-            text.AppendLine("via_wall_thickness_mil = " + Number(conductors.ViaWallThickness));
-            text.AppendLine("layers = [");
+            var script = new StringBuilder();
+            script.AppendLine("# PDN analyzer simulation settings");
+            script.AppendLine("board = " + Quote(simulator.BoardInfo.OdbFile));
+            script.AppendLine("conductivity = " + Number(conductors.ConductivitySettings.WorkConductivity));
+            script.AppendLine("via_wall_thickness_mil = " + Number(conductors.ViaWallThickness));
+            script.AppendLine("layers = [");
             foreach (LayerObject layer in simulator.Layers.Where(x => x.Info != null && !x.IsSynthetic))
             {
-                text.AppendLine("    (" + Quote(layer.Info.OdbName) + ", " + Number(layer.Info.Thickness) + ", " + Number(layer.Info.Z) + ", "
+                script.AppendLine("    (" + Quote(layer.Info.OdbName) + ", " + Number(layer.Info.Thickness) + ", " + Number(layer.Info.Z) + ", "
                     + (layer.Info.IsElectricalLayer ? "True" : "False") + "),");
             }
-            text.AppendLine("]");
-            text.AppendLine("components = [");
+            script.AppendLine("]");
+            script.AppendLine("components = [");
             foreach (VirtualCompId vcomp in BuildVirtualCompIds())
             {
-                text.AppendLine("    {\"id\": " + vcomp.ID + ", \"kind\": " + Quote(vcomp.IdType.ToString()) + ", \"type\": " + Quote(vcomp.Model.DeviceType.ToString())
+                script.AppendLine("    {\"id\": " + vcomp.ID + ", \"kind\": " + Quote(vcomp.IdType.ToString()) + ", \"type\": " + Quote(vcomp.Model.DeviceType.ToString())
                     + Values(vcomp.Model) + ", \"pins\": [" + string.Join(", ", vcomp.Model.AllPins.Where(x => x?.Component != null)
                         .Select(x => "(" + Quote(simulator.BoardInfo.GetOdbComponentDesignator(x.Component)) + ", " + Quote(simulator.BoardInfo.GetOdbPinDesignator(x)) + ", " + Quote(x.Net) + ")")) + "]},");
             }
-            text.AppendLine("]");
-            File.WriteAllText(fileName, text.ToString());
+            script.AppendLine("]");
+            File.WriteAllText(fileName, script.ToString());
         }
 
         private static string Values(CompPinModel model)

@@ -541,16 +541,16 @@ namespace PDNAnalyzer.WPF
             if (point2Info.HaveSuccessfullyStoredValues)
                 line2 += point2Info.CurrentCoordinatesStr;
 
-            string text = string.Concat(header, "\r\n");
+            string clipboardText = string.Concat(header, "\r\n");
             // Lines of unstored points stay null and are left out; the header is always written.
             if (!string.IsNullOrEmpty(line1))
-                text = string.Concat(text, line1, "\r\n");
+                clipboardText = string.Concat(clipboardText, line1, "\r\n");
             if (!string.IsNullOrEmpty(line2))
-                text = string.Concat(text, line2, "\r\n");
+                clipboardText = string.Concat(clipboardText, line2, "\r\n");
             if (!string.IsNullOrEmpty(differenceLine))
-                text = string.Concat(text, differenceLine, "\r\n");
+                clipboardText = string.Concat(clipboardText, differenceLine, "\r\n");
 
-            Clipboard.SetText(text, TextDataFormat.Text);
+            Clipboard.SetText(clipboardText, TextDataFormat.Text);
         }
 
         /// <summary>

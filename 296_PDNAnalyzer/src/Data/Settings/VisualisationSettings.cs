@@ -582,16 +582,16 @@ namespace PDNAnalyzer.Data.Settings
                     }
                 }
 
-                string text = "";
+                string labelText = "";
                 if (!percentMode)
                 {
-                    text = PDNA.Common.StringUtils.DoubleToEngineerString(textValue, percentMode ? 1 : 3);
+                    labelText = PDNA.Common.StringUtils.DoubleToEngineerString(textValue, percentMode ? 1 : 3);
                 }
                 else
                 {
                     // Percent labels are rounded to two decimals.
                     double rounded = System.Math.Round(textValue * 100) * 0.01;
-                    text = rounded.ToString();
+                    labelText = rounded.ToString();
                 }
 
                 JsonText tObject = new JsonText();
@@ -600,7 +600,7 @@ namespace PDNAnalyzer.Data.Settings
                 tObject.Y = Data.Common.Math.ConvertMilToCoord(textY + YOffsetMils);
                 tObject.Z = Data.Common.Math.ConvertMilToCoord(textZ);
                 tObject.Size = Data.Common.Math.ConvertMilToCoord(textSize);
-                tObject.Text = text;
+                tObject.Text = labelText;
                 tObject.Font = "Arial";
                 tObject.Rotation = 0.0;
 

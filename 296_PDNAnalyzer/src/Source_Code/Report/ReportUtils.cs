@@ -162,24 +162,24 @@ namespace PDNAnalyzer.Source_Code.Report
                 return;
             }
 
-            SHParseDisplayName(Path.Combine(folderPath, file), nullPtr, out IntPtr file2, 0, out unused);
+            SHParseDisplayName(Path.Combine(folderPath, file), nullPtr, out IntPtr fileIdList, 0, out unused);
 
             IntPtr[] fileArray;
-            if (file2 == IntPtr.Zero)
+            if (fileIdList == IntPtr.Zero)
             {
                 fileArray = new IntPtr[] { };
             }
             else
             {
-                fileArray = new IntPtr[] { file2 };
+                fileArray = new IntPtr[] { fileIdList };
             }
 
             SHOpenFolderAndSelectItems(folder, (uint)fileArray.Length, fileArray, 0);
             Marshal.FreeCoTaskMem(folder);
 
-            if (file2 != IntPtr.Zero)
+            if (fileIdList != IntPtr.Zero)
             {
-                Marshal.FreeCoTaskMem(file2);
+                Marshal.FreeCoTaskMem(fileIdList);
             }
         }
 
@@ -269,16 +269,16 @@ namespace PDNAnalyzer.Source_Code.Report
         /// </summary>
         public static string GetNetworkStringID(NetworkModel network)
         {
-            string str = NetworkHashAdditionalFix + "_" + network.Name + "_" + NetworkHashAdditionalFix;
-            return PDNA.Common.StringUtils.CalculateMD5Hash(str).Replace("=", "").Replace("/", "");
+            string saltedName = NetworkHashAdditionalFix + "_" + network.Name + "_" + NetworkHashAdditionalFix;
+            return PDNA.Common.StringUtils.CalculateMD5Hash(saltedName).Replace("=", "").Replace("/", "");
         }
 
         public static string GetLayerStringID(LayerObject layer)
         {
             string layerNameEx = layer.DisplayedName + (layer.Info == null ? "" : layer.Info.LayerName);
-            string str = LayerHashAdditionalFix + "_" + layerNameEx + "_" + LayerHashAdditionalFix;
+            string saltedName = LayerHashAdditionalFix + "_" + layerNameEx + "_" + LayerHashAdditionalFix;
             // Unlike network IDs, '/' is kept here.
-            return PDNA.Common.StringUtils.CalculateMD5Hash(str).Replace("=", "");
+            return PDNA.Common.StringUtils.CalculateMD5Hash(saltedName).Replace("=", "");
         }
     }
 }

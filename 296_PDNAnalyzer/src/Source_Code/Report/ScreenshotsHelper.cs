@@ -150,13 +150,13 @@ namespace PDNAnalyzer.Source_Code.Report
         /// Displays every physical layer whose V6 ID matches and hides the rest. The match also
         /// becomes the current layer.
         /// </summary>
-        private void ShowOneLayer(RT_PCB.IPCB_Board board, RT_PCB.TV6_Layer iv6)
+        private void ShowOneLayer(RT_PCB.IPCB_Board board, RT_PCB.TV6_Layer targetLayerV6)
         {
             RT_PCB.IPCB_LayerStack layerStack = board.GetState_LayerStack();
             RT_PCB.IPCB_LayerObject lo = layerStack.First(RT_PCB.TLayerClassID.eLayerClass_Physical);
             while (lo != null)
             {
-                bool isTargetLayer = (lo.V6_LayerID() == iv6);
+                bool isTargetLayer = (lo.V6_LayerID() == targetLayerV6);
 
                 board.SetState_LayerIsDisplayed(lo.V7_LayerID(), isTargetLayer);
                 if (isTargetLayer)

@@ -407,12 +407,12 @@ namespace PDNAnalyzer.WPF.Dialogs
             {
                 // Four or more connections count as a candidate. This threshold is separate from
                 // the ChooseNet dialog's filter.
-                var test1 = FilterNetByConnections && netdataVM.Connections >= 4;
-                var test2 = FilterByNetBusName && netdataVM.HasCommonVoltageBusName;
-                var test3 = FilterByNetValueName && netdataVM.MatchVoltageValueForm;
-                var test4 = FilterByNetNameWithSign && netdataVM.NetNameStartWithSign;
+                var matchesConnections = FilterNetByConnections && netdataVM.Connections >= 4;
+                var matchesBusName = FilterByNetBusName && netdataVM.HasCommonVoltageBusName;
+                var matchesValueName = FilterByNetValueName && netdataVM.MatchVoltageValueForm;
+                var matchesNameWithSign = FilterByNetNameWithSign && netdataVM.NetNameStartWithSign;
 
-                if (!(test1 || test2 || test3 || test4))
+                if (!(matchesConnections || matchesBusName || matchesValueName || matchesNameWithSign))
                 {
                     return false;
                 }

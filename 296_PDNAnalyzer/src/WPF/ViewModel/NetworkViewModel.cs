@@ -335,15 +335,15 @@ namespace PDNAnalyzer.WPF.ViewModel
             SourceVoltage = "";
             if ((this.Simulator != null) && (this.Model!=null))
             {
-                var sources1 = this.Model.PinModels.Where(x => x is BatterySourceModel).Cast<BatterySourceModel>().Select(x => x.VoltageParameter);
-                var sources2 = this.Simulator.VoltageRegulators.Where(x => ((x.OutNetwork == this.Model))).Select(x => x.VoltageParameter);
+                var batteryVoltages = this.Model.PinModels.Where(x => x is BatterySourceModel).Cast<BatterySourceModel>().Select(x => x.VoltageParameter);
+                var regulatorVoltages = this.Simulator.VoltageRegulators.Where(x => ((x.OutNetwork == this.Model))).Select(x => x.VoltageParameter);
 
-                if ((sources1.Count() > 0) || (sources2.Count() > 0))
+                if ((batteryVoltages.Count() > 0) || (regulatorVoltages.Count() > 0))
                 {
-                    var averageVoltage = sources1.Sum() + sources2.Sum();
+                    var averageVoltage = batteryVoltages.Sum() + regulatorVoltages.Sum();
                     // The divisor is never zero, because this branch runs only when at least one
                     // source exists.
-                    averageVoltage = averageVoltage / (sources1.Count() + sources2.Count());
+                    averageVoltage = averageVoltage / (batteryVoltages.Count() + regulatorVoltages.Count());
                     SourceVoltage = string.Format("{0}V", averageVoltage);
                 }
 
@@ -414,12 +414,12 @@ namespace PDNAnalyzer.WPF.ViewModel
                 this.StatusViewModel.PowerIndicator.IsOK = true;
             }
 
-            var sources1 = pinModels.Where(x => x is BatterySourceModel);
+            var batterySources = pinModels.Where(x => x is BatterySourceModel);
             // A regulator counts as a source here when its output is this network.
-            var sources2 = Simulator.VoltageRegulators.Where(x => ((x.OutNetwork == this.Model)));
+            var regulatorSources = Simulator.VoltageRegulators.Where(x => ((x.OutNetwork == this.Model)));
             var allSource = new List<CompPinModel>();
-            allSource.AddRange(sources1);
-            allSource.AddRange(sources2);
+            allSource.AddRange(batterySources);
+            allSource.AddRange(regulatorSources);
             var invalidSource = allSource.FirstOrDefault(x => !x.IsValid());
             if (allSource.Count() == 0)
             {
@@ -436,15 +436,15 @@ namespace PDNAnalyzer.WPF.ViewModel
             }
 
 
-            var loads1 = pinModels.Where(x => (x is CurrentLoadModel));
-            var loads2 = pinModels.Where(x => (x is ResisterLoadModel));
+            var currentLoads = pinModels.Where(x => (x is CurrentLoadModel));
+            var resistorLoads = pinModels.Where(x => (x is ResisterLoadModel));
             // A regulator counts as a load when its input is this network, so the same regulator
             // can appear as a load here and as a source on another network.
-            var loads3 = Simulator.VoltageRegulators.Where(x => ((x.InNetwork == this.Model)));
+            var regulatorLoads = Simulator.VoltageRegulators.Where(x => ((x.InNetwork == this.Model)));
             var allLoad = new List<CompPinModel>();
-            allLoad.AddRange(loads1);
-            allLoad.AddRange(loads2);
-            allLoad.AddRange(loads3);
+            allLoad.AddRange(currentLoads);
+            allLoad.AddRange(resistorLoads);
+            allLoad.AddRange(regulatorLoads);
             var invalidLoad = allLoad.FirstOrDefault(x => !x.IsValid());
             if (allLoad.Count() == 0)
             {

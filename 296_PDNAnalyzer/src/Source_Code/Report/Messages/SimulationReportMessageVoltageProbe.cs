@@ -103,16 +103,16 @@ namespace PDNAnalyzer.Source_Code.Report.Messages
         {
             // A <br/> comes before and after the whole block, and each reading's value and unit
             // are set in bold.
-            string text = "<br/>" + "<b>" + Line1.Value + " " + Line1.Unit + "</b> on Layer: " + Line1.Layer + "  Net: " + Line1.Net + "  Coordinates: " + Line1.CoordinateX + " : " + Line1.CoordinateY + "<br/>";
+            string html = "<br/>" + "<b>" + Line1.Value + " " + Line1.Unit + "</b> on Layer: " + Line1.Layer + "  Net: " + Line1.Net + "  Coordinates: " + Line1.CoordinateX + " : " + Line1.CoordinateY + "<br/>";
 
             if (Line2 != null) {
-                text += "" + "<b>" + Line2.Value + " " + Line2.Unit + "</b> on Layer: " + Line2.Layer + "  Net: " + Line2.Net + "  Coordinates: " + Line2.CoordinateX + " : " + Line2.CoordinateY + "<br/>";
-                text += "" + "<b>Difference : " + Difference + " " + DifferenceUnit + "</b><br/>";
+                html += "" + "<b>" + Line2.Value + " " + Line2.Unit + "</b> on Layer: " + Line2.Layer + "  Net: " + Line2.Net + "  Coordinates: " + Line2.CoordinateX + " : " + Line2.CoordinateY + "<br/>";
+                html += "" + "<b>Difference : " + Difference + " " + DifferenceUnit + "</b><br/>";
             }
 
-            text += "<br/>";
+            html += "<br/>";
 
-            return text;
+            return html;
         }
 
     }

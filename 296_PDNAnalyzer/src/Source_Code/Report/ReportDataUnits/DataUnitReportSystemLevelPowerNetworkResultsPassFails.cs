@@ -50,12 +50,12 @@ namespace PDNAnalyzer.Source_Code.Report.ReportDataUnits
                 if (networksToInclude.Contains(net))
                 {
                     var isPass = simulator.SimulateResult.GetNetworkResult(net).IsPassCritieria();
-                    var strRes = SimulationReportPartBase.GetCommonPassFailText(isPass);
+                    var passFailText = SimulationReportPartBase.GetCommonPassFailText(isPass);
                     // The PASS/FAIL text becomes a link to that network's entry in the network
                     // details section.
-                    var strRes2 = HyperlinksHelper.WrapAsLinkToNetwork(
-                        HyperlinksHelper.ReportPart.NetworkDetails_Network, strRes, net);
-                    toAddLine.Invoke(net.Name, strRes2);
+                    var passFailLink = HyperlinksHelper.WrapAsLinkToNetwork(
+                        HyperlinksHelper.ReportPart.NetworkDetails_Network, passFailText, net);
+                    toAddLine.Invoke(net.Name, passFailLink);
                 }
             }
         }
