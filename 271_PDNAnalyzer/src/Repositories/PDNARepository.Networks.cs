@@ -141,7 +141,7 @@ namespace PDNAnalyzer.Repositories
         if (voltageRegulator is ISwitchedModeSenseVRMDataModel modeSenseVrmDataModel)
           netDataModelList.Add(modeSenseVrmDataModel.SensePlusTerminal.Net);
       }
-      return (IEnumerable<INetDataModel>) netDataModelList;
+      return netDataModelList;
     }
 
     /// <summary>
@@ -157,7 +157,7 @@ namespace PDNAnalyzer.Repositories
         if (voltageRegulator is ISwitchedModeSenseVRMDataModel modeSenseVrmDataModel)
           netDataModelList.Add(modeSenseVrmDataModel.SenseMinusTerminal.Net);
       }
-      return (IEnumerable<INetDataModel>) netDataModelList;
+      return netDataModelList;
     }
 
     public IEnumerable<IComponentPinDataModel> GetAllPinModels(IPDNADocument document)
@@ -165,8 +165,8 @@ namespace PDNAnalyzer.Repositories
       List<IComponentPinDataModel> pinDataModelList = new List<IComponentPinDataModel>();
       pinDataModelList.AddRange(GetNetworkModels(document));
       // Regulators are added as pins too, so the result covers network pins and regulator pins.
-      pinDataModelList.AddRange((IEnumerable<IComponentPinDataModel>) document.VoltageRegulators);
-      return (IEnumerable<IComponentPinDataModel>) pinDataModelList;
+      pinDataModelList.AddRange(document.VoltageRegulators);
+      return pinDataModelList;
     }
 
     /// <summary>
@@ -232,15 +232,15 @@ namespace PDNAnalyzer.Repositories
     public void UpdateNetworks(IPDNADocument document, Dictionary<INetDataModel, INetDataModel> newNetsDictionary)
     {
       IList<INetworkDataModel> networks = ((PDNADocument) document).Networks;
-      IEnumerable<string> newNetNames = newNetsDictionary.Keys.Select<INetDataModel, string>((Func<INetDataModel, string>) (netDataModel => netDataModel.Name));
-      IEnumerable<string> documentNetworksNames = networks.Select<INetworkDataModel, string>((Func<INetworkDataModel, string>) (networkDataModel => networkDataModel.Name));
+      IEnumerable<string> newNetNames = newNetsDictionary.Keys.Select<INetDataModel, string>(netDataModel => netDataModel.Name);
+      IEnumerable<string> documentNetworksNames = networks.Select<INetworkDataModel, string>(networkDataModel => networkDataModel.Name);
       // All three sets are computed with ToArray before any change, because newNetNames and
       // documentNetworksNames are lazy queries over the same networks list the loops below change.
-      INetworkDataModel[] removedNetworks = networks.Where<INetworkDataModel>((Func<INetworkDataModel, bool>) (networkDataModel => !newNetNames.Contains<string>(networkDataModel.Name))).ToArray();
+      INetworkDataModel[] removedNetworks = networks.Where<INetworkDataModel>(networkDataModel => !newNetNames.Contains<string>(networkDataModel.Name)).ToArray();
       // Networks whose name is still chosen but whose chosen ground net is no longer in their
       // ground nets; these are rebuilt rather than edited in place.
-      INetworkDataModel[] rebuiltNetworks = networks.Where<INetworkDataModel>((Func<INetworkDataModel, bool>) (networkDataModel => newNetsDictionary.Any<KeyValuePair<INetDataModel, INetDataModel>>((Func<KeyValuePair<INetDataModel, INetDataModel>, bool>) (keyValuePair => keyValuePair.Key.Name.Equals(networkDataModel.Name, StringComparison.Ordinal) && !((IEnumerable<INetDataModel>) networkDataModel.GroundNets).Contains<INetDataModel>(keyValuePair.Value))))).ToArray();
-      KeyValuePair<INetDataModel, INetDataModel>[] addedNetworkNets = newNetsDictionary.Where<KeyValuePair<INetDataModel, INetDataModel>>((Func<KeyValuePair<INetDataModel, INetDataModel>, bool>) (netDataModel => !documentNetworksNames.Contains<string>(netDataModel.Key.Name))).ToArray();
+      INetworkDataModel[] rebuiltNetworks = networks.Where<INetworkDataModel>(networkDataModel => newNetsDictionary.Any<KeyValuePair<INetDataModel, INetDataModel>>(keyValuePair => keyValuePair.Key.Name.Equals(networkDataModel.Name, StringComparison.Ordinal) && !networkDataModel.GroundNets.Contains<INetDataModel>(keyValuePair.Value))).ToArray();
+      KeyValuePair<INetDataModel, INetDataModel>[] addedNetworkNets = newNetsDictionary.Where<KeyValuePair<INetDataModel, INetDataModel>>(pair => !documentNetworksNames.Contains<string>(pair.Key.Name)).ToArray();
       foreach (INetworkDataModel network in removedNetworks)
         this.RemoveNetworks(document, new INetworkDataModel[1]
         {
@@ -255,11 +255,11 @@ namespace PDNAnalyzer.Repositories
         }, true);
         // A match always exists here, because this network entered the rebuild set only when a key
         // with the same name was found.
-        KeyValuePair<INetDataModel, INetDataModel> keyValuePair = newNetsDictionary.FirstOrDefault<KeyValuePair<INetDataModel, INetDataModel>>((Func<KeyValuePair<INetDataModel, INetDataModel>, bool>) (pair => pair.Key.Name.Equals(rebuiltNetwork.Name, StringComparison.Ordinal)));
-        networks.Add((INetworkDataModel) CreateNetworkDataModel(keyValuePair.Key.Name, keyValuePair.Key, keyValuePair.Value));
+        KeyValuePair<INetDataModel, INetDataModel> keyValuePair = newNetsDictionary.FirstOrDefault<KeyValuePair<INetDataModel, INetDataModel>>(pair => pair.Key.Name.Equals(rebuiltNetwork.Name, StringComparison.Ordinal));
+        networks.Add(CreateNetworkDataModel(keyValuePair.Key.Name, keyValuePair.Key, keyValuePair.Value));
       }
       foreach (KeyValuePair<INetDataModel, INetDataModel> keyValuePair in addedNetworkNets)
-        networks.Add((INetworkDataModel) CreateNetworkDataModel(keyValuePair.Key.Name, keyValuePair.Key, keyValuePair.Value));
+        networks.Add(CreateNetworkDataModel(keyValuePair.Key.Name, keyValuePair.Key, keyValuePair.Value));
       // Runs even when nothing changed; whether the document is marked is left to that method.
       this.MarkDocumentAsModifiedIfRequired(document);
     }
@@ -310,9 +310,9 @@ namespace PDNAnalyzer.Repositories
     {
       NetworkDataModel networkDataModel = (NetworkDataModel) network;
       PDNADocument pdnaDocument = (PDNADocument) document;
-      List<IComponentDataModel> currentSources = GetSourcesForNetwork(document, network).Select<IComponentPinDataModel, IComponentDataModel>((Func<IComponentPinDataModel, IComponentDataModel>) (p => p.Component)).ToList<IComponentDataModel>();
-      List<IComponentDataModel> removedSources = currentSources.Except<IComponentDataModel>((IEnumerable<IComponentDataModel>) selectedSources).ToList<IComponentDataModel>();
-      List<IComponentDataModel> addedSources = selectedSources.Except<IComponentDataModel>((IEnumerable<IComponentDataModel>) currentSources).ToList<IComponentDataModel>();
+      List<IComponentDataModel> currentSources = GetSourcesForNetwork(document, network).Select<IComponentPinDataModel, IComponentDataModel>(p => p.Component).ToList<IComponentDataModel>();
+      List<IComponentDataModel> removedSources = currentSources.Except<IComponentDataModel>(selectedSources).ToList<IComponentDataModel>();
+      List<IComponentDataModel> addedSources = selectedSources.Except<IComponentDataModel>(currentSources).ToList<IComponentDataModel>();
       RemoveComponentsFromNetwork(pdnaDocument, networkDataModel, true, removedSources.ToArray());
       foreach (IComponentDataModel componentDataModel in addedSources)
         this.AddBatterySource(network, componentDataModel);
@@ -322,7 +322,7 @@ namespace PDNAnalyzer.Repositories
 			// only when a messenger exists.
 			if (_messenger is not null && (addedSources.Any() || removedSources.Any()))
 			{
-				_messenger.Send( new NetworkUpdatedMessage((object) this, network));
+				_messenger.Send( new NetworkUpdatedMessage(this, network));
 			}
 			this.MarkDocumentAsModifiedIfRequired(document);
 		}
