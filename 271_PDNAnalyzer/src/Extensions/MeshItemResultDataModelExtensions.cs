@@ -147,12 +147,11 @@ namespace PDNAnalyzer.Extensions
             double minY = bounds.DimensionY.Min - (3 * size); // Shift of color legend in mils.
             double shift = 1.0 / rects;
 
-            // Despite its name, this is the number of value captions; nine captions mark eight
-            // equal intervals.
-            int fontSize = 9; // Count of texts of color legend.
+            // Nine value captions mark eight equal intervals.
+            int captionCount = 9; // Count of texts of color legend.
             // A board 4000 mils wide gives captions every 500 mils, with the first at minX and the
             // last at the right edge.
-            double step = (bounds.DimensionX.Max - bounds.DimensionX.Min) / (fontSize - 1); // Step of caption of color legend in mils.
+            double step = (bounds.DimensionX.Max - bounds.DimensionX.Min) / (captionCount - 1); // Step of caption of color legend in mils.
 
             uint textColor = GraphicHelper.ToUIntColor(0.0f, 1.0f, 0.0f); //Green
 
@@ -176,13 +175,13 @@ namespace PDNAnalyzer.Extensions
             // Get range of values for the legend.
             //------
 
-            double text = (maxValue - minValue) / (fontSize - 1); // Step of values for legend in absolute values.
+            double valueStep = (maxValue - minValue) / (captionCount - 1); // Step of values for legend in absolute values.
 
             // On a log scale the interval is taken in log10 of value plus one, so a zero minimum
             // stays finite; for 0 to 999 each step is 3/8.
             if (model.UseLogScale && model.MeshKind == MeshKind.CurrentDensity)
             {
-                text = (Math.Log10(maxValue + 1) - Math.Log10(minValue + 1)) / (fontSize - 1);
+                valueStep = (Math.Log10(maxValue + 1) - Math.Log10(minValue + 1)) / (captionCount - 1);
             }
 
             for (int i = 0; i < vertices; i++) // Calculation of vertices of color legend.
@@ -226,7 +225,7 @@ namespace PDNAnalyzer.Extensions
                 legendDto.Colors.Add(color);
             }
 
-            for (int i = 0; i < fontSize; i++) // Calculation of captions of color legend.
+            for (int i = 0; i < captionCount; i++) // Calculation of captions of color legend.
             {
                 // Captions sit one strip width below the colour band, evenly spaced across the
                 // board width.
@@ -236,7 +235,7 @@ namespace PDNAnalyzer.Extensions
                 double angle = 0;
 
                 //calculate value
-                double value = minValue + (i * text);
+                double value = minValue + (i * valueStep);
 
                 if (model.MeshKind == MeshKind.CurrentDensity)
                 {
@@ -244,7 +243,7 @@ namespace PDNAnalyzer.Extensions
                     {
                         // This reverses the log spacing: caption i shows 10 raised to the log
                         // position, minus one, which matches the interval computed above.
-                        value = Math.Log10(minValue + 1) + (i * text);
+                        value = Math.Log10(minValue + 1) + (i * valueStep);
                         value = Math.Pow(10, value) - 1;
                     }
 
@@ -255,17 +254,17 @@ namespace PDNAnalyzer.Extensions
                 }
 
                 //and convert to string in proper format
-                string str;
+                string caption;
                 // Percent captions are rounded to two decimals; absolute values use the
                 // engineering string formatter.
                 if (legendInPercents)
                 {
                     //Round percen values
                     double rounded = Math.Round(value * 100) * 0.01;
-                    str = rounded.ToString();
+                    caption = rounded.ToString();
                 }
                 else
-                    str = StringHelper.DoubleToEngineerString(value, legendInPercents ? 1 : 3);
+                    caption = StringHelper.DoubleToEngineerString(value, legendInPercents ? 1 : 3);
 
                 TextBlockDto textDto = new TextBlockDto
                 {
@@ -274,7 +273,7 @@ namespace PDNAnalyzer.Extensions
                     Y = MathHelper.ConvertMilToCoord(y + model.YOffsetMils),
                     Z = MathHelper.ConvertMilToCoord(z),
                     Size = MathHelper.ConvertMilToCoord(size),
-                    Text = str,
+                    Text = caption,
                     Font = "Arial",
                     Rotation = angle
                 };
@@ -284,13 +283,13 @@ namespace PDNAnalyzer.Extensions
             {
                 //Add Units string to color legend
 
-                string str = "V";
+                string unitText = "V";
                 if (model.MeshKind == MeshKind.CurrentDensity)
-                    str = DensityValueHelper.GetDisplayUnits(model.CurrentDensityUnit);
+                    unitText = DensityValueHelper.GetDisplayUnits(model.CurrentDensityUnit);
 
                 // Percent mode overrides both the volt and the density unit label.
                 if (legendInPercents)
-                    str = "%";
+                    unitText = "%";
 
                 TextBlockDto textDto = new TextBlockDto()
                 {
@@ -299,7 +298,7 @@ namespace PDNAnalyzer.Extensions
                     Y = MathHelper.ConvertMilToCoord(minY + (size / 2.0) + model.YOffsetMils),
                     Z = MathHelper.ConvertMilToCoord(0),
                     Size = MathHelper.ConvertMilToCoord(size),
-                    Text = str,
+                    Text = unitText,
                     Font = "Arial",
                     Rotation = 0
                 };
