@@ -29,42 +29,42 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.Tables.ReportTable
         /// </summary>
         public string GetFullTaggedStr(string itemsDividor, TableFormatingContext context = TableFormatingContext.None)
         {
-            var str = string.Empty;
+            var taggedText = string.Empty;
             for (var i = 0; i < Items.Count; i++)
             {
-                str += Items[i].GetFullTaggedStr(context);
+                taggedText += Items[i].GetFullTaggedStr(context);
 
                 if (i != Items.Count - 1)
                 {
-                    str += itemsDividor;
+                    taggedText += itemsDividor;
                 }
             }
 
-            return str;
+            return taggedText;
         }
 
         public string GetValue(TableFormatingContext context = TableFormatingContext.None)
         {
-            var str = string.Empty;
+            var valueText = string.Empty;
             for (var i = 0; i < Items.Count; i++)
             {
-                str += Items[i].GetValue(context);
+                valueText += Items[i].GetValue(context);
 
                 if (i != Items.Count - 1)
                 {
                     // Plain values are joined by CRLF, unlike the caller-supplied divider above.
-                    str += "\r\n";
+                    valueText += "\r\n";
                 }
             }
 
             // WPF shows the HTML entity literally, so a lone infinity entity becomes the symbol.
             // This only applies when the whole cell is that entity.
-            if (context == TableFormatingContext.WPF && str == "&infin;")
+            if (context == TableFormatingContext.WPF && valueText == "&infin;")
             {
-                str = "∞";
+                valueText = "∞";
             }
 
-            return str;
+            return valueText;
         }
 
         public List<T> GetTags<T>() where T : ReportTag
