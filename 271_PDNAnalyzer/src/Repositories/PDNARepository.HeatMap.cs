@@ -445,7 +445,7 @@ namespace PDNAnalyzer.Repositories
 
         private void RedrawMesh(IPDNADocument document)
         {
-            if (!(board is IPCB_BoardEx board4))
+            if (!(board is IPCB_BoardEx boardEx))
             {
                 return;
             }
@@ -487,7 +487,7 @@ namespace PDNAnalyzer.Repositories
                 }
                 else
                 {
-                    meshId = board4.AddMeshToLayer(meshDto.ToJsonString(), v7Layer);
+                    meshId = boardEx.AddMeshToLayer(meshDto.ToJsonString(), v7Layer);
                 }
 
                 // If a mesh item appears more than once, the first mesh id is kept.
@@ -502,7 +502,7 @@ namespace PDNAnalyzer.Repositories
             string legendText = meshItems.ToArray().ToColorLegendDto(document).ToJsonString();
             foreach (var layer in layersMap.Values)
             {
-                board4.AddMeshToLayer(legendText, layer);
+                boardEx.AddMeshToLayer(legendText, layer);
             }
 
             // Arrows and equipotential lines are added after the heat meshes and before the single
@@ -584,7 +584,7 @@ namespace PDNAnalyzer.Repositories
                 return;
             }
 
-            if (!(board is IPCB_BoardEx board4))
+            if (!(board is IPCB_BoardEx boardEx))
             {
                 return;
             }
@@ -605,7 +605,7 @@ namespace PDNAnalyzer.Repositories
                 }
                 else
                 {
-                    meshId = board4.AddMeshToLayer(meshDto.ToJsonString(), v7Layer);
+                    meshId = boardEx.AddMeshToLayer(meshDto.ToJsonString(), v7Layer);
                 }
 
                 // Arrow mesh ids are kept without duplicates. ClearMeshDisplay empties this list

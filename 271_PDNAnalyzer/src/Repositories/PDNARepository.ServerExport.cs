@@ -165,7 +165,7 @@ namespace PDNAnalyzer.Repositories
             // header value is null.
             request.AddHeader("Authorization", EDP.Utils.GetDXPServerManager()?.GetSessionID());
 
-            string obj = JsonConvert.SerializeObject(new
+            string requestJson = JsonConvert.SerializeObject(new
             {
                 ProjectGuid = projectGuid,
                 Creator = "PdnAnalyzer",
@@ -180,7 +180,7 @@ namespace PDNAnalyzer.Repositories
                     }
                 }
             });
-            request.AddParameter("requestJson", obj);
+            request.AddParameter("requestJson", requestJson);
             request.AddFile("requestFiles", fileName);
 
             client.Execute(request);
