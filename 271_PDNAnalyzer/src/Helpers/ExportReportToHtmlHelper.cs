@@ -141,8 +141,8 @@ namespace PDNAnalyzer.Helpers
         /// </summary>
         public static string GetLayerStringId(ILayerDataModel layer)
         {
-            string str = layer.Name;
-            string result = LayerHashAdditionalFix + "_" + str + "_" + LayerHashAdditionalFix;
+            string layerName = layer.Name;
+            string result = LayerHashAdditionalFix + "_" + layerName + "_" + LayerHashAdditionalFix;
             result = StringHelper.CalculateHash(result).Replace("=", "");
             return result;
         }

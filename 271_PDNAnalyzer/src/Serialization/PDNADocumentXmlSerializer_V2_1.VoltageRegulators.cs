@@ -457,8 +457,8 @@ namespace PDNAnalyzer.Serialization
 		/// </summary>
 		private IVoltageRegulatorDataModel ReadVoltageRegulator(XmlReader reader, PDNADocument document)
 		{
-			var text = XmlReaderExtensions.ReadOptionalTypeAttribute(reader);
-			switch (text)
+			var typeName = XmlReaderExtensions.ReadOptionalTypeAttribute(reader);
+			switch (typeName)
 			{
 				case "LinearVoltageRegulatorDataModel":
 					return ReadLinearVrmModelData(reader, document);
