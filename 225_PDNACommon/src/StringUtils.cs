@@ -473,14 +473,14 @@ namespace PDNA.Common
 
         public static string IntToStrWidthLength(int val, int length)
         {
-            string text = val.ToString();
+            string padded = val.ToString();
 
-            while (text.Length < length)
+            while (padded.Length < length)
             {
-                text = "0" + text;
+                padded = "0" + padded;
             }
 
-            return text;
+            return padded;
         }
 
         public static bool CheckInList(IEnumerable<string> list, string str, StringComparison stringComparison)
