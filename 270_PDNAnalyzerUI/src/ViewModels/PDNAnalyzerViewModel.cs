@@ -695,21 +695,21 @@ namespace PDNAnalyzer.UI.ViewModels
         {
             get
             {
-                string str;
+                string densityText;
                 // When the two densities are equal, one value is shown. Otherwise the format is
                 // "surface/internal", for example "35/20 A/mm²".
                 if (Math.Abs(this.SurfaceLayersMaxCurrentDensity - this.InternalLayersMaxCurrentDensity) < double.Epsilon)
                 {
-                    str = DensityValueHelper.ConvertDensityFromSystemToDisplay(this.SurfaceLayersMaxCurrentDensity, this.CurrentDensityUnit).ToString(CultureInfo.InvariantCulture);
+                    densityText = DensityValueHelper.ConvertDensityFromSystemToDisplay(this.SurfaceLayersMaxCurrentDensity, this.CurrentDensityUnit).ToString(CultureInfo.InvariantCulture);
                 }
                 else
                 {
                     double surfaceDensity = DensityValueHelper.ConvertDensityFromSystemToDisplay(this.SurfaceLayersMaxCurrentDensity, this.CurrentDensityUnit);
                     double internalDensity = DensityValueHelper.ConvertDensityFromSystemToDisplay(this.InternalLayersMaxCurrentDensity, this.CurrentDensityUnit);
-                    str = $"{surfaceDensity}/{internalDensity}";
+                    densityText = $"{surfaceDensity}/{internalDensity}";
                 }
 
-                return $"{str} {DensityValueHelper.GetDisplayUnits(this.CurrentDensityUnit)}";
+                return $"{densityText} {DensityValueHelper.GetDisplayUnits(this.CurrentDensityUnit)}";
             }
         }
 
