@@ -207,8 +207,8 @@ namespace PDNAnalyzer.Extensions
             {
                 // Consecutive triples over the alternating top/bottom vertices form the two
                 // triangles of each strip.
-                var list = new List<int> { i, i + 1, i + 2 };
-                legendDto.Patches.Add(list);
+                var patch = new List<int> { i, i + 1, i + 2 };
+                legendDto.Patches.Add(patch);
             }
 
             for (int i = 0; i < vertices; i++) // Calculation of colors of color legend.

@@ -79,11 +79,11 @@ namespace PDNAnalyzer.Helpers
             index = 0;
             foreach (var t in triangles)
             {
-                var list = new List<int>(3);
+                var triangleNeighbors = new List<int>(3);
                 foreach (var edge in new[] { Edge(t[1], t[0]), Edge(t[2], t[1]), Edge(t[0], t[2]) })
                     if (edges.TryGetValue(edge, out var neighbor))
-                        list.Add(neighbor);
-                neighbors[index++] = list;
+                        triangleNeighbors.Add(neighbor);
+                neighbors[index++] = triangleNeighbors;
             }
             return neighbors;
         }

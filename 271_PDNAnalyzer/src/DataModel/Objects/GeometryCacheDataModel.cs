@@ -133,8 +133,7 @@ namespace PDNAnalyzer.DataModel.Objects
             cellY = ClampCellCoord(cellY, 0, cellsCountY - 1);
             cellZ = ClampCellCoord(cellZ, 0, cellsCountZ - 1);
 
-            var tmp = cache[cellX, cellY, cellZ];
-            return tmp ?? new List<T>();
+            return cache[cellX, cellY, cellZ] ?? new List<T>();
         }
 
         private int ClampCellCoord(int crd, int min, int max)
@@ -166,8 +165,8 @@ namespace PDNAnalyzer.DataModel.Objects
                 {
                     for (int z = fromCellZ; z <= toCellZ; z++)
                     {
-                        var tmp = GetObjectsFromCell(x, y, z);
-                        foreach (var item in tmp)
+                        var cellObjects = GetObjectsFromCell(x, y, z);
+                        foreach (var item in cellObjects)
                         {
                             result.Add(item);
                         }

@@ -59,16 +59,16 @@ namespace PDNAnalyzer.DataModel.Primitives
                 {
                     var rectForQuad = GraphicHelper.GetSubRect(insideRect, i);
 
-                    var tmp = GetElementsCrossedByRect(inputElems, rectForQuad);
-                    if (tmp.Count > 0)
+                    var crossingElements = GetElementsCrossedByRect(inputElems, rectForQuad);
+                    if (crossingElements.Count > 0)
                     {
                         var child = new RectQuadTree<T>(this);
                         Children.Add(child);
                         // If every element crosses this quadrant, splitting again would not shrink
                         // the set, so the child gets Int32.MaxValue and becomes a leaf; this stops
                         // endless recursion on overlapping elements.
-                        var isAllTrisInside = inputElems.Count == tmp.Count;
-                        child.Rebuild(tmp, rectForQuad, isAllTrisInside ? Int32.MaxValue : maxElementsInQuad);
+                        var isAllTrisInside = inputElems.Count == crossingElements.Count;
+                        child.Rebuild(crossingElements, rectForQuad, isAllTrisInside ? Int32.MaxValue : maxElementsInQuad);
                     }
                 }
             }
