@@ -59,15 +59,15 @@ namespace PDNAnalyzer.Serialization
 
         public static T[] ReadElementsArray<T>(this XmlReader reader, string elementName, Func<XmlReader, T> readFunc)
         {
-            var list = new List<T>();
+            var elements = new List<T>();
             reader.ReadChildElements(() =>
             {
                 if (reader.LocalName == elementName)
-                    list.Add(readFunc(reader));
+                    elements.Add(readFunc(reader));
                 else
                     reader.Skip();
             });
-            return list.ToArray();
+            return elements.ToArray();
         }
     }
 

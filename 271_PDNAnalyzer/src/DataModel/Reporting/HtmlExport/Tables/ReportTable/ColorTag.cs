@@ -21,10 +21,10 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.Tables.ReportTable
         /// </summary>
         public static List<TableTextColor> ExtractColors(List<ColorTag> colorTags)
         {
-            var list = new List<TableTextColor>(colorTags.Count);
-            list.AddRange(colorTags.Select(tag => tag.TableTextColor));
+            var colors = new List<TableTextColor>(colorTags.Count);
+            colors.AddRange(colorTags.Select(tag => tag.TableTextColor));
 
-            return list;
+            return colors;
         }
 
         public override List<object> GetTargetObjects()
