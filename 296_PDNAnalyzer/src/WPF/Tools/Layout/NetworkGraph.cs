@@ -193,9 +193,9 @@ namespace PDNAnalyzer.WPF.Tools.Layout
 
                 // When several series edges leave a net, only the first added is followed; the
                 // rest start no trail of their own.
-                var list = graph.GetOutAdjacentEdges(currentNode).Where(x => x.Data.Data is SeriesElementViewModel);
-                if (list.Count() > 0)
-                    currentNode = list.First().OutNet;
+                var seriesEdges = graph.GetOutAdjacentEdges(currentNode).Where(x => x.Data.Data is SeriesElementViewModel);
+                if (seriesEdges.Count() > 0)
+                    currentNode = seriesEdges.First().OutNet;
                 else
                     currentNode = null;
             }
@@ -213,8 +213,8 @@ namespace PDNAnalyzer.WPF.Tools.Layout
             {
                 // A net is a trail start when no series element feeds into it, so a net reached by
                 // a series edge appears only inside another trail.
-                var list = graph.GetInAdjacentEdges(node).Where(x => x.Data.Data.Model is SeriesElementModel);
-                if (list.Count() == 0)
+                var incomingSeriesEdges = graph.GetInAdjacentEdges(node).Where(x => x.Data.Data.Model is SeriesElementModel);
+                if (incomingSeriesEdges.Count() == 0)
                 {
                     startingNodeList.Add(node);
                 }

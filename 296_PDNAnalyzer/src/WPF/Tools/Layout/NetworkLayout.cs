@@ -438,13 +438,13 @@ namespace PDNAnalyzer.WPF.Tools.Layout
         /// </summary>
         private IEnumerable<NetDrawingNode> GetRightNetNodesToTransform(NetEdge edge)
         {
-            List<NetDrawingNode> list = new List<NetDrawingNode>();
+            List<NetDrawingNode> nodesToTransform = new List<NetDrawingNode>();
             foreach (var node in networkGraph.GetNodes()) { 
                if (node.Data.IsPowerNet)
                 {
                     if (node.BoundingBox.Left > edge.InNet.BoundingBox.Right)
                     {
-                        list.Add(node);
+                        nodesToTransform.Add(node);
                         continue;
                     }
                 }
@@ -452,11 +452,11 @@ namespace PDNAnalyzer.WPF.Tools.Layout
                 {
                     if (node.BoundingBox.Left > edge.OutNet.BoundingBox.Right)
                     {
-                        list.Add(node);
+                        nodesToTransform.Add(node);
                     }
                 }
             }
-            return list;
+            return nodesToTransform;
         }
 
         private void TranformEdges(IEnumerable<NetEdge> edges, Transform transform)
