@@ -48,10 +48,10 @@ namespace PDNAnalyzer.Source_Code.Report
             NetworksToReport = new HashSet<NetObject>();
             foreach (var network in simulator.Networks)
             {
-                var list = new List<NetObject>();
-                list.AddRange(network.PowerNets);
-                list.AddRange(network.GroundNets);
-                foreach (var netObj in list)
+                var networkNets = new List<NetObject>();
+                networkNets.AddRange(network.PowerNets);
+                networkNets.AddRange(network.GroundNets);
+                foreach (var netObj in networkNets)
                 {
                     NetworksToReport.Add(netObj);
                 }

@@ -559,10 +559,10 @@ namespace PDNAnalyzer.WPF.ViewModel
         /// </summary>
         private void MakeCopySimulator()
         {
-            string tmp = Path.GetTempFileName();
+            string tempFile = Path.GetTempFileName();
             Serialization.IPDNASerializtionService service = new Serialization.PDNASerializtionService();
-            service.SaveSimulatorToFile(this.CurrentSimulator.Model, tmp, false);
-            SimulatorManager copyModel = service.LoadSimulatorFromFile(tmp);
+            service.SaveSimulatorToFile(this.CurrentSimulator.Model, tempFile, false);
+            SimulatorManager copyModel = service.LoadSimulatorFromFile(tempFile);
             copyModel.CurrentTemplateFile = "";
             SimulatorViewModel sim = new SimulatorViewModel(this, copyModel);
             sim.Model = copyModel;
