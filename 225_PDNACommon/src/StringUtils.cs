@@ -62,90 +62,90 @@ namespace PDNA.Common
         public static string DoubleToEngineerString(this double val, int maxSignificant = 4)
         {
             double actVal = 0;
-            string separator;
+            string prefix;
 
             double absVal = Math.Abs(val);
             if (absVal >= 1e24)
             {
-                separator = "Y";
+                prefix = "Y";
                 actVal = val * 1e-24;
             }
             else if (absVal >= 1e21)
             {
-                separator = "Z";
+                prefix = "Z";
                 actVal = val * 1e-21;
             }
             else if (absVal >= 1e18)
             {
-                separator = "E";
+                prefix = "E";
                 actVal = val * 1e-18;
             }
             else if (absVal >= 1e15)
             {
-                separator = "P";
+                prefix = "P";
                 actVal = val * 1e-15;
             }
             else if (absVal >= 1e12)
             {
-                separator = "T";
+                prefix = "T";
                 actVal = val * 1e-12;
             }
             else if (absVal >= 1e9)
             {
-                separator = "G";
+                prefix = "G";
                 actVal = val * 1e-9;
             }
             else if (absVal >= 1e6)
             {
-                separator = "M";
+                prefix = "M";
                 actVal = val * 1e-6;
             }
             else if (absVal >= 1e3)
             {
-                separator = "K";
+                prefix = "K";
                 actVal = val * 1e-3;
             }
             else if (absVal >= 1e0)
             {
                 // Magnitudes from 1 up to below 1000 get no prefix.
-                separator = "";
+                prefix = "";
                 actVal = val;
             }
             else if (absVal >= 1e-3)
             {
-                separator = "m";
+                prefix = "m";
                 actVal = val * 1e3;
             }
             else if (absVal >= 1e-6)
             {
-                separator = "u";
+                prefix = "u";
                 actVal = val * 1e6;
             }
             else if (absVal >= 1e-9)
             {
-                separator = "n";
+                prefix = "n";
                 actVal = val * 1e9;
             }
             else if (absVal >= 1e-12)
             {
-                separator = "p";
+                prefix = "p";
                 actVal = val * 1e12;
             }
             else if (absVal >= 1e-15)
             {
-                separator = "f";
+                prefix = "f";
                 actVal = val * 1e15;
             }
             else
             {
                 // Magnitudes below 1e-15, including 0 and NaN, print as "0" with no prefix.
-                separator = "";
+                prefix = "";
                 actVal = 0;
             }
 
             string significantString = "G" + maxSignificant;
             string actValString = actVal.ToString(significantString, CultureInfo.CurrentCulture);
-            return string.Format(CultureInfo.CurrentCulture, "{0}{1}", actValString, separator);
+            return string.Format(CultureInfo.CurrentCulture, "{0}{1}", actValString, prefix);
         }
 
         public static string GetCurrentDecimalSeperator()
@@ -200,8 +200,8 @@ namespace PDNA.Common
             {
                 // Only UnitNumber values from 1e-4 up to below 1 get the milli form, e.g. 0.0047
                 // gives "4.7m".
-                string intString = (val * 1e3).ToString();
-                return string.Format("{0}m", intString);
+                string milliString = (val * 1e3).ToString();
+                return string.Format("{0}m", milliString);
             }
 
             return val.ToString();
@@ -446,26 +446,26 @@ namespace PDNA.Common
         public static List<string> SeparateStringByValideCharGroups(string sourceStr, string valideChars)
         {
             List<string> textList = new List<string>();
-            string tempStr = "";
+            string currentGroup = "";
             for (int i = 0; i < sourceStr.Length; i++)
             {
                 // Each run of allowed characters becomes one item: "ab-cd--e" with "abcde" gives
                 // ab, cd, e; empty runs are skipped.
                 if (valideChars.Contains(sourceStr[i]))
                 {
-                    tempStr += sourceStr[i];
+                    currentGroup += sourceStr[i];
                 }
-                else if (!string.IsNullOrEmpty(tempStr))
+                else if (!string.IsNullOrEmpty(currentGroup))
                 {
-                    textList.Add(tempStr);
-                    tempStr = "";
+                    textList.Add(currentGroup);
+                    currentGroup = "";
                 }
             }
 
-            if (!string.IsNullOrEmpty(tempStr))
+            if (!string.IsNullOrEmpty(currentGroup))
             {
-                textList.Add(tempStr);
-                tempStr = "";
+                textList.Add(currentGroup);
+                currentGroup = "";
             }
 
             return textList;
@@ -533,7 +533,7 @@ namespace PDNA.Common
             intList.Sort();
 
             // group
-            List<string> tempStrList = new List<string>();
+            List<string> groupedDesignators = new List<string>();
             int start = 0;
             while (start < intList.Count)
             {
@@ -554,18 +554,18 @@ namespace PDNA.Common
                 {
                     for (int i = start; i <= end; i++)
                     {
-                        tempStrList.Add(intList[i].ToString());
+                        groupedDesignators.Add(intList[i].ToString());
                     }
                 }
                 else
                 {
-                    tempStrList.Add(intList[start] + "-" + intList[end]);
+                    groupedDesignators.Add(intList[start] + "-" + intList[end]);
                 }
 
                 start = end + 1;
             }
 
-            return GroupStringsWithComma(tempStrList);
+            return GroupStringsWithComma(groupedDesignators);
         }
 
         private static string GroupStringsWithComma(List<string> strings)
@@ -580,13 +580,13 @@ namespace PDNA.Common
                 return "";
             }
 
-            string tempStr = strings[0];
+            string joined = strings[0];
             for (int i = 1; i < strings.Count; i++)
             {
-                tempStr += "," + strings[i];
+                joined += "," + strings[i];
             }
 
-            return tempStr;
+            return joined;
         }
 
         private static int CheckCorrectPositiveIntStr(string str)
@@ -625,16 +625,16 @@ namespace PDNA.Common
 
         public static string FilterString(string str, string availChars)
         {
-            string tempStr = "";
+            string filtered = "";
             for (int i = 0; i < str.Length; i++)
             {
                 if (availChars.Contains(str[i]))
                 {
-                    tempStr += str[i];
+                    filtered += str[i];
                 }
             }
 
-            return tempStr;
+            return filtered;
         }
 
         // Removes engineer prefixes from srtring and returns their combined multiplier (e.g. "4.7k" leaves "4.7" and returns 1000).
@@ -642,50 +642,50 @@ namespace PDNA.Common
         {
             // Every prefix letter anywhere multiplies in: "1k2" leaves "12" with 1000, "mm" gives
             // 1e-6. Only lower-case k is kilo; upper-case K stays in the text.
-            double muller = 1;
+            double multiplier = 1;
             string numberStr = "";
             for (int i = 0; i < str.Length; i++)
             {
                 char chr = str[i];
                 if (chr == 'T')
                 {
-                    muller *= 1e12;
+                    multiplier *= 1e12;
                 }
                 else if (chr == 'G')
                 {
-                    muller *= 1e9;
+                    multiplier *= 1e9;
                 }
                 else if (chr == 'M')
                 {
-                    muller *= 1e6;
+                    multiplier *= 1e6;
                 }
                 else if (chr == 'k')
                 {
-                    muller *= 1e3;
+                    multiplier *= 1e3;
                 }
                 else if (chr == 'm')
                 {
-                    muller *= 1e-3;
+                    multiplier *= 1e-3;
                 }
                 else if (chr == 'u')
                 {
-                    muller *= 1e-6;
+                    multiplier *= 1e-6;
                 }
                 else if (chr == 'n')
                 {
-                    muller *= 1e-9;
+                    multiplier *= 1e-9;
                 }
                 else if (chr == 'p')
                 {
-                    muller *= 1e-12;
+                    multiplier *= 1e-12;
                 }
                 else if (chr == 'f')
                 {
-                    muller *= 1e-15;
+                    multiplier *= 1e-15;
                 }
                 else if (chr == 'a')
                 {
-                    muller *= 1e-18;
+                    multiplier *= 1e-18;
                 }
                 else
                 {
@@ -694,7 +694,7 @@ namespace PDNA.Common
             }
 
             str = numberStr;
-            return muller;
+            return multiplier;
         }
 
         public static object TryToFindSignature(string findingSignature, Dictionary<string, object> allSignaturesMap)
