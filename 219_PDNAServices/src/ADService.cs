@@ -729,62 +729,62 @@ namespace PDNA.Services
 
             bool firstOk = false;
 
-            var tmp = text.Trim();
+            var token = text.Trim();
             // The split is done on the untrimmed text, so leading spaces make the first token
             // empty and the method returns false.
             var splitted = text.Split(' ');
             if (splitted.Count() > 0)
             {
-                tmp = splitted[0];
+                token = splitted[0];
             }
 
-            if (string.IsNullOrEmpty(tmp) || !tmp.Any(c => char.IsDigit(c)))
+            if (string.IsNullOrEmpty(token) || !token.Any(c => char.IsDigit(c)))
                 return false;
 
             double doubleValue;
-            string symbolStr = "";
+            string parsedText = "";
 
             string leftOfUnit = "";
 
             // A lower-case k is folded to K; M and m are kept distinct in this line, but the
             // scaling below treats both as mega.
-            tmp = tmp.Replace('k', 'K');
+            token = token.Replace('k', 'K');
             // Commas and points are turned into the current culture's decimal separator so the
             // parse does not depend on which one the value text uses.
             if (StringUtils.GetCurrentDecimalSeperator() == ".")
             {
-                tmp = tmp.Replace(',', '.');
+                token = token.Replace(',', '.');
             }
             else
             {
-                tmp = tmp.Replace('.', ',');
+                token = token.Replace('.', ',');
             }
 
-            if (StringUtils.TryParseDoubleUnitString(tmp, out doubleValue, out symbolStr))
+            if (StringUtils.TryParseDoubleUnitString(token, out doubleValue, out parsedText))
             {
                 resValue = doubleValue;
                 firstOk = true;
 
-                if (symbolStr.Length > 0)
+                if (parsedText.Length > 0)
                 {
-                    var idx = tmp.IndexOf(symbolStr);
+                    var idx = token.IndexOf(parsedText);
                     if (idx >= 0)
                     {
-                        leftOfUnit = tmp.Remove(idx, symbolStr.Length);
+                        leftOfUnit = token.Remove(idx, parsedText.Length);
                     }
                 }
             }
             else
             {
-                StringUtils.TryParseDoubleString(tmp, out doubleValue, out symbolStr);
+                StringUtils.TryParseDoubleString(token, out doubleValue, out parsedText);
 
                 resValue = doubleValue;
-                if (symbolStr.Length > 0)
+                if (parsedText.Length > 0)
                 {
-                    var idx = tmp.IndexOf(symbolStr);
+                    var idx = token.IndexOf(parsedText);
                     if (idx >= 0)
                     {
-                        leftOfUnit = tmp.Remove(idx, symbolStr.Length);
+                        leftOfUnit = token.Remove(idx, parsedText.Length);
                     }
                 }
                 firstOk = true;
@@ -802,21 +802,21 @@ namespace PDNA.Services
                 // becomes 0.7, and are then scaled by the multiplier letter below.
                 leftOfUnit = "0" + StringUtils.GetCurrentDecimalSeperator() + leftOfUnit;
 
-                double tmpResValue;
+                double fraction;
                 string unit;
-                if (StringUtils.TryParseDoubleString(leftOfUnit, out tmpResValue, out unit))
+                if (StringUtils.TryParseDoubleString(leftOfUnit, out fraction, out unit))
                 {
-                    if (tmp.Contains('M') || tmp.Contains('m'))
+                    if (token.Contains('M') || token.Contains('m'))
                     {
-                        resValue += tmpResValue * 1000000;
+                        resValue += fraction * 1000000;
                     }
-                    else if (tmp.Contains('K') || tmp.Contains('k'))
+                    else if (token.Contains('K') || token.Contains('k'))
                     {
-                        resValue += tmpResValue * 1000;
+                        resValue += fraction * 1000;
                     }
                     else
                     {
-                        resValue += tmpResValue;
+                        resValue += fraction;
                     }
                     firstOk = true;
 
