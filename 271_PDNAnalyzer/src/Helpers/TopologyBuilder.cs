@@ -321,10 +321,10 @@ namespace PDNAnalyzer.Helpers
         private static INetDataModel TryGetSecondGroundNet(IPDNADocument document, INetDataModel groundNet, IComponentDataModel model, string ground, Dictionary<string, HashSet<string>> grounds)
         {
             var retval = groundNet;
-            var net2 = model.Pins.FirstOrDefault(x => !string.Equals(x.NetName, ground) && grounds.ContainsKey(x.NetName))?.NetName;
-            if (!string.IsNullOrEmpty(net2))
+            var secondGroundName = model.Pins.FirstOrDefault(x => !string.Equals(x.NetName, ground) && grounds.ContainsKey(x.NetName))?.NetName;
+            if (!string.IsNullOrEmpty(secondGroundName))
             {
-                retval = document.AvailableNetsMap[net2];
+                retval = document.AvailableNetsMap[secondGroundName];
             }
             return retval;
         }

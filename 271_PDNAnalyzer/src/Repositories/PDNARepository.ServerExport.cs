@@ -354,10 +354,10 @@ namespace PDNAnalyzer.Repositories
                 IPCB_Primitive pcbObject = pcbGroupIterator.FirstPCBObject();
                 while (pcbObject != null)
                 {
-                    var net1 = pcbObject.GetState_Net();
+                    var objectNet = pcbObject.GetState_Net();
                     // Nets are compared by reference, so this relies on the board returning the
                     // same net object for the same net.
-                    if (net1 == net)
+                    if (objectNet == net)
                     {
                         return true;
                     }
