@@ -29,8 +29,8 @@ namespace PDNAnalyzer.DataModel
 		/// 0.001 / (0.25 + 0.25) = 0.002.
 		/// </summary>
 		public override double ResistPinValue =>
-			(double)Resistance /
-			(1.0 / (double)PowerPins.Count() +
-			 1.0 / (double)GroundPins.Count());
+			Resistance /
+			(1.0 / PowerPins.Count() +
+			 1.0 / GroundPins.Count());
 	}
 }

@@ -484,11 +484,11 @@ namespace PDNAnalyzer.Serialization
                         break;
 
                     case "Voltage":
-                        voltage = (double)reader.ReadElementContentAsDouble();
+                        voltage = reader.ReadElementContentAsDouble();
                         break;
 
                     case "Current":
-                        current = (double)reader.ReadElementContentAsDouble();
+                        current = reader.ReadElementContentAsDouble();
                         break;
 
                     default:
