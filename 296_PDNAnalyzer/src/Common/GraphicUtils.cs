@@ -11,10 +11,10 @@ namespace PDNAnalyzer.Common
         /// </summary>
         public static uint ToUIntColor(float r, float g, float b)
         {
-            return (uint)(0xFF000000 |
+            return 0xFF000000 |
                             ((uint)(r * 255) & 0xFF) << 16 |
                             ((uint)(g * 255) & 0xFF) << 8 |
-                            ((uint)(b * 255) & 0xFF));
+                            ((uint)(b * 255) & 0xFF);
         }
 
         /// <summary>

@@ -211,7 +211,7 @@ namespace PDNAnalyzer.Data.Common
 
         public static double ConvertCoordToMil(int coordValue)
         {
-            return (double)(coordValue) / 10000.0;
+            return coordValue / 10000.0;
         }
 
         public static double LinearNormalize(double value, double min, double max)

@@ -140,7 +140,7 @@ namespace PDNAnalyzer.Source_Code.Report.Utils
         /// </summary>
         public static Bitmap CropCentralRectInProportion(this Bitmap bitmap, double proportion)
         {
-            double origProportion = (double)bitmap.Width / (double)bitmap.Height;
+            double origProportion = (double)bitmap.Width / bitmap.Height;
 
             if (proportion > origProportion)
             {
