@@ -383,19 +383,19 @@ namespace PDNAnalyzer.Implementation.View
             
         private void DrawText(Graphics g, RectangleF rect, string text, bool isPassCriteria)
         {
-            Rectangle rect1 = new Rectangle((int)rect.X, (int)rect.Y, (int)rect.Width, (int)rect.Height);
+            Rectangle textRect = new Rectangle((int)rect.X, (int)rect.Y, (int)rect.Width, (int)rect.Height);
             if (!isPassCriteria)
             {
                 using (var pen = new Pen(GraphicConstants.ErrorColor, GraphicConstants.ErrorPenWidth))
                 {   
-                    TextRenderer.DrawText(g, text, this.Font, rect1, pen.Color); 
+                    TextRenderer.DrawText(g, text, this.Font, textRect, pen.Color); 
                 }
             }
             else
             {
                 using (var pen = new Pen(GraphicConstants.CorrectColor, GraphicConstants.CorrectPenWidth))
                 {
-                    TextRenderer.DrawText(g, text, this.Font, rect1, pen.Color);
+                    TextRenderer.DrawText(g, text, this.Font, textRect, pen.Color);
                 }
             }
         }

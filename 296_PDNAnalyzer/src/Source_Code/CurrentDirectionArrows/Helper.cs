@@ -138,19 +138,19 @@ namespace PDNAnalyzer.Source_Code.CurrentDirectionArrows
             bool[] negativeFiltered = Enumerable.Repeat(false, child.Patches.Count).ToArray();
             // Without suppression the thresholds are near zero, so only triangles with practically
             // no current are skipped.
-            double k1 = withSuppression ? NoiseSuppressionLevel : 3 * double.Epsilon;
-            double k2 = withSuppression ? NoiseSuppressionLevelSqr : 3 * double.Epsilon;
+            double densityThreshold = withSuppression ? NoiseSuppressionLevel : 3 * double.Epsilon;
+            double densitySqrThreshold = withSuppression ? NoiseSuppressionLevelSqr : 3 * double.Epsilon;
             HashSet<int> selected = new HashSet<int>();
             int count = -1;
             foreach (var triangle in child.Patches)
             {
                 count++;
-                if (child.CurrentDensityForTriangle(count) <= k1)
+                if (child.CurrentDensityForTriangle(count) <= densityThreshold)
                     continue;
                 double dSquare = Vector3D.Vec3SqrLength(
                     child.CurrentDensityVectorForTriangle(count)
                     );
-                if (dSquare <= k2)                 
+                if (dSquare <= densitySqrThreshold)                 
                     continue;
                 selected.Add(count);
                 // Triangles with at most one neighbour are picked straight away, before the

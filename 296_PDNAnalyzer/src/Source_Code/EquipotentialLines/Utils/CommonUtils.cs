@@ -95,9 +95,9 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines.Utils
         {
             if (decpercent > maxLimit) decpercent = maxLimit;
             if (decpercent < minLimit) decpercent = minLimit;
-            int part1 = (decpercent) / 10;
-            int part2 = decpercent - part1 * 10;
-            return part1.ToString() + "." + part2.ToString();
+            int wholePart = (decpercent) / 10;
+            int tenths = decpercent - wholePart * 10;
+            return wholePart.ToString() + "." + tenths.ToString();
         }
 
         /// <summary>
