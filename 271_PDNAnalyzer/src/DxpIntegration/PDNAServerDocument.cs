@@ -91,8 +91,7 @@ namespace PDNAnalyzer.DxpIntegration
 
         public IContainerServiceProvider[] GetServices()
         {
-            var result = new IContainerServiceProvider[] { new ContainerServiceProvider() };
-            return result;
+            return new IContainerServiceProvider[] { new ContainerServiceProvider() };
         }
 
         public void InitContainer(IContainer container)

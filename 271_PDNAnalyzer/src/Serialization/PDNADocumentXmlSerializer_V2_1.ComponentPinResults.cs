@@ -332,14 +332,12 @@ namespace PDNAnalyzer.Serialization
 
         private IList<int> ReadIntArray(XmlReader reader)
         {
-            var reads = reader.ReadElementsArray("IntValue", xmlReader => xmlReader.ReadElementContentAsInt());
-            return reads;
+            return reader.ReadElementsArray("IntValue", xmlReader => xmlReader.ReadElementContentAsInt());
         }
 
         private IList<double> ReadDoubleArray(XmlReader reader)
         {
-            var reads = reader.ReadElementsArray("DoubleValue", xmlReader => xmlReader.ReadElementContentAsDouble());
-            return reads;
+            return reader.ReadElementsArray("DoubleValue", xmlReader => xmlReader.ReadElementContentAsDouble());
         }
 
         /// <summary>

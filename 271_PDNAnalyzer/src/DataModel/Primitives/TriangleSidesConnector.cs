@@ -65,8 +65,7 @@ namespace PDNAnalyzer.DataModel.Primitives
 
             var wb = (potential - ValueA) / (ValueB - ValueA);
             var vec = Vector3D.Vec3Sub(PointB, PointA);
-            var pnt = Vector3D.Vec3Add(PointA, Vector3D.Vec3Scaled(vec, wb));
-            return pnt;
+            return Vector3D.Vec3Add(PointA, Vector3D.Vec3Scaled(vec, wb));
         }
     }
 }
