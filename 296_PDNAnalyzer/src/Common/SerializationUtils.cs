@@ -43,8 +43,7 @@ namespace PDNAnalyzer.Common
             MemoryStream memoryStream = new MemoryStream();
             DataContractSerializer formatter = new DataContractSerializer(typeof(T));
             formatter.WriteObject(memoryStream, sourceObj);
-            byte[] data = memoryStream.ToArray();
-            return data;
+            return memoryStream.ToArray();
         }
 
         /// <summary>

@@ -437,7 +437,6 @@ public class SolidCopperMesh
         child.Voltage = Voltage;
         child.CurrentDensity = CurrentDensity;
         JsonMesh jsonMesh = new JsonMesh(child, visualisationSettings);
-        var resultString = jsonMesh.ToJsonString();
-        return resultString;
+        return jsonMesh.ToJsonString();
     }
 }

@@ -648,8 +648,7 @@ namespace PDNAnalyzer.Data.Settings
             double minY1 = System.Math.Min(minY, maxY);
             double maxY1 = System.Math.Max(minY, maxY);
 
-            IntPointBoundRect result = new IntPointBoundRect(minX1, minY1 - verticesIncrement * 2, maxX1 + verticesIncrement * 2, maxY1);
-            return result;
+            return new IntPointBoundRect(minX1, minY1 - verticesIncrement * 2, maxX1 + verticesIncrement * 2, maxY1);
         }
 
         #region GetMinMaxDisplayedValueRange

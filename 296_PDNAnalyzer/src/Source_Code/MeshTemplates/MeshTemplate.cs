@@ -33,8 +33,7 @@ namespace PDNAnalyzer.Source_Code.MeshTemplates
 
             if (meshCachedObj != null)
             {
-                Mesh mesh = new Mesh(meshCachedObj as Mesh);
-                return mesh;
+                return new Mesh(meshCachedObj as Mesh);
             }
 
             return null;
@@ -47,8 +46,7 @@ namespace PDNAnalyzer.Source_Code.MeshTemplates
 
             if (meshCachedObj != null)
             {
-                JsonColorLegend mesh = new JsonColorLegend(meshCachedObj as JsonColorLegend);
-                return mesh;
+                return new JsonColorLegend(meshCachedObj as JsonColorLegend);
             }
 
             return null;

@@ -18,8 +18,7 @@ namespace PDNAnalyzer.WPF.Converters
 
             var sourceValue = value.ToString();
             var targetValue = parameter.ToString();
-            bool result = sourceValue.Equals(targetValue, StringComparison.InvariantCultureIgnoreCase);
-            return result;
+            return sourceValue.Equals(targetValue, StringComparison.InvariantCultureIgnoreCase);
         }
 
         public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture)
