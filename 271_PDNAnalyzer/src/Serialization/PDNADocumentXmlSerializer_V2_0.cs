@@ -398,7 +398,7 @@ namespace PDNAnalyzer.Serialization
             var maxMinCriteria = 0.0;
             var minMaxCriteria = 0.0;
 
-            var tmpdata = new List<Tuple<IPinDataModel, double>>();
+            var pinCurrents = new List<Tuple<IPinDataModel, double>>();
 
             foreach (var currentLoad in dataModels)
             {
@@ -424,7 +424,7 @@ namespace PDNAnalyzer.Serialization
                 var pinIncrement = currentLoad.LoadCurrent / currentLoad.PowerTerminal.Pins.Count();
                 foreach (var pin in currentLoad.PowerTerminal.Pins)
                 {
-                    tmpdata.Add(Tuple.Create(pin, pinIncrement));
+                    pinCurrents.Add(Tuple.Create(pin, pinIncrement));
                 }
 
             }
@@ -434,7 +434,7 @@ namespace PDNAnalyzer.Serialization
             var cloneLoad = dataModels.First();
 
             // The merged power terminal holds every pin from every load, in load order.
-            var pinsMerged = tmpdata
+            var pinsMerged = pinCurrents
                 .Select(tuple => tuple.Item1)
                 .ToArray();
 
@@ -443,7 +443,7 @@ namespace PDNAnalyzer.Serialization
                 LoadCurrent = wholeLoadCurrent
             };
 
-            foreach (var tuple in tmpdata)
+            foreach (var tuple in pinCurrents)
             {
                 // Per-pin currents are keyed by pin designator. Each pin keeps the share from the
                 // load it came from.
