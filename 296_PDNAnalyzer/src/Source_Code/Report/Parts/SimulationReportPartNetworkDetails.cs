@@ -156,7 +156,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
 
                     // This ID is appended to every table ID below so tables of different networks
                     // do not share an HTML ID within the one report.
-                    var strNetig = ReportUtils.GetNetworkStringID(network);
+                    var networkId = ReportUtils.GetNetworkStringID(network);
 
                     //---------------------------------
                     ReportUtils.ReplaceSignature(ref curResult, InReportSignatureNetworkName, network.Name);
@@ -222,7 +222,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsWorstMargins(
                                 simulator,
                                 network,
-                                "NetworkDetailsWorstMarginsTableID_" + strNetig),
+                                "NetworkDetailsWorstMarginsTableID_" + networkId),
                             ref curResult,
                             "Least Margins",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsWorstMargins_TableID",
@@ -235,7 +235,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsWorstPercentsMargins(
                                 simulator,
                                 network,
-                                "NetworkDetailsWorstMarginsInPercents_TableID_" + strNetig),
+                                "NetworkDetailsWorstMarginsInPercents_TableID_" + networkId),
                             ref curResult,
                             null,
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsWorstMarginsInPercents_TableID",
@@ -246,7 +246,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsListOfViolations(
                                 simulator,
                                 network,
-                                "NetworkDetailsListOfViolationsTableID_" + strNetig),
+                                "NetworkDetailsListOfViolationsTableID_" + networkId),
                             ref curResult,
                             "List of Violations",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsListOfViolations_TableID",
@@ -270,7 +270,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsVoltageSourcePerformanceSummary(
                                 simulator,
                                 network,
-                                "NetworkDetailsVoltageSourcePerformanceSummaryTableID_" + strNetig),
+                                "NetworkDetailsVoltageSourcePerformanceSummaryTableID_" + networkId),
                             ref curResult,
                             "Voltage Source Performance Summary",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsVoltageSourcePerformanceSummary_TableID",
@@ -281,7 +281,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsVoltageSourcePinVoltageCurrentDetails(
                                 simulator,
                                 network,
-                                "NetworkDetailsVoltageSourcePinVoltageCurrentDetailsTableID_" + strNetig),
+                                "NetworkDetailsVoltageSourcePinVoltageCurrentDetailsTableID_" + networkId),
                             ref curResult,
                             "Voltage Source Pin Voltage/Current Details",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsVoltageSourcePinVoltageCurrentDetails_TableID",
@@ -292,7 +292,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsLoadPerformanceSummary(
                                 simulator,
                                 network,
-                                "NetworkDetailsLoadPerformanceSummaryTableID_" + strNetig),
+                                "NetworkDetailsLoadPerformanceSummaryTableID_" + networkId),
                             ref curResult,
                             "Load Performance Summary",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsLoadPerformanceSummary_TableID",
@@ -303,7 +303,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsLoadPinVoltageCurrentDetails(
                                 simulator,
                                 network,
-                                "NetworkDetailsLoadPinVoltageCurrentDetailsTableID_" + strNetig),
+                                "NetworkDetailsLoadPinVoltageCurrentDetailsTableID_" + networkId),
                             ref curResult,
                             "Load Pin Voltage/Current Details",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsLoadPinVoltageCurrentDetails_TableID",
@@ -314,7 +314,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsSeriesElementPerformanceSummary(
                                 simulator,
                                 network,
-                                "NetworkDetailsSeriesElementPerformanceSummaryTableID_" + strNetig),
+                                "NetworkDetailsSeriesElementPerformanceSummaryTableID_" + networkId),
                             ref curResult,
                             "Series Element Performance Summary",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsSeriesElementPerformanceSummary_TableID",
@@ -325,7 +325,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsSeriesElementPinVoltageCurrentDetails(
                                 simulator,
                                 network,
-                                "NetworkDetailsSeriesElementPinVoltageCurrentDetailsTableID_" + strNetig),
+                                "NetworkDetailsSeriesElementPinVoltageCurrentDetailsTableID_" + networkId),
                             ref curResult,
                             "Series Element Pin Voltage/Current Details",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsSeriesElementPinVoltageCurrentDetails_TableID",
@@ -336,7 +336,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsFailedViaSummary(
                                 simulator,
                                 network,
-                                "NetworkDetailsFailedViaSummaryTableID_" + strNetig),
+                                "NetworkDetailsFailedViaSummaryTableID_" + networkId),
                             ref curResult,
                             "Failed Via Summary",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsFailedViaSummary_TableID",
@@ -347,7 +347,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsExcessiveNonViaCurrentDensity(
                                 simulator,
                                 network,
-                                "NetworkDetailsExcessiveNonViaCurrentDensityTableID_" + strNetig),
+                                "NetworkDetailsExcessiveNonViaCurrentDensityTableID_" + networkId),
                             ref curResult,
                             "Excessive Non-Via Current Density",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsExcessiveNonViaCurrentDensity_TableID",
@@ -363,7 +363,7 @@ namespace PDNAnalyzer.Source_Code.Report.Parts
                             new ResultTableNetworkDetailsComponentDefinitionSummary(
                                 simulator,
                                 network,
-                                "NetworkDetailsComponentDefinitionSummaryTableID_" + strNetig),
+                                "NetworkDetailsComponentDefinitionSummaryTableID_" + networkId),
                             ref curResult,
                             "Component Definition Summary",
                             "signature96t0879g09870gj0m_ReportSignature_NetworkDetailsComponentDefinitionSummary_TableID",
