@@ -709,7 +709,7 @@ namespace PDNAnalyzer.Repositories
                     continue;
                 }
 
-                lineMesh.ForcedColor = 16777215; // white
+                lineMesh.ForcedColor = WhiteColor;
                 foreach (var lineInfo in lineInfos)
                 {
                     lineInfo.AddPointsToSynthethicMeshItemResultDataModel(lineMesh, visualisationSettings.VisualDisplayMode);

@@ -497,7 +497,7 @@ namespace PDNAnalyzer.Repositories
                         break;
                     case 1:
                     default:
-                        meshItem.ForcedColor = 0;
+                        meshItem.ForcedColor = BlackColor;
                         break;
                 }
 
@@ -723,10 +723,10 @@ namespace PDNAnalyzer.Repositories
             whiteMesh.AdditionalZOffset = 2;
             meshResult.Add(whiteMesh);
             
-            var some = baseMesh.ToMeshItemResultDataModel(drawingContoursChild);
-            some.ForcedColor = 0;
-            some.AdditionalZOffset = 2;
-            meshResult.Add(some);
+            var blackMesh = baseMesh.ToMeshItemResultDataModel(drawingContoursChild);
+            blackMesh.ForcedColor = BlackColor;
+            blackMesh.AdditionalZOffset = 2;
+            meshResult.Add(blackMesh);
 
             return meshResult;
         }
