@@ -111,9 +111,9 @@ public partial class ExtendedNetsGraphLayoutControl
             return;
         }
 
-        var gel = (ExtendedNetsGraphLayoutControl)sender;
-        gel.graphViewer.NodeDataTemplate = gel.NodeDataTemplate;
-        gel.graphViewer.Invalidate();
+        var layoutControl = (ExtendedNetsGraphLayoutControl)sender;
+        layoutControl.graphViewer.NodeDataTemplate = layoutControl.NodeDataTemplate;
+        layoutControl.graphViewer.Invalidate();
     }
 
 
@@ -139,9 +139,9 @@ public partial class ExtendedNetsGraphLayoutControl
             return;
         }
 
-        var gel = (ExtendedNetsGraphLayoutControl)sender;
-        gel.graphViewer.RootNodeDataTemplate = gel.RootNodeDataTemplate;
-        gel.graphViewer.Invalidate();
+        var layoutControl = (ExtendedNetsGraphLayoutControl)sender;
+        layoutControl.graphViewer.RootNodeDataTemplate = layoutControl.RootNodeDataTemplate;
+        layoutControl.graphViewer.Invalidate();
     }
 
 
