@@ -189,14 +189,14 @@ public class ManageNetsViewModel : ViewModelBase
     {
         // One shared view over all net models serves as every item's reference-net list, sorted by
         // name and grouped into DC and non-DC nets.
-        var referenceNetsViewTest = new ListCollectionView(SourceNetItems.Select(selectableNetViewModel => selectableNetViewModel.Model).ToArray()) { CustomSort = new ColumnCustomSorter() };
-        referenceNetsViewTest.SortDescriptions.Add(new SortDescription(nameof(SelectableViewModel.Name), ListSortDirection.Ascending));
+        var referenceNetsView = new ListCollectionView(SourceNetItems.Select(selectableNetViewModel => selectableNetViewModel.Model).ToArray()) { CustomSort = new ColumnCustomSorter() };
+        referenceNetsView.SortDescriptions.Add(new SortDescription(nameof(SelectableViewModel.Name), ListSortDirection.Ascending));
 
-        referenceNetsViewTest.GroupDescriptions?.Add(new PropertyGroupDescription(nameof(INetDataModel.IsDcNet)));
+        referenceNetsView.GroupDescriptions?.Add(new PropertyGroupDescription(nameof(INetDataModel.IsDcNet)));
 
         foreach (var netViewModel in SourceNetItems)
         {
-            netViewModel.ReferenceNetsView = referenceNetsViewTest;
+            netViewModel.ReferenceNetsView = referenceNetsView;
         }
     }
 

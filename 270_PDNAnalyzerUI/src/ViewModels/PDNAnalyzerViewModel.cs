@@ -1306,14 +1306,14 @@ namespace PDNAnalyzer.UI.ViewModels
                 return;
             }
 
-            var data = string.IsNullOrEmpty(this.document.DocumentFileName)
+            var proposedName = string.IsNullOrEmpty(this.document.DocumentFileName)
                           ? string.Empty
                           : Path.GetFileNameWithoutExtension(this.document.DocumentFileName);
 
             // Strips a second extension, so "board.pdna.$$$" becomes "board" as the proposed name.
-            if (!string.IsNullOrEmpty(Path.GetExtension(data)))
+            if (!string.IsNullOrEmpty(Path.GetExtension(proposedName)))
             {
-                data = Path.GetFileNameWithoutExtension(data);
+                proposedName = Path.GetFileNameWithoutExtension(proposedName);
             }
 
             var saveFileDialog = new SaveFileDialog
@@ -1321,7 +1321,7 @@ namespace PDNAnalyzer.UI.ViewModels
                 Filter = Resource.PDNAnalyzer_ExtentsionsFilter,
                 AddExtension = true,
                 DefaultExt = ".pdnaK",
-                FileName = data
+                FileName = proposedName
             };
 
             if (saveFileDialog.ShowDialog().GetValueOrDefault())
@@ -1766,10 +1766,10 @@ namespace PDNAnalyzer.UI.ViewModels
         private void ManageNetsAction()
         {
             var manageNetsViewModel = new ManageNetsViewModel(this.GetNetViewModels());
-            var manageNgView = new ManageNetsView { DataContext = manageNetsViewModel };
+            var manageNetsView = new ManageNetsView { DataContext = manageNetsViewModel };
 
             if (DialogContentPresenter.Show(
-                manageNgView,
+                manageNetsView,
                 Resource.PDNAnalyzer_ManageNets,
                 height: 490,
                 minWidth: 440))

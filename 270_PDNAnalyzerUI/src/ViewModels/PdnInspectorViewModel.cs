@@ -455,10 +455,10 @@ public sealed class PdnInspectorViewModel : ViewModelBase, IDisposable
 				continue;
 			}
 
-			var networkNetworks = network.PowerNets.Concat(network.GroundNets);
+			var networkNets = network.PowerNets.Concat(network.GroundNets);
 			// The violations-only filter applies only when the results contain violations.
 			// Otherwise every power and ground net is listed, whatever the toggle says.
-			var nets = HasViolations && ShowOnlyNetsWithViolations ? GetNetsWithViolations(networkNetworks).ToArray() : networkNetworks.ToArray();
+			var nets = HasViolations && ShowOnlyNetsWithViolations ? GetNetsWithViolations(networkNets).ToArray() : networkNets.ToArray();
 			// A network whose nets are all filtered out is skipped, so no parent is shown without
 			// children.
 			if (!nets.Any())
