@@ -45,11 +45,11 @@ namespace PDNAnalyzer.UI.ViewModels
         {
             get
             {
-                var dictionary = this.sourceDevices.ToDictionary(x => x.Key, x => x.Value);
+                var devices = this.sourceDevices.ToDictionary(x => x.Key, x => x.Value);
 
                 if (DeviceType.IsVRMDevice())
                 {
-                    dictionary.Remove(DeviceType.VoltageSource);
+                    devices.Remove(DeviceType.VoltageSource);
                 }
                 else
                 {
@@ -57,17 +57,17 @@ namespace PDNAnalyzer.UI.ViewModels
                     // false and the else path is the one that runs.
                     if (CanChangeDeviceType)
                     {
-                        dictionary.Remove(DeviceType.VoltageSource);
+                        devices.Remove(DeviceType.VoltageSource);
                     }
                     else
                     {
-                        dictionary.Remove(DeviceType.LinearVoltageRegulator);
-                        dictionary.Remove(DeviceType.SMPSVoltageRegulator);
-                        dictionary.Remove(DeviceType.SMPSSenseVoltageRegulator);
+                        devices.Remove(DeviceType.LinearVoltageRegulator);
+                        devices.Remove(DeviceType.SMPSVoltageRegulator);
+                        devices.Remove(DeviceType.SMPSSenseVoltageRegulator);
                     }
                 }
 
-                return dictionary;
+                return devices;
             }
         }
 
