@@ -102,8 +102,8 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.Tables.ReportTable
             foreach (TableSpecialKeys item in Enum.GetValues(typeof(TableSpecialKeys)))
             {
                 string oldTag = specialKeySignatures[item];
-                string newStr = specialKeysFormatting[item][context];
-                retVal = retVal.Replace(oldTag, newStr);
+                string replacement = specialKeysFormatting[item][context];
+                retVal = retVal.Replace(oldTag, replacement);
             }
             return retVal;
         }
@@ -115,15 +115,15 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.Tables.ReportTable
         /// <returns>Item value with tags.</returns>
         public string GetFullTaggedStr(TableFormatingContext context = TableFormatingContext.None)
         {
-            string retStr = GetValue(context);
+            string taggedStr = GetValue(context);
             foreach (var tag in Tags)
             {
                 // Each tag wraps the result of the one before it, so the last tag in the list ends
                 // up outermost.
-                tag.WrapStr(ref retStr);
+                tag.WrapStr(ref taggedStr);
             }
 
-            return retStr;
+            return taggedStr;
         }
 
         /// <summary>
@@ -132,12 +132,12 @@ namespace PDNAnalyzer.DataModel.Reporting.HtmlExport.Tables.ReportTable
         /// <returns>List of all tagged objects in item.</returns>
         public List<object> GetTargetObjects()
         {
-            var tObjs = new List<object>();
+            var targetObjects = new List<object>();
             foreach (var tag in Tags)
             {
-                tObjs.AddRange(tag.GetTargetObjects());
+                targetObjects.AddRange(tag.GetTargetObjects());
             }
-            return tObjs;
+            return targetObjects;
         }
         #endregion
 
