@@ -47,38 +47,37 @@ namespace PDNAnalyzer.Extensions
                 Colors = new List<uint>() { 0x00, 0x00, 0x00 },
             };
 
-            double scaleK = visSettings.CalculateBoardZCorrection(document.SimulationResults.Layers);
+            double boardZCorrection = visSettings.CalculateBoardZCorrection(document.SimulationResults.Layers);
 
             foreach (EquilineInfoItem equilineInfoItem in items)
             {
                 ILayerDataModel layerInfo = equilineInfoItem.MeshItemResult.LayerInfo;
 
-                TextBlockDto textBlockDto = new TextBlockDto
+                TextBlockDto block = new TextBlockDto
                 {
                     Color = GraphicHelper.ToUIntColor((float)equilineInfoItem.Color.X, (float)equilineInfoItem.Color.Y, (float)equilineInfoItem.Color.Z)
                 };
-                TextBlockDto block = textBlockDto;
-                Vector3D normolizedDir = equilineInfoItem.Direction.Normalized();
+                Vector3D normalizedDir = equilineInfoItem.Direction.Normalized();
 
                 // The direction is flipped into the right half-plane so that the rotation stays
                 // within -90..90 degrees and the labels are never upside down.
-                if (normolizedDir.X < 0)
+                if (normalizedDir.X < 0)
                 {
-                    normolizedDir = Vector3D.Vec3Create(-normolizedDir.X, -normolizedDir.Y, normolizedDir.Z);
+                    normalizedDir = Vector3D.Vec3Create(-normalizedDir.X, -normalizedDir.Y, normalizedDir.Z);
                 }
 
-                Vector3D normalz = normolizedDir.OrthogonalInXY();
+                Vector3D normal = normalizedDir.OrthogonalInXY();
                 const int shift = 6; // маштабируется в зум
-                const double text_shift = 20;
-                // Text_shift is scaled down to 0.5 in percent mode and up to 1.5 otherwise before
+                const double textShift = 20;
+                // textShift is scaled down to 0.5 in percent mode and up to 1.5 otherwise before
                 // the label is pushed back along the line.
                 double percentOrAbsoluteValueZoomCorrect = visSettings.VoltageHeatmapDisplayMode == VoltageHeatmapDisplayMode.Percent ? 0.5d : 1.5d;
 
                 // Positions are in mils, offset and shifted across and along the line, then
                 // converted to board coordinates.
-                block.X = MathHelper.ConvertMilToCoord(equilineInfoItem.Position.X + visSettings.XOffsetMils - normalz.X * shift - normolizedDir.X * text_shift * percentOrAbsoluteValueZoomCorrect);
-                block.Y = MathHelper.ConvertMilToCoord(equilineInfoItem.Position.Y + visSettings.YOffsetMils - normalz.Y * shift - normolizedDir.Y * text_shift * percentOrAbsoluteValueZoomCorrect);
-                block.Z = MathHelper.ConvertMilToCoord(scaleK - equilineInfoItem.Position.Z - 0.25 + Consts.Graphic.ZCorrectionFor3DOverlayMode);
+                block.X = MathHelper.ConvertMilToCoord(equilineInfoItem.Position.X + visSettings.XOffsetMils - normal.X * shift - normalizedDir.X * textShift * percentOrAbsoluteValueZoomCorrect);
+                block.Y = MathHelper.ConvertMilToCoord(equilineInfoItem.Position.Y + visSettings.YOffsetMils - normal.Y * shift - normalizedDir.Y * textShift * percentOrAbsoluteValueZoomCorrect);
+                block.Z = MathHelper.ConvertMilToCoord(boardZCorrection - equilineInfoItem.Position.Z - 0.25 + Consts.Graphic.ZCorrectionFor3DOverlayMode);
 
                 if (visSettings.VisualDisplayMode == VisualDisplayMode.PDN2D && layerInfo != null)
                 {
@@ -87,11 +86,11 @@ namespace PDNAnalyzer.Extensions
                     block.Z = MathHelper.ConvertMsToCoord(layerInfo.Z2D - 0.25 * visSettings.MinimumInterlayerDistance + Consts.Graphic.ZCorrectionFor2DOverlayMode);
                 }
 
-                block.Size = MathHelper.ConvertMilToCoord(text_shift);
+                block.Size = MathHelper.ConvertMilToCoord(textShift);
                 block.Text = GetLineDescriptionText(equilineInfoItem.ViewDescription);
                 block.Font = "Arial";
                 // Example: the direction (0.7, 0.7) gives a rotation of 45°.
-                block.Rotation = Math.Atan2(normolizedDir.Y, normolizedDir.X) * 180 / Math.PI;
+                block.Rotation = Math.Atan2(normalizedDir.Y, normalizedDir.X) * 180 / Math.PI;
                 result.Texts.Add(block);
             }
 

@@ -95,8 +95,8 @@ namespace PDNAnalyzer.DataModel.Results
                 return;
 
             var correctionValue = visualisationSettings.CalculateBoardZCorrection(document.SimulationResults.Layers);
-            var dto = new MeshDto(MeshChildren.ToArray(), visualisationSettings, correctionValue).ToJsonString();
-            MeshIDs.Add(boardEx.AddMeshToLayer(dto, (PCB.V7_Layer)layer));
+            var meshJson = new MeshDto(MeshChildren.ToArray(), visualisationSettings, correctionValue).ToJsonString();
+            MeshIDs.Add(boardEx.AddMeshToLayer(meshJson, (PCB.V7_Layer)layer));
         }
 
         private void DrawInfoMesh(PCB.IV7_Layer layer)
