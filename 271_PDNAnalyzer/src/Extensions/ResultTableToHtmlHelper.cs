@@ -130,17 +130,17 @@ namespace PDNAnalyzer.Extensions
             template = template.Replace(ContentEnd, "");
 
 
-            string data = "";
+            string rowsHtml = "";
             foreach (var line in table.Lines)
             {
                 // The row template is filled once for each line and the results are joined in line
                 // order.
-                data += PrepareLine(line, template,
+                rowsHtml += PrepareLine(line, template,
                                            ContentFirstCollumnDataSignature, ContentOtherCollumnsStart,
                                            ContentOtherCollumnsDataSignature, ContentOtherCollumnsEnd);
             }
 
-            htmlTemplate = htmlTemplate.Insert(templatePos, data); //insert data to html template 
+            htmlTemplate = htmlTemplate.Insert(templatePos, rowsHtml); //insert data to html template 
             return htmlTemplate;
         }
 
@@ -151,13 +151,13 @@ namespace PDNAnalyzer.Extensions
             string htmlLineTemplate = lineTemplate;
             // Cell 0 always fills the bold first column, so every line needs at least one cell.
             htmlLineTemplate = htmlLineTemplate.Replace(signatureFirstCollumnData, line.Cells[0].GetFullTaggedStr(LinesDividor, TableFormatingContext.HTML));
-            int lineTempalteEnd;
+            int lineTemplateEnd;
             // The other-columns part is cut out so it can be repeated once for each remaining
             // cell.
-            string coutstomLineTemplate = ExportReportToHtmlHelper.ExtractSignedPart(ref htmlLineTemplate,
-                            signatureOtherCollumnsStart, signatureOtherCollumnsEnd, out lineTempalteEnd, false); //extract part of line template
-            coutstomLineTemplate = coutstomLineTemplate.Replace(signatureOtherCollumnsStart, ""); //replace start and end to ""
-            coutstomLineTemplate = coutstomLineTemplate.Replace(signatureOtherCollumnsEnd, "");
+            string customLineTemplate = ExportReportToHtmlHelper.ExtractSignedPart(ref htmlLineTemplate,
+                            signatureOtherCollumnsStart, signatureOtherCollumnsEnd, out lineTemplateEnd, false); //extract part of line template
+            customLineTemplate = customLineTemplate.Replace(signatureOtherCollumnsStart, ""); //replace start and end to ""
+            customLineTemplate = customLineTemplate.Replace(signatureOtherCollumnsEnd, "");
             string customData = "";
 
             for (int i = 1; i < line.Cells.Count; i++)
@@ -166,11 +166,11 @@ namespace PDNAnalyzer.Extensions
                 // to the left.
                 if (line.Cells[i] != null)
                 {
-                    customData += coutstomLineTemplate.Replace(signatureOtherCollumnsData, line.Cells[i].GetFullTaggedStr(LinesDividor, TableFormatingContext.HTML));
+                    customData += customLineTemplate.Replace(signatureOtherCollumnsData, line.Cells[i].GetFullTaggedStr(LinesDividor, TableFormatingContext.HTML));
                 }
             }
           
-            htmlLineTemplate = htmlLineTemplate.Insert(lineTempalteEnd, customData); //insert custom data to line template
+            htmlLineTemplate = htmlLineTemplate.Insert(lineTemplateEnd, customData); //insert custom data to line template
 
             // Rows whose colour code is this value keep the default background; any other code is
             // written into the row style.
