@@ -310,20 +310,20 @@ namespace PDNAnalyzer.Repositories
 
         public void GetDataSheetsForComponent(IComponentDataModel model)
         {
-            string ds_vault = model.VaultGuid;
-            string rev_guid = model.RevisionGuid;
-            string item_guid = model.ItemGuid;
+            string vaultGuid = model.VaultGuid;
+            string revisionGuid = model.RevisionGuid;
+            string itemGuid = model.ItemGuid;
 
             // Without all three vault identifiers, the component gets an empty datasheet list and
             // listeners are still notified, so they do not wait for a vault reply.
-            if (string.IsNullOrEmpty(ds_vault) || string.IsNullOrEmpty(rev_guid) || string.IsNullOrEmpty(item_guid))
+            if (string.IsNullOrEmpty(vaultGuid) || string.IsNullOrEmpty(revisionGuid) || string.IsNullOrEmpty(itemGuid))
             {
                 ((ComponentDataModel)model).Datasheets = new List<IDatasheetInfoDataModel>();
                 Messenger?.Send(new DatasheetsListReceivedMessage(this, model?.DesignItemId));
                 return;
             }
 
-            if (TryGetVaultByGuid(ds_vault, out var vault, out var unexpectedErrorMessage))
+            if (TryGetVaultByGuid(vaultGuid, out var vault, out var unexpectedErrorMessage))
             {
                 // A vault found together with an error message is treated as a failure and throws.
                 // When the vault is not found, nothing is sent.
@@ -333,7 +333,7 @@ namespace PDNAnalyzer.Repositories
                 }
                 // The datasheet list arrives asynchronously via OnReceiveItemLinksByType and is
                 // not set by this call.
-                IEDMS_VaultHelper.GetItemLinksByType(vault, "3F4AE0F7-CE34-4626-B5AE-C87D2E3AE56D", new TEDMS_VaultFlags(new[] { TEDMS_VaultFlag.EdmVltFlag_LockLT }), CreateCallback(model, OnReceiveItemLinksByType), null, item_guid, string.Empty);
+                IEDMS_VaultHelper.GetItemLinksByType(vault, "3F4AE0F7-CE34-4626-B5AE-C87D2E3AE56D", new TEDMS_VaultFlags(new[] { TEDMS_VaultFlag.EdmVltFlag_LockLT }), CreateCallback(model, OnReceiveItemLinksByType), null, itemGuid, string.Empty);
             }
             
         }

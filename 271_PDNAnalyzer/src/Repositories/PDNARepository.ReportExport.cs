@@ -780,12 +780,12 @@ namespace PDNAnalyzer.Repositories
             // Height of the board outline in coordinate units; the aspect ratio is computed before
             // the guard, so a zero height yields Infinity or NaN, but that value is only used when
             // the height exceeds three times double.Epsilon.
-            double heigth = Math.Abs(rect.Top - rect.Bottom);
-            double proportion = Math.Abs(rect.Left - rect.Right) / heigth;
+            double height = Math.Abs(rect.Top - rect.Bottom);
+            double proportion = Math.Abs(rect.Left - rect.Right) / height;
             // A flat or degenerate outline returns the screenshot uncropped instead of cropping to
             // an undefined proportion. Example: a 4000 by 2000 outline gives proportion 2, so the
             // central 2:1 rectangle of the screenshot is kept.
-            if (heigth > 3 * double.Epsilon)
+            if (height > 3 * double.Epsilon)
             {
                 return GraphicHelper.CropCentralRectInProportion(shotBitmap, proportion);
             }

@@ -127,7 +127,7 @@ namespace PDNAnalyzer.Repositories
                 ? document.SimulationSettings.InternalLayersMaxCurrentDensity
                 : document.SimulationSettings.SurfaceLayersMaxCurrentDensity;
 
-            double myMargin = maxCurrentDensity - meshItemResult.CurrentDensityBounds.Max;
+            double margin = maxCurrentDensity - meshItemResult.CurrentDensityBounds.Max;
 
             if (inPercent)
             {
@@ -135,10 +135,10 @@ namespace PDNAnalyzer.Repositories
                 // in both modes; the check also keeps the percent branch from dividing by zero.
                 // With a limit of 20 and a peak density of 15, the margin is 5, or 0.25 as a
                 // ratio, not 25.
-                return maxCurrentDensity == 0 ? double.MaxValue : myMargin / maxCurrentDensity;
+                return maxCurrentDensity == 0 ? double.MaxValue : margin / maxCurrentDensity;
             }
 
-            return maxCurrentDensity == 0 ? double.MaxValue : myMargin;
+            return maxCurrentDensity == 0 ? double.MaxValue : margin;
         }
 
         public double MaxCurrentDrill(IViaResultDataModel via, IPDNADocument document, bool inPercent)
@@ -159,14 +159,14 @@ namespace PDNAnalyzer.Repositories
         public double MaxCurrentDensityDrill(IViaResultDataModel via, bool inPercent)
         {
             // The density criterion comes from the via itself, not from the document settings.
-            double myMargin = via.MaxCurrentDensityCriteria - via.MaxCurrentDensity;
+            double margin = via.MaxCurrentDensityCriteria - via.MaxCurrentDensity;
 
             if (inPercent)
             {
-                return via.MaxCurrentDensityCriteria == 0 ? double.MaxValue : myMargin / via.MaxCurrentDensityCriteria;
+                return via.MaxCurrentDensityCriteria == 0 ? double.MaxValue : margin / via.MaxCurrentDensityCriteria;
             }
 
-            return via.MaxCurrentDensityCriteria == 0 ? double.MaxValue : myMargin;
+            return via.MaxCurrentDensityCriteria == 0 ? double.MaxValue : margin;
         }
 
         /// <summary>

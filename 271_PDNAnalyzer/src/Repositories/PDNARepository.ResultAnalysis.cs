@@ -143,12 +143,12 @@ namespace PDNAnalyzer.Repositories
             CalculateLoadResult(switchedModeLoadResult, pinResults, switchedModeLoadResult.VrmModel.LoadIn, switchedModeLoadResult.VrmModel.LoadRef);
             // Output power is estimated as the nominal voltage times the measured output current.
             // For sense VRMs this is overwritten below.
-            double ouputCurrent = Math.Abs(GetPinsResult(
+            double outputCurrent = Math.Abs(GetPinsResult(
                  switchedModeLoadResult.ComponentPin, pinResults, switchedModeLoadResult.VrmModel.SourceOut.Pins)
                 .Select(x => x.Current)
                 .Sum());
 
-            switchedModeLoadResult.ActualPower = switchedModeLoadResult.VrmModel.Voltage * ouputCurrent;
+            switchedModeLoadResult.ActualPower = switchedModeLoadResult.VrmModel.Voltage * outputCurrent;
             // The as-cast has no null check, so ComponentPin must be an
             // ISwitchedModeSenseVRMDataModel or the next line throws.
             var sourceModel = switchedModeLoadResult.ComponentPin as ISwitchedModeSenseVRMDataModel;
@@ -176,13 +176,13 @@ namespace PDNAnalyzer.Repositories
         private void AnalyzeVoltageRegulatorLoadResult(VRMLoadResultDataModel voltageRegulatorResult, IVirtualPinResultDataModel[] pinResults)
         {
             CalculateLoadResult(voltageRegulatorResult, pinResults, voltageRegulatorResult.VrmModel.LoadIn, voltageRegulatorResult.VrmModel.LoadRef);
-            double ouputCurrent = Math.Abs(GetPinsResult(
+            double outputCurrent = Math.Abs(GetPinsResult(
                  voltageRegulatorResult.ComponentPin, pinResults, voltageRegulatorResult.VrmModel.SourceOut.Pins)
                 .Select(x => x.Current)
                 .Sum());
 
             // Uses the nominal regulator voltage, not a simulated one, as the output voltage.
-            voltageRegulatorResult.ActualPower = voltageRegulatorResult.VrmModel.Voltage * ouputCurrent;
+            voltageRegulatorResult.ActualPower = voltageRegulatorResult.VrmModel.Voltage * outputCurrent;
         }
 
         private void AnalyzeSwitchedModeVrmSourceResult(SwitchedModeVRMSourceResultDataModel switchedVrmResult, IVirtualPinResultDataModel[] pinResults)

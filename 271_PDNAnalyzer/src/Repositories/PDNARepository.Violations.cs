@@ -245,10 +245,10 @@ namespace PDNAnalyzer.Repositories
                 return;
             }
 
-            var primitiv = FindViaPrimitive(document, viaViolation.ViaResultDataModel);
-            if (primitiv != null)
+            var viaPrimitive = FindViaPrimitive(document, viaViolation.ViaResultDataModel);
+            if (viaPrimitive != null)
             {
-                HighlightPrimitive(primitiv);
+                HighlightPrimitive(viaPrimitive);
             }
         }
 
@@ -483,7 +483,7 @@ namespace PDNAnalyzer.Repositories
             }
 
             string[] jsonMeshes = new string[meshes.Length];
-            var bb = new BoundingBox();
+            var meshesBounds = new BoundingBox();
             for (int i = 0; i < meshes.Length; i++)
             {
                 var meshItem = meshes[i].ToMeshItemResultDataModel(meshItemResultDataModel);
@@ -502,23 +502,23 @@ namespace PDNAnalyzer.Repositories
                 }
 
                 var dto = new MeshDto(new[] { meshItem }, visualisationSettings, boardZCorrection);
-                bb.AddBoundBox(dto.BoundingBox);
+                meshesBounds.AddBoundBox(dto.BoundingBox);
                 var json = dto.ToJsonString();
                 jsonMeshes[i] = json;
             }
 
             // Drawing
-            var board_ex = this.board as IPCB_BoardEx;
+            var boardEx = this.board as IPCB_BoardEx;
 
             foreach (var json in jsonMeshes)
             {
                 // With the extended board interface each mesh is added once per matching V7 layer.
                 // Otherwise it is added once to the whole board.
-                if (board_ex != null)
+                if (boardEx != null)
                 {
                     foreach (var layer in GetV7LayersByNames(new[] { meshViolation.LayerName }))
                     {
-                        contourMeshesIDs.Add(board_ex.AddMeshToLayer(json, layer));
+                        contourMeshesIDs.Add(boardEx.AddMeshToLayer(json, layer));
                     }
                 }
                 else
@@ -534,7 +534,7 @@ namespace PDNAnalyzer.Repositories
                 layerMap[layerKey++] = layer;
             }
 
-            ShowFocusBorder(bb, visualisationSettings, meshViolation, layerMap, boardZCorrection);
+            ShowFocusBorder(meshesBounds, visualisationSettings, meshViolation, layerMap, boardZCorrection);
             TurnOnViolationFlashing();
         }
 
@@ -551,16 +551,16 @@ namespace PDNAnalyzer.Repositories
 
             var boundsMeshes = CreateBoundsRect(boundBox, visualisationSettings.VisualDisplayMode, meshViolation.OwnerMeshItem);
 
-            var board_ex = this.board as IPCB_BoardEx;
+            var boardEx = this.board as IPCB_BoardEx;
 
             foreach (var boundsMesh in boundsMeshes)
             {
                 var jsonMesh = new MeshDto(new[] {boundsMesh}, visualisationSettings, boardZCorrection).ToJsonString();
-                if (board_ex != null)
+                if (boardEx != null)
                 {
                     foreach (var layer in layerMap.Values)
                     {
-                        boundRectMeshesIDs.Add(board_ex.AddMeshToLayer(jsonMesh, layer));
+                        boundRectMeshesIDs.Add(boardEx.AddMeshToLayer(jsonMesh, layer));
                     }
                 }
                 else
