@@ -285,12 +285,12 @@ namespace PDNAnalyzer.WPF.Tools.Layout
                 // Vertical edges leave a power net and enter a ground net, so the side of the net
                 // that is checked depends on its kind.
                 var verticalEdges = (node.Data.IsPowerNet ? networkGraph.GetOutAdjacentEdges(node) : networkGraph.GetInAdjacentEdges(node)).Where(x => IsEdgeVertical(x));
-                var evemWidth = verticalEdges.Sum(x => x.Data.BoundingBox.Width);
+                var elementsWidth = verticalEdges.Sum(x => x.Data.BoundingBox.Width);
                 // There are n-1 gaps between n elements. For example, 3 elements of width 40 with
                 // GapX = 10 need 120 + 20 = 140.
-                var gvemWidth = verticalEdges.Count() > 0 ? (verticalEdges.Count() - 1) * NetworkVMConsts.GapX : 0;
+                var gapsWidth = verticalEdges.Count() > 0 ? (verticalEdges.Count() - 1) * NetworkVMConsts.GapX : 0;
                 var netBound = node.BoundingBox;
-                netBound.Width = Math.Max(node.BoundingBox.Width, evemWidth + gvemWidth);
+                netBound.Width = Math.Max(node.BoundingBox.Width, elementsWidth + gapsWidth);
                 node.BoundingBox = netBound;
             }
         }
@@ -587,22 +587,22 @@ namespace PDNAnalyzer.WPF.Tools.Layout
         /// </summary>
         private void HorizentalStrechAndPushOthers()
         {
-            var vedges = networkGraph.GetEdges().Where(x => IsEdgeVertical(x)).OrderBy(x => x.Data.BoundingBox.Left);
-            foreach (var edge in vedges)
+            var verticalEdges = networkGraph.GetEdges().Where(x => IsEdgeVertical(x)).OrderBy(x => x.Data.BoundingBox.Left);
+            foreach (var edge in verticalEdges)
             {
                 TryToStrechAndPushByVerticalEdge(edge);
             }
             var netNodes = networkGraph.GetNodes();
             foreach (var netNode in netNodes)
             {
-                var otgOrdered = networkGraph.GetOutAdjacentEdges(netNode).OrderBy(x => x.OutNet.BoundingBox.X);
-                foreach (var otgEdge in otgOrdered)
+                var orderedOutEdges = networkGraph.GetOutAdjacentEdges(netNode).OrderBy(x => x.OutNet.BoundingBox.X);
+                foreach (var outEdge in orderedOutEdges)
                 {
-                    if (IsSeriesEdge(otgEdge))
+                    if (IsSeriesEdge(outEdge))
                     {
-                        Point center = RectCenter(otgEdge.Data.BoundingBox);
-                        Transform translate = new TranslateTransform((otgEdge.InNet.BoundingBox.Right + otgEdge.OutNet.BoundingBox.Left) / 2 - center.X, 0);
-                        otgEdge.Data.BoundingBox = translate.TransformBounds(otgEdge.Data.BoundingBox);
+                        Point center = RectCenter(outEdge.Data.BoundingBox);
+                        Transform translate = new TranslateTransform((outEdge.InNet.BoundingBox.Right + outEdge.OutNet.BoundingBox.Left) / 2 - center.X, 0);
+                        outEdge.Data.BoundingBox = translate.TransformBounds(outEdge.Data.BoundingBox);
                     }
                 }
             }
@@ -617,36 +617,36 @@ namespace PDNAnalyzer.WPF.Tools.Layout
             var netNodes = networkGraph.GetNodes();
             foreach (var netNode in netNodes)
             {
-                var vertels = new List<NetEdge>();
-                var loadels = new List<NetEdge>();
-                var otgOrdered = networkGraph.GetOutAdjacentEdges(netNode).OrderBy(x => x.OutNet.BoundingBox.X);
-                foreach (var otgEdge in otgOrdered)
+                var sourceEdges = new List<NetEdge>();
+                var loadEdges = new List<NetEdge>();
+                var orderedOutEdges = networkGraph.GetOutAdjacentEdges(netNode).OrderBy(x => x.OutNet.BoundingBox.X);
+                foreach (var outEdge in orderedOutEdges)
                 {
 
 
-                    if (IsSourceEdge(otgEdge))
+                    if (IsSourceEdge(outEdge))
                     {
-                        PositionVerticalEdge(vertels, otgEdge);
-                        vertels.Add(otgEdge);
+                        PositionVerticalEdge(sourceEdges, outEdge);
+                        sourceEdges.Add(outEdge);
                     }
-                    else if (IsLoadEdge(otgEdge))
+                    else if (IsLoadEdge(outEdge))
                     {
-                        PositionVerticalEdge(loadels, otgEdge);
-                        loadels.Add(otgEdge);
+                        PositionVerticalEdge(loadEdges, outEdge);
+                        loadEdges.Add(outEdge);
                     }
-                    else if (IsSeriesEdge(otgEdge))
+                    else if (IsSeriesEdge(outEdge))
                     {
-                        PostionHorizentalEdge(otgEdge);
+                        PostionHorizentalEdge(outEdge);
                     }
                 }
 
-                var transVert = new TranslateTransform(netNode.BoundingBox.X, 0);
-                var loadWidth = GetEdgesBound(loadels);
+                var sourceTransform = new TranslateTransform(netNode.BoundingBox.X, 0);
+                var loadWidth = GetEdgesBound(loadEdges);
                 // Loads are right-aligned by their combined width. An empty load list gives an
                 // empty bound, and nothing is moved.
-                var transLoad = new TranslateTransform(netNode.BoundingBox.X + netNode.BoundingBox.Width - loadWidth.Width, 0);
-                TransformNetEdges(vertels, transVert);
-                TransformNetEdges(loadels, transLoad);
+                var loadTransform = new TranslateTransform(netNode.BoundingBox.X + netNode.BoundingBox.Width - loadWidth.Width, 0);
+                TransformNetEdges(sourceEdges, sourceTransform);
+                TransformNetEdges(loadEdges, loadTransform);
             }
         }
 
