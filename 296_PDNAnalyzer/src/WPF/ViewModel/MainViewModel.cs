@@ -313,8 +313,8 @@ namespace PDNAnalyzer.WPF.ViewModel
 
         private void SaveSimulation(bool saveAs)
         {
-            bool suc = LoadSaveUtils.SaveSimulatorManagerToFile(CurrentSimulator.Model, saveAs);
-            if(suc)
+            bool saved = LoadSaveUtils.SaveSimulatorManagerToFile(CurrentSimulator.Model, saveAs);
+            if(saved)
             {
                 // After Save As, the simulation takes the name of the template file it was written
                 // to. If that name clashes with another simulation, ignoring case, " (1)", " (2)"
@@ -391,8 +391,8 @@ namespace PDNAnalyzer.WPF.ViewModel
             {
                 // Any exception from import or refresh is swallowed, and the current simulation is
                 // left as far as the import got.
-                var suc = LoadSaveUtils.ImportPIDCConfig(CurrentSimulator.Model);
-                if (suc)
+                var imported = LoadSaveUtils.ImportPIDCConfig(CurrentSimulator.Model);
+                if (imported)
                 {
                     // Imported networks get the same passive-to-series replacement as loaded ones
                     // before the view state is rebuilt.
@@ -847,13 +847,13 @@ namespace PDNAnalyzer.WPF.ViewModel
             // kill all processes as well
             try
             {
-                var toKill_melnotro = Process.GetProcessesByName("melnotro_plugin_AMD64");
-                foreach (var toKill in toKill_melnotro)
+                var pluginProcesses = Process.GetProcessesByName("melnotro_plugin_AMD64");
+                foreach (var toKill in pluginProcesses)
                 {
                     toKill.Kill();
                 }
-                var toKill_selveno = Process.GetProcessesByName("solverccd_AMD64");
-                foreach (var toKill in toKill_selveno)
+                var solverProcesses = Process.GetProcessesByName("solverccd_AMD64");
+                foreach (var toKill in solverProcesses)
                 {
                     toKill.Kill();
                 }
