@@ -51,8 +51,8 @@ namespace PDNAnalyzer.WPF
         {
             // A DataContext that is not a MainViewModel gives null here and is ignored, so the old
             // view model is never told that it has lost its view.
-            var mainViweModel = e.NewValue as MainViewModel;
-            mainViweModel?.SetView(this);
+            var newViewModel = e.NewValue as MainViewModel;
+            newViewModel?.SetView(this);
         }
 
         /// <summary>

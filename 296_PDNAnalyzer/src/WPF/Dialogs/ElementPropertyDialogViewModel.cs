@@ -102,25 +102,25 @@ namespace PDNAnalyzer.WPF.Dialogs
         /// </summary>
         private void Result_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            var termnialData = sender as TerminalDataItem;
-            if (termnialData != null)
+            var terminalData = sender as TerminalDataItem;
+            if (terminalData != null)
             {
                 if (e.PropertyName == "Net")
                 {
-                    UpdateVoltageByTerminal(termnialData);
+                    UpdateVoltageByTerminal(terminalData);
                 }
-                else if (e.PropertyName == "Component" && termnialData.Component != null)
+                else if (e.PropertyName == "Component" && terminalData.Component != null)
                 {
                     // Only terminals that already have a net but no component are filled in; a
                     // component the user has chosen is never replaced.
-                    var interfendTerminals = AllTerminals.Where(x => x != termnialData && x.Net != null && x.Component == null);
+                    var interfendTerminals = AllTerminals.Where(x => x != terminalData && x.Net != null && x.Component == null);
                     foreach (var item in interfendTerminals)
                     {
                         // The component is copied only if that terminal's filtered list offers it
                         // and it is connected to that terminal's net.
-                        if (item.Components.View.Contains(termnialData.Component) && termnialData.Component.IsConnectedToNet(item.Net))
+                        if (item.Components.View.Contains(terminalData.Component) && terminalData.Component.IsConnectedToNet(item.Net))
                         {
-                            item.Component = termnialData.Component;
+                            item.Component = terminalData.Component;
                         }
                     }
                 }
@@ -582,11 +582,11 @@ namespace PDNAnalyzer.WPF.Dialogs
                 if (powerTerminal != null)
                 {
                     // The absolute value keeps the window above zero for a negative rail.
-                    var nomalVoltage = Math.Abs(dcnets.FirstOrDefault(x => x.Name == powerTerminal.Net.Name).NominalVoltage);
+                    var nominalVoltage = Math.Abs(dcnets.FirstOrDefault(x => x.Name == powerTerminal.Net.Name).NominalVoltage);
                     // Example: 5 percent of 3.3 V gives 0.165, so the window is 3.135 to 3.465.
-                    double offset = percentValue * 0.01 * nomalVoltage;
-                    MinVoltageCriteria = nomalVoltage - offset;
-                    MaxVoltageCriteria = nomalVoltage + offset;
+                    double offset = percentValue * 0.01 * nominalVoltage;
+                    MinVoltageCriteria = nominalVoltage - offset;
+                    MaxVoltageCriteria = nominalVoltage + offset;
                 }
             }
         }

@@ -12,8 +12,8 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
         public ResultTableVias(SimulatorManager simulator, string tableId) : base(simulator, tableId)
         {
             // The header text is reused as the sort key below, so both must match exactly.
-            var currenttDenUnit = "Current Density (" + simulator.Settings.Visualisation.GetCurrentDensityUnitString() + ")";
-            Header = new Line("Net", "X", "Y", "Layer1", "Layer2", "Voltage1 (V)", "Voltage2 (V)", "Current (A)", "" + currenttDenUnit);
+            var currentDensityHeader = "Current Density (" + simulator.Settings.Visualisation.GetCurrentDensityUnitString() + ")";
+            Header = new Line("Net", "X", "Y", "Layer1", "Layer2", "Voltage1 (V)", "Voltage2 (V)", "Current (A)", "" + currentDensityHeader);
             var xOff = simulator.Board.GetState_XOrigin();
             var yOff = simulator.Board.GetState_YOrigin();
             foreach (var via in simulator.SimulateResult.ViasResult)
@@ -49,7 +49,7 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
             }
 
             SortByColumn("Net", false);
-            SortByColumn(currenttDenUnit, true);
+            SortByColumn(currentDensityHeader, true);
         }
     }
 }
