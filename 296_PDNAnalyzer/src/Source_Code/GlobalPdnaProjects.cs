@@ -29,8 +29,7 @@ namespace PDNAnalyzer.Source_Code
             var key = project;
             if (!pdnaProjects.ContainsKey(key))
             {
-                var propject = new PdnaProject(project);
-                pdnaProjects[key] = propject;
+                pdnaProjects[key] = new PdnaProject(project);
             }
             return pdnaProjects[key];
         }
