@@ -55,20 +55,20 @@ namespace PDNAnalyzer.Data.Common
                     continue;
                 }
 
-                var ftd = new Dictionary<int, double>(peaks.Count);
-                filteredValues.Add(jsonChild, ftd);
+                var filteredByVertex = new Dictionary<int, double>(peaks.Count);
+                filteredValues.Add(jsonChild, filteredByVertex);
 
-                var otd = new Dictionary<int, double>(peaks.Count);
-                originalValues.Add(jsonChild, otd);
+                var originalByVertex = new Dictionary<int, double>(peaks.Count);
+                originalValues.Add(jsonChild, originalByVertex);
                 foreach (var vertexIndex in peaks.Keys)
                 {
                     // Captured before any change, so switching the filter off restores the exact
                     // values.
-                    otd.Add(vertexIndex, jsonChild.CurrentDensity[vertexIndex]);
+                    originalByVertex.Add(vertexIndex, jsonChild.CurrentDensity[vertexIndex]);
 
-                    double filterdValue = peaks[vertexIndex];
+                    double filteredDensity = peaks[vertexIndex];
 
-                    ftd.Add(vertexIndex, filterdValue);
+                    filteredByVertex.Add(vertexIndex, filteredDensity);
                 }
             }
         }
@@ -104,11 +104,11 @@ namespace PDNAnalyzer.Data.Common
                 return;
             }
 
-            var td = enableFilter ? filteredValues : originalValues;
+            var valuesToApply = enableFilter ? filteredValues : originalValues;
 
-            foreach (JsonResultChild jsonChild in td.Keys)
+            foreach (JsonResultChild jsonChild in valuesToApply.Keys)
             {
-                var layerValues = td[jsonChild];
+                var layerValues = valuesToApply[jsonChild];
 
                 foreach (int vertexId in layerValues.Keys)
                 {
