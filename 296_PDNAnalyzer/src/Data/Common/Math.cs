@@ -364,10 +364,10 @@ namespace PDNAnalyzer.Data.Common
 
         public static bool IsSetsHasIntersections(HashSet<int> setA, HashSet<int> setB)
         {
-            var smalled = setA.Count > setB.Count ? setB : setA;
+            var smaller = setA.Count > setB.Count ? setB : setA;
             var bigger = setA.Count > setB.Count ? setA : setB;
 
-            foreach (var point in smalled)
+            foreach (var point in smaller)
             {
                 if (bigger.Contains(point))
                 {
@@ -389,10 +389,10 @@ namespace PDNAnalyzer.Data.Common
                 return true;
             }
 
-            var smalled = setA.Count > setB.Count ? setB : setA;
+            var smaller = setA.Count > setB.Count ? setB : setA;
             var bigger = setA.Count > setB.Count ? setA : setB;
 
-            foreach (var point in smalled)
+            foreach (var point in smaller)
             {
                 var pointNeighbors = allNeighbors[point];
                 
