@@ -141,16 +141,16 @@ namespace PDNAnalyzer.Data
             string[] lines = File.ReadAllLines(csvFilePath);
             for (int i = 1; i < lines.Length; i++)
             {
-                var line_splits = lines[i].Split(',');
-                if (line_splits.Length != 4)
+                var fields = lines[i].Split(',');
+                if (fields.Length != 4)
                     continue;
 
                 var resultItem = new CsvPinResultItem()
                 {
-                    ComponentDesignator = line_splits[0],
-                    PinDesignator = line_splits[1],
-                    Voltage = Convert.ToDouble(line_splits[2], CultureInfo.InvariantCulture),
-                    Current = Convert.ToDouble(line_splits[3], CultureInfo.InvariantCulture),
+                    ComponentDesignator = fields[0],
+                    PinDesignator = fields[1],
+                    Voltage = Convert.ToDouble(fields[2], CultureInfo.InvariantCulture),
+                    Current = Convert.ToDouble(fields[3], CultureInfo.InvariantCulture),
                 };
                 result.Add(resultItem);
             }
@@ -264,15 +264,15 @@ namespace PDNAnalyzer.Data
             // end voltage, current.
             for (int i = 1; i < lines.Length; i++)
             {
-                var line_splits = lines[i].Split(',');
-                if (line_splits.Length != 7)
+                var fields = lines[i].Split(',');
+                if (fields.Length != 7)
                     continue;
 
                 // Skip if the layer z value not exist in mesh
-                double position_x = Convert.ToDouble(line_splits[0], CultureInfo.InvariantCulture);
-                double position_y = Convert.ToDouble(line_splits[1], CultureInfo.InvariantCulture);
-                var startLayerName = line_splits[2];
-                var endLayerName = line_splits[3];
+                double positionX = Convert.ToDouble(fields[0], CultureInfo.InvariantCulture);
+                double positionY = Convert.ToDouble(fields[1], CultureInfo.InvariantCulture);
+                var startLayerName = fields[2];
+                var endLayerName = fields[3];
                 PDNA.DataModel.LayerObject startLayerObject = PDNA.DataModel.LayerObject.FindByOdbName(startLayerName, layers);
                 PDNA.DataModel.LayerObject endLayerObject = PDNA.DataModel.LayerObject.FindByOdbName(endLayerName, layers);
                 if (startLayerObject == null || endLayerObject == null 
@@ -293,7 +293,7 @@ namespace PDNAnalyzer.Data
                 double zValueInEndLayerInMil = PDNAnalyzer.Data.Common.Math.ConvertMMsToMil(dictLayerZValueInMesh[endLayerObject] * 1000);
 
                 // Skip if not match any Via Sample
-                if (!jsonResult.FindViasInfo(position_x, position_y, zValueInStartLayerInMil,
+                if (!jsonResult.FindViasInfo(positionX, positionY, zValueInStartLayerInMil,
                     zValueInEndLayerInMil, out netName, out maxCurrentDensity, out holeDiameterInMil))
                 {
                     ++invalidResultCount;
@@ -301,17 +301,17 @@ namespace PDNAnalyzer.Data
                 }
                 var resultItem = new CsvViaResultItem()
                 {
-                    LocationX = position_x,
-                    LocationY = position_y,
+                    LocationX = positionX,
+                    LocationY = positionY,
                     StartLayer = startLayerName,
                     EndLayer = endLayerName,
                     StartLayerObject = startLayerObject,
                     EndLayerObject = endLayerObject,
 
                     MaxCurrentDensity = maxCurrentDensity,
-                    StartLayerVoltage = Convert.ToDouble(line_splits[4], CultureInfo.InvariantCulture),
-                    EndLayerVoltage = Convert.ToDouble(line_splits[5], CultureInfo.InvariantCulture),
-                    Current = System.Math.Abs(Convert.ToDouble(line_splits[6], CultureInfo.InvariantCulture)),
+                    StartLayerVoltage = Convert.ToDouble(fields[4], CultureInfo.InvariantCulture),
+                    EndLayerVoltage = Convert.ToDouble(fields[5], CultureInfo.InvariantCulture),
+                    Current = System.Math.Abs(Convert.ToDouble(fields[6], CultureInfo.InvariantCulture)),
                     Net = netName,
                     HoleDiameter = PDNAnalyzer.Data.Common.Math.ConvertMilToCoord(holeDiameterInMil)
                 };
@@ -348,16 +348,16 @@ namespace PDNAnalyzer.Data
             string[] lines = File.ReadAllLines(csvFilePath);
             for (int i = 1; i < lines.Length; i++)
             {
-                var line_splits = lines[i].Split(',');
-                if (line_splits.Length != 4)
+                var fields = lines[i].Split(',');
+                if (fields.Length != 4)
                     continue;
 
                 var resultItem = new CsvPin2Pin()
                 {
-                    VirtualComponentDesignator = line_splits[0],
-                    VirtualPinDesignator = line_splits[1],
-                    ComponentDesignator = line_splits[2],
-                    PinDesignator = line_splits[3]
+                    VirtualComponentDesignator = fields[0],
+                    VirtualPinDesignator = fields[1],
+                    ComponentDesignator = fields[2],
+                    PinDesignator = fields[3]
                 };
                 result.Add(resultItem);
             }
@@ -391,17 +391,17 @@ namespace PDNAnalyzer.Data
             string[] lines = File.ReadAllLines(csvFilePath);
             for (int i = 1; i < lines.Length; i++)
             {
-                var line_splits = lines[i].Split(',');
-                if (line_splits.Length != 5)
+                var fields = lines[i].Split(',');
+                if (fields.Length != 5)
                     continue;
 
                 var resultItem = new CsvVirtualPinResultItem()
                 {
-                    ComponentDesignator = line_splits[0],
-                    PinDesignator = line_splits[1],
-                    Voltage = Convert.ToDouble(line_splits[2], CultureInfo.InvariantCulture),
-                    Current = Convert.ToDouble(line_splits[3], CultureInfo.InvariantCulture),
-                    RPin = Convert.ToDouble(line_splits[4], CultureInfo.InvariantCulture)
+                    ComponentDesignator = fields[0],
+                    PinDesignator = fields[1],
+                    Voltage = Convert.ToDouble(fields[2], CultureInfo.InvariantCulture),
+                    Current = Convert.ToDouble(fields[3], CultureInfo.InvariantCulture),
+                    RPin = Convert.ToDouble(fields[4], CultureInfo.InvariantCulture)
                 };
                 result.Add(resultItem);
             }
@@ -434,14 +434,14 @@ namespace PDNAnalyzer.Data
             string[] lines = File.ReadAllLines(csvFilePath);
             for (int i = 1; i < lines.Length; i++)
             {
-                var line_splits = lines[i].Split(',');
-                if (line_splits.Length != 2)
+                var fields = lines[i].Split(',');
+                if (fields.Length != 2)
                     continue;
 
                 var resultItem = new CsvVCompIDItem()
                 {
-                    ComponentDesignator = line_splits[0],
-                    ID = line_splits[1],
+                    ComponentDesignator = fields[0],
+                    ID = fields[1],
                 };
                 result.Add(resultItem);
             }
