@@ -72,10 +72,10 @@ namespace PDNAnalyzer.Data
         {
             var connectedNets = new List<NetObject>();
 
-            var graghDfs = new NetGraghDFS(graph, sourceNet);
+            var graphDfs = new NetGraghDFS(graph, sourceNet);
             foreach (var net in graph.GetNets())
             {
-                if (graghDfs.HasPathTo(net))
+                if (graphDfs.HasPathTo(net))
                 {
                     connectedNets.Add(net);
                 }
@@ -89,8 +89,8 @@ namespace PDNAnalyzer.Data
         /// </summary>
         public IEnumerable<NetObject> GetConnectPath(NetObject sourceNet, NetObject targetNet)
         {
-            var graghDfs = new NetGraghDFS(graph, sourceNet);
-            return graghDfs.PathTo(targetNet);
+            var graphDfs = new NetGraghDFS(graph, sourceNet);
+            return graphDfs.PathTo(targetNet);
         }
 
         /// <summary>

@@ -233,10 +233,10 @@ namespace PDNAnalyzer.Serialization
                     {
                         var pNet = simulator.GetNetObject(item.PinModel.PowerNet);
                         var gNet = simulator.GetNetObject(item.PinModel.GroundNet);
-                        var pm = CreatePassiveModelFromTemplate(simulator.Components, simulator.Nets, item);
-                        if (pm != null)
+                        var passiveModel = CreatePassiveModelFromTemplate(simulator.Components, simulator.Nets, item);
+                        if (passiveModel != null)
                         {
-                            model.PinModels.Add(pm);
+                            model.PinModels.Add(passiveModel);
                         }
                     }
                 }
