@@ -98,32 +98,32 @@ namespace PDNAnalyzer.Source_Code.CurrentDirectionArrows
             // plane.
             double multiply = child.IsLayer2D() ? 
                 0 : 1;
-            IList<int>[] idict;
-            triangles = Simplify(child, withSuppression, out idict);
+            IList<int>[] nearestTriangles;
+            triangles = Simplify(child, withSuppression, out nearestTriangles);
             int n = triangles.Length;
             directions = new Vector3D[n];
             positions = new Vector3D[n];
             lengths = new double[n];
             for(int i = 0; i < n; i++)
             {
-                int it = triangles[i];
-                var mdict = idict[i];
-                positions[i] = child.TriangleCenter(it);
-                var dir = child.CurrentDensityVectorForTriangle(it);
+                int triangleIndex = triangles[i];
+                var nearest = nearestTriangles[i];
+                positions[i] = child.TriangleCenter(triangleIndex);
+                var dir = child.CurrentDensityVectorForTriangle(triangleIndex);
                 // The triangle's own vector is weighted double and its neighbours' vectors are
                 // added, which smooths the direction. Only the direction is used later, since
                 // length comes from the inscribed circle.
                 dir = dir.Scaled(2);
-                for (int k = 0; k < mdict.Count; k++)
+                for (int k = 0; k < nearest.Count; k++)
                     dir.Translate(
-                        child.CurrentDensityVectorForTriangle(mdict[k])
+                        child.CurrentDensityVectorForTriangle(nearest[k])
                         );
                 dir.Z = dir.Z * multiply;
                 directions[i] = dir;
                 // Arrow length is 1.5 times the inscribed radius, so arrows scale with the
                 // triangle and stay inside its area.
-                double fsize = child.GetInscribedCircleRadius(it) * 1.5;
-                lengths[i] = fsize;
+                double arrowLength = child.GetInscribedCircleRadius(triangleIndex) * 1.5;
+                lengths[i] = arrowLength;
             }
             return true;
         }
