@@ -63,21 +63,21 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines.Utils
                 var child = item.Child.LayerObject;
                 var jsonText = new JsonText();
                 jsonText.Color = GraphicUtils.ToUIntColor((float)item.Color.X, (float)item.Color.Y, (float)item.Color.Z);
-                var ndir = item.Direction.Normalized();
+                var normalizedDir = item.Direction.Normalized();
                 // Flipping X and Y together keeps the text direction pointing rightwards, so
                 // labels never read upside down; Z is left as is.
-                if (ndir.X < 0) ndir = Vector3D.Vec3Create(-ndir.X, -ndir.Y, ndir.Z);
-                var ndiro = ndir.OrthogonalInXY();
+                if (normalizedDir.X < 0) normalizedDir = Vector3D.Vec3Create(-normalizedDir.X, -normalizedDir.Y, normalizedDir.Z);
+                var normal = normalizedDir.OrthogonalInXY();
                 // Percent strings are shorter than voltage strings, so the label is pulled back
                 // along the line by half a font size instead of one and a half.
-                var wtextsize = settings.EquipotentialLinesSettings.DisplayInfo == PDNAnalyzer.Source_Code.EquipotentialLines.Settings.EquipotentialLinesDisplayInfo.Percents ? 0.5 : 1.5;
+                var pullBackFactor = settings.EquipotentialLinesSettings.DisplayInfo == PDNAnalyzer.Source_Code.EquipotentialLines.Settings.EquipotentialLinesDisplayInfo.Percents ? 0.5 : 1.5;
                 // Offsets are in mils: the label shifts sideways by DotSize and back along the
-                // line by FontSize times wtextsize, then converts to coordinates. Example: ndir
-                // (1,0), ndiro (0,1), volts mode: X shifts by -30 mils and Y by -6 mils.
+                // line by FontSize times pullBackFactor, then converts to coordinates. Example: normalizedDir
+                // (1,0), normal (0,1), volts mode: X shifts by -30 mils and Y by -6 mils.
                 jsonText.X = Math.ConvertMilToCoord(
-                    item.Position.X + settings.XOffsetMils - ndiro.X * DotSize - ndir.X * FontSize * wtextsize);
+                    item.Position.X + settings.XOffsetMils - normal.X * DotSize - normalizedDir.X * FontSize * pullBackFactor);
                 jsonText.Y = Math.ConvertMilToCoord(
-                    item.Position.Y + settings.YOffsetMils - ndiro.Y * DotSize - ndir.Y * FontSize * wtextsize);
+                    item.Position.Y + settings.YOffsetMils - normal.Y * DotSize - normalizedDir.Y * FontSize * pullBackFactor);
                 jsonText.Z = Math.ConvertMilToCoord(
                     zCorrection - item.Position.Z - 0.25 + GraphicConstants.ZCorrectionFor3DOverlayMode
                     );
@@ -91,7 +91,7 @@ namespace PDNAnalyzer.Source_Code.EquipotentialLines.Utils
                 jsonText.Font = "Arial";
                 // The rotation in degrees follows the flipped direction, so it stays within -90 to
                 // 90.
-                jsonText.Rotation = System.Math.Atan2(ndir.Y, ndir.X) * (180.0 / System.Math.PI);
+                jsonText.Rotation = System.Math.Atan2(normalizedDir.Y, normalizedDir.X) * Math.RadToDeg;
                 result.Texts.Add(jsonText);
             }
             return result;
