@@ -79,8 +79,8 @@ namespace PDNAnalyzer.Source_Code.Report
             // A layer without a layer object is drawn in the multi-layer colour.
             RT_PCB.TV6_Layer layerV6 = layer.LayerObj == null ? RT_PCB.TV6_Layer.eMultiLayer : layer.LayerObj.V6_LayerID();
             
-            var gr = Graphics.FromImage(screenBM);
-            gr.FillRectangle(Brushes.Black, -1, -1, screenBM.Width + 1, screenBM.Height + 1);
+            var graphics = Graphics.FromImage(screenBM);
+            graphics.FillRectangle(Brushes.Black, -1, -1, screenBM.Width + 1, screenBM.Height + 1);
 
             Color layerColor = GetLayerColor(layerV6);
             Pen pen = new Pen(layerColor);
@@ -88,7 +88,7 @@ namespace PDNAnalyzer.Source_Code.Report
 
             foreach (var child in children)
             {
-                child.DrawOnBitmap(gr, pen, brush, childrenBounds, proportion);
+                child.DrawOnBitmap(graphics, pen, brush, childrenBounds, proportion);
             }
 
             return screenBM;

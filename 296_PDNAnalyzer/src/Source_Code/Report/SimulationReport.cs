@@ -95,9 +95,9 @@ namespace PDNAnalyzer.Source_Code.Report
             foreach (var item in this.Messages)
             {
                 // Matches subclasses of T as well, keeping the order of Messages.
-                var asTArg = item as T;
-                if (asTArg != null)
-                    res.Add(asTArg);
+                var typedMessage = item as T;
+                if (typedMessage != null)
+                    res.Add(typedMessage);
             }
 
             return res;

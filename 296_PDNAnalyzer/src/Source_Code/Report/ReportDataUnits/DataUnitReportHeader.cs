@@ -59,23 +59,23 @@ namespace PDNAnalyzer.Source_Code.Report.ReportDataUnits
             }
 
             string extRegistryPath = path.Substring(0, path.Length - dllName.Length) + @"..\ExtensionsRegistry.xml";
-            string bufferagedExtensionRegistryPath = extRegistryPath + "_tmpcopy";
+            string registryCopyPath = extRegistryPath + "_tmpcopy";
 
             // The registry may be in use by another Melnotro Designer work process,
             // so we copy it next to the original and read the copy.
             // If the copy already exists (because the work was interrupted), we use it.
             // This copy is removed after finishing the operation.
-            if (!File.Exists(bufferagedExtensionRegistryPath))
+            if (!File.Exists(registryCopyPath))
             {
-                File.Copy(extRegistryPath, bufferagedExtensionRegistryPath);
+                File.Copy(extRegistryPath, registryCopyPath);
             }
 
             // If the copy or the read throws, the temporary copy is left behind; the next run
             // reuses it.
-            ExtensionsRegistryDataModel.Item selfDescription = ExtensionsRegistryDataModel.FindExtensionDescription(bufferagedExtensionRegistryPath, ExtensionsRegistryDataModel.SelfExtensionName);
-            if (File.Exists(bufferagedExtensionRegistryPath))
+            ExtensionsRegistryDataModel.Item selfDescription = ExtensionsRegistryDataModel.FindExtensionDescription(registryCopyPath, ExtensionsRegistryDataModel.SelfExtensionName);
+            if (File.Exists(registryCopyPath))
             {
-                File.Delete(bufferagedExtensionRegistryPath);
+                File.Delete(registryCopyPath);
             }
             
             if (selfDescription == null)

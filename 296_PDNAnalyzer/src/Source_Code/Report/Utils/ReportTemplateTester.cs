@@ -17,28 +17,28 @@ namespace PDNAnalyzer.Source_Code.Report.Utils
 
             for (int i = 0; i < signatures.Count - 1; ++i)
             {
-                string l_s = signatures[i];
+                string leftSignature = signatures[i];
 
                 for (int j = i + 1; j < signatures.Count; ++j)
                 {
-                    string r_s = signatures[j];
-                    if (l_s.Equals(r_s))
+                    string rightSignature = signatures[j];
+                    if (leftSignature.Equals(rightSignature))
                     {
                         continue;
                     }
                     
-                    bool ls_gt_rs = r_s.Length > l_s.Length; 
-                    if (ls_gt_rs)
+                    bool rightIsLonger = rightSignature.Length > leftSignature.Length; 
+                    if (rightIsLonger)
                     {
-                        string r_s_part = r_s.Substring(0, l_s.Length);
-                        if (l_s.Equals(r_s_part))
+                        string rightPrefix = rightSignature.Substring(0, leftSignature.Length);
+                        if (leftSignature.Equals(rightPrefix))
                         {
                         }
                     }
                     else
                     {
-                        string l_s_part = l_s.Substring(0, r_s.Length);
-                        if (r_s.Equals(l_s_part))
+                        string leftPrefix = leftSignature.Substring(0, rightSignature.Length);
+                        if (rightSignature.Equals(leftPrefix))
                         {
                         }
                     }
