@@ -72,29 +72,29 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
             // Layer-dependent limit: internal and surface layers each have their own maximum
             // current density.
             var jsonNetworkModel = simulator.SimulateResult.JsonResult.GetAllChildrenByNetwork(network, true, false);
-            var jrch = jsonNetworkModel.MinimumOrDefault(
-                jrch =>
+            var worstChild = jsonNetworkModel.MinimumOrDefault(
+                child =>
                 {
-                    var maxAllowedValue = jrch.IsInternalLayer(simulator) ? simulator.Settings.Conductors.InternalLayersMaxCurrentDensity
+                    var maxAllowedValue = child.IsInternalLayer(simulator) ? simulator.Settings.Conductors.InternalLayersMaxCurrentDensity
                         : simulator.Settings.Conductors.SurfaceLayersMaxCurrentDensity;
                     //negative means the measured is higher than the allowed - fail.
-                    return maxAllowedValue == 0 ? double.MaxValue : maxAllowedValue - jrch.CurrentDensityBounds.Max;
+                    return maxAllowedValue == 0 ? double.MaxValue : maxAllowedValue - child.CurrentDensityBounds.Max;
                 });
-            if (jrch != null)
+            if (worstChild != null)
             {
                 // The limit is recomputed because the selector does not hand it back.
-                var maxAllowedValue = jrch.IsInternalLayer(simulator) ? simulator.Settings.Conductors.InternalLayersMaxCurrentDensity
+                var maxAllowedValue = worstChild.IsInternalLayer(simulator) ? simulator.Settings.Conductors.InternalLayersMaxCurrentDensity
                        : simulator.Settings.Conductors.SurfaceLayersMaxCurrentDensity;
                 // Guards the case where every candidate had a zero limit and the double.MaxValue
                 // entry was picked.
                 if (maxAllowedValue > 1e-12)
                 {
-                    double maxMarginValue = maxAllowedValue - jrch.CurrentDensityBounds.Max;
+                    double maxMarginValue = maxAllowedValue - worstChild.CurrentDensityBounds.Max;
                     bool pass = maxMarginValue >= 0;
                     // Margin is computed in system units and converted only for display, so the
                     // pass test stays independent of the display unit.
                     AddObjectsLine(new Item("Non-Via Current Density (" + simulator.Settings.Visualisation.GetCurrentDensityUnitString() + ")"), new Item(StringUtils.DoubleToEngineerString(simulator.Settings.Visualisation.ConvertCurrentDensityFromSystemToDisplay(maxMarginValue), DefaultSignificantCount))
-                            , GetCommonPassFailItem(pass), new Item(jrch.Net));
+                            , GetCommonPassFailItem(pass), new Item(worstChild.Net));
                 }
             }
 

@@ -70,28 +70,28 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
             }
 
             var jsonNetworkModel = simulator.SimulateResult.JsonResult.GetAllChildrenByNetwork(network, true, false);
-            var jrch = jsonNetworkModel.MinimumOrDefault(
-                jrch =>
+            var worstChild = jsonNetworkModel.MinimumOrDefault(
+                child =>
                 {
-                    var maxAllowedValue = jrch.IsInternalLayer(simulator) ? simulator.Settings.Conductors.InternalLayersMaxCurrentDensity
+                    var maxAllowedValue = child.IsInternalLayer(simulator) ? simulator.Settings.Conductors.InternalLayersMaxCurrentDensity
                         : simulator.Settings.Conductors.SurfaceLayersMaxCurrentDensity;
                     //negative means the measured is higher than the allowed - fail.
-                    return maxAllowedValue == 0 ? double.MaxValue : (maxAllowedValue - jrch.CurrentDensityBounds.Max) / maxAllowedValue;
+                    return maxAllowedValue == 0 ? double.MaxValue : (maxAllowedValue - child.CurrentDensityBounds.Max) / maxAllowedValue;
                 });
-            if (jrch != null)
+            if (worstChild != null)
             {
-                var maxAllowedValue = jrch.IsInternalLayer(simulator) ? simulator.Settings.Conductors.InternalLayersMaxCurrentDensity
+                var maxAllowedValue = worstChild.IsInternalLayer(simulator) ? simulator.Settings.Conductors.InternalLayersMaxCurrentDensity
                        : simulator.Settings.Conductors.SurfaceLayersMaxCurrentDensity;
                 // Guards against the double.MaxValue pick when all layers are unlimited, which
                 // would otherwise divide by zero below.
                 if (maxAllowedValue > 1e-12)
                 {
-                    double maxMarginValue = maxAllowedValue - jrch.CurrentDensityBounds.Max;
+                    double maxMarginValue = maxAllowedValue - worstChild.CurrentDensityBounds.Max;
                     bool pass = maxMarginValue >= 0;
                     // Passed as a fraction; PrepareMarginInPercent does the formatting.
                     var inPercent = maxMarginValue / maxAllowedValue;
                     AddObjectsLine(new Item("Non-Via Current Density"), new Item(PrepareMarginInPercent(inPercent))
-                            , GetCommonPassFailItem(pass), new Item(jrch.Net));
+                            , GetCommonPassFailItem(pass), new Item(worstChild.Net));
                 }
             }
 

@@ -149,11 +149,11 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
             // limit is exceeded. Example: a limit of 20 and a peak of 23 give a margin of -3,
             // which fails. Internal and surface layers use separate limits.
             var copperResult = simulator.SimulateResult.JsonResult.GetAllChildren(true, false)
-                .MinimumOrDefault((jrch) =>
+                .MinimumOrDefault((child) =>
                 {
-                    var layerLimit = jrch.IsInternalLayer(simulator) ?
+                    var layerLimit = child.IsInternalLayer(simulator) ?
                                                 simulator.Settings.Conductors.InternalLayersMaxCurrentDensity : simulator.Settings.Conductors.SurfaceLayersMaxCurrentDensity;
-                    return layerLimit > 1e-12 ? layerLimit - jrch.CurrentDensityBounds.Max : double.MaxValue; //layer without criteria is not taken into consideration
+                    return layerLimit > 1e-12 ? layerLimit - child.CurrentDensityBounds.Max : double.MaxValue; //layer without criteria is not taken into consideration
                 });
             if(copperResult != null) 
             {

@@ -123,17 +123,17 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
 
 
             // Non-Via Current Density
-            JsonResultChild worstPlaneCurrentDensity = simulator.SimulateResult.JsonResult.GetAllChildren(true, false).MinimumOrDefault(jrch =>
+            JsonResultChild worstPlaneCurrentDensity = simulator.SimulateResult.JsonResult.GetAllChildren(true, false).MinimumOrDefault(child =>
             {
                 // Internal and surface layers have separate limits, chosen by the layer of each
                 // child.
-                double criteria = jrch.IsInternalLayer(simulator) ? simulator.Settings.Conductors.InternalLayersMaxCurrentDensity : simulator.Settings.Conductors.SurfaceLayersMaxCurrentDensity;
+                double criteria = child.IsInternalLayer(simulator) ? simulator.Settings.Conductors.InternalLayersMaxCurrentDensity : simulator.Settings.Conductors.SurfaceLayersMaxCurrentDensity;
                 // With no limit, MaxValue ranks the child last. If every child has a zero limit,
                 // the pick is one of these and the check below drops the row.
                 if (criteria == 0) return double.MaxValue;
                 // This is the margin as a fraction of the limit. For example, limit 10 and peak
                 // density 8 give 0.2, while a peak of 12 gives -0.2.
-                return (criteria - jrch.CurrentDensityBounds.Max) / criteria;
+                return (criteria - child.CurrentDensityBounds.Max) / criteria;
             });
             if (worstPlaneCurrentDensity != null)
             {
