@@ -524,10 +524,10 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
             /// </summary>
             public HyperlinkTag.LinkPoint GetLinkPoint()
             {
-                object ob = this.GetTargetObjects().FirstOrDefault((tob) => (tob is HyperlinkTag.LinkPoint));
-                if (ob == null)
+                object linkPoint = this.GetTargetObjects().FirstOrDefault((targetObject) => (targetObject is HyperlinkTag.LinkPoint));
+                if (linkPoint == null)
                     return null;
-                return ob as HyperlinkTag.LinkPoint;
+                return linkPoint as HyperlinkTag.LinkPoint;
             }
 
             public void AddItems(params Item[] items)
@@ -660,13 +660,13 @@ namespace PDNAnalyzer.WPF.ViewModel.ResultTables
             Cell[] cells = new Cell[objects.Length];
             for (int i = 0; i < objects.Length; i++)
             {
-                object ob = objects[i];
-                if (ob is String)
-                    cells[i] = new Cell(new Item(ob as string));
-                else if (ob is Item)
-                    cells[i] = new Cell(ob as Item);
-                else if (ob is Cell)
-                    cells[i] = (Cell)ob;
+                object argument = objects[i];
+                if (argument is String)
+                    cells[i] = new Cell(new Item(argument as string));
+                else if (argument is Item)
+                    cells[i] = new Cell(argument as Item);
+                else if (argument is Cell)
+                    cells[i] = (Cell)argument;
             }
             return AddCellsLine(cells);
         }
