@@ -513,10 +513,10 @@ namespace PDNAnalyzer.Data.Common
                 else
                 {
                     //make a break
-                    var comLines = GetDashedVector3Path(orderedPoints, dashPeriodLength, dashesInPeriod, false);
+                    var dashedPaths = GetDashedVector3Path(orderedPoints, dashPeriodLength, dashesInPeriod, false);
 
                     int cnt = 0;
-                    foreach (var path in comLines)
+                    foreach (var path in dashedPaths)
                     {
                         if (cnt <= 1)
                         {
@@ -537,10 +537,10 @@ namespace PDNAnalyzer.Data.Common
 
             if (orderedPoints.Count > 0)
             {
-                var comLines = GetDashedVector3Path(orderedPoints, dashPeriodLength, dashesInPeriod, false);
+                var dashedPaths = GetDashedVector3Path(orderedPoints, dashPeriodLength, dashesInPeriod, false);
 
                 int cnt = 0;
-                foreach (var path in comLines)
+                foreach (var path in dashedPaths)
                 {
                     if (cnt <= 1)
                     {

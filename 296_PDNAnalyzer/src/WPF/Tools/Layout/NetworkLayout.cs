@@ -816,13 +816,13 @@ namespace PDNAnalyzer.WPF.Tools.Layout
             var trail = trailFinder.FindNetDrawingTrail(itemToDelete);
             if (trail != null)
             {
-                var inx = trail.IndexOf(itemToDelete);
+                var indexInTrail = trail.IndexOf(itemToDelete);
                 // An inner net is bridged on both sides. An end net is reconnected only to its
                 // single neighbour, and only when a replacement is given.
-                if (inx > 0 && inx < trail.Count - 1)
+                if (indexInTrail > 0 && indexInTrail < trail.Count - 1)
                 {
-                    var predNode = trail[inx - 1];
-                    var postNode = trail[inx + 1];
+                    var predNode = trail[indexInTrail - 1];
+                    var postNode = trail[indexInTrail + 1];
                     if(netObject == null) 
                     {
                         networkViewModel.Model.AddSeriesElementBetween(predNode.Data.Model, postNode.Data.Model);
@@ -833,13 +833,13 @@ namespace PDNAnalyzer.WPF.Tools.Layout
                         networkViewModel.Model.AddSeriesElementBetween(netObject, postNode.Data.Model);
                     }
                 }
-                else if (inx == 0 && trail.Count > 1 && netObject != null)
+                else if (indexInTrail == 0 && trail.Count > 1 && netObject != null)
                 {
-                        networkViewModel.Model.AddSeriesElementBetween(netObject, trail[inx + 1].Data.Model);
+                        networkViewModel.Model.AddSeriesElementBetween(netObject, trail[indexInTrail + 1].Data.Model);
                 }
-                else if (inx == trail.Count - 1 && trail.Count > 1 && netObject != null)
+                else if (indexInTrail == trail.Count - 1 && trail.Count > 1 && netObject != null)
                 {
-                        networkViewModel.Model.AddSeriesElementBetween(trail[inx - 1].Data.Model, netObject);
+                        networkViewModel.Model.AddSeriesElementBetween(trail[indexInTrail - 1].Data.Model, netObject);
                 }
 
             }
