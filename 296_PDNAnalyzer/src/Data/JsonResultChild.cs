@@ -677,16 +677,16 @@ namespace PDNAnalyzer.Data
 
                     foreach(int index in neigh)
                     {
-                        double cd4search = this.CurrentDensity[index];
-                        if (maxCd < cd4search)
+                        double neighborCd = this.CurrentDensity[index];
+                        if (maxCd < neighborCd)
                         {
-                            maxCd = cd4search;
+                            maxCd = neighborCd;
                             maxCdIndex = index;
                         }
 
-                        if(minCd > cd4search)
+                        if(minCd > neighborCd)
                         {
-                            minCd = cd4search;
+                            minCd = neighborCd;
                             minCdIndex = index;
                         }
                     }
