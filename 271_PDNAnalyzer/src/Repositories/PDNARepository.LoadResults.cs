@@ -346,79 +346,79 @@ namespace PDNAnalyzer.Repositories
         /// </summary>
         public void SetWorkingTemperature(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).WorkTemperature = value;
+            ((SimulationSettings)document.SimulationSettings).WorkTemperature = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetInternalLayersMaxCurrentDensity(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).InternalLayersMaxCurrentDensity = value;
+            ((SimulationSettings)document.SimulationSettings).InternalLayersMaxCurrentDensity = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetVia1MaxCurrent(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).Via1MaxCurrent = value;
+            ((SimulationSettings)document.SimulationSettings).Via1MaxCurrent = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetVia2MaxCurrent(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).Via2MaxCurrent = value;
+            ((SimulationSettings)document.SimulationSettings).Via2MaxCurrent = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetViaPlatingThickness(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).ViaPlatingThickness = value;
+            ((SimulationSettings)document.SimulationSettings).ViaPlatingThickness = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetSimulationMeshSize(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).SimulationMeshSize = value;
+            ((SimulationSettings)document.SimulationSettings).SimulationMeshSize = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetUseSimulationMeshSize(IPDNADocument document, bool value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).UseSimulationMeshSize = value;
+            ((SimulationSettings)document.SimulationSettings).UseSimulationMeshSize = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetSkipGround(IPDNADocument document, bool value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).SkipGround = value;
+            ((SimulationSettings)document.SimulationSettings).SkipGround = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetConductivitySourceType(IPDNADocument document, ConductivitySourceType value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).ConductivitySource = value;
+            ((SimulationSettings)document.SimulationSettings).ConductivitySource = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetCustomBaseTemperature(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).CustomBaseTemperature = value;
+            ((SimulationSettings)document.SimulationSettings).CustomBaseTemperature = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetCustomBaseConductivity(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).CustomBaseConductivity = value;
+            ((SimulationSettings)document.SimulationSettings).CustomBaseConductivity = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetSurfaceLayersMaxCurrentDensity(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).SurfaceLayersMaxCurrentDensity = value;
+            ((SimulationSettings)document.SimulationSettings).SurfaceLayersMaxCurrentDensity = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetViaCurrentDensity(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).ViaMaxCurrentDensity = value;
+            ((SimulationSettings)document.SimulationSettings).ViaMaxCurrentDensity = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
@@ -427,7 +427,7 @@ namespace PDNAnalyzer.Repositories
         /// </summary>
         public void SetMinViaSize(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).Via1Size = value;
+            ((SimulationSettings)document.SimulationSettings).Via1Size = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
@@ -436,13 +436,13 @@ namespace PDNAnalyzer.Repositories
         /// </summary>
         public void SetMaxViaSize(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).Via2Size = value;
+            ((SimulationSettings)document.SimulationSettings).Via2Size = value;
            MarkDocumentAsModifiedIfRequired(document);
         }
 
         public void SetTemperatureCompensation(IPDNADocument document, double value)
         {
-            ((SimulationSettings)(object)document.SimulationSettings).TemperatureCompensation = value;
+            ((SimulationSettings)document.SimulationSettings).TemperatureCompensation = value;
             MarkDocumentAsModifiedIfRequired(document);
         }
 
