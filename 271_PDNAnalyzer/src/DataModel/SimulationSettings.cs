@@ -1,5 +1,6 @@
 using PDNAnalyzer.Contracts.DataModel;
 using PDNAnalyzer.Contracts.DataModel.Enums;
+using PDNAnalyzer.Contracts.Helpers;
 
 namespace PDNAnalyzer.DataModel;
 
@@ -32,8 +33,8 @@ internal class SimulationSettings : ISimulationSettings
     /// <inheritdoc/>
     public double BaseConductivity => ConductivitySource switch
     {
-        ConductivitySourceType.PureCopper => 5.88E7,
-        ConductivitySourceType.PCBCopper => 4.7E7,
+        ConductivitySourceType.PureCopper => Consts.Simulation.DefaultPureCopperConductivity,
+        ConductivitySourceType.PCBCopper => Consts.Simulation.DefaultPcbCopperConductivity,
         _ => CustomBaseConductivity
     };
 
