@@ -21,17 +21,17 @@ internal class ResistorLoadDataModel : PowerGroundLoadComponentPinDataModel, IRe
     {
         get
         {
-            double resistanceOuh = Resistance;
+            double resistance = Resistance;
             // Resistance is held at least 0.0001 so the result is never zero; a negative value
             // beyond that limit passes through unchanged.
-            if (Math.Abs(resistanceOuh) < 0.0001)
+            if (Math.Abs(resistance) < 0.0001)
             {
-                resistanceOuh = 0.0001;
+                resistance = 0.0001;
             }
 
             // Divides by the sum of the inverse pin counts; for example 1 ohm with 2 power and 4
             // ground pins gives 1 / (0.5 + 0.25) = 1.333.
-            return resistanceOuh / (1.0D / PowerPins.Count() + 1.0D / GroundPins.Count());
+            return resistance / (1.0D / PowerPins.Count() + 1.0D / GroundPins.Count());
         }
     }
 }

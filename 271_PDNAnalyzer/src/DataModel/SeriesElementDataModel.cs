@@ -49,17 +49,17 @@ internal class SeriesElementDataModel : ComponentPinDataModel, ISeriesElementDat
     {
         get
         {
-            double resistanceOuh = Resistance;
+            double resistance = Resistance;
 
             // The floor here is 0.000001, lower than the resistor-load floor of 0.0001.
-            if (Math.Abs(resistanceOuh) < 0.000001)
+            if (Math.Abs(resistance) < 0.000001)
             {
-                resistanceOuh = 0.000001;
+                resistance = 0.000001;
             }
 
             // Needs both terminals set; with 2 pins on each side and 0.01 ohm the result is 0.01 /
             // (0.5 + 0.5) = 0.01.
-            return resistanceOuh / (1.0D / InTerminal.Pins.Count() + 1.0D / OutTerminal.Pins.Count());
+            return resistance / (1.0D / InTerminal.Pins.Count() + 1.0D / OutTerminal.Pins.Count());
         }
     }
 }

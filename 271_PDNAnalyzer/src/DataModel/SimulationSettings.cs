@@ -46,11 +46,11 @@ internal class SimulationSettings : ISimulationSettings
             // Linear temperature scaling where TemperatureCompensation is a percentage per degree.
             // At the defaults, work temperature equals base temperature, so the result is the base
             // conductivity.
-            double resistivityOuH = 1.0 / BaseConductivity * (1 + (WorkTemperature - BaseTemperature) * TemperatureCompensation * 0.01);
-            var conductivityOuH = 1 / resistivityOuH;
+            double resistivity = 1.0 / BaseConductivity * (1 + (WorkTemperature - BaseTemperature) * TemperatureCompensation * 0.01);
+            var conductivity = 1 / resistivity;
             // A result that is not positive (for example from a zero or negative base
             // conductivity) falls back to 5.88E7.
-            if (conductivityOuH > 0d) return conductivityOuH;
+            if (conductivity > 0d) return conductivity;
 
             return 5.88E7;
         }
