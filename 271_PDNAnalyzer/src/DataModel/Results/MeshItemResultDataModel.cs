@@ -373,12 +373,12 @@ namespace PDNAnalyzer.DataModel.Results
         /// </summary>
         public int FindFirstPointByCurrentDensity(double currentDensity, double epsilon)
         {
-            var indx = 0;
+            var index = 0;
             foreach (var val in CurrentDensity)
             {
                 if (Math.Abs(val - currentDensity) <= epsilon)
-                    return indx;
-                indx++;
+                    return index;
+                index++;
             }
 
             return -1;
