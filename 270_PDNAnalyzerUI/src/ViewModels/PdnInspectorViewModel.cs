@@ -530,26 +530,26 @@ public sealed class PdnInspectorViewModel : ViewModelBase, IDisposable
 
 	private void RegisterMessages()
 	{
-		Messenger?.Register((object)this, new Action<NetworksStructureChangedMessage>(NetworksStructureChangedHandler));
-		Messenger?.Register((object)this, new Action<UnitSystemChangedMessage>(OnUnitSystemChanged));
-		Messenger?.Register((object)this, new Action<NetworksStructureChangedMessage>(NetworksStructureChangedHandler));
-		Messenger?.Register((object)this, new Action<OutdatedGeometrySynchronizedMessage>(OutdatedGeometrySynchronizedHandler));
-		Messenger?.Register((object)this, new Action<OpenedPdnaFileMessage>(OpenedPdnaFileHandler));
-		Messenger?.Register((object)this, new Action<AnalyzeStartMessage>(AnalyzeStartHandler));
-		Messenger?.Register((object)this, new Action<AnalyzeFinishMessage>(AnalyzeFinishHandler));
-		Messenger?.Register((object)this, new Action<SimulationTextMessage>(SimulationTextHandler));
+		Messenger?.Register(this, new Action<NetworksStructureChangedMessage>(NetworksStructureChangedHandler));
+		Messenger?.Register(this, new Action<UnitSystemChangedMessage>(OnUnitSystemChanged));
+		Messenger?.Register(this, new Action<NetworksStructureChangedMessage>(NetworksStructureChangedHandler));
+		Messenger?.Register(this, new Action<OutdatedGeometrySynchronizedMessage>(OutdatedGeometrySynchronizedHandler));
+		Messenger?.Register(this, new Action<OpenedPdnaFileMessage>(OpenedPdnaFileHandler));
+		Messenger?.Register(this, new Action<AnalyzeStartMessage>(AnalyzeStartHandler));
+		Messenger?.Register(this, new Action<AnalyzeFinishMessage>(AnalyzeFinishHandler));
+		Messenger?.Register(this, new Action<SimulationTextMessage>(SimulationTextHandler));
 	}
 
 	private void UnregisterMessages()
 	{
-		Messenger?.Unregister((object)this, new Action<NetworksStructureChangedMessage>(NetworksStructureChangedHandler));
-		Messenger?.Unregister((object)this, new Action<UnitSystemChangedMessage>(OnUnitSystemChanged));
-		Messenger?.Unregister((object)this, new Action<NetworksStructureChangedMessage>(NetworksStructureChangedHandler));
-		Messenger?.Unregister((object)this, new Action<OutdatedGeometrySynchronizedMessage>(OutdatedGeometrySynchronizedHandler));
-		Messenger?.Unregister((object)this, new Action<OpenedPdnaFileMessage>(OpenedPdnaFileHandler));
-		Messenger?.Unregister((object)this, new Action<AnalyzeStartMessage>(AnalyzeStartHandler));
-		Messenger?.Unregister((object)this, new Action<AnalyzeFinishMessage>(AnalyzeFinishHandler));
-		Messenger?.Unregister((object)this, new Action<SimulationTextMessage>(SimulationTextHandler));
+		Messenger?.Unregister(this, new Action<NetworksStructureChangedMessage>(NetworksStructureChangedHandler));
+		Messenger?.Unregister(this, new Action<UnitSystemChangedMessage>(OnUnitSystemChanged));
+		Messenger?.Unregister(this, new Action<NetworksStructureChangedMessage>(NetworksStructureChangedHandler));
+		Messenger?.Unregister(this, new Action<OutdatedGeometrySynchronizedMessage>(OutdatedGeometrySynchronizedHandler));
+		Messenger?.Unregister(this, new Action<OpenedPdnaFileMessage>(OpenedPdnaFileHandler));
+		Messenger?.Unregister(this, new Action<AnalyzeStartMessage>(AnalyzeStartHandler));
+		Messenger?.Unregister(this, new Action<AnalyzeFinishMessage>(AnalyzeFinishHandler));
+		Messenger?.Unregister(this, new Action<SimulationTextMessage>(SimulationTextHandler));
 	}
 	private void CancelAnalyze()
 	{
