@@ -143,8 +143,8 @@ namespace PDNAnalyzer.UI.ViewModels.ViewModelItems
                     return null;
 
                 case ProbeKind.Single:
-                    var p = repository.ConvertToLocalCoordinate(Model.X, Model.Y);
-                    return $"x: {repository.ConvertCoordinate(p.X)}, y: {repository.ConvertCoordinate(p.Y)}, Layer: {Model.Layer.Name}, Net: {Model.Net}";
+                    var localPoint = repository.ConvertToLocalCoordinate(Model.X, Model.Y);
+                    return $"x: {repository.ConvertCoordinate(localPoint.X)}, y: {repository.ConvertCoordinate(localPoint.Y)}, Layer: {Model.Layer.Name}, Net: {Model.Net}";
 
                 case ProbeKind.Diff:
                     var result = new StringBuilder();
