@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PDNAnalyzer.Contracts.DataModel;
 using PDNAnalyzer.Contracts.DataModel.Enums;
+using PDNAnalyzer.Contracts.Helpers;
 
 namespace PDNAnalyzer.DataModel
 {
@@ -80,13 +81,13 @@ namespace PDNAnalyzer.DataModel
 
                 if (iterationHistory.Count > 1)
                 {
-                    var s = iterationHistory[^1];
-                    var sBefore = iterationHistory[^2];
+                    var latest = iterationHistory[^1];
+                    var previous = iterationHistory[^2];
 
                     // Settled when the last two input voltages differ by under 0.1 % of the
                     // latest, for example 5.000 and 5.004. A latest Vin of 0 gives NaN or
                     // infinity, which is not settled.
-                    return Math.Abs(s.Vin - sBefore.Vin) / Math.Abs(s.Vin) < 0.001;
+                    return Math.Abs(latest.Vin - previous.Vin) / Math.Abs(latest.Vin) < Consts.Simulation.VRMIterationChangeRatioLimit;
                 }
 
                 return false;
@@ -105,10 +106,10 @@ namespace PDNAnalyzer.DataModel
 
                 if (iterationHistory.Count > 1)
                 {
-                    var s = iterationHistory[^1];
-                    var sBefore = iterationHistory[^2];
+                    var latest = iterationHistory[^1];
+                    var previous = iterationHistory[^2];
 
-                    return Math.Abs(s.Vin - sBefore.Vin) / Math.Abs(s.Vin);
+                    return Math.Abs(latest.Vin - previous.Vin) / Math.Abs(latest.Vin);
                 }
 
                 // Fewer than two iterations give the largest ratio so the regulator never looks

@@ -1,5 +1,6 @@
 using PDNAnalyzer.Contracts.DataModel;
 using PDNAnalyzer.Contracts.DataModel.Enums;
+using PDNAnalyzer.Contracts.Helpers;
 
 namespace PDNAnalyzer.DataModel
 {
@@ -50,7 +51,7 @@ namespace PDNAnalyzer.DataModel
                 ((SwitchedModeSenseVRMStatus)currentIterationStatus).ChangeRateV2 = change / Math.Abs(currentIterationStatus.V2);
                 // Stable when the relative change of V2 is under 0.1%, e.g. 1.800 to 1.801 gives
                 // about 0.00056. A V2 of zero yields NaN or infinity and never counts as stable.
-                return change / Math.Abs(currentIterationStatus.V2) < 0.001;
+                return change / Math.Abs(currentIterationStatus.V2) < Consts.Simulation.VRMIterationChangeRatioLimit;
             }
         }
 

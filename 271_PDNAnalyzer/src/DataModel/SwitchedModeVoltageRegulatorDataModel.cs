@@ -1,5 +1,6 @@
 using PDNAnalyzer.Contracts.DataModel;
 using PDNAnalyzer.Contracts.DataModel.Enums;
+using PDNAnalyzer.Contracts.Helpers;
 
 namespace PDNAnalyzer.DataModel
 {
@@ -52,7 +53,7 @@ namespace PDNAnalyzer.DataModel
                 ISwitchedModeVRMStatus previousIterationStatus = iterationHistory[iterationHistory.Count - 2];
                 // Stable once I1 changes by under 0.1% relative to the latest value. An I1 of zero
                 // gives NaN or infinity and never counts as stable.
-                return (Math.Abs(currentIterationStatus.I1 - previousIterationStatus.I1) / Math.Abs(currentIterationStatus.I1)) < 0.001;
+                return (Math.Abs(currentIterationStatus.I1 - previousIterationStatus.I1) / Math.Abs(currentIterationStatus.I1)) < Consts.Simulation.VRMIterationChangeRatioLimit;
             }
         }
 
