@@ -81,21 +81,21 @@ namespace PDNAnalyzer.Helpers
         /// </summary>
         public static void SignNetworkInNetworkDetails(ref string reportTemplate, INetworkDataModel network)
         {
-            string s = GetNetworkStringId(network);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_Network, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_Image, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_Info, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_WorstMargin, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_ListOfViolations, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_VoltageSourcePerformanceSummary, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_VoltageSourcePinVoltageCurrentDetails, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_LoadPerformanceSummary, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_LoadPinVoltageCurrentDetails, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_SeriesElementPerformanceSummary, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_SeriesElementPinVoltageCurrentDetails, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_FailedViaSummary, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_ExcessiveNonViaCurrentDensity, s);
-            Sign(ref reportTemplate, ReportPart.NetworkDetails_ComponentDefinitionSummary, s);
+            string networkId = GetNetworkStringId(network);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_Network, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_Image, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_Info, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_WorstMargin, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_ListOfViolations, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_VoltageSourcePerformanceSummary, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_VoltageSourcePinVoltageCurrentDetails, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_LoadPerformanceSummary, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_LoadPinVoltageCurrentDetails, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_SeriesElementPerformanceSummary, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_SeriesElementPinVoltageCurrentDetails, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_FailedViaSummary, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_ExcessiveNonViaCurrentDensity, networkId);
+            Sign(ref reportTemplate, ReportPart.NetworkDetails_ComponentDefinitionSummary, networkId);
         }
 
         /// <summary>

@@ -700,20 +700,20 @@ namespace PDNAnalyzer.Repositories
                 return meshResult;
             }
 
-            var c = new BoundingBox(boundBox);
+            var focusBounds = new BoundingBox(boundBox);
             // The focus rectangle is expanded by 100 beyond the violation bounds, with line width
             // 12.
-            c.Expand(100);
+            focusBounds.Expand(100);
 
             // BoundsRect
             Mesh baseMesh;
             if (visualDisplayMode == VisualDisplayMode.PDN2D)
             {
-                baseMesh = MeshTemplate2DBoundsRect.Generate(c, 12);
+                baseMesh = MeshTemplate2DBoundsRect.Generate(focusBounds, 12);
             }
             else
             {
-                baseMesh = MeshTemplate3DBoundsRect.Generate(c, 12);
+                baseMesh = MeshTemplate3DBoundsRect.Generate(focusBounds, 12);
             }
 
             // Two copies of the same shape, white first and then color 0, form the pair that the
