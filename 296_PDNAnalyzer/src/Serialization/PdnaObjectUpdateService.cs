@@ -131,14 +131,12 @@ namespace PDNAnalyzer.Serialization
         /// </summary>
         public void UpdateComponentObject(ref ComponentObject component)
         {
-            var c = FindComponentObject(component);
-            component = c;
+            component = FindComponentObject(component);
         }
 
         public void UpdateNetObject(ref NetObject netObject)
         {
-            var n = FindNetObject(netObject);
-            netObject = n;
+            netObject = FindNetObject(netObject);
         }
 
         /// <summary>
@@ -146,8 +144,7 @@ namespace PDNAnalyzer.Serialization
         /// </summary>
         public void UpdatePinObject(ref PinObject pinObject)
         {
-            var p = FindPinObject(pinObject.Component, pinObject);
-            pinObject = p;
+            pinObject = FindPinObject(pinObject.Component, pinObject);
         }
 
     }
