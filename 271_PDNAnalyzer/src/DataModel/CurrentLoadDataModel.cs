@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PDNAnalyzer.Contracts.DataModel;
 using PDNAnalyzer.Contracts.DataModel.Enums;
+using PDNAnalyzer.Contracts.Helpers;
 
 namespace PDNAnalyzer.DataModel
 {
@@ -23,9 +24,9 @@ namespace PDNAnalyzer.DataModel
             {
                 var current = LoadCurrent;
                 // Clamps near-zero current to 0.0001 to avoid dividing by zero.
-                if (Math.Abs(current) < 0.0001)
+                if (Math.Abs(current) < Consts.Simulation.MinAbsCurrentValue)
                 {
-                    current = 0.0001;
+                    current = Consts.Simulation.MinAbsCurrentValue;
                 }
 
                 // Example: 1 A with 2 power and 2 ground pins gives 0.2 / 1 / (0.5 + 0.5) = 0.2.

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using PDNAnalyzer.Contracts.DataModel;
 using PDNAnalyzer.Contracts.DataModel.Enums;
+using PDNAnalyzer.Contracts.Helpers;
 using PDNAnalyzer.DataModel.Interfaces;
 
 namespace PDNAnalyzer.DataModel;
@@ -24,9 +25,9 @@ internal class ResistorLoadDataModel : PowerGroundLoadComponentPinDataModel, IRe
             double resistance = Resistance;
             // Resistance is held at least 0.0001 so the result is never zero; a negative value
             // beyond that limit passes through unchanged.
-            if (Math.Abs(resistance) < 0.0001)
+            if (Math.Abs(resistance) < Consts.Simulation.MinAbsResistanceValue)
             {
-                resistance = 0.0001;
+                resistance = Consts.Simulation.MinAbsResistanceValue;
             }
 
             // Divides by the sum of the inverse pin counts; for example 1 ohm with 2 power and 4

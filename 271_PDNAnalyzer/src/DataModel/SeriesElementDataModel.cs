@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using PDNAnalyzer.Contracts.DataModel;
 using PDNAnalyzer.Contracts.DataModel.Enums;
+using PDNAnalyzer.Contracts.Helpers;
 using PDNAnalyzer.DataModel.Interfaces;
 
 namespace PDNAnalyzer.DataModel;
@@ -52,9 +53,9 @@ internal class SeriesElementDataModel : ComponentPinDataModel, ISeriesElementDat
             double resistance = Resistance;
 
             // The floor here is 0.000001, lower than the resistor-load floor of 0.0001.
-            if (Math.Abs(resistance) < 0.000001)
+            if (Math.Abs(resistance) < Consts.Simulation.SeriesMinAbsResistanceValue)
             {
-                resistance = 0.000001;
+                resistance = Consts.Simulation.SeriesMinAbsResistanceValue;
             }
 
             // Needs both terminals set; with 2 pins on each side and 0.01 ohm the result is 0.01 /
