@@ -13,6 +13,7 @@ using PDNAnalyzer.Contracts.DataModel.Interfaces.Objects;
 using PDNAnalyzer.Contracts.DataModel.Interfaces.Results;
 using PDNAnalyzer.Contracts.DataModel.Kind;
 using PDNAnalyzer.Contracts.Extensions;
+using PDNAnalyzer.Contracts.Helpers;
 using PDNAnalyzer.Contracts.Repositories;
 using PDNAnalyzer.Contracts.Services;
 using PDNAnalyzer.DataModel.Export.Files;
@@ -596,7 +597,7 @@ namespace PDNAnalyzer.Repositories
                 var v7Layer = GetMeshItemV7Layer(layersMap, mesh);
                 // The arrow meshes get a fixed forced color, so they ignore the heat-map coloring.
                 var meshItem = mesh.GetCurrentDensityArrows(visualisationSettings.DrawCurrentDensityArrowsWithSuppression);
-                meshItem.ForcedColor = 14671839;
+                meshItem.ForcedColor = Consts.Graphic.ArrowsColor;
                 var meshDto = meshItem.ToMeshDto(meshItems, document, this, visualisationSettings, boardZCorrection);
                 int meshId;
                 if (boardEx3 != null)
@@ -695,7 +696,7 @@ namespace PDNAnalyzer.Repositories
             {
                 List<Line3D> lines = createdLines[newDescription].Key;
                 List<EquilineInfoItem> lineInfos = createdLines[newDescription].Value;
-                var dashedPaths = MeshHelper.GetDashedVector3Path(lines, DashPeriodLength, 3);
+                var dashedPaths = MeshHelper.GetDashedVector3Path(lines, DashPeriodLength, DashesInPeriod);
                 // In 2D one offset is enough. In 3D the line mesh is placed on both sides of the
                 // layer so it stays visible from above and below.
                 double[] zOffsets = visualisationSettings.VisualDisplayMode == VisualDisplayMode.PDN2D
