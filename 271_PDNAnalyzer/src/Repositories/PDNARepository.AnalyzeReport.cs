@@ -406,11 +406,11 @@ namespace PDNAnalyzer.Repositories
 
             // 100 segments of 3.6 degrees each. The first point sits at 90 + 18 = 108 degrees, and
             // the points run clockwise.
-            double step = 2.0 * Math.PI / 100.0;
+            double step = 2.0 * Math.PI / ProbeSegmentsCount;
             double start = Math.PI / 2.0 + step * 10 / 2.0;
 
-            List<Vector3D> circle = new List<Vector3D>(100);
-            for (int index = 0; index < 100; index++)
+            List<Vector3D> circle = new List<Vector3D>(ProbeSegmentsCount);
+            for (int index = 0; index < ProbeSegmentsCount; index++)
             {
                 double angle = (start - step * index);
                 double x = Math.Cos(angle) * ProbeRadius;
