@@ -168,8 +168,8 @@ namespace PDNAnalyzer.Data
             string section = $"{PDNAnalyzer.Common.ConstValue.PDNServerName}_{sectionName}";
             // An absent or empty section leaves every field as it is, so the defaults below apply
             // only to keys missing from an existing section.
-            string existTest = reader.ReadSection(section);
-            if(string.IsNullOrEmpty(existTest))
+            string sectionText = reader.ReadSection(section);
+            if(string.IsNullOrEmpty(sectionText))
             {
                 return;
             }
@@ -203,8 +203,8 @@ namespace PDNAnalyzer.Data
             // Same section rule as NetSelectOption: nothing is read unless the section already
             // exists.
             string section = $"{PDNAnalyzer.Common.ConstValue.PDNServerName}_{sectionName}";
-            string existTest = reader.ReadSection(section);
-            if (string.IsNullOrEmpty(existTest))
+            string sectionText = reader.ReadSection(section);
+            if (string.IsNullOrEmpty(sectionText))
             {
                 return;
             }

@@ -60,7 +60,7 @@ namespace PDNAnalyzer.Source_Code.Report.Utils
 
                 // Widens the marker backwards to take in an HTML comment opener "<!--" written
                 // directly before the prefix.
-                int sub_index = index;
+                int prefixIndex = index;
                 if (index > 0 && template[index - 1] == '-')
                 {
                     --index;
@@ -80,7 +80,7 @@ namespace PDNAnalyzer.Source_Code.Report.Utils
 
                 // The scan starts on the prefix's last character, so the marker always includes at
                 // least the prefix.
-                int endIndex = FindSignatureEnding(template, sub_index + signaturePrefix.Length - 1);
+                int endIndex = FindSignatureEnding(template, prefixIndex + signaturePrefix.Length - 1);
                 if (-1 == endIndex)
                 {
                     break;
