@@ -113,8 +113,8 @@ namespace PDNAnalyzer.WPF.Dialogs
                 {
                     // Only terminals that already have a net but no component are filled in; a
                     // component the user has chosen is never replaced.
-                    var interfendTerminals = AllTerminals.Where(x => x != terminalData && x.Net != null && x.Component == null);
-                    foreach (var item in interfendTerminals)
+                    var unfilledTerminals = AllTerminals.Where(x => x != terminalData && x.Net != null && x.Component == null);
+                    foreach (var item in unfilledTerminals)
                     {
                         // The component is copied only if that terminal's filtered list offers it
                         // and it is connected to that terminal's net.

@@ -91,9 +91,9 @@ namespace PDNAnalyzer.WPF.PickProbe
         /// </summary>
         public bool DeletePoint(int index)
         {
-            bool bHas = points[index] != null;
+            bool hadPoint = points[index] != null;
             points[index] = null;
-            return bHas;
+            return hadPoint;
         }
 
         public void AddPoint(int index, Vector3D point, PDNA.DataModel.LayerObject lobject)
