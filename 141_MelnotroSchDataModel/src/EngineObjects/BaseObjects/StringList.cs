@@ -61,14 +61,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects.BaseObjects
         /// </summary>
         public string DelimitedText()
         {
-            var str = new StringBuilder();
+            var builder = new StringBuilder();
             foreach (var kvp in list)
             {
-                if (str.Length > 0)
-                    str.Append(DelimiterChar);
-                str.Append(QuoteChar).Append(kvp.Key).Append(QuoteChar);
+                if (builder.Length > 0)
+                    builder.Append(DelimiterChar);
+                builder.Append(QuoteChar).Append(kvp.Key).Append(QuoteChar);
             }
-            return str.ToString();
+            return builder.ToString();
         }
 
         public int Count()
