@@ -80,10 +80,10 @@ public class SchDesignator : SchParameter, ISch_Designator, ISch_Parameter, ISch
 	/// </summary>
 	public override string? GetState_DisplayString()
 	{
-		string text = GetState_OverrideDisplayString();
-		if (!string.IsNullOrEmpty(text))
+		string overrideDisplayString = GetState_OverrideDisplayString();
+		if (!string.IsNullOrEmpty(overrideDisplayString))
 		{
-			return text;
+			return overrideDisplayString;
 		}
 		if (GetState_Container() is SchComponent schComponent)
 		{

@@ -142,12 +142,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override string GetState_IdentifierString()
         {
-            var str = GetState_Name();
+            var identifier = GetState_Name();
             if (GetState_IsHarnessObject())
             {
-                str += " {" + GetState_HarnessType() + "}";
+                identifier += " {" + GetState_HarnessType() + "}";
             }
-            return str;
+            return identifier;
         }
 
         public override bool IsVertical()

@@ -165,18 +165,18 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override string GetState_DisplayString()
         {
-            string text = base.GetState_DisplayString();
-            // The GND check runs first. Once text is "GND", the VCCBUS test cannot match, so a bus
+            string displayString = base.GetState_DisplayString();
+            // The GND check runs first. Once displayString is "GND", the VCCBUS test cannot match, so a bus
             // string containing both becomes GND.
-            if (text.Contains("GNDBUS", StringComparison.OrdinalIgnoreCase) && EDP.Utils.IsBusString(text, out int _))
+            if (displayString.Contains("GNDBUS", StringComparison.OrdinalIgnoreCase) && EDP.Utils.IsBusString(displayString, out int _))
             {
-                text = "GND";
+                displayString = "GND";
             }
-            if (text.Contains("VCCBUS", StringComparison.OrdinalIgnoreCase) && EDP.Utils.IsBusString(text, out int _))
+            if (displayString.Contains("VCCBUS", StringComparison.OrdinalIgnoreCase) && EDP.Utils.IsBusString(displayString, out int _))
             {
-                text = "VCC";
+                displayString = "VCC";
             }
-            return text;
+            return displayString;
         }
 
         public override int GetState_DisplayFontId()

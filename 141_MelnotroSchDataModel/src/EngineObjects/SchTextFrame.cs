@@ -393,20 +393,20 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// <returns>The <see cref="string"/></returns>
         public override string GetState_IdentifierString()
         {
-            string text = DataObject.GetText();
+            string identifier = DataObject.GetText();
             // The identifier is at most 80 characters and only the first line.
-            text = text.Substring(0, (text.Length < 80) ? text.Length : 80);
-            int crIndex = text.IndexOf('\r');
+            identifier = identifier.Substring(0, (identifier.Length < 80) ? identifier.Length : 80);
+            int crIndex = identifier.IndexOf('\r');
             if (crIndex != -1)
             {
-                text = text.Substring(0, crIndex);
+                identifier = identifier.Substring(0, crIndex);
             }
-            int lfIndex = text.IndexOf('\n');
+            int lfIndex = identifier.IndexOf('\n');
             if (lfIndex != -1)
             {
-                text = text.Substring(0, lfIndex);
+                identifier = identifier.Substring(0, lfIndex);
             }
-            return text;
+            return identifier;
         }
 
         /// <summary>
