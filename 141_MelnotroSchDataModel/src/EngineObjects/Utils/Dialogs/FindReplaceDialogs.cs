@@ -26,7 +26,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Dialogs
         /// </summary>
         public bool ImportFromUserFind(IFindReplaceData findReplaceData)
         {
-            var text = findReplaceData.SearchText;
+            var searchText = findReplaceData.SearchText;
             var scope = findReplaceData.IdentifierScope;
             var documentScope = findReplaceData.DocumentScope;
             var searchCriteria = findReplaceData.SelectionCriteria;
@@ -35,7 +35,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Dialogs
             var wholeWordOnly = findReplaceData.WholeWordOnly;
             var regularExpressions = findReplaceData.IsRegEx;
             var maskMatching = findReplaceData.MaskMatching;
-            var result = SchDataModel.Instance.Helper.FindReplace_Import_FromUser_Find(ref text,
+            var result = SchDataModel.Instance.Helper.FindReplace_Import_FromUser_Find(ref searchText,
                                                                                        ref scope,
                                                                                        ref documentScope,
                                                                                        ref searchCriteria,
@@ -45,7 +45,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Dialogs
                                                                                        ref regularExpressions,
                                                                                        ref maskMatching);
             if (result){
-                findReplaceData.SearchText = text;
+                findReplaceData.SearchText = searchText;
                 findReplaceData.IdentifierScope = scope;
                 findReplaceData.DocumentScope = documentScope;
                 findReplaceData.SelectionCriteria = searchCriteria;
@@ -64,7 +64,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Dialogs
         /// </summary>
         public bool ImportFromUserReplace(IFindReplaceData findReplaceData)
         {
-            var text = findReplaceData.SearchText;
+            var searchText = findReplaceData.SearchText;
             var replace = findReplaceData.ReplaceText;
             var scope = findReplaceData.IdentifierScope;
             var documentScope = findReplaceData.DocumentScope;
@@ -74,7 +74,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Dialogs
             var wholeWordOnly = findReplaceData.WholeWordOnly;
             var regularExpressions = findReplaceData.IsRegEx;
 
-            var result = SchDataModel.Instance.Helper.FindReplace_Import_FromUser_Replace(ref text,
+            var result = SchDataModel.Instance.Helper.FindReplace_Import_FromUser_Replace(ref searchText,
                                                     ref replace,
                                                     ref scope,
                                                     ref documentScope,
@@ -84,7 +84,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.Dialogs
                                                     ref wholeWordOnly,
                                                     ref regularExpressions);
             if (result){
-                findReplaceData.SearchText = text;
+                findReplaceData.SearchText = searchText;
                 findReplaceData.ReplaceText = replace;
                 findReplaceData.IdentifierScope = scope;
                 findReplaceData.DocumentScope = documentScope;
