@@ -303,12 +303,12 @@ public class ParametrizedGroupImplementation
         if (parameter == null)
             return false;
 
-        var text = Rt_Schematic.Consts.cStringForObjectId[GraphicalObject.GetState_ObjectId()];
-        var title = "Validate [" + text + "] Parameter";
+        var objectKindName = Rt_Schematic.Consts.cStringForObjectId[GraphicalObject.GetState_ObjectId()];
+        var title = "Validate [" + objectKindName + "] Parameter";
         if (parameter.GetState_IsSystemParameter() && !parameter.GetState_IsRule())
         {
             DXP.Utils.ShowError(
-                $"Can't add system parameter [{parameter.GetState_Name()}] to [{text}].",
+                $"Can't add system parameter [{parameter.GetState_Name()}] to [{objectKindName}].",
                 title);
             return false;
         }
