@@ -16,7 +16,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
 
         public void AddOrModifyVirtualParameter(ISch_BasicContainer container, string text, uint color, bool isHidden)
         {
-            bool flag = false;
+            bool parameterCreated = false;
             // The parameter is created once per container, and later calls only update it. Any T
             // other than the three named types leaves it null, so every later call does nothing.
             if (virtualParameter == null)
@@ -34,7 +34,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
                     virtualParameter = SchPinVirtualParameter.Create(container as SchBasicContainer);
                 }
 
-                flag = true;
+                parameterCreated = true;
             }
 
             virtualParameter?.SetState_Text(text ?? string.Empty);
@@ -42,7 +42,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.VirtualParameters
             virtualParameter?.SetState_IsHidden(isHidden);
             // A new parameter gets a full placement. An existing one keeps its position and only
             // re-anchors its snap line.
-            if (flag)
+            if (parameterCreated)
             {
                 virtualParameter?.CalculatePosition();
             }
