@@ -945,11 +945,11 @@ namespace Melnotro.Sch.DataModel.EsdJsonImporter
                 case JArray jArray:
                     return jArray.Count == 2 && int.TryParse(jArray[0].ToObject<string>(), out dashWidth)
                         && int.TryParse(jArray[1].ToObject<string>(), out breakWidth);
-                case string str:
+                case string dashBreakText:
                     {
-                        var strArray = str.Split(',');
-                        return strArray.Length == 2 && int.TryParse(strArray[0], out dashWidth)
-                                                    && int.TryParse(strArray[1], out breakWidth);
+                        var dashParts = dashBreakText.Split(',');
+                        return dashParts.Length == 2 && int.TryParse(dashParts[0], out dashWidth)
+                                                    && int.TryParse(dashParts[1], out breakWidth);
                     }
                 default: //do not support
                     return false;
