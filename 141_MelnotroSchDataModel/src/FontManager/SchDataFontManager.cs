@@ -174,14 +174,14 @@ namespace Melnotro.Sch.DataModel.FontManager
             {
                 return -1;
             }
-            string str = argValue;
-            int.TryParse(ExtractNextTokenFromString(ref str), out int size);
-            int.TryParse(ExtractNextTokenFromString(ref str), out int rotation);
-            bool underLine = ExtractNextTokenFromString(ref str).Equals(@"1");
-            bool italic = ExtractNextTokenFromString(ref str).Equals(@"1");
-            bool bold = ExtractNextTokenFromString(ref str).Equals(@"1");
-            bool strikeOut = ExtractNextTokenFromString(ref str).Equals(@"1");
-            string name = str.Trim();
+            string remainingDescription = argValue;
+            int.TryParse(ExtractNextTokenFromString(ref remainingDescription), out int size);
+            int.TryParse(ExtractNextTokenFromString(ref remainingDescription), out int rotation);
+            bool underLine = ExtractNextTokenFromString(ref remainingDescription).Equals(@"1");
+            bool italic = ExtractNextTokenFromString(ref remainingDescription).Equals(@"1");
+            bool bold = ExtractNextTokenFromString(ref remainingDescription).Equals(@"1");
+            bool strikeOut = ExtractNextTokenFromString(ref remainingDescription).Equals(@"1");
+            string name = remainingDescription.Trim();
             return ((ISchDataFontManager)this).GetFontID(size, rotation, underLine, italic, bold, strikeOut, name);
         }
 
