@@ -577,33 +577,33 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			}
 
 			var parameter = implementation.GetParameterByName(SimulationParameterNameNetlist);
-			string str = parameter?.GetText();
+			string netlistTemplate = parameter?.GetText();
 			
-			if (string.IsNullOrEmpty(str))
+			if (string.IsNullOrEmpty(netlistTemplate))
 			{
 				return;
 			}
 
 			// ReplaceSubstring changes only the first match, so each line here rewrites at most
 			// one occurrence.
-			str = ReplaceSubstring(str, " %P", string.Empty);
-			str = ReplaceSubstring(str, " %F", string.Empty);
-			str = ReplaceSubstring(str, "%IF(AC &\"AC MAGNITUDE\" &\"AC PHASE\")", "#\"AC Magnitude\"|AC @\"AC Magnitude\"| @\"AC PHASE\"");
-			str = ReplaceSubstring(str, "DC &\"DC Magnitude\"", "DC @\"DC Magnitude\"");
-			str = ReplaceSubstring(str, "%IF(@VALUE)", "&VALUE");
+			netlistTemplate = ReplaceSubstring(netlistTemplate, " %P", string.Empty);
+			netlistTemplate = ReplaceSubstring(netlistTemplate, " %F", string.Empty);
+			netlistTemplate = ReplaceSubstring(netlistTemplate, "%IF(AC &\"AC MAGNITUDE\" &\"AC PHASE\")", "#\"AC Magnitude\"|AC @\"AC Magnitude\"| @\"AC PHASE\"");
+			netlistTemplate = ReplaceSubstring(netlistTemplate, "DC &\"DC Magnitude\"", "DC @\"DC Magnitude\"");
+			netlistTemplate = ReplaceSubstring(netlistTemplate, "%IF(@VALUE)", "&VALUE");
 
-			int n = str.IndexOf("%IF(PARAMS:", StringComparison.OrdinalIgnoreCase);
+			int n = netlistTemplate.IndexOf("%IF(PARAMS:", StringComparison.OrdinalIgnoreCase);
 			if (n != -1)
 			{
-				str = ReplaceSubstring(str, "%IF(PARAMS:", "#|PARAMS:|");
+				netlistTemplate = ReplaceSubstring(netlistTemplate, "%IF(PARAMS:", "#|PARAMS:|");
 
 				// After "%IF(PARAMS:" is rewritten, every ')' from that point to the end of the
 				// string is removed, not just the closing one.
-				while (n < str.Length)
+				while (n < netlistTemplate.Length)
 				{
-					if (str[n] == ')')
+					if (netlistTemplate[n] == ')')
 					{
-						str = str.Remove(n, 1);
+						netlistTemplate = netlistTemplate.Remove(n, 1);
 						continue;
 					}
 
@@ -611,7 +611,7 @@ namespace Melnotro.Sch.DataModel.ImportExport
 				}
 			}
 
-			parameter.SetText(str);
+			parameter.SetText(netlistTemplate);
 		}
 
 		/// <summary>
