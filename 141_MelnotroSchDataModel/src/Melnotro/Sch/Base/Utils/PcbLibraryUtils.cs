@@ -114,8 +114,8 @@ namespace Melnotro.Sch.Base.Utils
             var sha = SHA512.Create();
             // ASCII encoding turns non-ASCII characters into '?', so names that differ only in
             // such characters hash to the same file.
-            var text = Encoding.ASCII.GetBytes(fileName);
-            var hash = sha.ComputeHash(text);
+            var fileNameBytes = Encoding.ASCII.GetBytes(fileName);
+            var hash = sha.ComputeHash(fileNameBytes);
             var reducedHash = new byte[hash.Length / 2];
             for (var i = 0; i < reducedHash.Length; i++)
                 reducedHash[i] = (byte)(hash[i * 2] ^ hash[i * 2 + 1]);
