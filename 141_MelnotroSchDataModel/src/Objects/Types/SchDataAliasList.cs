@@ -44,14 +44,14 @@ namespace Melnotro.Sch.DataModel.Objects.Types
 
         public string GetCommaText()
         {
-            var str = string.Empty;
+            var commaText = string.Empty;
             foreach (var key in list.GetKeyList())
             {
-                if (!string.IsNullOrEmpty(str))
-                    str += ",";
-                str += (string) key;
+                if (!string.IsNullOrEmpty(commaText))
+                    commaText += ",";
+                commaText += (string) key;
             }
-            return str;
+            return commaText;
         }
 
         public int GetCount() => list.Count;

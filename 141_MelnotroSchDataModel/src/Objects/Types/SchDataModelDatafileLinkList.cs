@@ -29,11 +29,11 @@ namespace Melnotro.Sch.DataModel.Objects.Types
             items.Clear();
             for (int i = 0; i < argSource.GetCount(); i++)
             {
-                var source = argSource.GetItem(i);
+                var sourceLink = argSource.GetItem(i);
                 var link = AddNew();
-                link.SetState_EntityName(source.GetState_EntityName());
-                link.SetState_FileKind(source.GetState_FileKind());
-                link.SetState_Location(source.GetState_Location());
+                link.SetState_EntityName(sourceLink.GetState_EntityName());
+                link.SetState_FileKind(sourceLink.GetState_FileKind());
+                link.SetState_Location(sourceLink.GetState_Location());
             }
         }
 
