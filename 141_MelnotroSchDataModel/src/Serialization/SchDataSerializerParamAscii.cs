@@ -1084,12 +1084,12 @@ public class SchDataSerializerParamAscii : SchDataSerializer
             zls.CopyTo(compressedStream);
         }
 
-        var str = StrUtils.BytesToHexString(compressedStream.ToArray());
+        var hexString = StrUtils.BytesToHexString(compressedStream.ToArray());
 
         // The stored length is the compressed byte count. Readers only check whether it is above
         // zero; it is not used to size the decompressed output.
         WriteInt(System.Convert.ToInt32(compressedStream.Length), name + "_Len");
-        SetParameter(name, str, false);
+        SetParameter(name, hexString, false);
     }
 
     /// <summary>
