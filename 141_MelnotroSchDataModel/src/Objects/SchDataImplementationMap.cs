@@ -117,7 +117,7 @@ namespace Melnotro.Sch.DataModel.Objects
         public string MapAsString(IEnumerable<string> pins)
         {
             return string.Join(",",
-                pins.Select(pin => (string) $"({pin}:{GetImplementationDesignatorsAsString(pin)})"));
+                pins.Select(pin => $"({pin}:{GetImplementationDesignatorsAsString(pin)})"));
         }
 
         public string GetImplementationDesignatorsAsString(string designatorInterface)
