@@ -88,7 +88,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     public bool ShouldBeDrawn
     {
       get =>
-        DataObject.CoveredItems.All((Func<ICoveredItem, bool>) (item => item.GetState_GraphicalObject().GetState_EnableDraw()));
+        DataObject.CoveredItems.All(item => item.GetState_GraphicalObject().GetState_EnableDraw());
     }
 
     /// <summary>
@@ -156,7 +156,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
       if (polygons == null || GetState_InPlacementMode())
         harnessLayoutCovering.polygons = null;
       else
-        harnessLayoutCovering.polygons = polygons.Select<List<Point>, List<Point>>((Func<List<Point>, List<Point>>) (l => new List<Point>((IEnumerable<Point>) l))).ToList<List<Point>>();
+        harnessLayoutCovering.polygons = polygons.Select<List<Point>, List<Point>>(l => new List<Point>(l)).ToList<List<Point>>();
       harnessLayoutCovering.StartPoint = StartPoint;
       harnessLayoutCovering.EndPoint = EndPoint;
       harnessLayoutCovering.DataObject.Length = GetState_Length();
@@ -499,7 +499,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         IEnumerable<Node> source = coveringTree.GetPathForCovering((ISchHarnessLayoutCovering) this, keepVisited);
         // Indexed by unique id so the trimming below can check membership quickly. A path with
         // duplicate ids would make ToDictionary throw.
-        Dictionary<string, IGraphicalObject> coveringItems = source != null ? source.Select<Node, IGraphicalObject>((Func<Node, IGraphicalObject>) (n => n.GraphicalObject)).ToDictionary<IGraphicalObject, string>((Func<IGraphicalObject, string>) (o => o.GetState_UniqueId())) : (Dictionary<string, IGraphicalObject>) null;
+        Dictionary<string, IGraphicalObject> coveringItems = source != null ? source.Select<Node, IGraphicalObject>(n => n.GraphicalObject).ToDictionary<IGraphicalObject, string>(o => o.GetState_UniqueId()) : (Dictionary<string, IGraphicalObject>) null;
         if (coveringItems == null || coveringItems.Count == 0)
         {
           SchHarnessLayoutCovering.Logger.Info("Failed to update the covering, it will be removed: " + this.GetState_UniqueId());
@@ -586,7 +586,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     {
       if (this.TryToReattachCovering(trees))
         return true;
-      foreach (Node node in ((IEnumerable<CoveringTree>) trees).SelectMany<CoveringTree, Node>((Func<CoveringTree, IEnumerable<Node>>) (t => t.Bundles)))
+      foreach (Node node in trees.SelectMany<CoveringTree, Node>(t => t.Bundles))
       {
         ISch_HarnessBundle graphicalObject = node.GraphicalObject as ISch_HarnessBundle;
         if (graphicalObject != null)
@@ -621,45 +621,45 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     /// </summary>
     private bool TryToReattachCovering(CoveringTree[] trees)
     {
-      TLocation location1 = new TLocation()
+      TLocation startLocation = new TLocation()
       {
         X = this.StartPoint.X,
         Y = this.StartPoint.Y
       };
-      TLocation location2 = new TLocation()
+      TLocation endLocation = new TLocation()
       {
         X = this.EndPoint.X,
         Y = this.EndPoint.Y
       };
       foreach (CoveringTree tree in trees)
       {
-        Node end1 = tree.NodeFromPoint(location1, true);
-        Node end2 = tree.NodeFromPoint(location2, true);
-        if (end1 != null && end2 != null)
+        Node startNode = tree.NodeFromPoint(startLocation, true);
+        Node endNode = tree.NodeFromPoint(endLocation, true);
+        if (startNode != null && endNode != null)
         {
-          Node[] array = tree.GetPath(end1, end2).ToArray<Node>();
-          int lengthStart = tree.CalcDistanceToPoint(location1, array, end1, CoveringLocation.StartLocation, -1);
-          int lengthEnd = tree.CalcDistanceToPoint(location2, array, end2, CoveringLocation.EndLocation, -1);
-          array = CoveringTreeCalculator.TrimPath(array, null, ref lengthStart, ref lengthEnd);
-          if (array.Length == 0)
+          Node[] pathNodes = tree.GetPath(startNode, endNode).ToArray<Node>();
+          int lengthStart = tree.CalcDistanceToPoint(startLocation, pathNodes, startNode, CoveringLocation.StartLocation, -1);
+          int lengthEnd = tree.CalcDistanceToPoint(endLocation, pathNodes, endNode, CoveringLocation.EndLocation, -1);
+          pathNodes = CoveringTreeCalculator.TrimPath(pathNodes, null, ref lengthStart, ref lengthEnd);
+          if (pathNodes.Length == 0)
             break;
           this.DataObject.CoveredItems.Clear();
-          foreach (Node node in array)
+          foreach (Node node in pathNodes)
           {
-            if (!(node.GraphicalObject is ISchHarnessBundle graphicalObject))
+            if (!(node.GraphicalObject is ISchHarnessBundle bundle))
             {
-              if (node.GraphicalObject is ISchHarnessLayoutConnectionPoint graphicalObject2)
-                this.DataObject.AddItem((ISchHarnessLayoutConnectionPoint) graphicalObject2);
+              if (node.GraphicalObject is ISchHarnessLayoutConnectionPoint connectionPoint)
+                this.DataObject.AddItem(connectionPoint);
             }
             else
-              this.DataObject.AddItem((ISchHarnessBundle) graphicalObject);
+              this.DataObject.AddItem(bundle);
           }
           this.DataObject.StartPointDistance = lengthStart;
           this.DataObject.EndPointDistance = lengthEnd;
           // The cached outline and path are cleared so that CalculatePolygon does not compare
           // against the old path and flip the offsets.
-          this.polygons = (List<List<Point>>) null;
-          this.currentPath = (Node[]) null;
+          this.polygons = null;
+          this.currentPath = null;
           this.CalculatePolygon();
           return true;
         }
@@ -723,8 +723,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
       this.DataObject.AddItem(harnessBundle);
       this.SetStartPoint(tlocation);
       this.UpdateDistances(tlocation);
-      this.polygons = (List<List<Point>>) null;
-      this.currentPath = (Node[]) null;
+      this.polygons = null;
+      this.currentPath = null;
       this.CalculatePolygon();
     }
 
@@ -746,8 +746,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         this.DataObject.AddItem(bundle as ISchHarnessBundle);
       this.SetStartPoint(location);
       this.UpdateDistances(location);
-      this.polygons = (List<List<Point>>) null;
-      this.currentPath = (Node[]) null;
+      this.polygons = null;
+      this.currentPath = null;
       this.CalculatePolygon();
     }
 
@@ -797,7 +797,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
       int bundleLength = treeCalculator.GetCoveredBundleLength((ISchHarnessLayoutCovering) this, treeForCovering);
       if (bundleLength == 0)
       {
-        this.polygons = (List<List<Point>>) null;
+        this.polygons = null;
       }
       else
       {
@@ -808,7 +808,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         Node[] nodeArray;
         if (treeForCovering == null)
         {
-          nodeArray = (Node[]) null;
+          nodeArray = null;
         }
         else
         {
@@ -817,17 +817,17 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         }
         // The previous path is kept so a reversal can be detected. When the new path runs the
         // other way, the offsets are flipped so that they stay with the same physical end.
-        Node[] path1 = nodeArray;
-        Node[] currentPath = this.currentPath;
-        this.currentPath = path1;
-        if (this.PathWasReversed(currentPath, path1))
+        Node[] newPath = nodeArray;
+        Node[] previousPath = this.currentPath;
+        this.currentPath = newPath;
+        if (this.PathWasReversed(previousPath, newPath))
           this.DataObject.FlipOffsets();
         this.Polygons.Clear();
         TLocation startPoint;
         TLocation endPoint;
         TLocation startVisualPoint;
         TLocation endVisualPoint;
-        this.Polygons.AddRange((IEnumerable<List<Point>>) coveringPathCalculator.CalculatePolygonForCovering((ISchHarnessLayoutCovering) this, path1, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint));
+        this.Polygons.AddRange((IEnumerable<List<Point>>) coveringPathCalculator.CalculatePolygonForCovering((ISchHarnessLayoutCovering) this, newPath, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint));
         // The end points are taken only when a non-empty first polygon came back. Otherwise the
         // last good points stay, and later reattachment relies on them.
         if (this.polygons?.Count > 0 && this.polygons[0]?.Count > 0)
@@ -852,46 +852,46 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     {
       if (oldPath == null || newPath == null || oldPath.Length == 0 || newPath.Length == 0)
         return false;
-      for (int index1 = 0; index1 < oldPath.Length; ++index1)
+      for (int oldIndex = 0; oldIndex < oldPath.Length; ++oldIndex)
       {
-        Node oldNode = oldPath[index1];
-        int index2 = ((IReadOnlyList<Node>) newPath).FindFirstIndex((Predicate<Node>) (n => n.UniqueId.EqualsIgnoreCase(oldNode.UniqueId)));
-        if (index2 >= 0)
+        Node oldNode = oldPath[oldIndex];
+        int newIndex = newPath.FindFirstIndex(n => n.UniqueId.EqualsIgnoreCase(oldNode.UniqueId));
+        if (newIndex >= 0)
         {
-          Node node = newPath[index2];
+          Node node = newPath[newIndex];
           if (!node.Lines.IsEmpty<GeometryUtils.ThickLine>())
           {
-            GeometryUtils.ThickLine thickLine1 = node.Lines.First<GeometryUtils.ThickLine>();
-            GeometryUtils.ThickLine thickLine2 = oldNode.Lines.First<GeometryUtils.ThickLine>();
-            if (thickLine1.P1 == thickLine2.P1 && thickLine1.P2 == thickLine2.P2)
+            GeometryUtils.ThickLine newLine = node.Lines.First<GeometryUtils.ThickLine>();
+            GeometryUtils.ThickLine oldLine = oldNode.Lines.First<GeometryUtils.ThickLine>();
+            if (newLine.P1 == oldLine.P1 && newLine.P2 == oldLine.P2)
               return false;
-            if (thickLine1.P1 == thickLine2.P2 && thickLine1.P2 == thickLine2.P1)
+            if (newLine.P1 == oldLine.P2 && newLine.P2 == oldLine.P1)
               return true;
-            if (newPath.Length > index2 + 1)
+            if (newPath.Length > newIndex + 1)
             {
-              Node next = newPath[index2 + 1];
-              for (int index3 = index1; index3 < oldPath.Length; ++index3)
+              Node next = newPath[newIndex + 1];
+              for (int laterIndex = oldIndex; laterIndex < oldPath.Length; ++laterIndex)
               {
-                if (oldPath[index3].UniqueId.EqualsIgnoreCase(next.UniqueId))
+                if (oldPath[laterIndex].UniqueId.EqualsIgnoreCase(next.UniqueId))
                   return false;
               }
-              for (int index4 = index1 - 1; index4 >= 0; --index4)
+              for (int earlierIndex = oldIndex - 1; earlierIndex >= 0; --earlierIndex)
               {
-                if (oldPath[index4].UniqueId.EqualsIgnoreCase(next.UniqueId))
+                if (oldPath[earlierIndex].UniqueId.EqualsIgnoreCase(next.UniqueId))
                   return true;
               }
             }
-            if (index2 > 0)
+            if (newIndex > 0)
             {
-              Node previous = newPath[index2 - 1];
-              for (int index5 = index1; index5 < oldPath.Length; ++index5)
+              Node previous = newPath[newIndex - 1];
+              for (int laterIndex = oldIndex; laterIndex < oldPath.Length; ++laterIndex)
               {
-                if (oldPath[index5].UniqueId.EqualsIgnoreCase(previous.UniqueId))
+                if (oldPath[laterIndex].UniqueId.EqualsIgnoreCase(previous.UniqueId))
                   return true;
               }
-              for (int index6 = index1 - 1; index6 >= 0; --index6)
+              for (int earlierIndex = oldIndex - 1; earlierIndex >= 0; --earlierIndex)
               {
-                if (oldPath[index6].UniqueId.EqualsIgnoreCase(previous.UniqueId))
+                if (oldPath[earlierIndex].UniqueId.EqualsIgnoreCase(previous.UniqueId))
                   return false;
               }
             }
@@ -945,7 +945,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public bool PointInPolygon(TLocation point)
     {
-      return this.Polygons.Any<List<Point>>((Func<List<Point>, bool>) (polygon => GeometryUtils.IsPointInsidePolygon(polygon, new GeometryUtils.PointD(point))));
+      return this.Polygons.Any<List<Point>>(polygon => GeometryUtils.IsPointInsidePolygon(polygon, new GeometryUtils.PointD(point)));
     }
 
     public int GetState_ItemsCount()
@@ -960,7 +960,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     public override TCoordRect GetState_OwnBoundingRectangle()
     {
       TCoordRect maxMinRect = RtSchematicExt.DefaultMaxMinRect;
-      foreach (Point point in this.Polygons.SelectMany<List<Point>, Point>((Func<List<Point>, IEnumerable<Point>>) (p => (IEnumerable<Point>) p)))
+      foreach (Point point in this.Polygons.SelectMany<List<Point>, Point>(p => p))
       {
         maxMinRect.Left = System.Math.Min(maxMinRect.Left, point.X);
         maxMinRect.Right = System.Math.Max(maxMinRect.Right, point.X);
@@ -977,12 +977,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public string SuggestedSearchKeywords()
     {
-      return this.supplierLinksKeywordsImplementation.SuggestSearchKeywords((Func<string, string>) (parameterName =>
+      return this.supplierLinksKeywordsImplementation.SuggestSearchKeywords(parameterName =>
       {
         if (parameterName.EqualsIgnoreCase("Comment"))
           return this.GetState_Comment()?.GetState_DisplayString();
-        return parameterName.EqualsIgnoreCase("Name") ? this.GetState_LibReference() : (string) null;
-      }));
+        return parameterName.EqualsIgnoreCase("Name") ? this.GetState_LibReference() : null;
+      });
     }
 
     public bool InLibrary()
