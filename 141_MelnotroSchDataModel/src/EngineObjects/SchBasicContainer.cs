@@ -700,12 +700,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         return 1;
       }
       int diffCount = 0;
-      HashSet<TObjectAttribute> attributesToIgnore = new HashSet<TObjectAttribute>((IEnumerable<TObjectAttribute>) Rt_Schematic.Consts.cNonPublishedAttributes);
+      HashSet<TObjectAttribute> attributesToIgnore = new HashSet<TObjectAttribute>(Rt_Schematic.Consts.cNonPublishedAttributes);
       if (ignoreSpatialAttributes)
         attributesToIgnore.AddRange<TObjectAttribute>((IEnumerable<TObjectAttribute>) Rt_Schematic.Consts.cSpatialAttributes);
       TObjectAttributes objectAttributes = RtSchematicExt.ObjectAttributesSet[objectId];
       StringBuilder stringBuilder = new StringBuilder();
-      foreach (TObjectAttribute attribute in ((IEnumerable<TObjectAttribute>) SchDataConsts.ObjectAttributesList).Where<TObjectAttribute>((Func<TObjectAttribute, bool>) (attribute => objectAttributes.ContainsValue(attribute) && !attributesToIgnore.Contains(attribute))).ToArray<TObjectAttribute>())
+      foreach (TObjectAttribute attribute in SchDataConsts.ObjectAttributesList.Where<TObjectAttribute>(attribute => objectAttributes.ContainsValue(attribute) && !attributesToIgnore.Contains(attribute)).ToArray<TObjectAttribute>())
       {
         if (this.CompareAttributeValues(attribute, g, false) != 0)
         {

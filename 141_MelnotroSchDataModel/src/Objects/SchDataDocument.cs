@@ -761,7 +761,7 @@ namespace Melnotro.Sch.DataModel.Objects
     /// </summary>
     public ISchDataObjectDefinition GetObjectDefinition(string definitionId)
     {
-      return this.objectsDefinitions.FirstOrDefault<ISchDataObjectDefinition>((Func<ISchDataObjectDefinition, bool>) (d => d.DefinitionId.Equals(definitionId, StringComparison.OrdinalIgnoreCase)));
+      return this.objectsDefinitions.FirstOrDefault<ISchDataObjectDefinition>(d => d.DefinitionId.Equals(definitionId, StringComparison.OrdinalIgnoreCase));
     }
 
     /// <summary>
@@ -773,9 +773,9 @@ namespace Melnotro.Sch.DataModel.Objects
       HashSet<string> existingDefinitions = new HashSet<string>();
       SchDataIterator schDataIterator = new SchDataIterator((ISchDataObject) this);
       schDataIterator.SetDepth(TLookupDepth.eLookupSheet);
-      foreach (ISchDataObjectDefinitionContainer definitionContainer in (IEnumerable<ISchDataObjectDefinitionContainer>) ((IEnumerable<ISchDataObject>) schDataIterator).Where<ISchDataObject>((Func<ISchDataObject, bool>) (o => o is ISchDataObjectDefinitionContainer)).Cast<ISchDataObjectDefinitionContainer>())
+      foreach (ISchDataObjectDefinitionContainer definitionContainer in ((IEnumerable<ISchDataObject>) schDataIterator).Where<ISchDataObject>(o => o is ISchDataObjectDefinitionContainer).Cast<ISchDataObjectDefinitionContainer>())
         existingDefinitions.Add(definitionContainer.ObjectDefinitionId);
-      this.objectsDefinitions.RemoveWhere((Predicate<ISchDataObjectDefinition>) (d => !existingDefinitions.Contains(d.DefinitionId)));
+      this.objectsDefinitions.RemoveWhere(d => !existingDefinitions.Contains(d.DefinitionId));
     }
 
     public void FillDefinitionListForSave(ISchDataObjectList list)
