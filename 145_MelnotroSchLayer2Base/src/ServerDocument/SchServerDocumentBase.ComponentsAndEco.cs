@@ -371,7 +371,7 @@ public abstract partial class SchServerDocumentBase :
             return null;
         }
 
-        var container2 = container;
+        var topContainer = container;
         var hashSet = new HashSet<TObjectId>
         {
             TObjectId.eSchSplitter,
@@ -380,17 +380,17 @@ public abstract partial class SchServerDocumentBase :
         // Climbs toward the root but stops below a splitter or template, so the result is the
         // outermost container that is not inside one of those; an object with no container returns
         // itself.
-        while (container2.GetState_Container() != null)
+        while (topContainer.GetState_Container() != null)
         {
-            if (hashSet.Contains(container2.GetState_Container().GetState_ObjectId()))
+            if (hashSet.Contains(topContainer.GetState_Container().GetState_ObjectId()))
             {
                 break;
             }
 
-            container2 = container2.GetState_Container();
+            topContainer = topContainer.GetState_Container();
         }
 
-        return container2 as IGraphicalObject;
+        return topContainer as IGraphicalObject;
     }
 
     private static bool IsNotClearableParam(ISchParameter param)
@@ -490,16 +490,16 @@ public abstract partial class SchServerDocumentBase :
 
     protected static void InvalidateContainer(IGraphicalObject graphicalObject)
     {
-        var graphicalObject2 = graphicalObject;
+        var topObject = graphicalObject;
         
         // Walks to the topmost graphical container so that the whole enclosing object is
         // repainted; the argument must not be null.
-        while (graphicalObject2.GetState_GraphicalContainer() != null)
+        while (topObject.GetState_GraphicalContainer() != null)
         {
-            graphicalObject2 = graphicalObject2.GetState_GraphicalContainer();
+            topObject = topObject.GetState_GraphicalContainer();
         }
 
-        graphicalObject2.GraphicallyInvalidate();
+        topObject.GraphicallyInvalidate();
     }
     
     public void DM_Begin()
@@ -699,16 +699,16 @@ public abstract partial class SchServerDocumentBase :
 
         foreach (var item in items)
         {
-            var parameterByName = item.GetParameterByName("Caption");
-            var parameterByName2 = item.GetParameterByName("FileName");
+            var caption = item.GetParameterByName("Caption");
+            var fileName = item.GetParameterByName("FileName");
             var parentItemGUID = item.GetParentItemGUID();
             // Each link first drops an entry for its parent item, so only the last link per parent
             // with both a caption and a file name stays listed; a link lacking either still
             // removes the earlier entry.
             RemoveDatasheetEntryFromList(parentItemGUID);
-            if (!string.IsNullOrEmpty(parameterByName) && !string.IsNullOrEmpty(parameterByName2))
+            if (!string.IsNullOrEmpty(caption) && !string.IsNullOrEmpty(fileName))
             {
-                var datasheetVault = new DatasheetVault(parentItemGUID, parameterByName, item.GetChildVaultGUID(), item.GetChildItemGUID(), parameterByName2)
+                var datasheetVault = new DatasheetVault(parentItemGUID, caption, item.GetChildVaultGUID(), item.GetChildItemGUID(), fileName)
                 {
                     Result = true
                 };
@@ -731,13 +731,13 @@ public abstract partial class SchServerDocumentBase :
         }
 
         using var comWrapperExt = new ComWrapperExt<IGUIManager>(client.GetGUIManager(), client);
-        var value = comWrapperExt.Value;
-        if (value == null)
+        var guiManager = comWrapperExt.Value;
+        if (guiManager == null)
         {
             return;
         }
 
-        value.UpdateActionsForCurrentTreeAsPopup();
+        guiManager.UpdateActionsForCurrentTreeAsPopup();
     }
 
     private void DownloadDatasheetLinksFromVault(ISch_Component schComponent, bool waitForResult)
@@ -751,16 +751,16 @@ public abstract partial class SchServerDocumentBase :
 
         using (new ComWrapper<IEDMS_Vault>(vault))
         {
-            using var comWrapperExt2 = new ComWrapperExt<IEDM_AsyncContext>(vault.CreateAsyncContext(), vault);
+            using var asyncContext = new ComWrapperExt<IEDM_AsyncContext>(vault.CreateAsyncContext(), vault);
             var stateItemGUID = schComponent.GetState_ItemGUID();
-            comWrapperExt2.Value.SetParameter("ComponentItemGUID", stateItemGUID);
+            asyncContext.Value.SetParameter("ComponentItemGUID", stateItemGUID);
             if (waitForResult)
             {
-                SynchronousDownloadDatasheetLinksFromVault(vault, comWrapperExt2, stateItemGUID);
+                SynchronousDownloadDatasheetLinksFromVault(vault, asyncContext, stateItemGUID);
             }
             else
             {
-                AsynchronousDownloadDatasheetLinksFromVault(vault, comWrapperExt2, stateItemGUID);
+                AsynchronousDownloadDatasheetLinksFromVault(vault, asyncContext, stateItemGUID);
             }
         }
     }
