@@ -113,10 +113,10 @@ public abstract class Router(IRouteCanvas canvas, IModelEditHandler editHandler)
                 createdConnections.Add(connection.Id);
                 EditHandler.AddOrUpdateLayer2Object(connection);
 
-                var pp1 = new List<Layer2Id>();
-                pp1.AddRange(connection.GetConnectedPinsIds());
+                var connectedPins = new List<Layer2Id>();
+                connectedPins.AddRange(connection.GetConnectedPinsIds());
 
-                var pp2 = new List<Layer2Id>();
+                var connectedObjects = new List<Layer2Id>();
 
                 var re = new RouteEntry(
                     p1.GetEndLocationAsPoint(),
@@ -124,8 +124,8 @@ public abstract class Router(IRouteCanvas canvas, IModelEditHandler editHandler)
                     connection,
                     p2.GetEndLocationAsPoint(),
                     GeometryUtils.Convert(dstPins[i].GetState_Orientation()).Convert(),
-                    pp1,
-                    pp2,
+                    connectedPins,
+                    connectedObjects,
                     false);
 
                 toRoute.Add(re);
@@ -136,11 +136,11 @@ public abstract class Router(IRouteCanvas canvas, IModelEditHandler editHandler)
                 var connection = schematicData.CreateConnection(EditHandler.IdGenerator.GenerateId(), connectionType, documentOwner, EditHandler);
                 createdConnections.Add(connection.Id);
 
-                var pp1 = new List<Layer2Id>();
-                pp1.Add(new Layer2Id(srcPins[i].GetState_UniqueId()));
-                pp1.Add(new Layer2Id(dstPins[i].GetState_UniqueId()));
+                var connectedPins = new List<Layer2Id>();
+                connectedPins.Add(new Layer2Id(srcPins[i].GetState_UniqueId()));
+                connectedPins.Add(new Layer2Id(dstPins[i].GetState_UniqueId()));
 
-                var pp2 = new List<Layer2Id>();
+                var connectedObjects = new List<Layer2Id>();
 
                 var re = new RouteEntry(
                     p1.GetEndLocationAsPoint(),
@@ -148,8 +148,8 @@ public abstract class Router(IRouteCanvas canvas, IModelEditHandler editHandler)
                     connection,
                     p2.GetEndLocationAsPoint(),
                     GeometryUtils.Convert(dstPins[i].GetState_Orientation()).Convert(),
-                    pp1,
-                    pp2,
+                    connectedPins,
+                    connectedObjects,
                     true);
 
                 toRoute.Add(re);
