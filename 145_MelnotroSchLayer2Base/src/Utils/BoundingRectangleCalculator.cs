@@ -748,11 +748,11 @@ namespace Melnotro.Sch.Layer2Base.Utils
 
         private void GetLabelWidthAndHeight( ISchDataLabel label, out int width, out int height )
         {
-            string str = label.GetText();
+            string labelText = label.GetText();
             height = 1000000;
             // This estimates the size from character count only, at 400,000 per character. For
             // example, 5 characters give a width of 2,000,000.
-            width = 800000 * str.Length / 2;
+            width = 800000 * labelText.Length / 2;
         }
 
         private void ProcessLabel( ISchDataLabel label )
