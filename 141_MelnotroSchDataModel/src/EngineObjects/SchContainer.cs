@@ -211,17 +211,17 @@ public abstract class SchContainer : SchIdentifiedObject, IContainer
 
 	public void MoveObjectBehindReference(SCHInterfaces.IBasicContainer objectToMove, SCHInterfaces.IBasicContainer referenceObject)
 	{
-		if (objectToMove is SchContainedObject schContainedObject && referenceObject is SchContainedObject schContainedObject2)
+		if (objectToMove is SchContainedObject containedObjectToMove && referenceObject is SchContainedObject containedReference)
 		{
-			DataObject.MoveObjectBehindReference(schContainedObject.DataObject, schContainedObject2.DataObject);
+			DataObject.MoveObjectBehindReference(containedObjectToMove.DataObject, containedReference.DataObject);
 		}
 	}
 
 	public void MoveObjectBeforeReference(SCHInterfaces.IBasicContainer objectToMove, SCHInterfaces.IBasicContainer referenceObject)
 	{
-		if (objectToMove is SchContainedObject schContainedObject && referenceObject is SchContainedObject schContainedObject2)
+		if (objectToMove is SchContainedObject containedObjectToMove && referenceObject is SchContainedObject containedReference)
 		{
-			DataObject.MoveObjectBeforeReference(schContainedObject.DataObject, schContainedObject2.DataObject);
+			DataObject.MoveObjectBeforeReference(containedObjectToMove.DataObject, containedReference.DataObject);
 		}
 	}
 

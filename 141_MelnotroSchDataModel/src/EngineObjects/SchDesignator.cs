@@ -89,9 +89,9 @@ public class SchDesignator : SchParameter, ISch_Designator, ISch_Parameter, ISch
 		{
 			return schComponent.FullPartDesignator(schComponent.DataObject.GetCurrentPartID());
 		}
-		if (GetState_OriginalContainer() is SchComponent schComponent2)
+		if (GetState_OriginalContainer() is SchComponent originalComponent)
 		{
-			return SchComponent.CalculatePartDesignator(this, schComponent2.DataObject.GetPartCount(), schComponent2.DataObject.GetCurrentPartID(), Preferences.Preferences.Instance.Get_MultiPartNamingMethod(), Preferences.Preferences.Instance.Get_MultiPartSeparator(), schComponent2.ShowPartIdSuffix());
+			return SchComponent.CalculatePartDesignator(this, originalComponent.DataObject.GetPartCount(), originalComponent.DataObject.GetCurrentPartID(), Preferences.Preferences.Instance.Get_MultiPartNamingMethod(), Preferences.Preferences.Instance.Get_MultiPartSeparator(), originalComponent.ShowPartIdSuffix());
 		}
 		return GetState_Text();
 	}

@@ -335,9 +335,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     }
                 }
 
-                if (list.Get_ISafeInterfaceList(count - 1) is ISchParameter schParameter2)
+                if (list.Get_ISafeInterfaceList(count - 1) is ISchParameter lastParameter)
                 {
-                    builder.Append($"{schParameter2.GetState_Name()}={schParameter2.GetState_Text()}");
+                    builder.Append($"{lastParameter.GetState_Name()}={lastParameter.GetState_Text()}");
                 }
             }
 

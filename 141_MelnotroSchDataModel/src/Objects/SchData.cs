@@ -98,11 +98,11 @@ namespace Melnotro.Sch.DataModel.Objects
             schDataIterator.SetDepth(TLookupDepth.eLookupFirstLevel);
             foreach (ISchDataObject data in schDataIterator)
             {
-                if (data is ISchDataContainer schDataContainer2)
+                if (data is ISchDataContainer childContainer)
                 {
-                    schDataContainer2.SetOwnerIndexForSave(index);
-                    schDataContainer2.SetOwnerIndexForSaveAdditionalList(true);
-                    schDataContainer2.AddToAdditionalListForSave(argList);
+                    childContainer.SetOwnerIndexForSave(index);
+                    childContainer.SetOwnerIndexForSaveAdditionalList(true);
+                    childContainer.AddToAdditionalListForSave(argList);
                 }
             }
         }
