@@ -65,12 +65,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             base.CopyFieldsTo(container);
 
-            var container1 = container as SchGraphicalObject;
-            if (container1 != null)
+            var target = container as SchGraphicalObject;
+            if (target != null)
             {
-                container1.enableDraw = enableDraw;
-                container1.enableAddToHotSpots = enableAddToHotSpots;
-                container1.placementStartTime = placementStartTime;
+                target.enableDraw = enableDraw;
+                target.enableAddToHotSpots = enableAddToHotSpots;
+                target.placementStartTime = placementStartTime;
             }
         }
 
