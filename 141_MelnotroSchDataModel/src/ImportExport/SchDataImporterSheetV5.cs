@@ -46,25 +46,25 @@ namespace Melnotro.Sch.DataModel.ImportExport
 			infoList.Clear();
 
 			// get and process V1 reuse block data
-			var dataObject = ReadBinaryBlocksData("ReuseBlocks");
-			if (dataObject != null && !ProcessV1ReuseBlocksData(dataObject, infoList, System.Text.Encoding.ASCII))
+			var v1BlocksData = ReadBinaryBlocksData("ReuseBlocks");
+			if (v1BlocksData != null && !ProcessV1ReuseBlocksData(v1BlocksData, infoList, System.Text.Encoding.ASCII))
 			{
 				throw new ApplicationException("Failure during reading basic reuse blocks.");
 			}
 
 			// get and process V2 reuse block data
-			var dataObject2 = ReadBinaryBlocksData("ReuseBlocksV2");
+			var v2BlocksData = ReadBinaryBlocksData("ReuseBlocksV2");
 
 			// The V2 stream only extends entries created from the V1 stream, so V2 without V1 is
 			// treated as a corrupt file.
-			if (dataObject2 != null)
+			if (v2BlocksData != null)
 			{
-				if (dataObject == null)
+				if (v1BlocksData == null)
 				{
 					throw new ApplicationException("Failure during reading reuse blocks.");
 				}
 
-				if (!ProcessV2ReuseBlocksData(dataObject2, infoList, System.Text.Encoding.ASCII))
+				if (!ProcessV2ReuseBlocksData(v2BlocksData, infoList, System.Text.Encoding.ASCII))
 				{
 					throw new ApplicationException("Failure during reading 1st extension of reuse blocks.");
 				}
