@@ -66,10 +66,10 @@ namespace Melnotro.Sch.DataModel.Utils
             // first. An empty answer falls through to the workspace lookup rather than returning.
             if (DocumentUtils.IsDocumentObjectId(ownerDocument.GetState_ObjectId()))
             {
-                var path2 = IoCProvider.Resolve<ISchDynamicCompilatorExt>().GetOwnerProjectPath(path);
-                if (!string.IsNullOrEmpty(path2))
+                var projectPath = IoCProvider.Resolve<ISchDynamicCompilatorExt>().GetOwnerProjectPath(path);
+                if (!string.IsNullOrEmpty(projectPath))
                 {
-                    return path2;
+                    return projectPath;
                 }
             }
 
