@@ -514,8 +514,8 @@ namespace Melnotro.Sch.DataModel.Defaults
                         // The same loaded object may be copied twice, once into the unit set and
                         // once into the harness set. Those are separate instances, so the two
                         // copies stay independent.
-                        if (addToHarnessDict && harnessGlobalObjects.TryGetValue(go.GetState_ObjectId(), out var destObj2))
-                            go.I_CopyTo_ForgetOriginal(destObj2 as SCHInterfaces.IBasicContainer);
+                        if (addToHarnessDict && harnessGlobalObjects.TryGetValue(go.GetState_ObjectId(), out var harnessDestObj))
+                            go.I_CopyTo_ForgetOriginal(harnessDestObj as SCHInterfaces.IBasicContainer);
                     }
                 }
             }

@@ -121,21 +121,21 @@ namespace Melnotro.Sch.DataModel.ObjectDraggerExtended
                 var startVertex  = wire.GetState_Vertex(1);
                 var endVertex    = wire.GetState_Vertex(wireVertices);
 
-                if (!dict.TryGetValue(startVertex, out var wireSegments))
+                if (!dict.TryGetValue(startVertex, out var startNeighbours))
                 {
-                    wireSegments = new HashSet<TLocation>();
-                    dict.Add(startVertex, wireSegments);
+                    startNeighbours = new HashSet<TLocation>();
+                    dict.Add(startVertex, startNeighbours);
                 }
 
-                wireSegments.Add(wire.GetState_Vertex(2));
+                startNeighbours.Add(wire.GetState_Vertex(2));
 
-                if (!dict.TryGetValue(endVertex, out var wireSegments2))
+                if (!dict.TryGetValue(endVertex, out var endNeighbours))
                 {
-                    wireSegments2 = new HashSet<TLocation>();
-                    dict.Add(endVertex, wireSegments2);
+                    endNeighbours = new HashSet<TLocation>();
+                    dict.Add(endVertex, endNeighbours);
                 }
 
-                wireSegments2.Add(wire.GetState_Vertex(wireVertices - 1));
+                endNeighbours.Add(wire.GetState_Vertex(wireVertices - 1));
             }
 
             return dict;

@@ -683,7 +683,7 @@ namespace Melnotro.Sch.DataModel.Objects
       string uniqueId = obj.GetUniqueId();
       // Compares by reference: an object whose id maps to a different instance is not counted as
       // handled.
-      return uniqueId.Length != 0 && this.handledObjectList.TryGetValue(uniqueId, out ISchDataObject schDataObject2) && (object) obj == (object) schDataObject2;
+      return uniqueId.Length != 0 && this.handledObjectList.TryGetValue(uniqueId, out ISchDataObject handledObject) && (object) obj == (object) handledObject;
     }
 
     /// <summary>

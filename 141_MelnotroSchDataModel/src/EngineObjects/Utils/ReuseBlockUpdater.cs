@@ -149,9 +149,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                     {
                         sheetFileName.SetState_Text(newSchDocName);
                     }
-                    else if (!Path.HasExtension(currentFileName) && schematicBlock.DocumentFileMapping.TryGetValue(currentFileName + ".SchDoc", out string newSchDocName2))
+                    else if (!Path.HasExtension(currentFileName) && schematicBlock.DocumentFileMapping.TryGetValue(currentFileName + ".SchDoc", out string newSchDocNameWithExtension))
                     {
-                        sheetFileName.SetState_Text(newSchDocName2);
+                        sheetFileName.SetState_Text(newSchDocNameWithExtension);
                     }
                 }
 
