@@ -113,17 +113,17 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                     // Ids that no longer resolve to an object on the sheet are dropped rather than
                     // passed on as nulls.
                     List<SchematicObject> schObjects = schematicBlock.ReuseBlockObjects
-                                                               .Select<Layer2Id, SchematicObject>((Func<Layer2Id, SchematicObject>)(objId => schematic.GetObject(objId)))
-                                                               .Where<SchematicObject>((Func<SchematicObject, bool>)(obj => obj != null))
+                                                               .Select<Layer2Id, SchematicObject>(objId => schematic.GetObject(objId))
+                                                               .Where<SchematicObject>(obj => obj != null)
                                                                .ToList<SchematicObject>();
                     List<ReuseComponentAdapter> reuseComponentAdapters;
                     Dictionary<string, ReuseComponentAdapter> reuseComponentAdaptersMap;
                     List<ReuseNetAdapter> reuseNetAdapters;
                     Dictionary<string, ReuseNetAdapter> reuseNetAdaptersMap;
-                    CollectReuseComponentAndNetAdapters((IEnumerable<SchematicObject>)schObjects, collector, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
+                    CollectReuseComponentAndNetAdapters(schObjects, collector, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
                     IReadOnlyList<SignalCreator.Model.ParameterInfo> parameterInfos = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)schematicBlock.Parameters);
                     ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), blockPath, designator, (IReuseBlockImplementation)schematicBlock, schematicBlock.SchData, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, parameterInfos, documentFlattenedAdapter);
-                    reuseBlockAdapters.Add((ReuseBlockAdapter)formalAdapter);
+                    reuseBlockAdapters.Add(formalAdapter);
                 }
             }
 
@@ -156,7 +156,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                         CollectReuseComponentAndNetAdapters(repeatDesignator, reuseSheetSymbol, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
                         IReadOnlyList<SignalCreator.Model.ParameterInfo> parameterInfos = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)reuseSheetSymbol.Parameters);
                         ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), blockPath, designator, (IReuseBlockImplementation)reuseSheetSymbol, reuseSheetSymbol.SchData, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, parameterInfos, documentFlattenedAdapter);
-                        reuseBlockAdapters.Add((ReuseBlockAdapter)formalAdapter);
+                        reuseBlockAdapters.Add(formalAdapter);
                     }
                 }
             }
@@ -168,8 +168,8 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                 string blockPath = documentUniqueIdsPath + "\\" + dissolvedReuseBlockInfo.Id;
                 string designator = documentPhysicalAdapter.DocumentLogicalAdapter.DM_PhysicalDocumentCount() > 1 ? dissolvedReuseBlockInfo.Designator + "_" + documentPhysicalAdapter.DM_PhysicalRoomName() : dissolvedReuseBlockInfo.Designator;
                 List<SchematicObject> schObjects = dissolvedReuseBlockInfo.ReuseBlockObjects
-                                                           .Select<Layer2Id, SchematicObject>((Func<Layer2Id, SchematicObject>)(objId => schematic.GetObject(objId)))
-                                                           .Where<SchematicObject>((Func<SchematicObject, bool>)(obj => obj != null))
+                                                           .Select<Layer2Id, SchematicObject>(objId => schematic.GetObject(objId))
+                                                           .Where<SchematicObject>(obj => obj != null)
                                                            .ToList<SchematicObject>();
                 if (schObjects.Count != 0)
                 {
@@ -177,11 +177,11 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                     Dictionary<string, ReuseComponentAdapter> reuseComponentAdaptersMap;
                     List<ReuseNetAdapter> reuseNetAdapters;
                     Dictionary<string, ReuseNetAdapter> reuseNetAdaptersMap;
-                    CollectReuseComponentAndNetAdapters((IEnumerable<SchematicObject>)schObjects, collector, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
+                    CollectReuseComponentAndNetAdapters(schObjects, collector, documentPhysicalAdapter, out reuseComponentAdapters, out reuseComponentAdaptersMap, out reuseNetAdapters, out reuseNetAdaptersMap);
                     IReadOnlyList<SignalCreator.Model.ParameterInfo> parameterInfos = CollectReuseBlockParameterInfos((IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter>)dissolvedReuseBlockInfo.Parameters);
                     // A dissolved block has no schematic data of its own, so null is passed.
                     ReuseBlockFormalAdapter formalAdapter = new ReuseBlockFormalAdapter((Layer3Id)Layer3Id.Create(), blockPath, designator, (IReuseBlockImplementation)dissolvedReuseBlockInfo, null, reuseComponentAdapters, reuseComponentAdaptersMap, reuseNetAdapters, reuseNetAdaptersMap, parameterInfos, documentFlattenedAdapter);
-                    reuseBlockAdapters.Add((ReuseBlockAdapter)formalAdapter);
+                    reuseBlockAdapters.Add(formalAdapter);
                 }
             }
         }
@@ -198,7 +198,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
         {
             reuseComponentAdapters = new List<ReuseComponentAdapter>();
             reuseComponentAdaptersMap = new Dictionary<string, ReuseComponentAdapter>();
-            foreach (ReuseBlockPartInfo reuseBlockPartsInfo in reuseBlockPartsInfos.Where<ReuseBlockPartInfo>((Func<ReuseBlockPartInfo, bool>)(reuseBlockPartInfo => reuseBlockPartInfo.IsPresent)))
+            foreach (ReuseBlockPartInfo reuseBlockPartsInfo in reuseBlockPartsInfos.Where<ReuseBlockPartInfo>(reuseBlockPartInfo => reuseBlockPartInfo.IsPresent))
             {
                 PartAdapter partAdapter;
                 CollectReuseComponentAdapter(reuseBlockPartsInfo.UniqueId, reuseBlockPartsInfo.UniqueIdInReuseBlock, documentPhysicalAdapter, reuseComponentAdapters, reuseComponentAdaptersMap, out partAdapter);
@@ -238,13 +238,13 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
                         }
                         continue;
                     case Part snippetPart:
-                        PartAdapter partAdapter1;
-                        CollectReuseComponentAdapter(snippetPart.GetUniqueId(), snippetPart.UniqueIdInReuseBlock, documentPhysicalAdapter, reuseComponentAdapters, reuseComponentAdaptersMap, out partAdapter1);
-                        if (partAdapter1 != null)
+                        PartAdapter partAdapter;
+                        CollectReuseComponentAdapter(snippetPart.GetUniqueId(), snippetPart.UniqueIdInReuseBlock, documentPhysicalAdapter, reuseComponentAdapters, reuseComponentAdaptersMap, out partAdapter);
+                        if (partAdapter != null)
                         {
                             // A part adds the physical net of each of its pins; pins whose net is
                             // not a NetAdapter are skipped.
-                            foreach (NetAdapter netAdapter in partAdapter1.Pins.Select<NetItemPinAdapter, INet>((Func<NetItemPinAdapter, INet>)(pinAdapter => pinAdapter.DM_OwnerNetPhysical())).OfType<NetAdapter>())
+                            foreach (NetAdapter netAdapter in partAdapter.Pins.Select<NetItemPinAdapter, INet>(pinAdapter => pinAdapter.DM_OwnerNetPhysical()).OfType<NetAdapter>())
                                 CollectReuseNetAdapter(netAdapter, reuseNetAdapters, reuseNetAdaptersMap);
                             continue;
                         }
@@ -431,13 +431,13 @@ namespace Melnotro.Sch.Compilation.Adapters.Collectors
           IReadOnlyList<global::Melnotro.Sch.Core.Design.Parameter> reuseBlockParameters)
         {
             // Empty input returns the shared empty array instead of allocating a list.
-            return reuseBlockParameters.IsEmpty<global::Melnotro.Sch.Core.Design.Parameter>() ? (IReadOnlyList<SignalCreator.Model.ParameterInfo>)Array.Empty<SignalCreator.Model.ParameterInfo>() : (IReadOnlyList<SignalCreator.Model.ParameterInfo>)reuseBlockParameters.Select<global::Melnotro.Sch.Core.Design.Parameter, SignalCreator.Model.ParameterInfo>((Func<global::Melnotro.Sch.Core.Design.Parameter, SignalCreator.Model.ParameterInfo>)(reuseBlockParam => new SignalCreator.Model.ParameterInfo(reuseBlockParam, false))).ToList<SignalCreator.Model.ParameterInfo>();
+            return reuseBlockParameters.IsEmpty<global::Melnotro.Sch.Core.Design.Parameter>() ? (IReadOnlyList<SignalCreator.Model.ParameterInfo>)Array.Empty<SignalCreator.Model.ParameterInfo>() : (IReadOnlyList<SignalCreator.Model.ParameterInfo>)reuseBlockParameters.Select<global::Melnotro.Sch.Core.Design.Parameter, SignalCreator.Model.ParameterInfo>(reuseBlockParam => new SignalCreator.Model.ParameterInfo(reuseBlockParam, false)).ToList<SignalCreator.Model.ParameterInfo>();
         }
 
         private IReadOnlyList<SignalCreator.Model.ParameterInfo> CollectReuseBlockParameterInfos(
           IReadOnlyDictionary<string, string> reuseBlockParameters)
         {
-            return reuseBlockParameters.IsEmpty<KeyValuePair<string, string>>() ? (IReadOnlyList<SignalCreator.Model.ParameterInfo>)Array.Empty<SignalCreator.Model.ParameterInfo>() : (IReadOnlyList<SignalCreator.Model.ParameterInfo>)reuseBlockParameters.Select<KeyValuePair<string, string>, SignalCreator.Model.ParameterInfo>((Func<KeyValuePair<string, string>, SignalCreator.Model.ParameterInfo>)(reuseBlockParam => new SignalCreator.Model.ParameterInfo(reuseBlockParam.Key, reuseBlockParam.Value))).ToList<SignalCreator.Model.ParameterInfo>();
+            return reuseBlockParameters.IsEmpty<KeyValuePair<string, string>>() ? (IReadOnlyList<SignalCreator.Model.ParameterInfo>)Array.Empty<SignalCreator.Model.ParameterInfo>() : (IReadOnlyList<SignalCreator.Model.ParameterInfo>)reuseBlockParameters.Select<KeyValuePair<string, string>, SignalCreator.Model.ParameterInfo>(reuseBlockParam => new SignalCreator.Model.ParameterInfo(reuseBlockParam.Key, reuseBlockParam.Value)).ToList<SignalCreator.Model.ParameterInfo>();
         }
     }
 }
