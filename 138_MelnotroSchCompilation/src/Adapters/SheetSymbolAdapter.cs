@@ -75,7 +75,7 @@ namespace Melnotro.Sch.Compilation.Adapters
       this.CollectParametersFromSchDataContainer(parameters, Rt_Schematic.TObjectId.eSheetSymbol, this.SheetSymbol.Parameters, projectData, this.SheetSymbol.GetSchematic(projectData), this.hierarchyPath, project.ProjectOptions, project.Annotations, project.OrigProjectProvider);
       // Sorting gives index-based access through DM_Parameters a stable order across runs.
       parameters.Sort(Comparisons.ParameterAdapterComparison);
-      return (IReadOnlyList<ParameterAdapter>) parameters;
+      return parameters;
     }
 
     internal override IDMObjectType ObjectType() => IDMObjectType.eSheetSymbol;
@@ -147,7 +147,7 @@ namespace Melnotro.Sch.Compilation.Adapters
     /// Lookup ignores case and returns the first match in sorted order when names repeat; null when
     /// none match.
     /// </summary>
-    public override IParameter? DM_GetParameterByName(string argParameterName) => (IParameter) this.parameters.Value.FirstOrDefault<ParameterAdapter>((Func<ParameterAdapter, bool>) (p => string.Equals(p.DM_Name(), argParameterName, StringComparison.OrdinalIgnoreCase)));
+    public override IParameter? DM_GetParameterByName(string argParameterName) => (IParameter) this.parameters.Value.FirstOrDefault<ParameterAdapter>(p => string.Equals(p.DM_Name(), argParameterName, StringComparison.OrdinalIgnoreCase));
 
     public override ISchDataObject GetSourceObject() => (ISchDataObject) this.SheetSymbol.SchData;
 

@@ -25,7 +25,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
     public Lazy<IReadOnlyList<SignalSubNetAdapter>> SubNets { get; }
 
-    public IReadOnlyList<SignalNodeAdapter> Nodes => (IReadOnlyList<SignalNodeAdapter>) this.nodes;
+    public IReadOnlyList<SignalNodeAdapter> Nodes => this.nodes;
 
     private readonly string name;
     private readonly DocumentAdapter document;
@@ -64,7 +64,7 @@ namespace Melnotro.Sch.Compilation.Adapters
         if (connectionLink != null)
           signalSubNetAdapterList.Add(new SignalSubNetAdapter(Layer3Id.Create(), connectionLink, objectInfo.HierarchyPath, this));
       }
-      return (IReadOnlyList<SignalSubNetAdapter>) signalSubNetAdapterList;
+      return signalSubNetAdapterList;
     }
 
     internal override IDMObjectType ObjectType() => IDMObjectType.eSignal;
@@ -76,7 +76,7 @@ namespace Melnotro.Sch.Compilation.Adapters
     public void AddNode(SignalNodeAdapter node)
     {
       if (!this.nodesIds.Add(node.Id))
-        this.nodes.RemoveAt(this.nodes.FindIndex((Predicate<SignalNodeAdapter>) (n => n.Id.Equals(node.Id))));
+        this.nodes.RemoveAt(this.nodes.FindIndex(n => n.Id.Equals(node.Id)));
       this.nodes.Add(node);
     }
 
@@ -111,10 +111,10 @@ namespace Melnotro.Sch.Compilation.Adapters
       }
       // Every sheet entry also targets the first node, so the signal must have at least one node
       // when entries exist; First throws on an empty list.
-      foreach (SignalNodeAdapter signalNodeAdapter in this.Nodes.Where<SignalNodeAdapter>((Func<SignalNodeAdapter, bool>) (n => n.DM_ObjectKind() == TWorkspaceObjectId.eIdSheetEntry)))
+      foreach (SignalNodeAdapter signalNodeAdapter in this.Nodes.Where<SignalNodeAdapter>(n => n.DM_ObjectKind() == TWorkspaceObjectId.eIdSheetEntry))
         this.targetLinks.Add(new SignalLinkAdapter(Layer3Id.Create(), signalNodeAdapter, this.Nodes.First<SignalNodeAdapter>(), this.document));
       // Every port is also driven from the first node.
-      foreach (SignalNodeAdapter signalNodeAdapter in this.Nodes.Where<SignalNodeAdapter>((Func<SignalNodeAdapter, bool>) (n => n.DM_ObjectKind() == TWorkspaceObjectId.eIdPort)))
+      foreach (SignalNodeAdapter signalNodeAdapter in this.Nodes.Where<SignalNodeAdapter>(n => n.DM_ObjectKind() == TWorkspaceObjectId.eIdPort))
         this.driverLinks.Add(new SignalLinkAdapter(Layer3Id.Create(), this.Nodes.First<SignalNodeAdapter>(), signalNodeAdapter, this.document));
     }
 
