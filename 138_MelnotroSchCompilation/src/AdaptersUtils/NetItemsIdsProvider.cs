@@ -47,7 +47,7 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
     /// <summary>
     /// This is one shared instance that returns an empty id for every input, including null.
     /// </summary>
-    public static INetItemIdProvider EmptyIdProvider { get; } = (INetItemIdProvider) new NetItemsIdsProvider.NetItemIdProvider((Func<BaseObjectInfo, string>) (_ => ""));
+    public static INetItemIdProvider EmptyIdProvider { get; } = (INetItemIdProvider) new NetItemsIdsProvider.NetItemIdProvider(_ => "");
 
     public INetItemIdProvider IdWithoutMultiChannelPartProvider => (INetItemIdProvider) this.idWithoutMultiChannelPartProvider;
 
