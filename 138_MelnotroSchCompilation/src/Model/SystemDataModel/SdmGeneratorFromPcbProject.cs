@@ -224,15 +224,15 @@ namespace Melnotro.Sch.Compilation.Model.SystemDataModel
 				{
 					Id = p.Value.Id,
 					Name = p.Value.Name,
-					Value = paramsBySource?.TryGetValue(true, out var paramsToCreate) == true && paramsToCreate.ContainsKey(p.Key)
+					Value = paramsBySource?.TryGetValue(true, out var paramsToUpdate) == true && paramsToUpdate.ContainsKey(p.Key)
 						? paramsBySource[true][p.Key].Value
 						: p.Value.Value
 				});
 			});
 
-			if (paramsBySource?.TryGetValue(false, out var paramsToCreate2) == true)
+			if (paramsBySource?.TryGetValue(false, out var paramsToCreate) == true)
 			{
-				paramsToCreate2.ForEach(p =>
+				paramsToCreate.ForEach(p =>
 				{
 					newParams.Add(new SdmParameter
 					{
