@@ -217,9 +217,9 @@ namespace Melnotro.Sch.Compilation.Adapters
                 return ConstraintManagerParametersUtils.CollectConstraintParameters(constraintsData, nets[0]);
             }
 
-            if (DirectiveObject is DifferentialPair differentialPair1)
+            if (DirectiveObject is DifferentialPair directiveDifferentialPair)
             {
-                var netClassUniqueIds = differentialPair1.GetDifferentialPairNetClasses().Select(parameter => parameter.GetUniqueId()).ToList();
+                var netClassUniqueIds = directiveDifferentialPair.GetDifferentialPairNetClasses().Select(parameter => parameter.GetUniqueId()).ToList();
                 return ConstraintManagerParametersUtils.CollectConstraintParametersFromDifferentialPairClass(constraintsData, netClassUniqueIds, true);
             }
 

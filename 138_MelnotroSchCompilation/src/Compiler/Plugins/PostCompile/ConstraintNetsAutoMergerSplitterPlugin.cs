@@ -53,16 +53,16 @@ namespace Melnotro.Sch.Compilation.Compiler.Plugins.PostCompile
 
 				if (copiedConstraintsData.TryGetConstraintNetById(entry.Value, out IConstraintNet constraintNet))
 				{
-					var nets = originalDocumentFlattened.GetNetsByNetName(flatNetName);
-					if (nets.FirstOrDefault() is not NetAdapter originalDocumentFlattenedNet)
+					var originalNets = originalDocumentFlattened.GetNetsByNetName(flatNetName);
+					if (originalNets.FirstOrDefault() is not NetAdapter originalDocumentFlattenedNet)
 					{
 						continue;
 					}
 
-					var nets2 = documentFlattened.GetNetsByNetName(flatNetName);
+					var currentNets = documentFlattened.GetNetsByNetName(flatNetName);
 					// If the net of the same name has an equal content hash, nothing changed and
 					// the net is left alone.
-					if (nets2.FirstOrDefault() is NetAdapter documentFlattenedRenetsedNet &&
+					if (currentNets.FirstOrDefault() is NetAdapter documentFlattenedRenetsedNet &&
 						GetHashCodeForNetsComparison(originalDocumentFlattenedNet.Signal) ==
 						GetHashCodeForNetsComparison(documentFlattenedRenetsedNet.Signal))
 					{
