@@ -36,14 +36,14 @@ namespace Melnotro.Sch.Commands.Editors
           ISCH_GraphicalViewInterface view,
           rt_basic.TLocation location)
         {
-            if (!(graphicalObject is IEllipse graphicalObject1))
+            if (!(graphicalObject is IEllipse ellipse))
                 return false;
-            switch (view.GetState_HitTestResult(graphicalObject1, location.X, location.Y))
+            switch (view.GetState_HitTestResult(ellipse, location.X, location.Y))
             {
                 case THitTestResult.eRadiusHandle:
-                    return await this.EditRadiusAsync(graphicalObject1, view);
+                    return await this.EditRadiusAsync(ellipse, view);
                 case THitTestResult.eSecondaryRadiusHandle:
-                    return await this.EditSecondaryRadiusAsync(graphicalObject1, view);
+                    return await this.EditSecondaryRadiusAsync(ellipse, view);
                 default:
                     return await base.EditObjectPropertyAsync(graphicalObject, view, location);
             }
@@ -74,7 +74,7 @@ namespace Melnotro.Sch.Commands.Editors
                 if (await this.EditRadiusAsync(ellipse, view))
                     await PlaceSecondaryRadiusAsync();
                 else if (this.PlacementResult == TPlacementResult.eDelayingPlacement)
-                    iObjEditor.RegisterCallback(TInteractiveEvent.eInteractiveEventCancel, (IInteractiveEventActions)new InteractiveEventAsyncActions((Func<Task>)PlaceSecondaryRadiusAsync, (System.Action)(() => this.PlacementResult = default(TPlacementResult)), view));
+                    iObjEditor.RegisterCallback(TInteractiveEvent.eInteractiveEventCancel, (IInteractiveEventActions)new InteractiveEventAsyncActions(PlaceSecondaryRadiusAsync, (System.Action)(() => this.PlacementResult = default(TPlacementResult)), view));
             }
 
             DXP.Utils.StatusBarSetState(2, Utils.HitTabToEditMessage);
@@ -97,7 +97,7 @@ namespace Melnotro.Sch.Commands.Editors
                 case TPlacementResult.eDelayingPlacement:
                     // Delayed mode continues with the radius steps once the location process ends;
                     // failing there marks placement failed.
-                    iObjEditor.RegisterCallback(TInteractiveEvent.eInteractiveEventCancel, (IInteractiveEventActions)new InteractiveEventAsyncActions((Func<Task>)PlaceRadiusAsync, (System.Action)(() => this.PlacementResult = TPlacementResult.ePlacementFailed), view));
+                    iObjEditor.RegisterCallback(TInteractiveEvent.eInteractiveEventCancel, (IInteractiveEventActions)new InteractiveEventAsyncActions(PlaceRadiusAsync, (System.Action)(() => this.PlacementResult = TPlacementResult.ePlacementFailed), view));
                     break;
                 default:
                     this.PlacementResult = TPlacementResult.ePlacementFailed;
