@@ -99,20 +99,20 @@ namespace Melnotro.Sch.Commands.Editors
           ISCH_GraphicalViewInterface view,
           rt_basic.TLocation location)
         {
-            if (!(graphicalObject is SCHInterfaces.ICommentThread graphicalObject1))
+            if (!(graphicalObject is SCHInterfaces.ICommentThread commentThread))
                 return false;
-            TCoordRect commentThreadMarkerRect = CommentUtils.GetCommentThreadMarkerRect(graphicalObject1, view);
+            TCoordRect commentThreadMarkerRect = CommentUtils.GetCommentThreadMarkerRect(commentThread, view);
             // Inside the marker the thread location is edited; on the corner's handle it is edited
             // with the popup open.
             if (GeometryUtils.LocationStrictlyInsideRect(location, commentThreadMarkerRect))
             {
-                view.SetState_PhysicalCursorXY(graphicalObject1.GetState_Location().X, graphicalObject1.GetState_Location().Y);
-                return await this.EditPointAsync(view, graphicalObject1.GetThreadId(), TEditMode.TEditMode_EditFromContextMenu);
+                view.SetState_PhysicalCursorXY(commentThread.GetState_Location().X, commentThread.GetState_Location().Y);
+                return await this.EditPointAsync(view, commentThread.GetThreadId(), TEditMode.TEditMode_EditFromContextMenu);
             }
-            if (view.IsPointOnSmallHandle(graphicalObject1.GetCorner().X, graphicalObject1.GetCorner().Y, location))
+            if (view.IsPointOnSmallHandle(commentThread.GetCorner().X, commentThread.GetCorner().Y, location))
             {
-                view.SetState_PhysicalCursorXY(graphicalObject1.GetCorner().X, graphicalObject1.GetCorner().Y);
-                return await this.EditPointAsync(view, graphicalObject1.GetThreadId(), TEditMode.TEditMode_PopupOpen);
+                view.SetState_PhysicalCursorXY(commentThread.GetCorner().X, commentThread.GetCorner().Y);
+                return await this.EditPointAsync(view, commentThread.GetThreadId(), TEditMode.TEditMode_PopupOpen);
             }
             return false;
         }

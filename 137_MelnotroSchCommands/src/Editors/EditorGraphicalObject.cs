@@ -409,9 +409,9 @@ namespace Melnotro.Sch.Commands.Editors
             var copy = GetReplicatedObject(schDocument, globalObject);
             copy.SetState_xSizeySize();
             BeforeRegisterInContainer(copy);
-            if (container is SCHInterfaces.ISchDocument schDocument2)
+            if (container is SCHInterfaces.ISchDocument containerDocument)
             {
-                schDocument2.I_RegisterInDocument(copy);
+                containerDocument.I_RegisterInDocument(copy);
             }
             else
             {
