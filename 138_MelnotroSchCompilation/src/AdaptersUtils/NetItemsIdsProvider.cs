@@ -190,7 +190,7 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
         Layer2Id schematicId = componentPart.GetSchematicId();
         // In hierarchical flatten mode, a power object that is not local to its schematic keeps
         // the plain name and gets no channel part.
-        if (this.hierarchyMode == TFlattenMode.eFlatten_Hierarchical_Strict && componentPart is PowerObject componentPart1 && !this.localPowerObjectsCollector.IsLocal(componentPart1.GetName(), schematicId))
+        if (this.hierarchyMode == TFlattenMode.eFlatten_Hierarchical_Strict && componentPart is PowerObject powerObject && !this.localPowerObjectsCollector.IsLocal(powerObject.GetName(), schematicId))
           return namePart;
         HierarchyPath hierarchyPath = ((BaseObjectInfo) objectInfo).HierarchyPath;
         if (!ConnectionSignalUtils.NeedsMultiChannelName(componentPart, hierarchyPath, this.hierarchies, false, false))
