@@ -255,12 +255,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// </summary>
     public virtual ISchParameter? GetState_ParameterByName(string name)
     {
-      return this.DataObject.GetParameterByName(name ?? string.Empty)?.GetOwner() is ISchParameter owner2 ? owner2 : (ISchParameter) null;
+      return this.DataObject.GetParameterByName(name ?? string.Empty)?.GetOwner() is ISchParameter ownerParameter ? ownerParameter : (ISchParameter) null;
     }
 
     public virtual ISch_Parameter? GetState_SchParameterByName(string name)
     {
-      return this.DataObject.GetParameterByName(name ?? string.Empty)?.GetOwner() is ISch_Parameter owner2 ? owner2 : (ISch_Parameter) null;
+      return this.DataObject.GetParameterByName(name ?? string.Empty)?.GetOwner() is ISch_Parameter ownerParameter ? ownerParameter : (ISch_Parameter) null;
     }
 
     public int GetState_ParameterCount()
