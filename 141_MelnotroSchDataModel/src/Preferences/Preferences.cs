@@ -689,9 +689,9 @@ namespace Melnotro.Sch.DataModel.Preferences
             // Values that are not numeric are reported as -999999. Example: "A" is sent as
             // -999999.
             trackValue("SCH.DXPPreferences.General", "AutoIncrementDuringPlacement.Primary",
-                int.TryParse(stringIncA, out var intValue) ? intValue : -999999, true);
+                int.TryParse(stringIncA, out var primaryIncrement) ? primaryIncrement : -999999, true);
             trackValue("SCH.DXPPreferences.General", "AutoIncrementDuringPlacement.Secondary",
-                int.TryParse(stringIncB, out var intValue2) ? intValue2 : -999999, true);
+                int.TryParse(stringIncB, out var secondaryIncrement) ? secondaryIncrement : -999999, true);
             trackValue("SCH.DXPPreferences.General", "DefaultBlankSheetTemplateOrSize.Size", (int)defaultSheetStyle, true);
             trackValue("SCH.DXPPreferences.General", "HarnessLengthUnit", (int)harnessLengthUnit, true);
             trackValue("SCH.DXPPreferences.General", "DefaultHarnessBlankSheetTemplateOrSize.Size", (int)defaultHarnessSheetStyle, true);
