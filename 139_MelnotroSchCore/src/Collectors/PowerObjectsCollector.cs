@@ -110,7 +110,7 @@ namespace Melnotro.Sch.Core.Collectors
                     // only differs in case produce no change.
                     foreach(var (name, nameMapping) in orgNameMappings)
                     {
-                        if(!newNameMappings.TryGetValue(name, out var nameMapping2) || !nameMapping2.EqualsIgnoreCase(nameMapping))
+                        if(!newNameMappings.TryGetValue(name, out var newNameMapping) || !newNameMapping.EqualsIgnoreCase(nameMapping))
                         {
                             RemovedNameMapping(projectCollector, nameMapping, name, change.OrgObject.Id);
                         }
@@ -118,7 +118,7 @@ namespace Melnotro.Sch.Core.Collectors
 
                     foreach (var (name, nameMapping) in newNameMappings)
                     {
-                        if (!orgNameMappings.TryGetValue(name, out var nameMapping2) || !nameMapping2.EqualsIgnoreCase(nameMapping))
+                        if (!orgNameMappings.TryGetValue(name, out var orgNameMapping) || !orgNameMapping.EqualsIgnoreCase(nameMapping))
                         {
                             AddedNameMapping(projectCollector, nameMapping, name, change.NewObject.Id);
                         }
