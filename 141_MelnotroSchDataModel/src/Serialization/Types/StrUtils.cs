@@ -297,8 +297,8 @@ public static class StrUtils
             {
                 if (doubleEscape && HasDelimiterChar(data, begin, begin + len))
                 {
-                    ReplaceSpecialDelimiterChars(data, begin, len, out var data2, out var lenData2);
-                    s = ConvertToString(DXP.Utils.EncodingDefault, data2, 0, lenData2);
+                    ReplaceSpecialDelimiterChars(data, begin, len, out var unescapedData, out var unescapedLength);
+                    s = ConvertToString(DXP.Utils.EncodingDefault, unescapedData, 0, unescapedLength);
                 }
                 else
                 {
