@@ -41,15 +41,15 @@ namespace Melnotro.Simulation.Common.DocumentViews.Helpers
         // or the project lists it as a generated document.
         sdfPath = Path.Combine(Path.GetDirectoryName(project.DM_ProjectFullPath()) ?? string.Empty, "Simulation", project.DM_ProjectFileName());
         sdfPath = Path.ChangeExtension(sdfPath, ".sdf");
-        bool flag = File.Exists(sdfPath);
+        bool sdfFound = File.Exists(sdfPath);
         // The loop stops at the first generated document whose path matches, ignoring case.
-        for (int index = 0; !flag && index < project.DM_GeneratedDocumentCount(); ++index)
+        for (int index = 0; !sdfFound && index < project.DM_GeneratedDocumentCount(); ++index)
         {
-          RT_Workspace.IDocument iDocument = project.DM_GeneratedDocuments(index);
-          flag = sdfPath.Equals(iDocument.DM_FullPath(), StringComparison.CurrentCultureIgnoreCase);
+          RT_Workspace.IDocument generatedDocument = project.DM_GeneratedDocuments(index);
+          sdfFound = sdfPath.Equals(generatedDocument.DM_FullPath(), StringComparison.CurrentCultureIgnoreCase);
         }
         // Otherwise the file is placed under the project's output path with the same name.
-        if (!flag)
+        if (!sdfFound)
         {
           sdfPath = Path.Combine(project.DM_GetOutputPath(), project.DM_ProjectFileName());
           sdfPath = Path.ChangeExtension(sdfPath, ".sdf");
