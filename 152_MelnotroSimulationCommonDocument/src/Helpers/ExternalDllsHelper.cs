@@ -173,12 +173,12 @@ namespace Melnotro.Simulation.Common.DocumentViews.Helpers
         {
             var result = new List<GlobalParameter>();
             if (document == null) return result;
-            var text = DocumentHelper.GetTotalNsxText(document);
-            if (string.IsNullOrEmpty(text)) return result;
+            var nsxText = DocumentHelper.GetTotalNsxText(document);
+            if (string.IsNullOrEmpty(nsxText)) return result;
             uint parametersNumber;
             IntPtr parametersNamePtr, parametersValuePtr;
             // The return value is ignored. Success is judged only by parametersNumber.
-            CollectAllGlobalParameters(text, out parametersNumber, out parametersNamePtr,
+            CollectAllGlobalParameters(nsxText, out parametersNumber, out parametersNamePtr,
                 out parametersValuePtr);
             if (parametersNumber != 0)
             {
