@@ -389,8 +389,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.ViewModels.Analysis
         /// </summary>
         string DoubleToDisplayString(double value)
         {
-            var str = ExternalDllsHelper.DoubleToSpiceString(value);
-            return RemoveExtraZerosFromString(str);
+            return RemoveExtraZerosFromString(ExternalDllsHelper.DoubleToSpiceString(value));
         }
 
         /// <summary>
