@@ -399,19 +399,19 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
                 }
 
                 var modelName = implementation.DM_ModelName();
-                var libraryPath2 = SimulationGenericsModelsCache.ContainsKey(modelName) ? SimulationGenericsModelsCache[modelName] : string.Empty;
-                if (string.IsNullOrEmpty(libraryPath2))
+                var genericComponentName = SimulationGenericsModelsCache.ContainsKey(modelName) ? SimulationGenericsModelsCache[modelName] : string.Empty;
+                if (string.IsNullOrEmpty(genericComponentName))
                 {
                     continue;
                 }
 
-                if (!genericModels.ContainsKey(libraryPath2))
+                if (!genericModels.ContainsKey(genericComponentName))
                 {
-                    genericModels.Add(libraryPath2, 1);
+                    genericModels.Add(genericComponentName, 1);
                 }
                 else
                 {
-                    genericModels[libraryPath2]++;
+                    genericModels[genericComponentName]++;
                 }
             }
         }
@@ -1291,12 +1291,12 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
 
             var path = SimulationConsts.SimulationGenericsLibraryPath;
             var manager = EDP.Utils.LoadIntegratedLibraryManager();
-            var limit = manager.GetComponentCount(path);
-            for (var i = 0; i < limit; i++)
+            var componentCount = manager.GetComponentCount(path);
+            for (var i = 0; i < componentCount; i++)
             {
                 var component = manager.GetComponentName(path, i);
-                var limit2 = manager.ModelCount(component, path, "SIM");
-                for (var j = 0; j < limit2; j++)
+                var modelCount = manager.ModelCount(component, path, "SIM");
+                for (var j = 0; j < modelCount; j++)
                 {
                     var model = manager.ModelName(component, path, "SIM", j);
                     // A model name found in several library components maps to the first component
