@@ -168,13 +168,13 @@ namespace SimModel.DataModels.ImplementationsData
                 model_document = sch_project.DM_GetDocumentFromPath(filename);
                 model_document?.DM_Compile();
             }
-            string str = SimModelCacheImports.GetCachedModel(model_document, this.CachedModelLocation + "\\" + ModelName);
-            if (string.IsNullOrEmpty(str))
+            string cachedModelText = SimModelCacheImports.GetCachedModel(model_document, this.CachedModelLocation + "\\" + ModelName);
+            if (string.IsNullOrEmpty(cachedModelText))
                 return false;
             // The header line marks the file text as coming from the cache; ModelText holds the
             // cached text without it.
-            this.ModelFileText = CachedModelHeader + Environment.NewLine + str;
-            this.ModelText = str;
+            this.ModelFileText = CachedModelHeader + Environment.NewLine + cachedModelText;
+            this.ModelText = cachedModelText;
             this.FoundIn = CachedModelLocation;
             this.FullFilename = CachedModelLocation;
             return true;
