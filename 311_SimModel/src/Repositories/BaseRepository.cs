@@ -463,16 +463,16 @@ namespace SimModel.Repositories
                 return string.Empty;
             }
 
-            var text = string.Empty;
+            var paramLines = string.Empty;
 
             foreach (var (name, value) in globalParameterList)
             {
                 // The value is wrapped in braces, so it is written as an expression, for example
                 // ".param VCC={5}".
-                text += $".param {name}={{{value}}}\r\n";
+                paramLines += $".param {name}={{{value}}}\r\n";
             }
 
-            return text;
+            return paramLines;
         }
 
         private void AddSyntaxToModelText(ref string modelText, string syntax)
