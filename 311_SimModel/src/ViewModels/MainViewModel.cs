@@ -661,8 +661,8 @@ namespace SimModel.ViewModels
                 Marshal.Copy(strErrors, result, 0, result.Length);
                 for (var i = 0; i < result.Length; i++)
                 {
-                    string str = Marshal.PtrToStringAnsi(result[i]);
-                    errors.Add(str);
+                    string errorMessage = Marshal.PtrToStringAnsi(result[i]);
+                    errors.Add(errorMessage);
                 }
             }
 
