@@ -79,8 +79,7 @@ namespace SimModelCache
             ([MarshalAs(UnmanagedType.BStr)] string argName,   ///< Parameter name
             [MarshalAs(UnmanagedType.BStr)] string argValue)   ///< Parameter value
         {
-            string text = Consts.CacheRecord_ParamPrefix + argName + " = " + argValue;
-            return DependsOn(argName, Consts.CacheRecordKind_GlobalParam, text);
+            return DependsOn(argName, Consts.CacheRecordKind_GlobalParam, Consts.CacheRecord_ParamPrefix + argName + " = " + argValue);
         }
 
 
@@ -88,8 +87,7 @@ namespace SimModelCache
             ([MarshalAs(UnmanagedType.BStr)] string argSignature,   ///< Function signature
             [MarshalAs(UnmanagedType.BStr)] string argBody)         ///< Function body
         {
-            string text = Consts.CacheRecord_FuncPrefix + argSignature + " { " + argBody + " }";
-            return DependsOn(argSignature, Consts.CacheRecordKind_GlobalFunc, text);
+            return DependsOn(argSignature, Consts.CacheRecordKind_GlobalFunc, Consts.CacheRecord_FuncPrefix + argSignature + " { " + argBody + " }");
         }
 
 
