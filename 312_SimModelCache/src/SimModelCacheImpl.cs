@@ -20,8 +20,8 @@ namespace SimModelCache
                 // strings; each slot sits at pointer size times the index, so on 64-bit index 3 is
                 // at byte offset 24.
                 var stringPtr = Marshal.ReadIntPtr(requestedModels, Marshal.SizeOf(typeof (IntPtr))*i);
-                string str = Marshal.PtrToStringUni(stringPtr);
-                list.Add(str);
+                string modelName = Marshal.PtrToStringUni(stringPtr);
+                list.Add(modelName);
             }
 
             result = DM_DocumentCache.GetCachedModels(document, list);
