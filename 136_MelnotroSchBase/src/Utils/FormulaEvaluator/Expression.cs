@@ -70,8 +70,8 @@ public class Expression
 
             if (expression != null)
             {
-                var str = ExpressionElement.EscapeAllApostrophes(expression.Calculate(expressionSupplier) ?? string.Empty);
-                calculatedExpression = "'" + str + "'";
+                var escapedValue = ExpressionElement.EscapeAllApostrophes(expression.Calculate(expressionSupplier) ?? string.Empty);
+                calculatedExpression = "'" + escapedValue + "'";
             }
             else
             {
