@@ -32,7 +32,7 @@ namespace Melnotro.Sch.DataModel.Robots
 		protected override void Handle_InteractivePlacementSuccess(IAssistantNotification aNotification)
 		{
 			string aNetName = "";
-			TPortIO aIOType = (TPortIO)0;
+			TPortIO aIOType = TPortIO.ePortUnspecified;
 			if (!context.Preferences.Get_AutoSheetEntries())
 			{
 				return;
@@ -55,7 +55,7 @@ namespace Melnotro.Sch.DataModel.Robots
 
 			ISchSheetEntry CreateSheetEntry()
 			{
-				return (ISchSheetEntry)((IBasicContainer)context.ObjectsFactory.GetGlobalObject((TObjectId)40, schDocument.GetState_UnitSystem(), (TExtendedObjectId)0)).I_Replicate_ForgetOriginal();
+				return (ISchSheetEntry)((IBasicContainer)context.ObjectsFactory.GetGlobalObject(TObjectId.eSheetEntry, schDocument.GetState_UnitSystem(), (TExtendedObjectId)0)).I_Replicate_ForgetOriginal();
 			}
 
 			if (schDocument == null)
@@ -67,7 +67,7 @@ namespace Melnotro.Sch.DataModel.Robots
 			{
 				return;
 			}
-			TLeftRightSide aSide = (TLeftRightSide)0;
+			TLeftRightSide aSide = TLeftRightSide.eLeftSide;
 			int aDistanceFromTop = 0;
 			TLocation aLocation = wire.GetState_Vertex(((IStructuredConstraintedObject)wire).GetState_VerticesCount());
 			// aLocation may be snapped onto the symbol edge here; the next line writes it back so
@@ -110,7 +110,7 @@ namespace Melnotro.Sch.DataModel.Robots
 		/// </summary>
 		private static void GetSideAndDistanceFromTop(ISchSheetSymbol aSheetSymbol, ref TLocation aLocation, ref TLeftRightSide aSide, ref int aDistanceFromTop)
 		{
-			aSide = (TLeftRightSide)0;
+			aSide = TLeftRightSide.eLeftSide;
 			aDistanceFromTop = 0;
 			if (aSheetSymbol == null)
 			{
@@ -119,19 +119,19 @@ namespace Melnotro.Sch.DataModel.Robots
 			TCoordRect bounds = ((IBasicGraphicalObject)aSheetSymbol).GetState_OwnBoundingRectangle();
 			if (aLocation.X == bounds.Left)
 			{
-				aSide = (TLeftRightSide)0;
+				aSide = TLeftRightSide.eLeftSide;
 			}
 			else if (aLocation.X == bounds.Right)
 			{
-				aSide = (TLeftRightSide)1;
+				aSide = TLeftRightSide.eRightSide;
 			}
 			else if (aLocation.Y == bounds.Top)
 			{
-				aSide = (TLeftRightSide)2;
+				aSide = TLeftRightSide.eTopSide;
 			}
 			else if (aLocation.Y == bounds.Bottom)
 			{
-				aSide = (TLeftRightSide)3;
+				aSide = TLeftRightSide.eBottomSide;
 			}
 			else
 			{
@@ -140,19 +140,19 @@ namespace Melnotro.Sch.DataModel.Robots
 				double distance = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)bounds.Left, (double)bounds.Top, (double)bounds.Left, (double)bounds.Bottom);
 				if (distance < shortestDistance)
 				{
-					aSide = (TLeftRightSide)0;
+					aSide = TLeftRightSide.eLeftSide;
 					shortestDistance = distance;
 				}
 				distance = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)bounds.Right, (double)bounds.Top, (double)bounds.Right, (double)bounds.Bottom);
 				if (distance < shortestDistance)
 				{
-					aSide = (TLeftRightSide)1;
+					aSide = TLeftRightSide.eRightSide;
 					shortestDistance = distance;
 				}
 				distance = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)bounds.Left, (double)bounds.Top, (double)bounds.Right, (double)bounds.Top);
 				if (distance < shortestDistance)
 				{
-					aSide = (TLeftRightSide)2;
+					aSide = TLeftRightSide.eTopSide;
 					shortestDistance = distance;
 				}
 				distance = GeometryUtils.PointToLineDist((double)aLocation.X, (double)aLocation.Y, (double)bounds.Left, (double)bounds.Bottom, (double)bounds.Right, (double)bounds.Bottom);
@@ -160,7 +160,7 @@ namespace Melnotro.Sch.DataModel.Robots
 				// right, top, bottom.
 				if (distance < shortestDistance)
 				{
-					aSide = (TLeftRightSide)3;
+					aSide = TLeftRightSide.eBottomSide;
 				}
 				switch ((int)aSide)
 				{
@@ -182,7 +182,7 @@ namespace Melnotro.Sch.DataModel.Robots
 			// Sides 0 and 1 are the vertical edges, so the offset is measured in Y from the
 			// symbol's location; sides 2 and 3 measure it in X. Math.Abs keeps the distance
 			// positive whichever way the axis runs.
-			if ((int)aSide == 0 || aSide == (TLeftRightSide)1)
+			if (aSide == TLeftRightSide.eLeftSide || aSide == TLeftRightSide.eRightSide)
 			{
 				aDistanceFromTop = Math.Abs(((IBasicGraphicalObject)aSheetSymbol).GetState_Location().Y - aLocation.Y);
 			}
@@ -318,32 +318,32 @@ namespace Melnotro.Sch.DataModel.Robots
 		/// </summary>
 		private static TPortIO PinElectricalToPortIo(TPinElectrical aPinElectrical)
 		{
-			TPortIO result = (TPortIO)0;
+			TPortIO result = TPortIO.ePortUnspecified;
 			switch ((int)aPinElectrical)
 			{
 			case 0:
-				result = (TPortIO)2;
+				result = TPortIO.ePortInput;
 				break;
 			case 1:
-				result = (TPortIO)3;
+				result = TPortIO.ePortBidirectional;
 				break;
 			case 2:
-				result = (TPortIO)1;
+				result = TPortIO.ePortOutput;
 				break;
 			case 3:
-				result = (TPortIO)0;
+				result = TPortIO.ePortUnspecified;
 				break;
 			case 4:
-				result = (TPortIO)0;
+				result = TPortIO.ePortUnspecified;
 				break;
 			case 5:
-				result = (TPortIO)0;
+				result = TPortIO.ePortUnspecified;
 				break;
 			case 6:
-				result = (TPortIO)0;
+				result = TPortIO.ePortUnspecified;
 				break;
 			case 7:
-				result = (TPortIO)0;
+				result = TPortIO.ePortUnspecified;
 				break;
 			}
 			return result;
@@ -357,16 +357,16 @@ namespace Melnotro.Sch.DataModel.Robots
 			switch ((int)aPortIo)
 			{
 			case 0:
-				result = (TPortIO)0;
+				result = TPortIO.ePortUnspecified;
 				break;
 			case 1:
-				result = (TPortIO)2;
+				result = TPortIO.ePortInput;
 				break;
 			case 2:
-				result = (TPortIO)1;
+				result = TPortIO.ePortOutput;
 				break;
 			case 3:
-				result = (TPortIO)3;
+				result = TPortIO.ePortBidirectional;
 				break;
 			}
 			return result;
@@ -447,7 +447,7 @@ namespace Melnotro.Sch.DataModel.Robots
 		private void GetNameAndIoType(ISchDocument aDocument, IWire aWire, ref string aNetName, ref TPortIO aIoType)
 		{
 			aNetName = "";
-			aIoType = (TPortIO)0;
+			aIoType = TPortIO.ePortUnspecified;
 			if (!DocumentUtils.IsDocumentObjectIdEx(aDocument, out var aObjectId))
 				return;
 
