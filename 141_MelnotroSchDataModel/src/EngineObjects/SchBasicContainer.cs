@@ -140,7 +140,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     protected virtual ISchParameter? DoAddParameter()
     {
       TUnitSystem ownerDocumentUnitSystem = this.GetOwnerDocumentUnitSystem();
-      if (!(ObjectsFactory.Instance.GetGlobalCopy<ISchParameter>((TObjectId) 27, ownerDocumentUnitSystem) is ISchParameter parameter))
+      if (!(ObjectsFactory.Instance.GetGlobalCopy<ISchParameter>(TObjectId.eParameter, ownerDocumentUnitSystem) is ISchParameter parameter))
         return (ISchParameter) null;
       this.AddContainedObject((IBasicContainer) parameter);
       return parameter;
@@ -204,7 +204,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
     public ISch_Iterator SchIterator_Create()
     {
-      return (ISch_Iterator) new SchIterator((RT_SchDataModel.ISchDataObject) this.DataObject, (TLookupDepth) 2);
+      return (ISch_Iterator) new SchIterator((RT_SchDataModel.ISchDataObject) this.DataObject, TLookupDepth.eLookupSheet);
     }
 
     public void SchIterator_Destroy(ref ISch_Iterator iterator)
@@ -265,7 +265,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
     public int GetState_ParameterCount()
     {
-      return SchIterator.GetObjects<ISchParameter>((RT_SchDataModel.ISchDataObject) this.DataObject, (TLookupDepth) 0, (TObjectId) 27).Count<ISchParameter>();
+      return SchIterator.GetObjects<ISchParameter>((RT_SchDataModel.ISchDataObject) this.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter).Count<ISchParameter>();
     }
 
     /// <summary>
@@ -274,7 +274,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     public string GetState_ParameterString()
     {
       StringBuilder stringBuilder = new StringBuilder();
-      foreach (ISchParameter schParameter in SchIterator.GetObjects<ISchParameter>((RT_SchDataModel.ISchDataObject) this.DataObject, (TLookupDepth) 0, (TObjectId) 27))
+      foreach (ISchParameter schParameter in SchIterator.GetObjects<ISchParameter>((RT_SchDataModel.ISchDataObject) this.DataObject, TLookupDepth.eLookupFirstLevel, TObjectId.eParameter))
         stringBuilder.Append($"|{schParameter.GetState_Name()}={schParameter.GetState_Text()}");
       return stringBuilder.ToString();
     }
@@ -372,7 +372,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
     private SchBasicContainer Replicate_TransferOriginal()
     {
-      SchBasicContainer replicaTransferOriginal = ObjectsFactory.Instance.CreateObjectById(this.GetState_ObjectId(), (TExtendedObjectId) 0) as SchBasicContainer;
+      SchBasicContainer replicaTransferOriginal = ObjectsFactory.Instance.CreateObjectById(this.GetState_ObjectId(), TExtendedObjectId.xNoObjectId) as SchBasicContainer;
       this.CopyTo_TransferOriginal(replicaTransferOriginal);
       return replicaTransferOriginal;
     }
@@ -631,7 +631,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     {
       List<SchBasicContainer> childrenForSave = new List<SchBasicContainer>();
       int ownerIndex = 0;
-      foreach (SchBasicContainer schBasicContainer in new SchIterator((RT_SchDataModel.ISchDataObject) this.DataObject, (TLookupDepth) 0))
+      foreach (SchBasicContainer schBasicContainer in new SchIterator((RT_SchDataModel.ISchDataObject) this.DataObject, TLookupDepth.eLookupFirstLevel))
       {
         childrenForSave.Add(schBasicContainer);
         schBasicContainer.SetState_OwnerIndexForSave(ownerIndex);
@@ -650,7 +650,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
       if (this.Container != null)
         this.SetState_IndexInSheetForSave(this.Container.IndexOfObject(this));
       int count = list.GetCount_ISafeInterfaceList() - 1;
-      foreach (SchBasicContainer schBasicContainer in new SchIterator((RT_SchDataModel.ISchDataObject) this.DataObject, (TLookupDepth) 0))
+      foreach (SchBasicContainer schBasicContainer in new SchIterator((RT_SchDataModel.ISchDataObject) this.DataObject, TLookupDepth.eLookupFirstLevel))
       {
         schBasicContainer.SetState_OwnerIndexForSave(count);
         schBasicContainer.SetState_OwnerIndexForSaveAdditionalList(true);
@@ -696,7 +696,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
       TObjectId objectId = this.GetState_ObjectId();
       if (objectId != g.GetState_ObjectId())
       {
-        diffDescription = "Diff0=" + Rt_Schematic.Consts.cObjectAttributeStrings_Filter[(TObjectAttribute) 0];
+        diffDescription = "Diff0=" + Rt_Schematic.Consts.cObjectAttributeStrings_Filter[TObjectAttribute.eObjectAttribute_ObjectId];
         return 1;
       }
       int diffCount = 0;
