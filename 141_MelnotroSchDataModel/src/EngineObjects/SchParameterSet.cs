@@ -117,7 +117,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     {
                         DataObject.SetName(string.Empty);
 
-                        ISchParameter parameter = AddParameter((TParameterType)0, "Probe", v);
+                        ISchParameter parameter = AddParameter(TParameterType.eParameterType_String, "Probe", v);
 
                         parameter.MoveToXY(location.X, location.Y);
                         parameter.SetState_ShowName(false);
@@ -137,21 +137,21 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                         {
                             DataObject.SetName("Test Vector");
 
-                            param = AddParameter((TParameterType)0, "Column", v);
+                            param = AddParameter(TParameterType.eParameterType_String, "Column", v);
                             param.SetState_ShowName(true);
                         }
                         else if ("Stimulus".Equals(v, StringComparison.OrdinalIgnoreCase))
                         {
                             DataObject.SetName("Simulation Stimulus");
 
-                            param = AddParameter((TParameterType)0, "Stimulus", v);
+                            param = AddParameter(TParameterType.eParameterType_String, "Stimulus", v);
                             param.SetState_ShowName(false);
                         }
                         else if ("PCBLayout".Equals(v, StringComparison.OrdinalIgnoreCase))
                         {
                             DataObject.SetName("PCB Rule");
 
-                            param = AddParameter((TParameterType)0, "Rule", "Undefined");
+                            param = AddParameter(TParameterType.eParameterType_String, "Rule", "Undefined");
                             param.SetState_ShowName(true);
                             
                             // PcbType is read only for a PCBLayout set. Without it, the Rule
@@ -169,7 +169,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                         {
                             DataObject.SetName("Net Class");
 
-                            param = AddParameter((TParameterType)0, "ClassName", "Undefined");
+                            param = AddParameter(TParameterType.eParameterType_String, "ClassName", "Undefined");
                             param.SetState_ShowName(true);
                         }
                         else if ("DifferentialPair".Equals(v, StringComparison.OrdinalIgnoreCase))
@@ -187,7 +187,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                             // This hidden "DifferentialPair"="True" parameter is what
                             // IsDifferentialPair looks for. Because it is hidden,
                             // OffsetParameters_Default skips it.
-                            param = AddParameter((TParameterType)0, "DifferentialPair", "True");
+                            param = AddParameter(TParameterType.eParameterType_String, "DifferentialPair", "True");
                             param.SetState_IsHidden(true);
                         }
                     });
