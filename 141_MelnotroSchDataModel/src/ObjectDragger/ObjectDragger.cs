@@ -138,7 +138,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 			bool placeModifyStarted = service?.SchematicUserActivitiesTracker().PlaceModifyStart((int)gObject.GetState_ObjectId()) ?? false;
 			try
 			{
-				if (gObject.CanDragWires() && !gObject.GetState_ObjectId().OneOf((TObjectId)40, (TObjectId)54))
+				if (gObject.CanDragWires() && !gObject.GetState_ObjectId().OneOf(TObjectId.eSheetEntry, TObjectId.eHarnessEntry))
 				{
 					IDragGroup dragGroup = CreateDragGroup(document, false);
 					if (!IoCProvider.Resolve<ISchematicFeatures>().UseNewRouter() && gObject.GetState_ObjectId().OneOf(Rt_Schematic.Consts.WireObjectsArray) && gObject is IWire wire)

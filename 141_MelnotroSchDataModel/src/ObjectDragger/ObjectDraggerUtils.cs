@@ -50,14 +50,14 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 
 		public static readonly TObjectId[] WireBelongObjects = new TObjectId[]
 		{
-			(TObjectId)24,
-			(TObjectId)35,
-			(TObjectId)36,
-			(TObjectId)3,
-			(TObjectId)28
+			TObjectId.eNetLabel,
+			TObjectId.eNoERC,
+			TObjectId.eErrorMarker,
+			TObjectId.eProbe,
+			TObjectId.eParameterSet
 		};
 
-		public static TLinePlaceMode CurrentLineMode { get; set; } = (TLinePlaceMode)1;
+		public static TLinePlaceMode CurrentLineMode { get; set; } = TLinePlaceMode.eLine90Start;
 
 		public static bool IsWireInserted(IGraphicalObject gObject)
 		{
@@ -110,7 +110,7 @@ namespace Melnotro.Sch.DataModel.ObjectDragger
 		{
 			// When one object of id 82 is dragged on its own, other harness wires move only if
 			// they were inserted for the drag.
-			if (!aMoveSelection && aOriginalObjectToMove != null && aOriginalObjectToMove.GetState_ObjectId() == (TObjectId)82 && aGraphicalObject != aOriginalObjectToMove && aGraphicalObject.GetState_LongGeneralField() != 100)
+			if (!aMoveSelection && aOriginalObjectToMove != null && aOriginalObjectToMove.GetState_ObjectId() == TObjectId.eHarnessWire && aGraphicalObject != aOriginalObjectToMove && aGraphicalObject.GetState_LongGeneralField() != 100)
 			{
 				return false;
 			}
