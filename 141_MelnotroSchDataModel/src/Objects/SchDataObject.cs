@@ -23,14 +23,14 @@ namespace Melnotro.Sch.DataModel.Objects
 		/// </summary>
 		private static readonly TObjectSet SchematicBlockObjectsSubSet = new TObjectSet(new TObjectId[8]
 		{
-			(TObjectId)27,
-			(TObjectId)30,
-			(TObjectId)31,
-			(TObjectId)25,
-			(TObjectId)55,
-			(TObjectId)37,
-			(TObjectId)40,
-			(TObjectId)54
+			TObjectId.eParameter,
+			TObjectId.eSheetName,
+			TObjectId.eSheetFileName,
+			TObjectId.eDesignator,
+			TObjectId.eHarnessConnectorType,
+			TObjectId.ePin,
+			TObjectId.eSheetEntry,
+			TObjectId.eHarnessEntry
 		});
 
 		private readonly TObjectId objectId;

@@ -29,8 +29,8 @@ public class SchDataSheetSymbol : SchDataRectangularEntryContainer, ISchDataShee
     {
         // Both field objects start with no owner; the owner is assigned later through
         // SetOwnerContainerForFieldObjects.
-        sheetFileName = new SchDataSheetFileName(null, (TObjectId)31);
-        sheetName = new SchDataSheetName(null, (TObjectId)30);
+        sheetFileName = new SchDataSheetFileName(null, TObjectId.eSheetFileName);
+        sheetName = new SchDataSheetName(null, TObjectId.eSheetName);
     }
 
     public virtual string GetDesignItemId() => designItemId;

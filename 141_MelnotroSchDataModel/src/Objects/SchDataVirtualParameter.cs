@@ -21,9 +21,9 @@ public class SchDataVirtualParameter : SchDataGraphicalObject, ISchDataVirtualPa
 
     public SchDataVirtualParameter(ISch_BasicContainer owner, TObjectId objectId) : base(owner, objectId)
     {
-        text = new SchDataLabel((ISch_BasicContainer)null, (TObjectId)22);
-        background = new SchDataRoundRectangle(null, (TObjectId)10);
-        snapLine = new SchDataPolyline(null, (TObjectId)18);
+        text = new SchDataLabel((ISch_BasicContainer)null, TObjectId.eLabel);
+        background = new SchDataRoundRectangle(null, TObjectId.eRoundRectangle);
+        snapLine = new SchDataPolyline(null, TObjectId.ePolyline);
         // Every new instance gets a new GUID, so copies made through the constructor never share
         // an id.
         SetUniqueId(Guid.NewGuid().ToString());
