@@ -603,7 +603,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
                 // The placeholder is owned by the project data and picks up the device sheet
                 // setting from the project options when that path has options.
-                var daDesignObject = new SchematicDataPlaceholder(Layer2Id.Create(), new SchDataSheet(null, (TObjectId)32), null, documentPath);
+                var daDesignObject = new SchematicDataPlaceholder(Layer2Id.Create(), new SchDataSheet(null, TObjectId.eSheet), null, documentPath);
                 daDesignObject.SetOwner(ProjectData);
 
                 if (ProjectOptions.DocumentsOptions.TryGet(documentPath, out var documentProjectOptions))
