@@ -35,18 +35,18 @@ namespace Melnotro.Sch.Core.Utils
             TObjectId.SignalData,
             TObjectId.LabelText,
 
-            (TObjectId)96,
-            (TObjectId)97,
-            (TObjectId)98,
-            (TObjectId)99,
-            (TObjectId)100,
-            (TObjectId)103,
-            (TObjectId)104,
-            (TObjectId)106,
-            (TObjectId)108,
-            (TObjectId)109,
-            (TObjectId)110,
-            (TObjectId)111
+            TObjectId.eHarnessShieldData,
+            TObjectId.eHarnessTwistData,
+            TObjectId.eHarnessCable,
+            TObjectId.eHarnessCableData,
+            TObjectId.eImageParameter,
+            TObjectId.eLineView,
+            TObjectId.eHarnessCovering,
+            TObjectId.eHarnessWireBreak,
+            TObjectId.eElectronicsSystemDesignDocument,
+            TObjectId.eFunctionalBlock,
+            TObjectId.eFunctionalConnectionLine,
+            TObjectId.eFunctionalTextFrame
         };
 
         #endregion Ignored object types
