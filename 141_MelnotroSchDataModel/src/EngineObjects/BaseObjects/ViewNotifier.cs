@@ -105,11 +105,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.BaseObjects
 
         public void Notify_PinChange() => Notify(n => n.Notify_PinChange());
 
-        public void Notify_YieldToView() => Notify((Action<IViewNotifier>) (n => ((IViewNotifier) n).Notify_YieldToView()));
+        public void Notify_YieldToView() => Notify((Action<IViewNotifier>) (n => n.Notify_YieldToView()));
 
-        public void LockNotifications() => Notify((Action<IViewNotifier>) (n => ((IViewNotifier) n).LockNotifications()));
+        public void LockNotifications() => Notify((Action<IViewNotifier>) (n => n.LockNotifications()));
 
-        public void UnLockNotifications() => Notify((Action<IViewNotifier>) (n => ((IViewNotifier) n).UnLockNotifications()));
+        public void UnLockNotifications() => Notify((Action<IViewNotifier>) (n => n.UnLockNotifications()));
 
         public void InteractiveProcessBegin(TInteractiveProcessType argInteractiveProcessType, object argWorkingObject) =>
             Notify(n => n.InteractiveProcessBegin(argInteractiveProcessType, argWorkingObject));
