@@ -86,7 +86,7 @@ namespace Melnotro.Sch.Compilation.Adapters
     /// </summary>
     internal void AddSheetEntry(NetItemSheetEntryAdapter sheetEntry) => this.sheetEntries.Add(sheetEntry);
 
-    internal void SortSheetEntries() => this.sheetEntries.Sort((Comparison<NetItemSheetEntryAdapter>) ((se1, se2) => Comparisons.NetItemAdapterComparison(se1, se2)));
+    internal void SortSheetEntries() => this.sheetEntries.Sort((se1, se2) => Comparisons.NetItemAdapterComparison(se1, se2));
 
     public LibraryUpdatePartOptionsAdapter GetLibraryUpdatePartOptionsAdapter() => this.libraryUpdatePartOptionsAdapter ?? (this.libraryUpdatePartOptionsAdapter = new LibraryUpdatePartOptionsAdapter());
 
