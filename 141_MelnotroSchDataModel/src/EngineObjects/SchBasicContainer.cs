@@ -61,10 +61,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// </summary>
     protected override void Init()
     {
-      this.generalField2 = (ushort) 0;
+      this.generalField2 = 0;
       this.longGeneralField = 0;
       this.longGeneralField2 = 0;
-      this.graphicalObjectField = (IGraphicalObject) null;
+      this.graphicalObjectField = null;
     }
 
     /// <summary>
@@ -141,7 +141,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     {
       TUnitSystem ownerDocumentUnitSystem = this.GetOwnerDocumentUnitSystem();
       if (!(ObjectsFactory.Instance.GetGlobalCopy<ISchParameter>(TObjectId.eParameter, ownerDocumentUnitSystem) is ISchParameter parameter))
-        return (ISchParameter) null;
+        return null;
       this.AddContainedObject((IBasicContainer) parameter);
       return parameter;
     }
