@@ -204,7 +204,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
     public ISch_Iterator SchIterator_Create()
     {
-      return (ISch_Iterator) new SchIterator((RT_SchDataModel.ISchDataObject) this.DataObject, TLookupDepth.eLookupSheet);
+      return new SchIterator((RT_SchDataModel.ISchDataObject) this.DataObject, TLookupDepth.eLookupSheet);
     }
 
     public void SchIterator_Destroy(ref ISch_Iterator iterator)
@@ -229,7 +229,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
       this.DataObject.SetIsSchematicBlockObject(value);
     }
 
-    public IBasicContainer? GetState_Original() => (IBasicContainer) this.Original();
+    public IBasicContainer? GetState_Original() => this.Original();
 
     private void SetOriginal(SchBasicContainer? original)
     {
@@ -238,13 +238,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
     public IBasicContainer? GetState_Container() => (IBasicContainer) this.Container;
 
-    public IBasicContainer? GetState_OriginalContainer() => (IBasicContainer) this.OriginalContainer();
+    public IBasicContainer? GetState_OriginalContainer() => this.OriginalContainer();
 
-    public IBasicContainer GetState_TopMostContainer() => (IBasicContainer) this.TopMostContainer();
+    public IBasicContainer GetState_TopMostContainer() => this.TopMostContainer();
 
     public IBasicContainer? GetState_OriginalTopMostContainer()
     {
-      return (IBasicContainer) this.OriginalTopMostContainer();
+      return this.OriginalTopMostContainer();
     }
 
     public bool GetState_IsInContainer() => this.IsInContainer();
@@ -341,7 +341,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
     public bool GetState_IsSchematicBlockObject() => this.DataObject.GetIsSchematicBlockObject();
 
-    public IBasicContainer I_Replicate_SetOriginal() => (IBasicContainer) this.Replicate_SetOriginal();
+    public IBasicContainer I_Replicate_SetOriginal() => this.Replicate_SetOriginal();
 
     private SchBasicContainer Replicate_SetOriginal(IBasicContainer? dstOwner = null)
     {
@@ -355,7 +355,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
       return this.CreateInstance((object) null);
     }
 
-    public IBasicContainer I_Replicate_ForgetOriginal() => (IBasicContainer) this.Replicate_ForgetOriginal();
+    public IBasicContainer I_Replicate_ForgetOriginal() => this.Replicate_ForgetOriginal();
 
     /// <summary>
     /// Same as Replicate_SetOriginal, but it then clears the original link on the replica and on
@@ -368,7 +368,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
       return schBasicContainer;
     }
 
-    public IBasicContainer I_Replicate_TransferOriginal() => (IBasicContainer) this.Replicate_TransferOriginal();
+    public IBasicContainer I_Replicate_TransferOriginal() => this.Replicate_TransferOriginal();
 
     private SchBasicContainer Replicate_TransferOriginal()
     {
@@ -762,7 +762,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     {
     }
 
-    public RT_SchDataModel.ISchDataObject GetSchDataObject() => (RT_SchDataModel.ISchDataObject) this.DataObject;
+    public RT_SchDataModel.ISchDataObject GetSchDataObject() => this.DataObject;
 
     /// <summary>
     /// The order matters. Copying contained objects first frees the target's existing children.
