@@ -120,7 +120,7 @@ namespace Melnotro.Sch.Compilation.Adapters
     /// <summary>
     /// Index must be within 0 to DM_ParameterCount() - 1; otherwise the list indexer throws.
     /// </summary>
-    public override IParameter? DM_Parameters(int argIndex) => (IParameter) this.parameters.Value[argIndex];
+    public override IParameter? DM_Parameters(int argIndex) => this.parameters.Value[argIndex];
 
     public override int DM_ParameterCount() => this.parameters.Value.Count;
 
@@ -130,7 +130,7 @@ namespace Melnotro.Sch.Compilation.Adapters
 
     public override string DM_PrimaryCrossProbeString() => this.DM_LogicalDesignator();
 
-    public override IDocument? DM_OwnerDocument() => (IDocument) this.GetOwnerDocument();
+    public override IDocument? DM_OwnerDocument() => this.GetOwnerDocument();
 
     public override string? DM_CalculateParameterValue(IParameter argParameter)
     {
@@ -147,11 +147,11 @@ namespace Melnotro.Sch.Compilation.Adapters
     /// Lookup ignores case and returns the first match in sorted order when names repeat; null when
     /// none match.
     /// </summary>
-    public override IParameter? DM_GetParameterByName(string argParameterName) => (IParameter) this.parameters.Value.FirstOrDefault<ParameterAdapter>(p => string.Equals(p.DM_Name(), argParameterName, StringComparison.OrdinalIgnoreCase));
+    public override IParameter? DM_GetParameterByName(string argParameterName) => this.parameters.Value.FirstOrDefault<ParameterAdapter>(p => string.Equals(p.DM_Name(), argParameterName, StringComparison.OrdinalIgnoreCase));
 
-    public override ISchDataObject GetSourceObject() => (ISchDataObject) this.SheetSymbol.SchData;
+    public override ISchDataObject GetSourceObject() => this.SheetSymbol.SchData;
 
-    public override ICoreObject GetCoreObject() => (ICoreObject) this.SheetSymbol;
+    public override ICoreObject GetCoreObject() => this.SheetSymbol;
 
     /// <summary>
     /// Builds a rule scope expression from the physical designator, e.g. designator "S1" gives
@@ -159,11 +159,11 @@ namespace Melnotro.Sch.Compilation.Adapters
     /// </summary>
     public override string? GetRuleScope() => "InComponentClass('" + this.DM_PhysicalDesignator() + "')";
 
-    public INetItem? DM_SheetEntries(int argIndex) => (INetItem) this.sheetEntries[argIndex];
+    public INetItem? DM_SheetEntries(int argIndex) => this.sheetEntries[argIndex];
 
     public int DM_SheetEntryCount() => this.sheetEntries.Count;
 
-    public IDocument? DM_ChildSheet(int argIndex) => (IDocument) this.childDocuments[argIndex];
+    public IDocument? DM_ChildSheet(int argIndex) => this.childDocuments[argIndex];
 
     public int DM_ChildSheetCount() => this.childDocuments.Count;
 

@@ -120,17 +120,17 @@ namespace Melnotro.Sch.Compilation.Adapters
 
     public override string DM_LongDescriptorString() => this.name;
 
-    public override IDocument? DM_OwnerDocument() => (IDocument) this.document;
+    public override IDocument? DM_OwnerDocument() => this.document;
 
     public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSignal;
 
-    public ISignalNode? DM_Namers(int argIndex) => (ISignalNode) this.nodes[argIndex];
+    public ISignalNode? DM_Namers(int argIndex) => this.nodes[argIndex];
 
-    public ISubNet? DM_SubNets(int argIndex) => (ISubNet) this.SubNets.Value[argIndex];
+    public ISubNet? DM_SubNets(int argIndex) => this.SubNets.Value[argIndex];
 
-    public ISignalLink? DM_DriverLinks(int argIndex) => (ISignalLink) this.driverLinks[argIndex];
+    public ISignalLink? DM_DriverLinks(int argIndex) => this.driverLinks[argIndex];
 
-    public ISignalLink? DM_TargetLinks(int argIndex) => (ISignalLink) this.targetLinks[argIndex];
+    public ISignalLink? DM_TargetLinks(int argIndex) => this.targetLinks[argIndex];
 
     public int DM_NamerCount() => this.nodes.Count;
 

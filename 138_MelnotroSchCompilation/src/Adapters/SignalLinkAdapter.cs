@@ -32,13 +32,13 @@ namespace Melnotro.Sch.Compilation.Adapters
 
     public override string DM_LongDescriptorString() => this.DM_ObjectKindString();
 
-    public override IDocument? DM_OwnerDocument() => (IDocument) this.document;
+    public override IDocument? DM_OwnerDocument() => this.document;
 
     public override TWorkspaceObjectId DM_ObjectKind() => TWorkspaceObjectId.eIdSignalLink;
 
-    public ISignalNode? DM_DriverNode() => (ISignalNode) this.driverNode;
+    public ISignalNode? DM_DriverNode() => this.driverNode;
 
-    public ISignalNode? DM_TargetNode() => (ISignalNode) this.targetNode;
+    public ISignalNode? DM_TargetNode() => this.targetNode;
 
     /// <summary>
     /// Signal and range queries forward to the stored nodes, so they reflect those nodes' current
