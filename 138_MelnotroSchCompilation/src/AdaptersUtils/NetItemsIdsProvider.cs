@@ -49,9 +49,9 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
     /// </summary>
     public static INetItemIdProvider EmptyIdProvider { get; } = (INetItemIdProvider) new NetItemsIdsProvider.NetItemIdProvider(_ => "");
 
-    public INetItemIdProvider IdWithoutMultiChannelPartProvider => (INetItemIdProvider) this.idWithoutMultiChannelPartProvider;
+    public INetItemIdProvider IdWithoutMultiChannelPartProvider => this.idWithoutMultiChannelPartProvider;
 
-    public INetItemIdProvider IdWithMultiChannelPartProvider => (INetItemIdProvider) this.idWithMultiChannelPartProvider;
+    public INetItemIdProvider IdWithMultiChannelPartProvider => this.idWithMultiChannelPartProvider;
 
     private string GetIdWithoutMultiChannelPart(BaseObjectInfo baseObjectInfo) => this.GetIdWithoutMultiChannelPart(baseObjectInfo, out string _, out string _);
 

@@ -627,6 +627,6 @@ public class DirectivePropertiesAdapter : PropertiesAdapterBase, IDirectivePrope
 
     private ISchConstraintClass FindPropertiesByNameValue<T>(IReadOnlyList<T> list, T other) where T : ISchConstraintClass
     {
-        return (ISchConstraintClass)list.FirstOrDefault(p => string.Equals(p.GetName(), other.GetName(), StringComparison.OrdinalIgnoreCase));
+        return list.FirstOrDefault(p => string.Equals(p.GetName(), other.GetName(), StringComparison.OrdinalIgnoreCase));
     }
 }
