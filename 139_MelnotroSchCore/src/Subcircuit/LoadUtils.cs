@@ -21,6 +21,6 @@ public class LoadUtils
         // The sheet is created without a parent; the import's extra output value is discarded.
         var sheet = SchSheet.Create(null);
         SchDataModel2.Instance.ImportSheet(sheet, path, serializerType, version, new SchSheetV5LoadEventHandler(false), out var _);
-        return (ISheet)sheet;
+        return sheet;
     }
 }
