@@ -972,7 +972,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public IDesignator GetState_Designator()
     {
-      return (IDesignator) this.designator;
+      return this.designator;
     }
 
     public string SuggestedSearchKeywords()
@@ -1007,7 +1007,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public ISchParameter GetState_Comment()
     {
-      return (ISchParameter) this.comment;
+      return this.comment;
     }
 
     public Rt_Schematic.ISch_Parameter GetState_SchComment()
