@@ -840,7 +840,7 @@ public abstract partial class SchServerDocumentBase :
 
         var schAccessibleHitTest = CreateAccessibleHitTest(location);
         // Returns the owning component where the highest-priority hit belongs to one.
-        return (IGraphicalObject)schAccessibleHitTest.GetHighestPriorityObjectOrOwnerComponent();
+        return schAccessibleHitTest.GetHighestPriorityObjectOrOwnerComponent();
     }
 
     public override string GetContextHelpTopicName()
