@@ -193,10 +193,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
     /// </summary>
     public void ResetDesignatorAndCommentPosition()
     {
-      CoveringTree treeForCovering = this.CreateCoveringTreeCalculator().GetTreeForCovering((ISchHarnessLayoutCovering) this);
+      CoveringTree treeForCovering = this.CreateCoveringTreeCalculator().GetTreeForCovering(this);
       if (treeForCovering == null)
         return;
-      (bool Ok, Point Location) designatorLocation = this.CreateCoveringPathCalculator().GetLocationForDesignator((ISchHarnessLayoutCovering) this, treeForCovering);
+      (bool Ok, Point Location) designatorLocation = this.CreateCoveringPathCalculator().GetLocationForDesignator(this, treeForCovering);
       if (!designatorLocation.Ok)
         return;
       TLocation tlocation = new TLocation(){ X = designatorLocation.Location.X, Y = designatorLocation.Location.Y };
@@ -467,7 +467,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
       CoveringTreeCalculator coveringTreeCalculator = this.CreateCoveringTreeCalculator();
       CoveringPathCalculator.CoveringPathCalculator coveringPathCalculator = this.CreateCoveringPathCalculator();
       coveringTreeCalculator.PredictChanges(actionAdded, actionUpdated, actionDeleted, removedItems);
-      CoveringTree treeForCovering = coveringTreeCalculator.GetTreeForCovering((ISchHarnessLayoutCovering) this, out CoveringTree[] trees);
+      CoveringTree treeForCovering = coveringTreeCalculator.GetTreeForCovering(this, out CoveringTree[] trees);
       // No tree holds this covering any more. Unless a new bundle is found under the old end
       // points, every item is removed and both distances are zeroed, which empties the covering.
       if (treeForCovering == null)
@@ -496,7 +496,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         }
         CoveringTree coveringTree = treeForCovering;
         bool keepVisited = true;
-        IEnumerable<Node> source = coveringTree.GetPathForCovering((ISchHarnessLayoutCovering) this, keepVisited);
+        IEnumerable<Node> source = coveringTree.GetPathForCovering(this, keepVisited);
         // Indexed by unique id so the trimming below can check membership quickly. A path with
         // duplicate ids would make ToDictionary throw.
         Dictionary<string, IGraphicalObject> coveringItems = source != null ? source.Select<Node, IGraphicalObject>(n => n.GraphicalObject).ToDictionary<IGraphicalObject, string>(o => o.GetState_UniqueId()) : (Dictionary<string, IGraphicalObject>) null;
@@ -553,19 +553,19 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
           if (!keepLength)
             return;
           int oldLength = this.DataObject.Length;
-          int coveredBundleLength = coveringTreeCalculator.GetCoveredBundleLength((ISchHarnessLayoutCovering) this, null);
+          int coveredBundleLength = coveringTreeCalculator.GetCoveredBundleLength(this, null);
           this.DataObject.CalculateLength(coveredBundleLength);
           int newLength = this.DataObject.Length;
           if (newLength <= oldLength)
             return;
-          IEnumerable<Node> path = treeForCovering.GetPathForCovering((ISchHarnessLayoutCovering) this, false);
+          IEnumerable<Node> path = treeForCovering.GetPathForCovering(this, false);
           Node[] nodeArray = path != null ? path.ToArray<Node>() : (Node[]) null;
           int growth = newLength - oldLength;
           TLocation startPoint;
           TLocation endPoint;
           TLocation startVisualPoint;
           TLocation endVisualPoint;
-          coveringPathCalculator.CalculatePolygonForCovering((ISchHarnessLayoutCovering) this, nodeArray, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint);
+          coveringPathCalculator.CalculatePolygonForCovering(this, nodeArray, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint);
           if (this.StartPoint == new Point(startPoint.X, startPoint.Y))
             this.DataObject.EndPointDistance += growth;
           else
@@ -793,8 +793,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         return;
       CoveringTreeCalculator treeCalculator = this.CreateCoveringTreeCalculator();
       CoveringPathCalculator.CoveringPathCalculator coveringPathCalculator = this.CreateCoveringPathCalculator();
-      CoveringTree treeForCovering = treeCalculator.GetTreeForCovering((ISchHarnessLayoutCovering) this);
-      int bundleLength = treeCalculator.GetCoveredBundleLength((ISchHarnessLayoutCovering) this, treeForCovering);
+      CoveringTree treeForCovering = treeCalculator.GetTreeForCovering(this);
+      int bundleLength = treeCalculator.GetCoveredBundleLength(this, treeForCovering);
       if (bundleLength == 0)
       {
         this.polygons = null;
@@ -812,7 +812,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         }
         else
         {
-          IEnumerable<Node> path = treeForCovering.GetPathForCovering((ISchHarnessLayoutCovering) this, false);
+          IEnumerable<Node> path = treeForCovering.GetPathForCovering(this, false);
           nodeArray = path != null ? path.ToArray<Node>() : (Node[]) null;
         }
         // The previous path is kept so a reversal can be detected. When the new path runs the
@@ -827,7 +827,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         TLocation endPoint;
         TLocation startVisualPoint;
         TLocation endVisualPoint;
-        this.Polygons.AddRange((IEnumerable<List<Point>>) coveringPathCalculator.CalculatePolygonForCovering((ISchHarnessLayoutCovering) this, newPath, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint));
+        this.Polygons.AddRange(coveringPathCalculator.CalculatePolygonForCovering(this, newPath, out startPoint, out endPoint, out startVisualPoint, out endVisualPoint));
         // The end points are taken only when a non-empty first polygon came back. Otherwise the
         // last good points stay, and later reattachment relies on them.
         if (this.polygons?.Count > 0 && this.polygons[0]?.Count > 0)
@@ -914,8 +914,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
       }
       else
       {
-        CoveringTree treeForCovering = this.CreateCoveringTreeCalculator().GetTreeForCovering((ISchHarnessLayoutCovering) this);
-        (bool Ok, Point Location) tuple = this.CreateCoveringPathCalculator().GetLocationForDesignator((ISchHarnessLayoutCovering) this, treeForCovering);
+        CoveringTree treeForCovering = this.CreateCoveringTreeCalculator().GetTreeForCovering(this);
+        (bool Ok, Point Location) tuple = this.CreateCoveringPathCalculator().GetLocationForDesignator(this, treeForCovering);
         if (!tuple.Ok)
           return;
         TLocation defaultDesignatorPosition = this.DataObject.DefaultDesignatorPosition;
@@ -997,7 +997,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public Rt_Schematic.ISch_Designator GetState_SchDesignator()
     {
-      return (Rt_Schematic.ISch_Designator) this.designator;
+      return this.designator;
     }
 
     public void ResetDesignator()
@@ -1012,13 +1012,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 
     public Rt_Schematic.ISch_Parameter GetState_SchComment()
     {
-      return (Rt_Schematic.ISch_Parameter) this.comment;
+      return this.comment;
     }
 
     protected override void GetFieldObjects(ICollection<SchBasicContainer> list)
     {
-      list.Add((SchBasicContainer) this.designator);
-      list.Add((SchBasicContainer) this.comment);
+      list.Add(this.designator);
+      list.Add(this.comment);
     }
 
     protected override bool HasFieldObjects() => true;
