@@ -603,10 +603,10 @@ namespace Melnotro.Sch.DataModel.Objects
     {
       if (obj == this)
         return;
-      if (!this.IsHandledObject((ISchDataObject) obj))
+      if (!this.IsHandledObject(obj))
       {
-        this.FixObjectUniqueIdIfRequired((ISchDataObject) obj);
-        this.AddObjectInternal((ISchDataObject) obj);
+        this.FixObjectUniqueIdIfRequired(obj);
+        this.AddObjectInternal(obj);
         // Locks the id once it is registered, so the key in the registry keeps matching the
         // object.
         obj.SetIsUniqueIdLocked(true);
@@ -660,7 +660,7 @@ namespace Melnotro.Sch.DataModel.Objects
     {
       if (obj == this)
         return;
-      if (this.IsHandledObject((ISchDataObject) obj))
+      if (this.IsHandledObject(obj))
       {
         this.RemoveObject(obj.GetUniqueId());
         // Unlocks the id so it can be changed while the object is outside the registry.
@@ -742,9 +742,9 @@ namespace Melnotro.Sch.DataModel.Objects
       SchDataObjectDefinition objectDefinition = new SchDataObjectDefinition((ISch_BasicContainer) null, TObjectId.eObjectDefinition);
       objectDefinition.FillDataObjectDefinition(component, forceRotation, needsCorrection);
       ISchDataObjectDefinition targetObjectDefinition;
-      if (!this.objectsDefinitions.TryGetValue((ISchDataObjectDefinition) objectDefinition, out targetObjectDefinition))
+      if (!this.objectsDefinitions.TryGetValue(objectDefinition, out targetObjectDefinition))
       {
-        this.objectsDefinitions.Add((ISchDataObjectDefinition) objectDefinition);
+        this.objectsDefinitions.Add(objectDefinition);
         targetObjectDefinition = objectDefinition;
       }
       return targetObjectDefinition;
