@@ -47,7 +47,7 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
     /// <summary>
     /// This is one shared instance that returns an empty id for every input, including null.
     /// </summary>
-    public static INetItemIdProvider EmptyIdProvider { get; } = (INetItemIdProvider) new NetItemsIdsProvider.NetItemIdProvider(_ => "");
+    public static INetItemIdProvider EmptyIdProvider { get; } = new NetItemsIdsProvider.NetItemIdProvider(_ => "");
 
     public INetItemIdProvider IdWithoutMultiChannelPartProvider => this.idWithoutMultiChannelPartProvider;
 
@@ -91,7 +91,7 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
       out string namePart,
       out string diffPairSuffix)
     {
-      object value = (object) ((BaseObjectInfo) objectInfo).Value;
+      object value = ((BaseObjectInfo) objectInfo).Value;
       if (value is ITraceObject || value is HarnessEntry)
       {
         BusSignals inAppropriateForm = this.GetBusSignalsInAppropriateForm(objectInfo);
@@ -141,7 +141,7 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
 
     private BusSignals GetBusSignalsInAppropriateForm(ObjectInfo objectInfo)
     {
-      object value = (object) ((BaseObjectInfo) objectInfo).Value;
+      object value = ((BaseObjectInfo) objectInfo).Value;
       switch (value)
       {
         case NetLabel netLabel:
@@ -169,7 +169,7 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils
           return harnessEntry.Signals.Value;
         default:
           // A null here makes the caller return an empty id.
-          return (BusSignals) null;
+          return null;
       }
     }
 
