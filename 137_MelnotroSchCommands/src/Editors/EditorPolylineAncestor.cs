@@ -62,14 +62,14 @@ public class EditorPolylineAncestor : EditorPolygon
                 return true;
             }
 
-            var array = wholeDocumentHotSpots.GetState_HotSpotObjects(index);
+            var hotSpotObjects = wholeDocumentHotSpots.GetState_HotSpotObjects(index);
 
             var result = false;
             // The loop stops at the first non-bus object, so a point that only buses or internal
             // bus entries touch never ends a wire.
-            for (var i = 0; i <= array.GetCount_ISafeInterfaceList() - 1 && !result; i++)
+            for (var i = 0; i <= hotSpotObjects.GetCount_ISafeInterfaceList() - 1 && !result; i++)
             {
-                var objectIdHit = ((IGraphicalObject)array.Get_ISafeInterfaceList(i)).GetState_ObjectId();
+                var objectIdHit = ((IGraphicalObject)hotSpotObjects.Get_ISafeInterfaceList(i)).GetState_ObjectId();
                 result = objectIdHit != TObjectId.eBus && objectIdHit != TObjectId.eBusEntry;
             }
 
@@ -83,12 +83,12 @@ public class EditorPolylineAncestor : EditorPolygon
                 return true;
             }
 
-            var array = wholeDocumentHotSpots.GetState_HotSpotLineObjects(index);
+            var hotSpotLineObjects = wholeDocumentHotSpots.GetState_HotSpotLineObjects(index);
 
             var result = false;
-            for (var i = 0; i <= array.GetCount_ISafeInterfaceList() - 1 && !result; i++)
+            for (var i = 0; i <= hotSpotLineObjects.GetCount_ISafeInterfaceList() - 1 && !result; i++)
             {
-                var objectIdHit = ((IGraphicalObject)array.Get_ISafeInterfaceList(i)).GetState_ObjectId();
+                var objectIdHit = ((IGraphicalObject)hotSpotLineObjects.Get_ISafeInterfaceList(i)).GetState_ObjectId();
                 result = objectIdHit != TObjectId.eBus && objectIdHit != TObjectId.eBusEntry;
             }
 
