@@ -65,11 +65,11 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
 
 		protected override bool HandleEnter(IDragDropObject dragDropObject, IServerDocumentView serverDocumentView)
 		{
-			var i2DDComponent = dragDropObject as IDragDropLibraryComponent;
+			var libraryComponent = dragDropObject as IDragDropLibraryComponent;
 			PreProcess();
 			// A component with no symbol parameters gives an empty string and so an empty
 			// parameter set.
-			var symbolParams = i2DDComponent?.GetSymbolParametersSafe() ?? string.Empty;
+			var symbolParams = libraryComponent?.GetSymbolParametersSafe() ?? string.Empty;
 			var parameters = ParameterUtils.ParseParametersStateString(symbolParams);
 
 			LookupStartTimeFromParams(parameters);
@@ -173,22 +173,21 @@ namespace Melnotro.Sch.Commands.Interactive.DragDrop
 				sb.Append('"'); sb.Append("Location"); sb.Append('"'); sb.Append(':'); sb.Append('"'); sb.Append(parameters);       sb.Append('"'); sb.Append(',');
 				sb.Append('"'); sb.Append("ClickAndHold"); sb.Append('"'); sb.Append(':'); sb.Append("true");
 				sb.Append('}');
-				var params2 = sb.ToString();
-				macroManager.AddRecord("SCH", "PLACE_LIBRARY_COMPONENT", params2);
+				macroManager.AddRecord("SCH", "PLACE_LIBRARY_COMPONENT", sb.ToString());
 			}
 		}
 		
 		protected override void HandleDrop(IDragDropObject dragDropObject)
 		{
-			var i2DDComponent = dragDropObject as IDragDropLibraryComponent;
+			var libraryComponent = dragDropObject as IDragDropLibraryComponent;
 			// A drop without a loaded symbol or a document only runs the cleanup.
-			if (i2DDComponent is null || !i2DDComponent.GetSymbolLoaded() || SchDocument is null)
+			if (libraryComponent is null || !libraryComponent.GetSymbolLoaded() || SchDocument is null)
 			{
 				PostProcess();
 				return;
 			}
 			var globalComponent = GetGlobalComponent();
-			var tempParams = i2DDComponent.GetSymbolParametersSafe();
+			var tempParams = libraryComponent.GetSymbolParametersSafe();
 			var localParams = ParameterUtils.ParseParametersStateString(tempParams);
 
 			// Placement keys are case-insensitive; ModalMode and the drop location are always
