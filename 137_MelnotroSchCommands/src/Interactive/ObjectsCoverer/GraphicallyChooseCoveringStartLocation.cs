@@ -116,14 +116,14 @@ namespace Melnotro.Sch.Commands.Interactive.ObjectsCoverer
 					try
 					{
 						Covering.AddBundleItem(bundle);
-						var sp1 = currentNode!.DistanceToPointAlongLines(new PointD(coverLocation),
+						var startDistance = currentNode!.DistanceToPointAlongLines(new PointD(coverLocation),
 							currentSegmentIndex, false);
 						// The covering runs from the picked point to the end of the oriented path,
 						// so the end distance is the path length minus the start distance.
-						var sp2 = currentNode.LinesLength;
-						Covering.SetState_StartPointDistance(sp1);
+						var pathLength = currentNode.LinesLength;
+						Covering.SetState_StartPointDistance(startDistance);
 						Covering.SetStartPoint(coverLocation); //we should set start point longer than DistanceToPointAlongLines calculation
-						Covering.SetState_EndPointDistance(sp2 - sp1);
+						Covering.SetState_EndPointDistance(pathLength - startDistance);
 					}
 					finally
 					{
