@@ -582,17 +582,17 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             var owner = OwnerComponent();
 
-            var ret1 = owner?.FullPartDesignator(GetState_OwnerPartId()) ?? string.Empty;
+            var partDesignator = owner?.FullPartDesignator(GetState_OwnerPartId()) ?? string.Empty;
 
-            var s = usePadDesignator
+            var pinDesignator = usePadDesignator
                         ? GetState_PadDesignator()
                         : DataObject.GetDesignator();
 
-            if (ret1.Length == 0)
+            if (partDesignator.Length == 0)
             {
-                return s;
+                return pinDesignator;
             }
-            return $"{ret1}{'-'}{s}";
+            return $"{partDesignator}{'-'}{pinDesignator}";
         }
 
         /// <summary>
