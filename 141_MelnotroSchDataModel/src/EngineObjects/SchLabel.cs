@@ -1722,17 +1722,17 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             var evaluator = GetOwnerDocumentExt().GetParameterEvaluator();
 
-            var tmp = evaluator != null
+            var calculatedValue = evaluator != null
                 ? evaluator.Evaluate(this, evaluateFormula, GetOwnerComponent()?.GetState_ComponentDescription()) ?? String.Empty
                 : DataObject.GetText();
             // With this preference on, an empty evaluation falls back to the raw text, which
             // includes the "=". The label then never renders as blank.
-            if (String.IsNullOrEmpty(tmp) && Preferences.Preferences.Instance.Get_ReplaceEmptyValueWithName())
+            if (String.IsNullOrEmpty(calculatedValue) && Preferences.Preferences.Instance.Get_ReplaceEmptyValueWithName())
             {
-                tmp = DataObject.GetText();
+                calculatedValue = DataObject.GetText();
             }
 
-            return tmp;
+            return calculatedValue;
         }
 
         /// <summary>
