@@ -61,9 +61,9 @@ public class Bus : Connection
     /// </summary>
     public List<Layer2Id> DisconnectBusEntryEndpoints()
     {
-        var tmp = new List<Layer2Id>(this.busEntryEndpointsIds);
+        var disconnectedIds = new List<Layer2Id>(this.busEntryEndpointsIds);
         this.busEntryEndpointsIds.Clear();
-        return tmp;
+        return disconnectedIds;
     }
 
     public override ConnectionType GetConnectionType() => ConnectionType.eBus;

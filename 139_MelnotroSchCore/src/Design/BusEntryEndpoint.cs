@@ -76,9 +76,9 @@ public sealed class BusEntryEndpoint : PinBase
     /// </summary>
     public List<Layer2Id> DisconnectBuses()
     {
-        var tmp = this.busesIds;
+        var disconnectedIds = this.busesIds;
         this.busesIds = new List<Layer2Id>();
-        return tmp;
+        return disconnectedIds;
     }
 
     /// <summary>
