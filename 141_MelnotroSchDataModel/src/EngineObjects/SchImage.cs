@@ -535,14 +535,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 }
             }
 
-            string text = RtUtilEx.GetOwnerDocumentFullPath(this);
-            if (FileHelper.IsValidPath(text))
+            string candidatePath = RtUtilEx.GetOwnerDocumentFullPath(this);
+            if (FileHelper.IsValidPath(candidatePath))
             {
-                text = Path.GetDirectoryName(text);
-                text = Path.GetFullPath(Path.Combine(text, path));
-                if (File.Exists(text))
+                candidatePath = Path.GetDirectoryName(candidatePath);
+                candidatePath = Path.GetFullPath(Path.Combine(candidatePath, path));
+                if (File.Exists(candidatePath))
                 {
-                    return text;
+                    return candidatePath;
                 }
             }
 
@@ -550,51 +550,51 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             // continues.
             try
             {
-                text = RtWorkspaceExt.GetOwnerProjectFullPath(this);
+                candidatePath = RtWorkspaceExt.GetOwnerProjectFullPath(this);
             }
             catch
             {
-                text = null;
+                candidatePath = null;
             }
 
-            if (FileHelper.IsValidPath(text))
+            if (FileHelper.IsValidPath(candidatePath))
             {
-                text = Path.GetDirectoryName(text);
-                text = Path.GetFullPath(Path.Combine(text, path));
-                if (File.Exists(text))
+                candidatePath = Path.GetDirectoryName(candidatePath);
+                candidatePath = Path.GetFullPath(Path.Combine(candidatePath, path));
+                if (File.Exists(candidatePath))
                 {
-                    return text;
+                    return candidatePath;
                 }
             }
 
 
             // The special folders are searched by file name only, ignoring any subfolders in the
             // stored name.
-            text = ClientUtils.Instance.SpecialFolder_MelnotroSystem();
+            candidatePath = ClientUtils.Instance.SpecialFolder_MelnotroSystem();
 
-            text = Path.Combine(text, Path.GetFileName(path));
+            candidatePath = Path.Combine(candidatePath, Path.GetFileName(path));
 
-            if (File.Exists(text))
+            if (File.Exists(candidatePath))
             {
-                return text;
+                return candidatePath;
             }
 
-            text = ClientUtils.Instance.SpecialFolder_DesignTemplates();
+            candidatePath = ClientUtils.Instance.SpecialFolder_DesignTemplates();
 
-            text = Path.Combine(text, Path.GetFileName(path));
+            candidatePath = Path.Combine(candidatePath, Path.GetFileName(path));
 
-            if (File.Exists(text))
+            if (File.Exists(candidatePath))
             {
-                return text;
+                return candidatePath;
             }
 
-            text = ClientUtils.Instance.SpecialFolder_MelnotroSystemTemplates();
+            candidatePath = ClientUtils.Instance.SpecialFolder_MelnotroSystemTemplates();
 
-            text = Path.Combine(text, Path.GetFileName(path));
+            candidatePath = Path.Combine(candidatePath, Path.GetFileName(path));
 
-            if (File.Exists(text))
+            if (File.Exists(candidatePath))
             {
-                return text;
+                return candidatePath;
             }
 
             return path;
