@@ -262,8 +262,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         private bool ImportGridFromUser(string caption, int current, Action<int> setSize)
         {
             var unitSystem = GetState_UnitSystem();
-            var text = Microsoft.VisualBasic.Interaction.InputBox(caption, caption, Melnotro.Sch.Base.Utils.UnitConverter.CoordUnitToString(current, unitSystem));
-            if (!Melnotro.Sch.Base.Utils.UnitConverter.StringToCoordUnit(text, unitSystem, out int size) || size <= 0 || size == current)
+            var sizeText = Microsoft.VisualBasic.Interaction.InputBox(caption, caption, Melnotro.Sch.Base.Utils.UnitConverter.CoordUnitToString(current, unitSystem));
+            if (!Melnotro.Sch.Base.Utils.UnitConverter.StringToCoordUnit(sizeText, unitSystem, out int size) || size <= 0 || size == current)
             {
                 return false;
             }
