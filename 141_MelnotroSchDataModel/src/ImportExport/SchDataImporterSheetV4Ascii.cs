@@ -552,17 +552,17 @@ namespace Melnotro.Sch.DataModel.ImportExport
             const int numberOfTextFileds = 8;
             for (int i = 0; i < numberOfTextFileds; i++)
             {
-                string text = string.Empty;
-                Serializer.Import_StringWithSpaces(ref text, "TextField");
+                string fieldText = string.Empty;
+                Serializer.Import_StringWithSpaces(ref fieldText, "TextField");
                 // Empty text and "*" mean an unused field and add nothing.
-                text = string.IsNullOrEmpty(text) ? string.Empty : text.Trim();
+                fieldText = string.IsNullOrEmpty(fieldText) ? string.Empty : fieldText.Trim();
 
-                if (!string.IsNullOrEmpty(text) && text != "*")
+                if (!string.IsNullOrEmpty(fieldText) && fieldText != "*")
                 {
                     // Key matching is case-insensitive, but the value is cut from the original
                     // text so its case is kept. For "Model=Q2N" the model becomes "Q2N". When a
                     // key repeats, the last occurrence wins.
-                    string trimmedUpperCaseText = text.ToUpperInvariant();
+                    string trimmedUpperCaseText = fieldText.ToUpperInvariant();
 
                     if (trimmedUpperCaseText.Contains("VHDL_USE"))
                     {
@@ -572,19 +572,19 @@ namespace Melnotro.Sch.DataModel.ImportExport
                         AddImplementation(libReference, "VHDL", libReference, component);
                     }
                     else if (trimmedUpperCaseText.StartsWith("TYPE="))
-                        simulationType = text.Substring(5, text.Length - 5);
+                        simulationType = fieldText.Substring(5, fieldText.Length - 5);
                     else if (trimmedUpperCaseText.StartsWith("MODEL="))
-                        simulationModel = text.Substring(6, text.Length - 6);
+                        simulationModel = fieldText.Substring(6, fieldText.Length - 6);
                     else if (trimmedUpperCaseText.StartsWith("FILE="))
-                        simulationFile = text.Substring(5, text.Length - 5);
+                        simulationFile = fieldText.Substring(5, fieldText.Length - 5);
                     else if (trimmedUpperCaseText.StartsWith("PINS="))
-                        simulationPins = text.Substring(5, text.Length - 5);
+                        simulationPins = fieldText.Substring(5, fieldText.Length - 5);
                     else if (trimmedUpperCaseText.StartsWith("NETLIST="))
-                        simulationNetlist = text.Substring(8, text.Length - 8);
+                        simulationNetlist = fieldText.Substring(8, fieldText.Length - 8);
                     else if (trimmedUpperCaseText.StartsWith("DEFAULTS="))
-                        simulationDefaults = text.Substring(9, text.Length - 9);
+                        simulationDefaults = fieldText.Substring(9, fieldText.Length - 9);
                     else
-                        AddParameter(TParameterType.eParameterType_String, "Text Field" + (i + 1).ToString(), text, component, true);
+                        AddParameter(TParameterType.eParameterType_String, "Text Field" + (i + 1).ToString(), fieldText, component, true);
                 }
             }
         }
