@@ -102,26 +102,26 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// </summary>
     protected virtual void CopyFieldObjectsTo(SchBasicContainer container)
     {
-      List<SchBasicContainer> objectList1 = new List<SchBasicContainer>();
-      this.GetFieldObjects((ICollection<SchBasicContainer>) objectList1);
-      List<SchBasicContainer> objectList2 = new List<SchBasicContainer>();
-      container.GetFieldObjects((ICollection<SchBasicContainer>) objectList2);
-      if (objectList1.Count != objectList2.Count)
+      List<SchBasicContainer> ownFieldObjects = new List<SchBasicContainer>();
+      this.GetFieldObjects(ownFieldObjects);
+      List<SchBasicContainer> targetFieldObjects = new List<SchBasicContainer>();
+      container.GetFieldObjects(targetFieldObjects);
+      if (ownFieldObjects.Count != targetFieldObjects.Count)
         return;
-      for (int index = 0; index < objectList1.Count; ++index)
+      for (int index = 0; index < ownFieldObjects.Count; ++index)
       {
-        SchBasicContainer schBasicContainer1 = objectList1[index];
-        SchBasicContainer schBasicContainer2 = objectList2[index];
-        if (schBasicContainer2.HandleNeeded())
-          schBasicContainer2.DestroyHandle();
-        schBasicContainer1.CopyTo_SetOriginal(schBasicContainer2);
+        SchBasicContainer sourceFieldObject = ownFieldObjects[index];
+        SchBasicContainer targetFieldObject = targetFieldObjects[index];
+        if (targetFieldObject.HandleNeeded())
+          targetFieldObject.DestroyHandle();
+        sourceFieldObject.CopyTo_SetOriginal(targetFieldObject);
       }
     }
 
     protected virtual void RestoreFieldObjectsFromCopy(SchBasicContainer container)
     {
       List<SchBasicContainer> objectList = new List<SchBasicContainer>();
-      container.GetFieldObjects((ICollection<SchBasicContainer>) objectList);
+      container.GetFieldObjects(objectList);
       foreach (SchBasicContainer schBasicContainer in objectList)
       {
         if (schBasicContainer.GetState_Original() is SchBasicContainer original)
@@ -511,15 +511,15 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     private void CopyTo_KeepOriginal(SchBasicContainer container)
     {
       RT_SchDataModel.ISchDataObject originalContainer = container.DataObject.GetOriginalContainer();
-      List<SchBasicContainer> objectList1 = new List<SchBasicContainer>();
-      container.GetFieldObjects((ICollection<SchBasicContainer>) objectList1);
-      List<SchBasicContainer> objectList2 = new List<SchBasicContainer>();
-      foreach (SchBasicContainer schBasicContainer in objectList1)
-        objectList2.Add((SchBasicContainer) schBasicContainer.GetState_Original());
+      List<SchBasicContainer> targetFieldObjects = new List<SchBasicContainer>();
+      container.GetFieldObjects(targetFieldObjects);
+      List<SchBasicContainer> previousOriginals = new List<SchBasicContainer>();
+      foreach (SchBasicContainer schBasicContainer in targetFieldObjects)
+        previousOriginals.Add((SchBasicContainer) schBasicContainer.GetState_Original());
       this.CopyTo_ForgetOriginal(container);
       container.DataObject.SetOriginalContainer(originalContainer);
-      for (int index = 0; index < objectList1.Count; ++index)
-        objectList1[index].SetOriginal(objectList2[index]);
+      for (int index = 0; index < targetFieldObjects.Count; ++index)
+        targetFieldObjects[index].SetOriginal(previousOriginals[index]);
     }
 
     public int I_IndexOfObject(IBasicContainer container)
@@ -564,9 +564,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
     public bool ContainsAsFieldObject(IBasicContainer? container)
     {
-      HashSet<SchBasicContainer> collection = new HashSet<SchBasicContainer>();
-      this.GetFieldObjects((ICollection<SchBasicContainer>) collection);
-      return collection.Contains((SchBasicContainer) container);
+      HashSet<SchBasicContainer> fieldObjects = new HashSet<SchBasicContainer>();
+      this.GetFieldObjects(fieldObjects);
+      return fieldObjects.Contains((SchBasicContainer) container);
     }
 
     public void RemoveAndFreeChildObjects(ref TObjectSet objectSet)
@@ -784,14 +784,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     /// </summary>
     private void CopyTo_TransferOriginal(SchBasicContainer container)
     {
-      List<SchBasicContainer> objectList1 = new List<SchBasicContainer>();
-      List<SchBasicContainer> objectList2 = new List<SchBasicContainer>();
-      this.GetFieldObjects((ICollection<SchBasicContainer>) objectList1);
-      container.GetFieldObjects((ICollection<SchBasicContainer>) objectList2);
+      List<SchBasicContainer> ownFieldObjects = new List<SchBasicContainer>();
+      List<SchBasicContainer> targetFieldObjects = new List<SchBasicContainer>();
+      this.GetFieldObjects(ownFieldObjects);
+      container.GetFieldObjects(targetFieldObjects);
       this.CopyTo_ForgetOriginal(container);
       container.DataObject.SetOriginalContainer(this.DataObject.GetOriginalContainer());
-      for (int index = 0; index < objectList2.Count; ++index)
-        objectList2[index].DataObject.SetOriginalContainer(objectList1[index].DataObject.GetOriginalContainer());
+      for (int index = 0; index < targetFieldObjects.Count; ++index)
+        targetFieldObjects[index].DataObject.SetOriginalContainer(ownFieldObjects[index].DataObject.GetOriginalContainer());
     }
 
     private void CopyContainedObjectsTo(SchBasicContainer container)
@@ -818,7 +818,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
     private void ClearFieldObjectsOriginal()
     {
       List<SchBasicContainer> objectList = new List<SchBasicContainer>();
-      this.GetFieldObjects((ICollection<SchBasicContainer>) objectList);
+      this.GetFieldObjects(objectList);
       foreach (SchBasicContainer schBasicContainer in objectList)
         schBasicContainer.ClearOriginal();
     }
