@@ -494,12 +494,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
           this.currentPath = null;
           return;
         }
-        CoveringTree coveringTree = treeForCovering;
         bool keepVisited = true;
-        IEnumerable<Node> source = coveringTree.GetPathForCovering(this, keepVisited);
+        IEnumerable<Node> coveringPath = treeForCovering.GetPathForCovering(this, keepVisited);
         // Indexed by unique id so the trimming below can check membership quickly. A path with
         // duplicate ids would make ToDictionary throw.
-        Dictionary<string, IGraphicalObject> coveringItems = source != null ? source.Select<Node, IGraphicalObject>(n => n.GraphicalObject).ToDictionary<IGraphicalObject, string>(o => o.GetState_UniqueId()) : (Dictionary<string, IGraphicalObject>) null;
+        Dictionary<string, IGraphicalObject> coveringItems = coveringPath != null ? coveringPath.Select<Node, IGraphicalObject>(n => n.GraphicalObject).ToDictionary<IGraphicalObject, string>(o => o.GetState_UniqueId()) : (Dictionary<string, IGraphicalObject>) null;
         if (coveringItems == null || coveringItems.Count == 0)
         {
           SchHarnessLayoutCovering.Logger.Info("Failed to update the covering, it will be removed: " + this.GetState_UniqueId());
