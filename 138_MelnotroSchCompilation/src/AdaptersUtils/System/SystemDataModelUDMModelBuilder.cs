@@ -37,19 +37,19 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.System
 		/// </summary>
 		public void Build()
 		{
-			List<SystemFunctionAdapter> list = new List<SystemFunctionAdapter>();
+			List<SystemFunctionAdapter> functions = new List<SystemFunctionAdapter>();
 			// Both maps are keyed by device model id, and every device model enters both, so a
 			// component's device model id finds an entry in both or in neither.
-			Dictionary<string, SdmDeviceModelPeripheral[]> dictionary = CollectHardwareComponentToPeripheral(sdmContent.DeviceModels);
+			Dictionary<string, SdmDeviceModelPeripheral[]> hardwareComponentToPeripheral = CollectHardwareComponentToPeripheral(sdmContent.DeviceModels);
 			Dictionary<string, SdmDeviceModelPort[]> hardwareComponentToPort = CollectHardwareComponentToPort(sdmContent.DeviceModels);
 			// The order of these three steps matters. Building functional-block functions records
 			// their hardware and software component ids in processedComponentsIds, and the two
 			// inferred passes then skip those ids, so no component is listed twice. AddRange
 			// enumerates each lazy sequence fully before the next step starts.
-			list.AddRange(CollectFunctionsAssociatedToHardwareModels(dictionary, hardwareComponentToPort));
-			list.AddRange(CollectFunctionsBasedOnHardwareComponents(dictionary, hardwareComponentToPort));
-			list.AddRange(CollectFunctionsBasedOnSoftwareComponents());
-			ownerDocumentAdapter.SetSystemFunctions(list);
+			functions.AddRange(CollectFunctionsAssociatedToHardwareModels(hardwareComponentToPeripheral, hardwareComponentToPort));
+			functions.AddRange(CollectFunctionsBasedOnHardwareComponents(hardwareComponentToPeripheral, hardwareComponentToPort));
+			functions.AddRange(CollectFunctionsBasedOnSoftwareComponents());
+			ownerDocumentAdapter.SetSystemFunctions(functions);
 		}
 
 		/// <summary>
@@ -67,11 +67,11 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.System
 			SdmFunctionalBlock[] functionalBlocks = sdmContent.FunctionalModel.FunctionalBlocks;
 			foreach (SdmFunctionalBlock functionalBlock in functionalBlocks)
 			{
-				if (functionalBlockToHardwareModel.TryGetValue(functionalBlock.Id, out var value))
+				if (functionalBlockToHardwareModel.TryGetValue(functionalBlock.Id, out var hardwareModel))
 				{
 					// Guid.Parse throws FormatException if the block id is not a GUID. Component
 					// and port ids below follow the same rule.
-					yield return new SystemFunctionAdapter(new Layer3Id(Guid.Parse(functionalBlock.Id)), functionalBlock.Name, value.ImplementedBy, value.Name, CollectedHardwareComponentAdapters(functionalBlock, value, hardwareComponentToPeripheral, hardwareComponentToPort), CollectedSoftwareComponentAdapters(functionalBlock), CollectedPortAdapters(functionalBlock), null, ownerDocumentAdapter, ownerDocumentAdapter.DM_FullPath());
+					yield return new SystemFunctionAdapter(new Layer3Id(Guid.Parse(functionalBlock.Id)), functionalBlock.Name, hardwareModel.ImplementedBy, hardwareModel.Name, CollectedHardwareComponentAdapters(functionalBlock, hardwareModel, hardwareComponentToPeripheral, hardwareComponentToPort), CollectedSoftwareComponentAdapters(functionalBlock), CollectedPortAdapters(functionalBlock), null, ownerDocumentAdapter, ownerDocumentAdapter.DM_FullPath());
 				}
 			}
 		}
@@ -186,9 +186,9 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.System
 			// Only components of this model whose ids the block lists are kept. A null
 			// HardwareComponentIds keeps none. ToList runs now so that the ids are recorded before
 			// the inferred passes run.
-			List<SystemHardwareComponentAdapter> list = hardwareModel.HardwareComponents?.Where((SdmHardwareComponent hardwareComponent) => functionalBlock.HardwareComponentIds?.Contains(hardwareComponent.Id) ?? false).Select((SdmHardwareComponent hardwareComponent) => CreateSystemHardwareComponentAdapter(hardwareComponent, hardwareComponentToPeripheral, hardwareComponentToPort)).ToList() ?? new List<SystemHardwareComponentAdapter>();
-			processedComponentsIds.AddRange(list.Select((SystemHardwareComponentAdapter c) => c.Id.ToString()));
-			return list;
+			List<SystemHardwareComponentAdapter> hardwareComponentAdapters = hardwareModel.HardwareComponents?.Where((SdmHardwareComponent hardwareComponent) => functionalBlock.HardwareComponentIds?.Contains(hardwareComponent.Id) ?? false).Select((SdmHardwareComponent hardwareComponent) => CreateSystemHardwareComponentAdapter(hardwareComponent, hardwareComponentToPeripheral, hardwareComponentToPort)).ToList() ?? new List<SystemHardwareComponentAdapter>();
+			processedComponentsIds.AddRange(hardwareComponentAdapters.Select((SystemHardwareComponentAdapter c) => c.Id.ToString()));
+			return hardwareComponentAdapters;
 		}
 
 		/// <summary>
@@ -291,40 +291,38 @@ namespace Melnotro.Sch.Compilation.AdaptersUtils.System
 		/// </summary>
 		private Dictionary<string, SdmHardwareModel> CollectFunctionalBlockToHardwareModel(SdmHardwareModel[] sdmHardwareModels)
 		{
-			Dictionary<string, SdmHardwareModel> dictionary = new Dictionary<string, SdmHardwareModel>();
-			foreach (SdmHardwareModel obj in sdmHardwareModels ?? Array.Empty<SdmHardwareModel>())
+			Dictionary<string, SdmHardwareModel> functionalBlockToHardwareModel = new Dictionary<string, SdmHardwareModel>();
+			foreach (SdmHardwareModel hardwareModel in sdmHardwareModels ?? Array.Empty<SdmHardwareModel>())
 			{
-				foreach (string item in obj.FunctionalBlockIds ?? Array.Empty<string>())
+				foreach (string functionalBlockId in hardwareModel.FunctionalBlockIds ?? Array.Empty<string>())
 				{
 					// The indexer overwrites earlier entries, so a duplicate key does not throw.
-					dictionary[item] = obj;
+					functionalBlockToHardwareModel[functionalBlockId] = hardwareModel;
 				}
 			}
-			return dictionary;
+			return functionalBlockToHardwareModel;
 		}
 
 		private Dictionary<string, SdmDeviceModelPeripheral[]> CollectHardwareComponentToPeripheral(SdmDeviceModel[] sdmDeviceModels)
 		{
-			Dictionary<string, SdmDeviceModelPeripheral[]> dictionary = new Dictionary<string, SdmDeviceModelPeripheral[]>();
-			SdmDeviceModel[] array = sdmDeviceModels ?? Array.Empty<SdmDeviceModel>();
-			foreach (SdmDeviceModel obj in array)
+			Dictionary<string, SdmDeviceModelPeripheral[]> hardwareComponentToPeripheral = new Dictionary<string, SdmDeviceModelPeripheral[]>();
+			foreach (SdmDeviceModel deviceModel in sdmDeviceModels ?? Array.Empty<SdmDeviceModel>())
 			{
 				// A duplicate device model id keeps the last model's peripherals. A null
 				// Peripherals value is stored as is and treated as empty when pins are built.
-				dictionary[obj.Id] = obj.Peripherals;
+				hardwareComponentToPeripheral[deviceModel.Id] = deviceModel.Peripherals;
 			}
-			return dictionary;
+			return hardwareComponentToPeripheral;
 		}
 
 		private Dictionary<string, SdmDeviceModelPort[]> CollectHardwareComponentToPort(SdmDeviceModel[] sdmDeviceModels)
 		{
-			Dictionary<string, SdmDeviceModelPort[]> dictionary = new Dictionary<string, SdmDeviceModelPort[]>();
-			SdmDeviceModel[] array = sdmDeviceModels ?? Array.Empty<SdmDeviceModel>();
-			foreach (SdmDeviceModel obj in array)
+			Dictionary<string, SdmDeviceModelPort[]> hardwareComponentToPort = new Dictionary<string, SdmDeviceModelPort[]>();
+			foreach (SdmDeviceModel deviceModel in sdmDeviceModels ?? Array.Empty<SdmDeviceModel>())
 			{
-				dictionary[obj.Id] = obj.Ports;
+				hardwareComponentToPort[deviceModel.Id] = deviceModel.Ports;
 			}
-			return dictionary;
+			return hardwareComponentToPort;
 		}
 
 		private SystemHardwareComponentAdapter CreateSystemHardwareComponentAdapter(SdmHardwareComponent sdmHardwareComponent, Dictionary<string, SdmDeviceModelPeripheral[]> hardwareComponentToPeripheral, Dictionary<string, SdmDeviceModelPort[]> hardwareComponentToPort)
