@@ -57,28 +57,28 @@ public class FormulaEvaluator : IExpressionSupplier
 	/// </summary>
 	public Dictionary<string, string> Evaluate()
 	{
-		Dictionary<string, string> dictionary = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+		Dictionary<string, string> results = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 		foreach (KeyValuePair<ExpressionKey, Expression> expression in expressions)
 		{
 			try
 			{
-				dictionary[expression.Key.Name] = expression.Value.Calculate(this);
+				results[expression.Key.Name] = expression.Value.Calculate(this);
 			}
 			catch (InvalidExpressionException)
 			{
 				// An invalid reference yields the spreadsheet-style marker instead of aborting the
 				// whole batch.
-				dictionary[expression.Key.Name] = "#NAME?";
+				results[expression.Key.Name] = "#NAME?";
 			}
 			catch (Exception ex) when (ex is ArgumentException || ex is FormatException)
 			{
 				// Bad arguments or number formats fall back to the raw expression text and are
 				// logged, so one bad formula never stops the others.
-				dictionary[expression.Key.Name] = expression.Value.GetRawExpression();
+				results[expression.Key.Name] = expression.Value.GetRawExpression();
 				LogManager.GetCurrentClassLogger().Warn("[Evaluating formulas] {0}", ex.Message);
 			}
 		}
-		return dictionary;
+		return results;
 	}
 
 	/// <summary>
