@@ -69,10 +69,10 @@ namespace Melnotro.Sch.Core.Interactive
       if (!(dragDropObject is IDragDropDeviceSheet deviceSheet))
         return false;
 
-      var dictionary = ParameterUtils.ParseParametersStateString(deviceSheet.GetDeviceSheetParameters());
+      var parameters = ParameterUtils.ParseParametersStateString(deviceSheet.GetDeviceSheetParameters());
       var externalDataAccess = IoCProvider.Resolve<IExternalDataAccess>();
       // A null symbol rejects the drag and leaves the loaded flag unset.
-      this.deviceSheet = externalDataAccess.CreateSheetSymbolFromDocument(this.SchDocument, dictionary);
+      this.deviceSheet = externalDataAccess.CreateSheetSymbolFromDocument(this.SchDocument, parameters);
       if (this.deviceSheet == null)
         return false;
 
