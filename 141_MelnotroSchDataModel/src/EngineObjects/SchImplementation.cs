@@ -365,16 +365,16 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 		public void SetState_FromDesignLibraryParameters(ISchComponent component, string paramsString, int index)
 		{
 			paramsString = paramsString ?? string.Empty;
-			Dictionary<string, string> dictionary = ParameterUtils.ParseParametersStateString(paramsString);
+			Dictionary<string, string> parameters = ParameterUtils.ParseParametersStateString(paramsString);
 			string indexText = index.ToString();
 			// Keys carry the model index. With index 2 they are "ModelDescription2" and
 			// "Model2_ParameterName0", "Model2_ParameterName1", and so on.
-			if (dictionary.TryGetValue("ModelDescription" + indexText, out var entryValue))
+			if (parameters.TryGetValue("ModelDescription" + indexText, out var entryValue))
 			{
 				DataObject.SetDescription(entryValue);
 			}
 			// An empty map string leaves the current pin map untouched.
-			if (dictionary.TryGetValue("ModelMapAsString" + indexText, out entryValue) && !string.IsNullOrEmpty(entryValue))
+			if (parameters.TryGetValue("ModelMapAsString" + indexText, out entryValue) && !string.IsNullOrEmpty(entryValue))
 			{
 				implementationMap.SetState_MapFromString(entryValue);
 			}
@@ -383,9 +383,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			int parameterNumber = 0;
 			// Reading stops at the first missing name number, so a gap in numbering drops every
 			// later pair. A name without a value gets an empty value.
-			while (dictionary.TryGetValue(nameKeyPrefix + parameterNumber, out var parameterName))
+			while (parameters.TryGetValue(nameKeyPrefix + parameterNumber, out var parameterName))
 			{
-				if (!dictionary.TryGetValue(valueKeyPrefix + parameterNumber, out entryValue))
+				if (!parameters.TryGetValue(valueKeyPrefix + parameterNumber, out entryValue))
 				{
 					entryValue = string.Empty;
 				}
@@ -465,18 +465,18 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 		public void SetState_FromGUIDParameters(ISchComponent component, string paramsString, int index)
 		{
 			paramsString = paramsString ?? string.Empty;
-			Dictionary<string, string> dictionary = ParameterUtils.ParseParametersStateString(paramsString);
+			Dictionary<string, string> parameters = ParameterUtils.ParseParametersStateString(paramsString);
 			string indexText = index.ToString();
 			// Empty or absent GUID entries never clear an identifier that is already set.
-			if (dictionary.TryGetValue("ModelVaultGUID" + indexText, out var guid) && !string.IsNullOrEmpty(guid))
+			if (parameters.TryGetValue("ModelVaultGUID" + indexText, out var guid) && !string.IsNullOrEmpty(guid))
 			{
 				SetState_ModelVaultGUID(guid);
 			}
-			if (dictionary.TryGetValue("ModelItemGUID" + indexText, out guid) && !string.IsNullOrEmpty(guid))
+			if (parameters.TryGetValue("ModelItemGUID" + indexText, out guid) && !string.IsNullOrEmpty(guid))
 			{
 				SetState_ModelItemGUID(guid);
 			}
-			if (dictionary.TryGetValue("ModelRevisionGUID" + indexText, out guid) && !string.IsNullOrEmpty(guid))
+			if (parameters.TryGetValue("ModelRevisionGUID" + indexText, out guid) && !string.IsNullOrEmpty(guid))
 			{
 				SetState_ModelRevisionGUID(guid);
 			}
