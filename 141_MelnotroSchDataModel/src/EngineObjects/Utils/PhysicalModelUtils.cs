@@ -97,56 +97,56 @@ public static class PhysicalModelUtils
     /// </summary>
     public static void DeserializeImageParametersAndSetDataObject(ISchDataImageParameter dataImageParameter)
     {
-        var dictionary = ParameterUtils.ParseParametersStateString(dataImageParameter.GetText());
+        var parameters = ParameterUtils.ParseParametersStateString(dataImageParameter.GetText());
 
         // Enum.TryParse is case-sensitive here and also accepts numeric strings.
-        if (dictionary.TryGetValue(ViewSide, out var viewSideValue) && Enum.TryParse(viewSideValue, out TPhysicalModelViewSide viewSide))
+        if (parameters.TryGetValue(ViewSide, out var viewSideValue) && Enum.TryParse(viewSideValue, out TPhysicalModelViewSide viewSide))
         {
             dataImageParameter.ViewSide = viewSide;
         }
-        if (dictionary.TryGetValue(Rotation, out var rotationValue) && Enum.TryParse(rotationValue, out TRotationBy90 rotation))
+        if (parameters.TryGetValue(Rotation, out var rotationValue) && Enum.TryParse(rotationValue, out TRotationBy90 rotation))
         {
             dataImageParameter.Rotation = rotation;
         }
         // Invariant culture on both sides, so the decimal separator round-trips whatever the
         // machine's culture.
-        if (dictionary.TryGetValue(Zoom, out var zoomValue) && double.TryParse(zoomValue, NumberStyles.Any, CultureInfo.InvariantCulture, out var zoom))
+        if (parameters.TryGetValue(Zoom, out var zoomValue) && double.TryParse(zoomValue, NumberStyles.Any, CultureInfo.InvariantCulture, out var zoom))
         {
             dataImageParameter.Zoom = zoom;
         }
-        if (dictionary.TryGetValue(Width, out var widthValue) && int.TryParse(widthValue, out var width))
+        if (parameters.TryGetValue(Width, out var widthValue) && int.TryParse(widthValue, out var width))
         {
             dataImageParameter.Width = width;
         }
-        if (dictionary.TryGetValue(Height, out var heightValue) && int.TryParse(heightValue, out var height))
+        if (parameters.TryGetValue(Height, out var heightValue) && int.TryParse(heightValue, out var height))
         {
             dataImageParameter.Height = height;
         }
-        if (dictionary.TryGetValue(KeepAspectRatio, out var keepAspectRatioValue) && bool.TryParse(keepAspectRatioValue, out var keepAspectRatio))
+        if (parameters.TryGetValue(KeepAspectRatio, out var keepAspectRatioValue) && bool.TryParse(keepAspectRatioValue, out var keepAspectRatio))
         {
             dataImageParameter.KeepAspectRatio = keepAspectRatio;
         }
-        if (dictionary.TryGetValue(ViewName, out var viewNameValue))
+        if (parameters.TryGetValue(ViewName, out var viewNameValue))
         {
             dataImageParameter.ViewName = viewNameValue;
         }
-        if (dictionary.TryGetValue(MainModel, out var mainModelValue) && bool.TryParse(mainModelValue, out var mainModel))
+        if (parameters.TryGetValue(MainModel, out var mainModelValue) && bool.TryParse(mainModelValue, out var mainModel))
         {
             dataImageParameter.IsMainModel = mainModel;
         }
-        if (dictionary.TryGetValue(AssociatedPartUniqueId, out var associatedPartUniqueIdValue))
+        if (parameters.TryGetValue(AssociatedPartUniqueId, out var associatedPartUniqueIdValue))
         {
             dataImageParameter.AssociatedPartUniqueId = associatedPartUniqueIdValue;
         }
-        if (dictionary.TryGetValue(ViewType, out var viewTypeValue) && Enum.TryParse(viewTypeValue, out TPhysicalModelViewType viewType))
+        if (parameters.TryGetValue(ViewType, out var viewTypeValue) && Enum.TryParse(viewTypeValue, out TPhysicalModelViewType viewType))
         {
             dataImageParameter.ViewType = viewType;
         }
-        if (dictionary.TryGetValue(ModelFileId, out var modelFileIdValue) && Guid.TryParse(modelFileIdValue, out var modelFileId))
+        if (parameters.TryGetValue(ModelFileId, out var modelFileIdValue) && Guid.TryParse(modelFileIdValue, out var modelFileId))
         {
             dataImageParameter.ModelFileId = modelFileId;
         }
-        if (dictionary.TryGetValue(McadModelHashId, out var hashValue))
+        if (parameters.TryGetValue(McadModelHashId, out var hashValue))
         {
             dataImageParameter.McadModelHash = hashValue;
         }
@@ -159,7 +159,7 @@ public static class PhysicalModelUtils
     public static void SerializeImageParametersAndSetDataObject(SchDataImageParameter dataImageParameter)
     {
         // Every key constant must stay distinct; a duplicate makes this initializer throw.
-        var dictionary = new Dictionary<string, string>
+        var parameters = new Dictionary<string, string>
         {
             { ViewName, dataImageParameter.ViewName },
             { ViewSide, dataImageParameter.ViewSide.ToString() },
@@ -175,7 +175,6 @@ public static class PhysicalModelUtils
             { McadModelHashId, dataImageParameter.McadModelHash }
         };
 
-        var modelState = ParameterUtils.JoinParametersIntoString(dictionary);
-        dataImageParameter.SetText(modelState);
+        dataImageParameter.SetText(ParameterUtils.JoinParametersIntoString(parameters));
     }
 }
