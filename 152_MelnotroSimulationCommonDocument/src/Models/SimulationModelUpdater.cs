@@ -137,14 +137,12 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
         /// <param name="settings">Advanced Settings model</param>
         public void UpdateParametricSweepList(AdvancedSettingsModel settings)
         {
-            var list = GetSortedComponentList();
-            UpdateAdvancedSettingsParameters(settings, list);
+            UpdateAdvancedSettingsParameters(settings, GetSortedComponentList());
         }
 
         public void UpdateAnalyzesNodeList()
         {
-            var list = GetSortedNodeList();
-            UpdateAnalyzesNodes(list);
+            UpdateAnalyzesNodes(GetSortedNodeList());
         }
 
         private void UpdateSpAnalysisPorts()
@@ -821,8 +819,7 @@ namespace Melnotro.Simulation.Common.DocumentViews.Models
 
         private void UpdateParameters()
         {
-            var list = GetDcSweepList();
-            UpdateDcSweepParameters(list);
+            UpdateDcSweepParameters(GetDcSweepList());
 
             if (AdvancedSettings != null)
                 UpdateParametricSweepList(AdvancedSettings);
