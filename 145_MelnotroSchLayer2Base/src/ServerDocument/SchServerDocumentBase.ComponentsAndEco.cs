@@ -372,7 +372,7 @@ public abstract partial class SchServerDocumentBase :
         }
 
         var topContainer = container;
-        var hashSet = new HashSet<TObjectId>
+        var stopObjectIds = new HashSet<TObjectId>
         {
             TObjectId.eSchSplitter,
             TObjectId.eTemplate
@@ -382,7 +382,7 @@ public abstract partial class SchServerDocumentBase :
         // itself.
         while (topContainer.GetState_Container() != null)
         {
-            if (hashSet.Contains(topContainer.GetState_Container().GetState_ObjectId()))
+            if (stopObjectIds.Contains(topContainer.GetState_Container().GetState_ObjectId()))
             {
                 break;
             }
