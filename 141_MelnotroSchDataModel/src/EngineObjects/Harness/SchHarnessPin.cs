@@ -112,8 +112,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
 		/// </summary>
 		public void Remove(THarnessCavityPartType itemType, int index)
 		{
-			var collection = GetCavitiesOfType(itemType);
-			collection.RemoveAt(index);
+			var cavities = GetCavitiesOfType(itemType);
+			cavities.RemoveAt(index);
 		}
 
 		public void RemoveAll()
