@@ -13,7 +13,7 @@ namespace SimModelCache
         public void GetCachedModels([In, MarshalAs(UnmanagedType.Interface)] RT_Workspace.IDocument document,
             IntPtr requestedModels, int requestedModelsNum, ref string result)
         {
-            var list = new List<string>(requestedModelsNum);
+            var requestedModelNames = new List<string>(requestedModelsNum);
             for (int i = 0; i < requestedModelsNum; ++i)
             {
                 // requestedModels is a native array of requestedModelsNum pointers to UTF-16
@@ -21,10 +21,10 @@ namespace SimModelCache
                 // at byte offset 24.
                 var stringPtr = Marshal.ReadIntPtr(requestedModels, Marshal.SizeOf(typeof (IntPtr))*i);
                 string modelName = Marshal.PtrToStringUni(stringPtr);
-                list.Add(modelName);
+                requestedModelNames.Add(modelName);
             }
 
-            result = DM_DocumentCache.GetCachedModels(document, list);
+            result = DM_DocumentCache.GetCachedModels(document, requestedModelNames);
         }
 
         public void GetCachedModel([In, MarshalAs(UnmanagedType.Interface)] RT_Workspace.IDocument argDocument,
