@@ -172,8 +172,7 @@ namespace Melnotro.Sch.Base.Extensions
         public static Box2 Extend(this Point point, int size)
         {
             // Box spans size on each side, 2*size across: (5,5) with size 2 gives (3,3)-(7,7).
-            Box2 result = new(new Point(point.X - size, point.Y - size), new Point(point.X + size, point.Y + size));
-            return result;
+            return new(new Point(point.X - size, point.Y - size), new Point(point.X + size, point.Y + size));
         }
     }
 }
