@@ -325,8 +325,7 @@ namespace Melnotro.Sch.Commands.Editors
                 }
             }
 
-            var base_result = await base.EditObjectPropertyAsync(polygon, view, location);
-            return base_result;
+            return await base.EditObjectPropertyAsync(polygon, view, location);
         }
 
         protected override async Task<bool> EditObjectLocationAsync(IGraphicalObject graphicalObject,

@@ -18,8 +18,7 @@ namespace Melnotro.Sch.Commands.Editors
         private async Task<bool> EditSizeAsync(SCHInterfaces.IRectangle rectangle, ISCH_GraphicalViewInterface view, TSizeChangeDirection origin)
         {
             var cmd = ProcessFactory.GetProcessGraphicallyEditRectSizeCmd(view, rectangle, origin);
-            var result = await this.RunInteractiveProcessAsync(cmd, view);
-            return result;
+            return await this.RunInteractiveProcessAsync(cmd, view);
         }
 
         /// <summary>Whether a harness shield's or twist's size is being placed (their editors set it).</summary>
