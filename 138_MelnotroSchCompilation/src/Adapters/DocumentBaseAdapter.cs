@@ -1129,8 +1129,7 @@ namespace Melnotro.Sch.Compilation.Adapters
         public RT_ClientServerInterface.IServerDocument DM_ServerDocument()
         {
             var client = IoCProvider.ResolveOptional<RT_ClientServerInterface.IClient>();
-            var result = client?.GetDocumentByPath(this.DM_FullPath());
-            return result;
+            return client?.GetDocumentByPath(this.DM_FullPath());
         }
 
         public bool DM_IsRequired()

@@ -557,8 +557,7 @@ namespace Melnotro.Sch.Compilation.Compiler
                         response.EnsureSuccessStatusCode();
 
                         // The response body is returned as the upload result string, unparsed.
-                        string resultContent = response.Content.ReadAsStringAsync().Result;
-                        return resultContent;
+                        return response.Content.ReadAsStringAsync().Result;
                     }
                 }
             }
