@@ -62,8 +62,7 @@ namespace Melnotro.Sch.Core.Subcircuit.Project
             }
 
             // All metadata requests run in parallel; the result order follows the input order.
-            var componentInfos = await Task.WhenAll(componentInfosTasks);
-            return componentInfos;
+            return await Task.WhenAll(componentInfosTasks);
         }
 
         public async Task<DownloadedDocumentInfo[]> DownloadSchematicDocuments(string projectGuid,
