@@ -440,8 +440,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public TRotationBy90 GetState_Orientation()
         {
-            var value = DataObject.GetOrientation();
-            return value;
+            return DataObject.GetOrientation();
         }
 
         public int GetState_Width() => width;

@@ -176,8 +176,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         public bool SelectSchSheetFileName(out string fileName)
         {
             string fileRelativePath = this.GetOwnerDocumentExt()?.GetState_DocumentName();
-            bool result = SchDataModel.Instance.Helper.SheetSymbol_SelectSchSheetFileName(this, fileRelativePath, out fileName);            
-            return result;
+            return SchDataModel.Instance.Helper.SheetSymbol_SelectSchSheetFileName(this, fileRelativePath, out fileName);
         }
 
         /// <summary>

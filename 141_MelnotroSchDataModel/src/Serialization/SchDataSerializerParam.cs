@@ -403,8 +403,7 @@ namespace Melnotro.Sch.DataModel.Serialization
 
         protected override int WriteData(byte data, string name)
         {
-            int byteCount = WriteData(new byte[1] { data }, 1, name);
-            return byteCount;
+            return WriteData(new byte[1] { data }, 1, name);
         }
 
         public override RT_SchDataModel.TSerializerType GetSerializerType()
