@@ -121,8 +121,7 @@ namespace Melnotro.Sch.DataModel.Utils.ExploreObjects
                         if (owner == null)
                         {
                             var doc = basicContainer.GetOwnerDocumentExt() as ISchLib;
-                            var parent = doc?.GetState_CurrentSchComponent();
-                            return parent;
+                            return doc?.GetState_CurrentSchComponent();
                         }
                         else
                         {

@@ -86,8 +86,7 @@ namespace Melnotro.Sch.DataModel.Utils.FootprintUtils
                     libIdentifierKind, libraryIdentifier, name, "PCBLIB", true);
             }
 
-            LibraryFootprintInfo linkInfo = new LibraryFootprintInfo(name, libraryPath, librarySource);
-            return linkInfo;
+            return new LibraryFootprintInfo(name, libraryPath, librarySource);
         }
 
         /// <summary>
@@ -134,8 +133,7 @@ namespace Melnotro.Sch.DataModel.Utils.FootprintUtils
 
             try
             {
-                var details = componentService.GetComponentDetail(specComponent);
-                return details;
+                return componentService.GetComponentDetail(specComponent);
             }
             catch(Exception e)
             {
