@@ -412,8 +412,7 @@ namespace Melnotro.Sch.Layer2Base.Interactive
             GetHotSpotsOfInterest(hotspots);
             TObjectId objId = ObjectHandle.GetState_ObjectId();
             bool wireOrNetLabels = objId == TObjectId.eSchWire || RtSchematicExt.ConnectiveObjectsSet.Contains(objId);
-            var offset = SchDocument.GetOffset_ForBestGrid(hotspots, wireOrNetLabels);
-            return offset;
+            return SchDocument.GetOffset_ForBestGrid(hotspots, wireOrNetLabels);
         }
 
         /// <summary>
@@ -769,8 +768,7 @@ namespace Melnotro.Sch.Layer2Base.Interactive
                 cloneFromList.Add(TObjectId.eSheetEntry);
                 cloneFromList.Add(TObjectId.ePowerObject);
             }
-            TObjectSet objectsToClone = new TObjectSet(cloneFromList.ToArray());
-            return objectsToClone;
+            return new TObjectSet(cloneFromList.ToArray());
         }
 
         protected virtual TLocation GetCursorLocationFromObject()
