@@ -914,19 +914,19 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
       else
       {
         CoveringTree treeForCovering = this.CreateCoveringTreeCalculator().GetTreeForCovering(this);
-        (bool Ok, Point Location) tuple = this.CreateCoveringPathCalculator().GetLocationForDesignator(this, treeForCovering);
-        if (!tuple.Ok)
+        (bool Ok, Point Location) designatorLocation = this.CreateCoveringPathCalculator().GetLocationForDesignator(this, treeForCovering);
+        if (!designatorLocation.Ok)
           return;
         TLocation defaultDesignatorPosition = this.DataObject.DefaultDesignatorPosition;
         // The texts move by the shift of the default anchor rather than being placed on it, which
         // keeps any offset the user gave them. Example: anchor moves from (100, 50) to (130, 40);
         // each auto-positioned text moves by (30, -10).
-        int dx = tuple.Location.X - defaultDesignatorPosition.X;
-        int dy = tuple.Location.Y - defaultDesignatorPosition.Y;
+        int dx = designatorLocation.Location.X - defaultDesignatorPosition.X;
+        int dy = designatorLocation.Location.Y - defaultDesignatorPosition.Y;
         this.DataObject.DefaultDesignatorPosition = new TLocation()
         {
-          X = tuple.Location.X,
-          Y = tuple.Location.Y
+          X = designatorLocation.Location.X,
+          Y = designatorLocation.Location.Y
         };
         if (this.designator.GetState_Autoposition())
         {
