@@ -43,11 +43,11 @@ namespace Melnotro.Sch.DataModel.Defaults.GlobalDataObjects
         public override void CopyFieldsTo(RT_SchDataModel.ISchDataObject dataObject)
         {
             base.CopyFieldsTo(dataObject);
-            var iDataObject = dataObject as GlobalSchDataCrossSheetConnector;
+            var target = dataObject as GlobalSchDataCrossSheetConnector;
 
-            if (iDataObject != null)
+            if (target != null)
             {
-                iDataObject.SetDefaultCrossRefHidden(defaultCrossRefHidden);
+                target.SetDefaultCrossRefHidden(defaultCrossRefHidden);
             }
         }
     }

@@ -42,11 +42,11 @@ namespace Melnotro.Sch.DataModel.Defaults.GlobalDataObjects
         public override void CopyFieldsTo(RT_SchDataModel.ISchDataObject dataObject)
         {
             base.CopyFieldsTo(dataObject);
-            var iDataObject = dataObject as GlobalSchDataPort;
+            var target = dataObject as GlobalSchDataPort;
 
-            if (iDataObject != null)
+            if (target != null)
             {
-                iDataObject.SetDefaultCrossRefHidden(defaultCrossRefHidden);
+                target.SetDefaultCrossRefHidden(defaultCrossRefHidden);
             }
         }
     }
