@@ -141,12 +141,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                 int documentCount = focusedProject.Value.DM_PhysicalDocumentCount();
                 for (int i = 0; i < documentCount; i++)
                 {
-                    IDocument iDocument = focusedProject.Value.DM_PhysicalDocuments(i);
+                    IDocument physicalDocument = focusedProject.Value.DM_PhysicalDocuments(i);
 
-                    if (string.Equals(iDocument.DM_FullPath(), documentPath, StringComparison.OrdinalIgnoreCase) &&
-                        string.Equals(iDocument.DM_PhysicalRoomName(), physicalSheetName, StringComparison.OrdinalIgnoreCase))
+                    if (string.Equals(physicalDocument.DM_FullPath(), documentPath, StringComparison.OrdinalIgnoreCase) &&
+                        string.Equals(physicalDocument.DM_PhysicalRoomName(), physicalSheetName, StringComparison.OrdinalIgnoreCase))
                     {
-                        return iDocument;
+                        return physicalDocument;
                     }
                 }
             }
