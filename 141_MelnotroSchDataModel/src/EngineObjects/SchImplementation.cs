@@ -450,15 +450,15 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 			// An empty value or "Default" writes nothing, so any earlier pin value stays.
 			if (!string.IsNullOrEmpty(value) && !string.Equals(value, "Default", StringComparison.OrdinalIgnoreCase))
 			{
-				ISchParameter iSchParameter = pin.GetState_ParameterByName(paramName);
-				if (iSchParameter == null)
+				ISchParameter pinParameter = pin.GetState_ParameterByName(paramName);
+				if (pinParameter == null)
 				{
-					iSchParameter = pin.AddParameter();
-					iSchParameter.SetState_Name(paramName);
+					pinParameter = pin.AddParameter();
+					pinParameter.SetState_Name(paramName);
 					// Pin parameters created here are hidden.
-					iSchParameter.SetState_IsHidden(true);
+					pinParameter.SetState_IsHidden(true);
 				}
-				iSchParameter.SetState_Text(value);
+				pinParameter.SetState_Text(value);
 			}
 		}
 
@@ -489,21 +489,21 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 		/// </summary>
 		public bool UpdateForChange()
 		{
-			IModelTypeManager iModelTypeManager = IoCProvider.ResolveOptional<IModelTypeManager>();
-			if (iModelTypeManager == null)
+			IModelTypeManager modelTypeManager = IoCProvider.ResolveOptional<IModelTypeManager>();
+			if (modelTypeManager == null)
 			{
 				return false;
 			}
 			string modelType = DataObject.GetModelType();
-			IModelType iModelType = iModelTypeManager.ModelTypeFromName(modelType);
-			if (iModelType == null)
+			IModelType modelTypeInfo = modelTypeManager.ModelTypeFromName(modelType);
+			if (modelTypeInfo == null)
 			{
 				return false;
 			}
 			// dispose false means these wrappers do not release the type or the editor.
-			using (new ComWrapperExt<IModelType>(iModelType, iModelTypeManager, false))
+			using (new ComWrapperExt<IModelType>(modelTypeInfo, modelTypeManager, false))
 			{
-				using (ComWrapperExt<IModelEditor> modelEditorWrapper = new ComWrapperExt<IModelEditor>(iModelType.Editor(), iModelType, false))
+				using (ComWrapperExt<IModelEditor> modelEditorWrapper = new ComWrapperExt<IModelEditor>(modelTypeInfo.Editor(), modelTypeInfo, false))
 				{
 					if (modelEditorWrapper.Value != null)
 					{
@@ -517,13 +517,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
 		public IModelType ModelTypeInfo()
 		{
-			IModelTypeManager iModelTypeManager = IoCProvider.ResolveOptional<IModelTypeManager>();
-			if (iModelTypeManager == null)
+			IModelTypeManager modelTypeManager = IoCProvider.ResolveOptional<IModelTypeManager>();
+			if (modelTypeManager == null)
 			{
 				return null;
 			}
 			string modelType = DataObject.GetModelType();
-			return iModelTypeManager.ModelTypeFromName(modelType);
+			return modelTypeManager.ModelTypeFromName(modelType);
 		}
 
 		public IModelEditor ModelEditor()
