@@ -735,10 +735,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
             for (int j = 0; j < MaxPartFieldCount; j++)
             {
-                ISchParameter iParam = component.GetState_ParameterByName($"Part Field {j}");
-                if (iParam != null)
+                ISchParameter partFieldParameter = component.GetState_ParameterByName($"Part Field {j}");
+                if (partFieldParameter != null)
                 {
-                    partParameters.Add(iParam);
+                    partParameters.Add(partFieldParameter);
                 }
                 else
                 {
