@@ -31,7 +31,7 @@ namespace Melnotro.Sch.Commands.Editors
         {
             // A property edit on a bus entry is always a location edit; the hit location is
             // ignored.
-            return graphicalObject is IBusEntry busEntry && await this.EditObjectLocationAsync((IGraphicalObject)busEntry, view);
+            return graphicalObject is IBusEntry busEntry && await this.EditObjectLocationAsync(busEntry, view);
         }
 
         protected override async Task<TPlacementResult> RunPlacementProcessesAsync(
