@@ -1014,13 +1014,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         public override string GetState_PopupString()
         {
-            var s = GetPopupStringInternal(GetIdentifierStringInternal(FullDesignatorInternal(true)));
+            var popupString = GetPopupStringInternal(GetIdentifierStringInternal(FullDesignatorInternal(true)));
 
             if (!string.IsNullOrEmpty(GetState_SymbolicName()))
             {
-                s = s + "\r\n" + GetState_SymbolicName() + " (Symbolic Name)";
+                popupString = popupString + "\r\n" + GetState_SymbolicName() + " (Symbolic Name)";
             }
-            return s;
+            return popupString;
         }
 
         public override bool IsBusObject() => EDP.Utils.IsBusString(DataObject.GetDesignator(), out int _);
@@ -1248,8 +1248,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
 
         public override string GetState_IdentifierString()
         {
-            var s = FullDesignatorInternal(false);
-            return GetIdentifierStringInternal(s);
+            return GetIdentifierStringInternal(FullDesignatorInternal(false));
         }
 
         private string GetIdentifierStringInternal(string s)
@@ -1302,12 +1301,12 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             {
                 // Selection memory is written only for document objects and only when the flags
                 // are non-zero.
-                if (GetState_SelectionMemoryFlags() is var p1 and not 0)
+                if (GetState_SelectionMemoryFlags() is var selectionMemoryFlags and not 0)
                 {
-                    var s = SchParameter.Create();
-                    s.SetState_Name("PinSelectionMemory");
-                    s.SetState_Text(p1.ToString());
-                    AddContainedObject(s);
+                    var selectionMemoryParameter = SchParameter.Create();
+                    selectionMemoryParameter.SetState_Name("PinSelectionMemory");
+                    selectionMemoryParameter.SetState_Text(selectionMemoryFlags.ToString());
+                    AddContainedObject(selectionMemoryParameter);
                 }
             }
 
