@@ -729,11 +729,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                 return;
             }
 
-            var t = DataObject.GetText();
+            var labelText = DataObject.GetText();
             // The raw stored text is incremented, not the display string. An override therefore
             // still shows its own text afterwards.
-            RtUtilEx.GeneralStringInc(ref t, incStringA, removeLeadingZero);
-            DataObject.SetText(t);
+            RtUtilEx.GeneralStringInc(ref labelText, incStringA, removeLeadingZero);
+            DataObject.SetText(labelText);
 
             InvalidateTextRect();
         }
