@@ -3425,13 +3425,13 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             string ExportToString(IBasicContainer basicContainer)
             {
-                var d = basicContainer as ISch_BasicContainer;
-                if (d == null)
+                var schContainer = basicContainer as ISch_BasicContainer;
+                if (schContainer == null)
                 {
                     return string.Empty;
                 }
 
-                Dictionary<string, string> clientCommandParameters = ParameterUtils.ParseParametersStateString(d.ExportToParameters());
+                Dictionary<string, string> clientCommandParameters = ParameterUtils.ParseParametersStateString(schContainer.ExportToParameters());
                 clientCommandParameters.Remove("OwnerIndex");
                 clientCommandParameters.Remove("IndexInSheet");
                 return ParameterUtils.JoinParametersIntoString(clientCommandParameters);
@@ -3518,10 +3518,10 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         /// </summary>
         private void CopyTo_PrimitivesOnly(ISchComponent component, int displayMode, bool allModes)
         {
-            var c = (component as SchComponent).DataObject;
+            var targetData = (component as SchComponent).DataObject;
             var spatialObjectSet = IteratorHelper.SpatialObjectsExcept(TObjectId.eParameter, TObjectId.eSchParameterSetVariant);
 
-            var pinIter = new SchIterator(c, TLookupDepth.eLookupFirstLevel);
+            var pinIter = new SchIterator(targetData, TLookupDepth.eLookupFirstLevel);
             pinIter.AddObjectIdFilter(spatialObjectSet);
             foreach (SchBasicContainer primitive in pinIter)
             {
@@ -3546,7 +3546,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
                     }
                 }
             }
-            c.MoveObjectsOfTypesToFront(spatialObjectSet);
+            targetData.MoveObjectsOfTypesToFront(spatialObjectSet);
 
             component.SetState_PartCount_NoCheck(DataObject.GetPartCount());
             if (component.GetState_CurrentPartID() > (component.GetState_PartCount() - 1))
