@@ -591,8 +591,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects
         {
             if (!String.IsNullOrEmpty(name))
             {
-                string s = String.Format("{0}={1}", name, value);
-               parameters.Add(s); 
+                parameters.Add(String.Format("{0}={1}", name, value));
             }
         }
 
@@ -608,8 +607,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects
             if (parameters.Count > 0)
             {
                 parameters.Sort(StringComparer.OrdinalIgnoreCase);
-                var s = string.Join("|", parameters);
-                return s.FullStringMD5Digest();
+                var joinedFields = string.Join("|", parameters);
+                return joinedFields.FullStringMD5Digest();
             }
             return String.Empty;
         }
