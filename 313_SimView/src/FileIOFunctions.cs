@@ -203,24 +203,24 @@ namespace SimView {
                 return false;
             }
             System.IO.BinaryReader file = SimView.FileUtils.OpenBinaryFileForReading(argFileName);
-            string str;
-            SimView.FileUtils.ReadLine(file, out str);
+            string line;
+            SimView.FileUtils.ReadLine(file, out line);
             // StringUtils.Pos is 1-based and returns 0 when the key is absent, so "== 1" means
             // "line starts with key". An SDF file has header lines before the block, so scan
             // forward to the begin marker. A setup-only file must have the marker on its first
             // line.
-            if (StringUtils.Pos(SDFKey, str, 1) == 1)
+            if (StringUtils.Pos(SDFKey, line, 1) == 1)
             {
-                while (SimView.FileUtils.ReadLine(file, out str))
+                while (SimView.FileUtils.ReadLine(file, out line))
                 {
-                    if (StringUtils.Pos(ChartSetupsBeginKey, str, 1) == 1)
+                    if (StringUtils.Pos(ChartSetupsBeginKey, line, 1) == 1)
                     {
                         break;
                     }
                 }
             }
             bool loaded = false;
-            if (StringUtils.Pos(ChartSetupsBeginKey, str, 1) == 1)
+            if (StringUtils.Pos(ChartSetupsBeginKey, line, 1) == 1)
             {
                 SimView.FileIOFunctions.Load_ChartSetups(file, argChartCollection, argSingleChart);
                 loaded = true;
@@ -242,7 +242,7 @@ namespace SimView {
         /// </summary>
         public static void Save_BinarySDF(string argFileName, SDFInterfaces.IChartCollection argChartCollection)
         {
-            string str = SetDecimalSeparator(".");
+            string savedSeparator = SetDecimalSeparator(".");
             string DestFilename = argFileName;
             argFileName = System.IO.Path.GetTempFileName();
             System.IO.BinaryWriter file = SimView.FileUtils.OpenBinaryFileForWriting(argFileName);
@@ -255,20 +255,20 @@ namespace SimView {
             SimView.FileIOFunctions.Save_ChartCollectionSetup(file, argChartCollection, true);
             // Visible charts come first and hidden charts after them. The loader relies on this
             // order, and on each chart's ChartShow flag, to hide the right charts by index.
-            System.Collections.Generic.List<SDFInterfaces.IChart> list = new System.Collections.Generic.List<SDFInterfaces.IChart>();
+            System.Collections.Generic.List<SDFInterfaces.IChart> charts = new System.Collections.Generic.List<SDFInterfaces.IChart>();
             int Count = argChartCollection.GetProperty_ChartCount();
             for (int i = 0; i<Count; i++)
             {
-                list.Add(argChartCollection.GetProperty_Chart(i));
+                charts.Add(argChartCollection.GetProperty_Chart(i));
             }
             int hiddenCount = argChartCollection.GetProperty_HiddenChartCount();
             for (int j=0; j<hiddenCount; j++)
             {
-                list.Add(argChartCollection.GetProperty_HiddenChart(j));
+                charts.Add(argChartCollection.GetProperty_HiddenChart(j));
             }
-            for (int k=0; k<list.Count; k++)
+            for (int k=0; k<charts.Count; k++)
             {
-                SDFInterfaces.IChart chart = list[k];
+                SDFInterfaces.IChart chart = charts[k];
                 SimView.FileUtils.WriteLine(file, "Chart: " + chart.GetProperty_Name());
                 SimView.FileUtils.WriteLine(file, "ChartId: " + chart.GetProperty_UniqueId());
                 // Index k is visible only when it falls within the visible count. For example,
@@ -344,7 +344,7 @@ namespace SimView {
             MiscUtils.ProgressBar_Finish();
             SimView.FileUtils.CloseFile(file);
             SimView.FileIOFunctions.FileOwnershipMoveTempFile(argFileName, DestFilename);
-            SetDecimalSeparator(str);
+            SetDecimalSeparator(savedSeparator);
         }
         
         /// <summary>
@@ -385,181 +385,181 @@ namespace SimView {
         public static bool Load_BinarySDF(string argFileName, SDFInterfaces.IChartCollection argChartCollection)
         {
             System.IO.BinaryReader reader = SimView.FileUtils.OpenBinaryFileForReading(argFileName);
-            string str;
-            SimView.FileUtils.ReadLine(reader, out str);
-            if (StringUtils.Pos(SDFKey, str, 1) == 0)
+            string line;
+            SimView.FileUtils.ReadLine(reader, out line);
+            if (StringUtils.Pos(SDFKey, line, 1) == 0)
             {
                 SimView.FileUtils.CloseFile(reader);
                 return false;
             }
-            SimView.FileUtils.ReadLine(reader, out str);
-            if (StringUtils.Pos(TotalPointsKey, str, 1) == 0)
+            SimView.FileUtils.ReadLine(reader, out line);
+            if (StringUtils.Pos(TotalPointsKey, line, 1) == 0)
             {
                 SimView.FileUtils.CloseFile(reader);
                 return false;
             }
-            int totalPoints = MiscUtils.ExtractIntegerAfterKey(str);
+            int totalPoints = MiscUtils.ExtractIntegerAfterKey(line);
             int pointCount = 0;
             SDFInterfaces.IChart chart = null;
             SDFInterfaces.ISourceWave wave = null;
             bool isXComplex = false;
             bool isYComplex = false;
             bool extendedDataLoaded = false;
-            System.Collections.Generic.List<bool> list = new System.Collections.Generic.List<bool>();
+            System.Collections.Generic.List<bool> chartShown = new System.Collections.Generic.List<bool>();
             BasicTypes.TGenerationData generationData = new BasicTypes.TGenerationData();
             MiscUtils.ProgressBar_Init("Loading " + argFileName, totalPoints);
-            while (SimView.FileUtils.ReadLine(reader, out str))
+            while (SimView.FileUtils.ReadLine(reader, out line))
             {
-                str = StringUtils.Trim(str);
+                line = StringUtils.Trim(line);
                 // The setup block is skipped during this pass. Its charts and waves do not exist
                 // yet, so it is applied after all data is loaded, through
                 // Load_ChartSetupsFromFile.
-                if (StringUtils.Pos(ChartSetupsBeginKey, str, 1) == 1)
+                if (StringUtils.Pos(ChartSetupsBeginKey, line, 1) == 1)
                 {
                     SimView.FileIOFunctions.Skip_ChartSetups(reader);
                 }
                 else
                 {
-                    if (StringUtils.Pos(ChartKey, str, 1) == 1)
+                    if (StringUtils.Pos(ChartKey, line, 1) == 1)
                     {
-                        string argString = MiscUtils.ExtractStringAfterKey(str);
+                        string argString = MiscUtils.ExtractStringAfterKey(line);
                         chart = argChartCollection.NewChart(argString);
                         // Every chart is assumed visible until its "ChartShow:" line says
                         // otherwise. The list index matches the chart's position in the
                         // collection.
-                        list.Add(true);
+                        chartShown.Add(true);
                     }
-                    else if (StringUtils.Pos(ChartIdKey, str, 1) == 1)
+                    else if (StringUtils.Pos(ChartIdKey, line, 1) == 1)
                     {
-                        chart.SetProperty_UniqueId(MiscUtils.ExtractStringAfterKey(str));
+                        chart.SetProperty_UniqueId(MiscUtils.ExtractStringAfterKey(line));
                     }
-                    else if (StringUtils.Pos("ChartShow:", str, 1) == 1)
+                    else if (StringUtils.Pos("ChartShow:", line, 1) == 1)
                     {
-                        if (list.Count != 0)
+                        if (chartShown.Count != 0)
                         {
-                            list[list.Count - 1] = MiscUtils.ExtractBooleanAfterKey(str);
+                            chartShown[chartShown.Count - 1] = MiscUtils.ExtractBooleanAfterKey(line);
                         }
                     }
-                    else if ((StringUtils.Pos(WaveKey, str, 1) == 1) && (chart != null))
+                    else if ((StringUtils.Pos(WaveKey, line, 1) == 1) && (chart != null))
                     {
-                        string waveName = MiscUtils.ExtractStringAfterKey(str);
+                        string waveName = MiscUtils.ExtractStringAfterKey(line);
                         // New waves take their complex-ness from the chart. A "WaveIsYComplex:"
                         // line may later switch the data type to complex.
                         wave = chart.AddNewSourceWave(waveName, false, chart.GetProperty_IsYComplex(), "");
                     }
-                    else if (StringUtils.Pos("WaveYUnitStr:", str, 1) == 1)
+                    else if (StringUtils.Pos("WaveYUnitStr:", line, 1) == 1)
                     {
-                        wave.SetProperty_YUnits(MiscUtils.ExtractStringAfterKey(str));
+                        wave.SetProperty_YUnits(MiscUtils.ExtractStringAfterKey(line));
                     }
-                    else if (StringUtils.Pos(WaveHintKey, str, 1) == 1)
+                    else if (StringUtils.Pos(WaveHintKey, line, 1) == 1)
                     {
-                        wave.SetProperty_Hint(MiscUtils.ExtractStringAfterKey(str));
+                        wave.SetProperty_Hint(MiscUtils.ExtractStringAfterKey(line));
                     }
-                    else if (StringUtils.Pos("WavePoints:", str, 1) == 1)
+                    else if (StringUtils.Pos("WavePoints:", line, 1) == 1)
                     {
                         // A new point count marks the start of a wave, so the extended-data flag
                         // is reset here. Without the reset, the previous wave's flag would make
                         // its old-format data be skipped rather than loaded.
-                        pointCount = MiscUtils.ExtractIntegerAfterKey(str);
+                        pointCount = MiscUtils.ExtractIntegerAfterKey(line);
                         extendedDataLoaded = false;
                     }
-                    else if (StringUtils.Pos("WaveIsXComplex:", str, 1) == 1)
+                    else if (StringUtils.Pos("WaveIsXComplex:", line, 1) == 1)
                     {
-                        isXComplex = MiscUtils.ExtractBooleanAfterKey(str);
+                        isXComplex = MiscUtils.ExtractBooleanAfterKey(line);
                     }
-                    else if (StringUtils.Pos("WaveIsYComplex:", str, 1) == 1)
+                    else if (StringUtils.Pos("WaveIsYComplex:", line, 1) == 1)
                     {
-                        isYComplex = MiscUtils.ExtractBooleanAfterKey(str);
+                        isYComplex = MiscUtils.ExtractBooleanAfterKey(line);
                         if (isYComplex)
                         {
                              wave.SetProperty_DataType(Rt_SimView.TDataType.eComplex);
                         }
                     }
-                    else if (StringUtils.Pos(WaveTypeKey, str, 1) == 1)
+                    else if (StringUtils.Pos(WaveTypeKey, line, 1) == 1)
                     {
-                         wave.SetProperty_WaveType((BasicTypes.TWaveType) ((byte) MiscUtils.ExtractIntegerAfterKey(str)));
+                         wave.SetProperty_WaveType((BasicTypes.TWaveType) ((byte) MiscUtils.ExtractIntegerAfterKey(line)));
                     }
-                    else if (StringUtils.Pos("WaveVariableType:", str, 1) == 1)
+                    else if (StringUtils.Pos("WaveVariableType:", line, 1) == 1)
                     {
-                         wave.SetProperty_VariableType(StringToVariableType(MiscUtils.ExtractStringAfterKey(str)));
+                         wave.SetProperty_VariableType(StringToVariableType(MiscUtils.ExtractStringAfterKey(line)));
                     }
-                    else if (StringUtils.Pos("WaveGenType:", str, 1) == 1)
+                    else if (StringUtils.Pos("WaveGenType:", line, 1) == 1)
                     {
-                        generationData.GenType = (BasicTypes.TGenerationType) ((byte) MiscUtils.ExtractIntegerAfterKey(str));
+                        generationData.GenType = (BasicTypes.TGenerationType) ((byte) MiscUtils.ExtractIntegerAfterKey(line));
                     }
-                    else if (StringUtils.Pos("Samples:", str, 1) == 1)
+                    else if (StringUtils.Pos("Samples:", line, 1) == 1)
                     {
-                        generationData.Samples = MiscUtils.ExtractIntegerAfterKey(str);
+                        generationData.Samples = MiscUtils.ExtractIntegerAfterKey(line);
                     }
-                    else if (StringUtils.Pos("Cycles:", str, 1) == 1)
+                    else if (StringUtils.Pos("Cycles:", line, 1) == 1)
                     {
-                        generationData.Cycles = MiscUtils.ExtractIntegerAfterKey(str);
+                        generationData.Cycles = MiscUtils.ExtractIntegerAfterKey(line);
                     }
-                    else if (StringUtils.Pos("SineOffset:", str, 1) == 1)
+                    else if (StringUtils.Pos("SineOffset:", line, 1) == 1)
                     {
-                        generationData.Offset = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Offset = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("SineAmp:", str, 1) == 1)
+                    else if (StringUtils.Pos("SineAmp:", line, 1) == 1)
                     {
-                        generationData.Amplitude = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Amplitude = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("SineFreq:", str, 1) == 1)
+                    else if (StringUtils.Pos("SineFreq:", line, 1) == 1)
                     {
-                        generationData.Frequency = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Frequency = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("SineDelay:", str, 1) == 1)
+                    else if (StringUtils.Pos("SineDelay:", line, 1) == 1)
                     {
-                        generationData.Delay = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Delay = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("SineDamp:", str, 1) == 1)
+                    else if (StringUtils.Pos("SineDamp:", line, 1) == 1)
                     {
-                        generationData.Damping = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Damping = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("SinePhase:", str, 1) == 1)
+                    else if (StringUtils.Pos("SinePhase:", line, 1) == 1)
                     {
-                        generationData.Phase = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Phase = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("PulseInit:", str, 1) == 1)
+                    else if (StringUtils.Pos("PulseInit:", line, 1) == 1)
                     {
-                        generationData.Initial = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Initial = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("PulsePulse:", str, 1) == 1)
+                    else if (StringUtils.Pos("PulsePulse:", line, 1) == 1)
                     {
-                        generationData.Pulse = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Pulse = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("PulseDelay:", str, 1) == 1)
+                    else if (StringUtils.Pos("PulseDelay:", line, 1) == 1)
                     {
-                        generationData.PulseDelay = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.PulseDelay = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("PulseRise:", str, 1) == 1)
+                    else if (StringUtils.Pos("PulseRise:", line, 1) == 1)
                     {
-                        generationData.Rise = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Rise = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("PulseFall:", str, 1) == 1)
+                    else if (StringUtils.Pos("PulseFall:", line, 1) == 1)
                     {
-                        generationData.Fall = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Fall = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("PulseWidth:", str, 1) == 1)
+                    else if (StringUtils.Pos("PulseWidth:", line, 1) == 1)
                     {
-                        generationData.Width = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Width = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("PulsePeriod:", str, 1) == 1)
+                    else if (StringUtils.Pos("PulsePeriod:", line, 1) == 1)
                     {
-                        generationData.Period = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.Period = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("PulsePhase:", str, 1) == 1)
+                    else if (StringUtils.Pos("PulsePhase:", line, 1) == 1)
                     {
-                        generationData.PulsePhase = MiscUtils.ExtractDoubleAfterKey(str);
+                        generationData.PulsePhase = MiscUtils.ExtractDoubleAfterKey(line);
                     }
-                    else if (StringUtils.Pos("WaveSuffix:", str, 1) == 1)
+                    else if (StringUtils.Pos("WaveSuffix:", line, 1) == 1)
                     {
-                        wave.SetProperty_Suffix(MiscUtils.ExtractStringAfterKey(str));
+                        wave.SetProperty_Suffix(MiscUtils.ExtractStringAfterKey(line));
                     }
-                    else if (StringUtils.Pos("WaveIndependent:", str, 1) == 1)
+                    else if (StringUtils.Pos("WaveIndependent:", line, 1) == 1)
                     {
-                        wave.SetProperty_Independent(MiscUtils.ExtractBooleanAfterKey(str));
+                        wave.SetProperty_Independent(MiscUtils.ExtractBooleanAfterKey(line));
                     }
-                    else if (StringUtils.Pos("WaveExtendedDataStart", str, 1) == 1)
+                    else if (StringUtils.Pos("WaveExtendedDataStart", line, 1) == 1)
                     {
                         // Extended values are read with ReadDataValue, the counterpart of
                         // WriteDataValue in the saver.
@@ -567,7 +567,7 @@ namespace SimView {
                         MiscUtils.ProgressBar_UpdateByNumber(pointCount);
                         extendedDataLoaded = true;
                     }
-                    else if (StringUtils.Pos("WaveDataStart", str, 1) == 1)
+                    else if (StringUtils.Pos("WaveDataStart", line, 1) == 1)
                     {
                         // Both copies of the same points sit in the file. After the extended copy
                         // is loaded, the old copy is skipped by byte count so it is not added a
@@ -596,9 +596,9 @@ namespace SimView {
             argChartCollection.UpdateAllCharts();
             // Hides charts from the highest index down. Hiding one shifts the indices of later
             // visible charts, and walking backwards keeps each remaining index valid.
-            for (int i = list.Count - 1; i >= 0; i--)
+            for (int i = chartShown.Count - 1; i >= 0; i--)
             {
-                if (!list[i])
+                if (!chartShown[i])
                 {
                     argChartCollection.HideChart(i);
                 }
@@ -685,57 +685,57 @@ namespace SimView {
             void ExportDataPlot()
             {
                 SDFInterfaces.IChart activeChart = argChartCollection.GetProperty_ActiveChart();
-                string str = activeChart.GetProperty_XUnits();
+                string row = activeChart.GetProperty_XUnits();
                 SDFInterfaces.ISourceWaveList compatibleWavesList = activeChart.GetCompatibleWavesList(argWavesList);
                 int argCount = compatibleWavesList.GetCount();
                 for (int i = 0; i<argCount; i++)
                 {
-                    str = str + argExportSettings.Delimiter + compatibleWavesList.GetProperty_Wave(i).GetProperty_Name();
+                    row = row + argExportSettings.Delimiter + compatibleWavesList.GetProperty_Wave(i).GetProperty_Name();
                 }
-                FileUtils.WriteTextLine(waveFile, str);
+                FileUtils.WriteTextLine(waveFile, row);
                 // An empty compatible list gives no rows. The row count comes from the first
                 // wave, and each other wave is indexed by the same point number.
                 int pointCount = (argCount == 0) ? 0 : compatibleWavesList.GetProperty_Wave(0).GetProperty_PointCount();
                 for (int j = 0; j < pointCount; j++)
                 {
-                    str = DoubleToStr((double)compatibleWavesList.GetProperty_Wave(0).XReal(j));
+                    row = DoubleToStr((double)compatibleWavesList.GetProperty_Wave(0).XReal(j));
                     for (int k = 0; k<compatibleWavesList.GetCount(); k++)
                     {
                         TDataValue yValue = compatibleWavesList.GetProperty_Wave(k).YPlot(j);
-                        str = str + argExportSettings.Delimiter + DoubleToStr((double)yValue);
+                        row = row + argExportSettings.Delimiter + DoubleToStr((double)yValue);
                     }
-                    FileUtils.WriteTextLine(waveFile, str);
+                    FileUtils.WriteTextLine(waveFile, row);
                 }
             }
             void ExportDataComplex()
             {
                 SDFInterfaces.IChart activeChart = argChartCollection.GetProperty_ActiveChart();
-                string str = activeChart.GetProperty_XUnits() + ColumnSuffixReal;
-                str = str + argExportSettings.Delimiter + activeChart.GetProperty_XUnits() + ColumnSuffixImag;
+                string row = activeChart.GetProperty_XUnits() + ColumnSuffixReal;
+                row = row + argExportSettings.Delimiter + activeChart.GetProperty_XUnits() + ColumnSuffixImag;
                 for (int i = 0; i < argWavesList.GetCount(); i++)
                 {
                     SDFInterfaces.IWave wave = argWavesList.GetProperty_Wave(i);
-                    str = str + argExportSettings.Delimiter + wave.GetProperty_Name() + "_real";
-                    str = str + argExportSettings.Delimiter + wave.GetProperty_Name() + "_imag";
+                    row = row + argExportSettings.Delimiter + wave.GetProperty_Name() + "_real";
+                    row = row + argExportSettings.Delimiter + wave.GetProperty_Name() + "_imag";
                 }
-                FileUtils.WriteTextLine(waveFile, str);
+                FileUtils.WriteTextLine(waveFile, row);
                 SDFInterfaces.ISourceWaveList compatibleWavesList = activeChart.GetCompatibleWavesList(argWavesList);
                 SDFInterfaces.IWave firstWave = (compatibleWavesList.GetCount() == 0) ? null : compatibleWavesList.GetProperty_Wave(0);
                 int Count = (firstWave == null) ? 0 : firstWave.GetProperty_PointCount();
                 for (int j = 0; j < Count; j++)
                 {
                     TDataValue value = firstWave.XReal(j);
-                    str = DoubleToStr((double)value);
+                    row = DoubleToStr((double)value);
                     value = firstWave.XImag(j);
-                    str = str + argExportSettings.Delimiter + DoubleToStr((double)value);
+                    row = row + argExportSettings.Delimiter + DoubleToStr((double)value);
                     for (int k = 0; k<compatibleWavesList.GetCount(); k++)
                     {
                         value = compatibleWavesList.GetProperty_Wave(k).YReal(j);
-                        str = str + argExportSettings.Delimiter + DoubleToStr((double)value);
+                        row = row + argExportSettings.Delimiter + DoubleToStr((double)value);
                         value = compatibleWavesList.GetProperty_Wave(k).YImag(j);
-                        str = str + argExportSettings.Delimiter + DoubleToStr((double)value);
+                        row = row + argExportSettings.Delimiter + DoubleToStr((double)value);
                     }
-                    FileUtils.WriteTextLine(waveFile, str);
+                    FileUtils.WriteTextLine(waveFile, row);
                 }
             }
             string DestFilename = argExportSettings.Filename;
@@ -791,31 +791,31 @@ namespace SimView {
             System.IO.StreamWriter waveFile;
             void ExportDataPlot()
             {
-                string str = "Waveform" + argExportSettings.Delimiter + "Plot";
-                FileUtils.WriteTextLine(waveFile, str);
+                string row = "Waveform" + argExportSettings.Delimiter + "Plot";
+                FileUtils.WriteTextLine(waveFile, row);
                 SDFInterfaces.ISourceWaveList compatibleWavesList = argChartCollection.GetProperty_ActiveChart().GetCompatibleWavesList(argWavesList);
                 for (int i = 0; i<compatibleWavesList.GetCount(); i++)
                 {
                     TDataValue value = compatibleWavesList.GetProperty_Wave(i).YPlot(0);
-                    str = compatibleWavesList.GetProperty_Wave(i).GetProperty_Name() + argExportSettings.Delimiter + DoubleToStr((double)value);
-                    FileUtils.WriteTextLine(waveFile, str);
+                    row = compatibleWavesList.GetProperty_Wave(i).GetProperty_Name() + argExportSettings.Delimiter + DoubleToStr((double)value);
+                    FileUtils.WriteTextLine(waveFile, row);
                 }
             }
             void ExportDataComplex()
             {
-                string str = "Waveform";
-                str = str + argExportSettings.Delimiter + "Real";
-                str = str + argExportSettings.Delimiter + "Imaginary";
-                FileUtils.WriteTextLine(waveFile, str);
+                string row = "Waveform";
+                row = row + argExportSettings.Delimiter + "Real";
+                row = row + argExportSettings.Delimiter + "Imaginary";
+                FileUtils.WriteTextLine(waveFile, row);
                 SDFInterfaces.ISourceWaveList compatibleWavesList = argChartCollection.GetProperty_ActiveChart().GetCompatibleWavesList(argWavesList);
                 int Count = compatibleWavesList.GetCount();
                 for (int i=0; i < Count; i++)
                 {
                     TDataValue value = compatibleWavesList.GetProperty_Wave(i).YReal(0);
-                    str = compatibleWavesList.GetProperty_Wave(i).GetProperty_Name() + argExportSettings.Delimiter + DoubleToStr((double)value);
+                    row = compatibleWavesList.GetProperty_Wave(i).GetProperty_Name() + argExportSettings.Delimiter + DoubleToStr((double)value);
                     value = compatibleWavesList.GetProperty_Wave(i).YImag(0);
-                    str = str + argExportSettings.Delimiter + DoubleToStr((double)value);
-                    FileUtils.WriteTextLine(waveFile, str);
+                    row = row + argExportSettings.Delimiter + DoubleToStr((double)value);
+                    FileUtils.WriteTextLine(waveFile, row);
                 }
             }
             string DestFilename = argExportSettings.Filename;
@@ -867,12 +867,12 @@ namespace SimView {
             argFileName = System.IO.Path.GetTempFileName();
             System.IO.BinaryWriter file = FileUtils.OpenBinaryFileForWriting(argFileName);
             SDFInterfaces.IChart activeChart = argChartCollection.GetProperty_ActiveChart();
-            string str = DoubleToStr((double) argWave.GetProperty_PointCount());
+            string line = DoubleToStr((double) argWave.GetProperty_PointCount());
             // The complex flag is written as 1 or 0, and RecallWave compares against those two
             // values.
-            str = str + "\t" + Convert.ToInt32(activeChart.GetProperty_IsYComplex()).ToString() + "\r";
+            line = line + "\t" + Convert.ToInt32(activeChart.GetProperty_IsYComplex()).ToString() + "\r";
             FileUtils.WriteLine(file, argWave.GetProperty_Name() + "\r");
-            FileUtils.WriteLine(file, str);
+            FileUtils.WriteLine(file, line);
             FileUtils.WriteLine(file, activeChart.GetProperty_XUnits() + "\r");
             FileUtils.WriteLine(file, argWave.GetProperty_YUnits() + "\r");
             int Count = argWave.GetProperty_PointCount();
@@ -880,13 +880,13 @@ namespace SimView {
             {
                 TDataValue xReal = argWave.XReal(i);
                 TDataValue yReal = argWave.YReal(i);
-                str = DoubleToStr((double)xReal) + "\t" + DoubleToStr((double)yReal);
+                line = DoubleToStr((double)xReal) + "\t" + DoubleToStr((double)yReal);
                 if (activeChart.GetProperty_IsYComplex())
                 {
                     TDataValue yImag = argWave.YImag(i);
-                    str = str + "\t" + DoubleToStr((double)yImag);
+                    line = line + "\t" + DoubleToStr((double)yImag);
                 }
-                FileUtils.WriteLine(file, str + "\r");
+                FileUtils.WriteLine(file, line + "\r");
             }
             FileUtils.CloseFile(file);
             FileOwnershipMoveTempFile(argFileName, DestFilename);
@@ -902,14 +902,14 @@ namespace SimView {
             System.IO.BinaryReader file = SimView.FileUtils.OpenBinaryFileForReading(argFileName);
             try
             {
-                string str;
-                SimView.FileUtils.ReadLine(file, out str);
-                string waveName = GetNextTabToken(ref str);
-                SimView.FileUtils.ReadLine(file, out str);
+                string line;
+                SimView.FileUtils.ReadLine(file, out line);
+                string waveName = GetNextTabToken(ref line);
+                SimView.FileUtils.ReadLine(file, out line);
                 int pointCount;
                 int complexFlag;
-                int.TryParse(GetNextTabToken(ref str), out pointCount);
-                int.TryParse(GetNextTabToken(ref str), out complexFlag);
+                int.TryParse(GetNextTabToken(ref line), out pointCount);
+                int.TryParse(GetNextTabToken(ref line), out complexFlag);
                 // A flag that fails to parse reads as 0, meaning real.
                 if ((complexFlag == 1) && !argComplexY)
                 {
@@ -923,13 +923,13 @@ namespace SimView {
                     return false;
                 }
                 SDFInterfaces.IChart activeChart = argChartCollection.GetProperty_ActiveChart();
-                SimView.FileUtils.ReadLine(file, out str);
-                string xUnits = GetNextTabToken(ref str);
+                SimView.FileUtils.ReadLine(file, out line);
+                string xUnits = GetNextTabToken(ref line);
                 if (xUnits != activeChart.GetProperty_XUnits())
                 {
-                    str = "Chart has x-axis: " + activeChart.GetProperty_XUnits() + " and wave has x-axis: ";
-                    str = str + xUnits + ". Do you wish to continue?";
-                    if (!DXP.Utils.ConfirmNoYes(str))
+                    line = "Chart has x-axis: " + activeChart.GetProperty_XUnits() + " and wave has x-axis: ";
+                    line = line + xUnits + ". Do you wish to continue?";
+                    if (!DXP.Utils.ConfirmNoYes(line))
                     {
                         return false;
                     }
@@ -946,22 +946,22 @@ namespace SimView {
                 }
                 if (newWave != null)
                 {
-                    SimView.FileUtils.ReadLine(file, out str);
-                    newWave.SetProperty_YUnits(GetNextTabToken(ref str));
+                    SimView.FileUtils.ReadLine(file, out line);
+                    newWave.SetProperty_YUnits(GetNextTabToken(ref line));
                     activeChart.AddSourceWave(newWave);
                     double yImag = 0.0;
                     for (int i=0; i<pointCount; i++)
                     {
                         double valueReal = 0.0;
                         double valueImag = 0.0;
-                        SimView.FileUtils.ReadLine(file, out str);
-                        MiscUtils.ConvertStringToReal(GetNextTabToken(ref str), ref valueReal);
-                        MiscUtils.ConvertStringToReal(GetNextTabToken(ref str), ref valueImag);
+                        SimView.FileUtils.ReadLine(file, out line);
+                        MiscUtils.ConvertStringToReal(GetNextTabToken(ref line), ref valueReal);
+                        MiscUtils.ConvertStringToReal(GetNextTabToken(ref line), ref valueImag);
                         // The third column is read only when both the chart and the stored wave
                         // are complex. Otherwise Y imaginary is not read from the line.
                         if (argComplexY && (complexFlag == 1))
                         {
-                            MiscUtils.ConvertStringToReal(GetNextTabToken(ref str), ref yImag);
+                            MiscUtils.ConvertStringToReal(GetNextTabToken(ref line), ref yImag);
                         }
                         newWave.AddPoint(valueReal, 0.0, valueImag, yImag);
                     }
@@ -988,26 +988,26 @@ namespace SimView {
                 return false;
             }
             System.IO.StreamReader file = SimView.FileUtils.OpenTextFileForReading(argFileName);
-            string str;
-            SimView.FileUtils.ReadTextLine(file, out str);
-            if (StringUtils.Pos(SDFKey, str, 1) == 0)
+            string line;
+            SimView.FileUtils.ReadTextLine(file, out line);
+            if (StringUtils.Pos(SDFKey, line, 1) == 0)
             {
                 SimView.FileUtils.CloseFile(file);
                 return false;
             }
             string name = string.Empty;
-            while (SimView.FileUtils.ReadTextLine(file, out str))
+            while (SimView.FileUtils.ReadTextLine(file, out line))
             {
-                if (StringUtils.Pos(ChartKey, str, 1) == 1)
+                if (StringUtils.Pos(ChartKey, line, 1) == 1)
                 {
-                    name = MiscUtils.ExtractStringAfterKey(str);
+                    name = MiscUtils.ExtractStringAfterKey(line);
                 }
-                else if (StringUtils.Pos(ChartIdKey, str, 1) == 1)
+                else if (StringUtils.Pos(ChartIdKey, line, 1) == 1)
                 {
-                    string item = MiscUtils.ExtractStringAfterKey(str);
-                    chartsInfo.Add(new System.Tuple<string, string>(name, item));
+                    string chartId = MiscUtils.ExtractStringAfterKey(line);
+                    chartsInfo.Add(new System.Tuple<string, string>(name, chartId));
                 }
-                else if (StringUtils.Pos(ChartSetupsEndKey, str, 1) == 1)
+                else if (StringUtils.Pos(ChartSetupsEndKey, line, 1) == 1)
                 {
                     break;
                 }
@@ -1028,9 +1028,9 @@ namespace SimView {
                 return false;
             }
             System.IO.BinaryReader file = SimView.FileUtils.OpenBinaryFileForReading(argFileName);
-            string str;
-            SimView.FileUtils.ReadLine(file, out str);
-            if (StringUtils.Pos(SDFKey, str, 1) == 0)
+            string line;
+            SimView.FileUtils.ReadLine(file, out line);
+            if (StringUtils.Pos(SDFKey, line, 1) == 0)
             {
                 SimView.FileUtils.CloseFile(file);
                 return false;
@@ -1041,30 +1041,30 @@ namespace SimView {
             bool isXComplex = false;
             bool isYComplex = false;
             bool extendedDataRead = false;
-            while (SimView.FileUtils.ReadLine(file, out str))
+            while (SimView.FileUtils.ReadLine(file, out line))
             {
                 // This pass does not skip the setup block, so a "ChartId:" there also updates
                 // chartId, and a later data-section "ChartId:" overrides it.
-                if (StringUtils.Pos(ChartIdKey, str, 1) == 1)
+                if (StringUtils.Pos(ChartIdKey, line, 1) == 1)
                 {
-                    chartId = MiscUtils.ExtractStringAfterKey(str);
+                    chartId = MiscUtils.ExtractStringAfterKey(line);
                 }
-                else if (StringUtils.Pos(WaveKey, str, 1) == 1)
+                else if (StringUtils.Pos(WaveKey, line, 1) == 1)
                 {
-                    waveName = MiscUtils.ExtractStringAfterKey(str);
+                    waveName = MiscUtils.ExtractStringAfterKey(line);
                 }
-                else if (StringUtils.Pos("WavePoints:", str, 1) == 1)
+                else if (StringUtils.Pos("WavePoints:", line, 1) == 1)
                 {
-                    pointCount = MiscUtils.ExtractIntegerAfterKey(str);
+                    pointCount = MiscUtils.ExtractIntegerAfterKey(line);
                     extendedDataRead = false;
                 }
-                else if (StringUtils.Pos("WaveIsXComplex:", str, 1) == 1)
+                else if (StringUtils.Pos("WaveIsXComplex:", line, 1) == 1)
                 {
-                    isXComplex = MiscUtils.ExtractBooleanAfterKey(str);
+                    isXComplex = MiscUtils.ExtractBooleanAfterKey(line);
                 }
-                else if (StringUtils.Pos("WaveIsYComplex:", str, 1) == 1)
+                else if (StringUtils.Pos("WaveIsYComplex:", line, 1) == 1)
                 {
-                    isYComplex = MiscUtils.ExtractBooleanAfterKey(str);
+                    isYComplex = MiscUtils.ExtractBooleanAfterKey(line);
                 }
                 else
                 {
@@ -1072,7 +1072,7 @@ namespace SimView {
                     TDataValue imaginaryX;
                     TDataValue realY;
                     TDataValue imaginaryY;
-                    if (StringUtils.Pos("WaveExtendedDataStart", str, 1) == 1)
+                    if (StringUtils.Pos("WaveExtendedDataStart", line, 1) == 1)
                     {
                         if (pointCount != 0)
                         {
@@ -1084,7 +1084,7 @@ namespace SimView {
                             extendedDataRead = true;
                         }
                     }
-                    else if (StringUtils.Pos("WaveDataStart", str, 1) == 1)
+                    else if (StringUtils.Pos("WaveDataStart", line, 1) == 1)
                     {
                         // The old-format copy repeats the same points. When the extended copy was
                         // already read, the whole old copy is skipped to reach the next key.
@@ -1221,9 +1221,8 @@ namespace SimView {
             FileUtils.WriteLine(argFile, "CellXGrid: " + MiscUtils.BooleanString(argPlot.GetProperty_XGrid()));
             FileUtils.WriteLine(argFile, "CellYGrid: " + MiscUtils.BooleanString(argPlot.GetProperty_YGrid()));
             FileUtils.WriteLine(argFile, "CellMinorGrid: " + MiscUtils.BooleanString(argPlot.GetProperty_MinorGrid()));
-            string str = "CellGridStyle: ";
             int gridStyle = argPlot.GetProperty_GridStyle();
-            FileUtils.WriteLine(argFile, str + gridStyle.ToString());
+            FileUtils.WriteLine(argFile, "CellGridStyle: " + gridStyle.ToString());
             int Count = argPlot.GetProperty_AxisCount();
             for (int i = 0; i < Count; i++)
             {
@@ -2196,12 +2195,12 @@ namespace SimView {
         /// </summary>
         private static void Skip_ChartSetups(System.IO.BinaryReader argFile)
         {
-            string str = string.Empty;
+            string line = string.Empty;
             do
             {
-                SimView.FileUtils.ReadLine(argFile, out str);
-                str = StringUtils.Trim(str);
-            } while (StringUtils.Pos("#ChartSetupsEnd", str, 1) != 1);
+                SimView.FileUtils.ReadLine(argFile, out line);
+                line = StringUtils.Trim(line);
+            } while (StringUtils.Pos("#ChartSetupsEnd", line, 1) != 1);
         }
         
         /// <summary>
@@ -2219,42 +2218,42 @@ namespace SimView {
             bool argNeedToAddAxis = false;
             while (!endReached)
             {
-                string str;
-                SimView.FileUtils.ReadLine(argFile, out str);
-                str = StringUtils.Trim(str);
+                string line;
+                SimView.FileUtils.ReadLine(argFile, out line);
+                line = StringUtils.Trim(line);
                 // "ActiveChartName:" does not start with "Chart", so it reaches its own branch
                 // below and not ProcessChartString.
-                if (StringUtils.Pos("Chart", str, 1) == 1)
+                if (StringUtils.Pos("Chart", line, 1) == 1)
                 {
-                    ProcessChartString(str, argChartCollection, ref argChart, argSingleChart);
+                    ProcessChartString(line, argChartCollection, ref argChart, argSingleChart);
                 }
-                else if (StringUtils.Pos("#ChartSetupsEnd", str, 1) == 1)
+                else if (StringUtils.Pos("#ChartSetupsEnd", line, 1) == 1)
                 {
                     endReached = true;
                 }
-                else if (StringUtils.Pos("FilteredWavesBlend:", str, 1) == 1)
+                else if (StringUtils.Pos("FilteredWavesBlend:", line, 1) == 1)
                 {
-                    argChartCollection.SetProperty_FilteredWavesBlend(MiscUtils.ExtractIntegerAfterKey(str));
+                    argChartCollection.SetProperty_FilteredWavesBlend(MiscUtils.ExtractIntegerAfterKey(line));
                 }
                 else if (argChart != null)
                 {
                     if ((argSingleChart == null) || (argChart == argSingleChart))
                     {
-                        if (StringUtils.Pos("Cell", str, 1) == 1)
+                        if (StringUtils.Pos("Cell", line, 1) == 1)
                         {
-                            ProcessPlotString(str, argChartCollection, argChart, ref argPlot, ref argNeedToAddAxis);
+                            ProcessPlotString(line, argChartCollection, argChart, ref argPlot, ref argNeedToAddAxis);
                         }
-                        else if (StringUtils.Pos("Wave", str, 1) == 1)
+                        else if (StringUtils.Pos("Wave", line, 1) == 1)
                         {
-                            ProcessWaveString(str, argChartCollection, argChart, argPlot, ref argWave);
+                            ProcessWaveString(line, argChartCollection, argChart, argPlot, ref argWave);
                         }
-                        else if (StringUtils.Pos("Measurement", str, 1) == 1)
+                        else if (StringUtils.Pos("Measurement", line, 1) == 1)
                         {
-                            ProcessMeasurementString(str, argWave, ref argMeas);
+                            ProcessMeasurementString(line, argWave, ref argMeas);
                         }
-                        else if ((StringUtils.Pos("ActiveChartName:", str, 1) == 1) && (argSingleChart == null))
+                        else if ((StringUtils.Pos("ActiveChartName:", line, 1) == 1) && (argSingleChart == null))
                         {
-                            argChartCollection.SetProperty_ActiveChartIndex(argChartCollection.GetProperty_ChartIndexByName(MiscUtils.ExtractStringAfterKey(str)));
+                            argChartCollection.SetProperty_ActiveChartIndex(argChartCollection.GetProperty_ChartIndexByName(MiscUtils.ExtractStringAfterKey(line)));
                         }
                     }
                 }
