@@ -26,7 +26,7 @@ namespace SimView
             // only every 4th decade is labelled. The Math.Max guards against dividing by zero.
             int labelSkip = 625 / Math.Max(decadeWidth, 1);
             int lastTextRight = 0;
-            string text = string.Empty;
+            string tickLabel = string.Empty;
             // Runs one decade past the whole span so that ticks from a partial last decade still
             // get a chance. The bounds test below drops any that fall outside the grid.
             for (int decade = 0; decade <= MiscUtils.RoundDown(maxValue - minValue); ++decade)
@@ -60,19 +60,19 @@ namespace SimView
                         {
                             painter.DoLineTo(tickX, argMinorTickStopY);
                         }
-                        text = MiscUtils.AxisValToEng(minValue + (double)decade + MiscUtils.LoggN(step, xAxis.GetProperty_LogScaleBase()), minValue, maxValue, xAxis.GetProperty_XScaleMode(), 3, xAxis.GetProperty_LogScaleBase());
+                        tickLabel = MiscUtils.AxisValToEng(minValue + (double)decade + MiscUtils.LoggN(step, xAxis.GetProperty_LogScaleBase()), minValue, maxValue, xAxis.GetProperty_XScaleMode(), 3, xAxis.GetProperty_LogScaleBase());
                         // Units go next to each value when no separate axis label line will be
                         // drawn.
                         if (argChart.GetProperty_View() == TChartView.eAllPlots || !argChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels())
-                            text = MiscUtils.AppendUnit(text, xAxis.GetUnitsString());
-                        int textWidth = painter.GetTextWidth(text);
+                            tickLabel = MiscUtils.AppendUnit(tickLabel, xAxis.GetUnitsString());
+                        int textWidth = painter.GetTextWidth(tickLabel);
                         int textX = tickX - textWidth / 2;
                         // Decade starts are labelled every labelSkip+1 decades. When zoomed inside
                         // one decade, a minor label is drawn only if it stays 60 units clear of
                         // the previous label and of the next decade's label.
                         if ((step == 1 && decade % (labelSkip + 1) == 0) || (zoomRange <= 1.0 && textX > lastTextRight + 60 && textX + textWidth + 60 < nextDecadeX - textWidth / 2))
                         {
-                            painter.DoTextOut(textX, argTextYPosition, text);
+                            painter.DoTextOut(textX, argTextYPosition, tickLabel);
                             // Each label gets an extra 60-unit tick at the axis edge.
                             painter.DoMoveTo(tickX, argTickStartY);
                             painter.DoLineTo(tickX, argTickStartY + 60);
@@ -83,10 +83,10 @@ namespace SimView
             }
             if (argChart.GetProperty_View() == TChartView.ePlot && argChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels())
             {
-                string str = xAxis.GetProperty_XAxisLabel() + " (" + xAxis.GetUnitsString() + ")";
+                string axisLabel = xAxis.GetProperty_XAxisLabel() + " (" + xAxis.GetUnitsString() + ")";
                 // Centres the label under the grid. The vertical offset uses the height of the
                 // last tick text, which stays empty when no tick was drawn.
-                painter.DoTextOut(argPlot.GetProperty_GridLeft() + (argPlot.GetProperty_GridRight() - painter.GetTextWidth(str) - argPlot.GetProperty_GridLeft()) / 2, argTextYPosition + painter.GetTextHeight(text), str);
+                painter.DoTextOut(argPlot.GetProperty_GridLeft() + (argPlot.GetProperty_GridRight() - painter.GetTextWidth(axisLabel) - argPlot.GetProperty_GridLeft()) / 2, argTextYPosition + painter.GetTextHeight(tickLabel), axisLabel);
             }
         }
         /// <summary>
@@ -123,14 +123,14 @@ namespace SimView
                     painter.DoMoveTo(x, argTickStartY);
                     painter.DoLineTo(x, argMinorTickStopY);
                 }
-                string text = MiscUtils.AxisValToEng(axisValue, xAxis.GetProperty_XMin() + xAxis.GetProperty_XOffset(), xAxis.GetProperty_XMin() + xAxis.GetProperty_XOffset() + (double)xAxis.GetProperty_XDivisions() * xAxis.GetProperty_XDivSize(), xAxis.GetProperty_XScaleMode(), argPlot.GetMaxXAxisPrecision(), xAxis.GetProperty_LogScaleBase());
+                string tickLabel = MiscUtils.AxisValToEng(axisValue, xAxis.GetProperty_XMin() + xAxis.GetProperty_XOffset(), xAxis.GetProperty_XMin() + xAxis.GetProperty_XOffset() + (double)xAxis.GetProperty_XDivisions() * xAxis.GetProperty_XDivSize(), xAxis.GetProperty_XScaleMode(), argPlot.GetMaxXAxisPrecision(), xAxis.GetProperty_LogScaleBase());
                 if (argChart.GetProperty_View() == TChartView.eAllPlots || !argChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels())
-                    text = MiscUtils.AppendUnit(text, xAxis.GetUnitsString());
+                    tickLabel = MiscUtils.AppendUnit(tickLabel, xAxis.GetUnitsString());
                 // Labels appear on every (mySkipCount+1)-th division, counted from the unshifted
                 // origin so they stay fixed while scrolling.
                 if (i % (mySkipCount + 1) == 0)
                 {
-                    painter.DoTextOut(x - painter.GetTextWidth(text) / 2, argTextYPosition, text);
+                    painter.DoTextOut(x - painter.GetTextWidth(tickLabel) / 2, argTextYPosition, tickLabel);
                     painter.DoMoveTo(x, argTickStartY);
                     painter.DoLineTo(x, argTickStartY + 60);
                 }
@@ -160,13 +160,13 @@ namespace SimView
             }
             if (argChart.GetProperty_View() != TChartView.ePlot || !argChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels())
                 return;
-            string str = xAxis.GetProperty_XAxisLabel();
+            string axisLabel = xAxis.GetProperty_XAxisLabel();
             if (!string.IsNullOrEmpty(xAxis.GetUnitsString()))
-                str = str + " (" + xAxis.GetUnitsString() + ")";
+                axisLabel = axisLabel + " (" + xAxis.GetUnitsString() + ")";
             // No label line is drawn when there is neither a label nor units.
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(axisLabel))
                 return;
-            painter.DoTextOut(argPlot.GetProperty_GridLeft() + (argPlot.GetProperty_GridRight() - painter.GetTextWidth(str) - argPlot.GetProperty_GridLeft()) / 2, argPlot.GetProperty_GridBottom() + 60 + painter.GetTextHeight(str), str);
+            painter.DoTextOut(argPlot.GetProperty_GridLeft() + (argPlot.GetProperty_GridRight() - painter.GetTextWidth(axisLabel) - argPlot.GetProperty_GridLeft()) / 2, argPlot.GetProperty_GridBottom() + 60 + painter.GetTextHeight(axisLabel), axisLabel);
         }
 
         /// <summary>
@@ -227,17 +227,17 @@ namespace SimView
                         painter.DoLineTo(x2, y2);
                         if (showScale)
                         {
-                            string str = MiscUtils.AxisValToEng(argMinScale + (double)index * argDivSize, argMinScale, argMaxScale, argScaleMode, argPrecision, argLogBase);
+                            string scaleLabel = MiscUtils.AxisValToEng(argMinScale + (double)index * argDivSize, argMinScale, argMaxScale, argScaleMode, argPrecision, argLogBase);
                             if (showUnits)
-                                str = MiscUtils.AppendUnit(str, argUnitStr);
+                                scaleLabel = MiscUtils.AppendUnit(scaleLabel, argUnitStr);
                             if (isXAxis)
                             {
                                 painter.DoMoveTo(x1, argAxisPosition);
                                 painter.DoLineTo(x1, argAxisPosition + 60);
-                                painter.DoTextOut(x1 - painter.GetTextWidth(str) / 2, y1 + 60, str);
+                                painter.DoTextOut(x1 - painter.GetTextWidth(scaleLabel) / 2, y1 + 60, scaleLabel);
                             }
                             else
-                                painter.DoTextOut(argAxisPosition - painter.GetTextWidth(str) - 60, y1 - painter.GetTextHeight(str) / 2, str);
+                                painter.DoTextOut(argAxisPosition - painter.GetTextWidth(scaleLabel) - 60, y1 - painter.GetTextHeight(scaleLabel) / 2, scaleLabel);
                         }
                     }
                     // Minor ticks are drawn for the interval ending at this major index, so index
@@ -356,10 +356,10 @@ namespace SimView
                             painter.DoLineTo(x2, y2);
                             if (showScale)
                             {
-                                string str = MiscUtils.AxisValToEng(currentScaleVal, argMinScale, argMaxScale, argScaleMode, argPrecision, argLogBase);
+                                string scaleLabel = MiscUtils.AxisValToEng(currentScaleVal, argMinScale, argMaxScale, argScaleMode, argPrecision, argLogBase);
                                 if (showUnits)
-                                    str = MiscUtils.AppendUnit(str, argUnitStr);
-                                painter.DoTextOut(argAxisPosition - painter.GetTextWidth(str) - 60, y1 - painter.GetTextHeight(str) / 2, str);
+                                    scaleLabel = MiscUtils.AppendUnit(scaleLabel, argUnitStr);
+                                painter.DoTextOut(argAxisPosition - painter.GetTextWidth(scaleLabel) - 60, y1 - painter.GetTextHeight(scaleLabel) / 2, scaleLabel);
                             }
                         }
                         // Minor ticks fill the gap from the previous major value, converted back
@@ -393,10 +393,10 @@ namespace SimView
                             {
                                 // Labels show the real linear values, so linear mode with base 10
                                 // is used here.
-                                string Text = MiscUtils.AxisValToEng(currentScaleVal, argMinScale, argMaxScale, TScaleMode.eLinear, argPrecision, 10);
+                                string scaleLabel = MiscUtils.AxisValToEng(currentScaleVal, argMinScale, argMaxScale, TScaleMode.eLinear, argPrecision, 10);
                                 if (showUnits)
-                                    Text = MiscUtils.AppendUnit(Text, argUnitStr);
-                                painter.DoTextOut(argAxisPosition - painter.GetTextWidth(Text) - 60, y1 - painter.GetTextHeight(Text) / 2, Text);
+                                    scaleLabel = MiscUtils.AppendUnit(scaleLabel, argUnitStr);
+                                painter.DoTextOut(argAxisPosition - painter.GetTextWidth(scaleLabel) - 60, y1 - painter.GetTextHeight(scaleLabel) / 2, scaleLabel);
                             }
                         }
                         if (showMinor)

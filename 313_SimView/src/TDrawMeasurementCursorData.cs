@@ -15,13 +15,13 @@ namespace SimView
             if (!Utils.Supports<SDFInterfaces.IMeasurementCursorData>(argPrimitive, out measurementCursorData)) return;
             if (!measurementCursorData.GetProperty_Visible()) return;
 
-            string str;
+            string entry;
 
             SDFInterfaces.IPlot plot = measurementCursorData.GetProperty_ParentPlot();
             SDFInterfaces.IChart chart = plot.GetProperty_ParentChart();
 
             // Colours each entry by the cursor it belongs to; it reads the string currently stored
-            // in str, so str must be set first.
+            // in entry, so entry must be set first.
             void SetFontColour()
             {
                 SDFInterfaces.IMeasurementCursor CursorA = chart.GetProperty_CursorInterface(0);
@@ -55,7 +55,7 @@ namespace SimView
                     }
                     // With both cursors on different waves, an entry naming cursor A, e.g. "Cursor
                     // A", takes A's colour and every other entry takes B's.
-                    if (StringUtils.Pos("Cursor " + char.ToUpper(CursorA.GetProperty_Label()), str, 1) > 0)
+                    if (StringUtils.Pos("Cursor " + char.ToUpper(CursorA.GetProperty_Label()), entry, 1) > 0)
                     {
                         painter.SetFontColor(CursorA.GetProperty_WaveInterface().GetProperty_Color());
                         return;
@@ -117,14 +117,14 @@ namespace SimView
                 for (int col = 0; col <= 2; col++)
                 {
                     if (x >= cursorData.Count) break;
-                    str = cursorData[x];
+                    entry = cursorData[x];
                     SetFontColour();
                     int left = measurementCursorData.GetProperty_ParentPlot().GetProperty_GridLeft() + col * step;
                     // Row height comes from each string, so rows line up only while all entries
                     // share one font height.
-                    int top = measurementCursorData.GetProperty_BoundingRect().Top + y * painter.GetTextHeight(str);
-                    painter.TrimToWidth(ref str, plot.GetProperty_GridWidth());
-                    painter.WriteStringWithinWidth(str, left, top, step);
+                    int top = measurementCursorData.GetProperty_BoundingRect().Top + y * painter.GetTextHeight(entry);
+                    painter.TrimToWidth(ref entry, plot.GetProperty_GridWidth());
+                    painter.WriteStringWithinWidth(entry, left, top, step);
                     x++;
                 }
                 y++;

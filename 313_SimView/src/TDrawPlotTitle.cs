@@ -11,16 +11,16 @@ namespace SimView
 
             SDFInterfaces.IPlot plot = plotTitle.GetProperty_ParentPlot();
             SDFInterfaces.IChart chart = plot.GetProperty_ParentChart();
-            string text = plotTitle.GetProperty_TitleText();
-            painter.TrimToWidth(ref text, plot.GetProperty_GridWidth());
+            string titleText = plotTitle.GetProperty_TitleText();
+            painter.TrimToWidth(ref titleText, plot.GetProperty_GridWidth());
 
             // The title sits 60 units below the top of its rectangle.
             int top = plotTitle.GetProperty_BoundingRect().Top + 60;
             // Centred in the grid after trimming, e.g. grid 1000 and text 400 wide gives left =
             // GridLeft + 300.
-            int left = (plot.GetProperty_GridWidth() - painter.GetTextWidth(text)) / 2 + plot.GetProperty_GridLeft();
+            int left = (plot.GetProperty_GridWidth() - painter.GetTextWidth(titleText)) / 2 + plot.GetProperty_GridLeft();
             painter.SetFontColor(chart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
-            painter.DoTextOut(left, top, text);
+            painter.DoTextOut(left, top, titleText);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace SimView
             int left = ipAxis.GetProperty_BoundingRect().Right - 80;
             int axisHeight = ipAxis.GetProperty_BoundingRect().Bottom - ipAxis.GetProperty_BoundingRect().Top;
             int argPrecision = parentChart.GetMaxYAxisPrecision(parentPlot);
-            string str = string.Empty;
+            string unitsString = string.Empty;
             double argMinScale = 0.0;
             double argMaxScale = 0.0;
             ipAxis.GetScaleDetails(ref argMinScale, ref argMaxScale);
@@ -44,8 +44,8 @@ namespace SimView
                 painter.SetFontColor(ipAxis.GetProperty_WaveInterface(0).GetProperty_Color());
             bool showUnits = parentPlot.GetState_IsYUnitShowable(parentChart.GetProperty_ActiveWave()) && !parentChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels();
             if (showUnits)
-                str = ipAxis.GetUnitsString(parentChart.GetProperty_ActiveWave());
-            DrawYGridData(ipAxis, left, 120, 80, true, true, true, painter, true, argPrecision, argMinScale, argMaxScale, ipAxis.GetProperty_YDivSize(), showUnits, str);
+                unitsString = ipAxis.GetUnitsString(parentChart.GetProperty_ActiveWave());
+            DrawYGridData(ipAxis, left, 120, 80, true, true, true, painter, true, argPrecision, argMinScale, argMaxScale, ipAxis.GetProperty_YDivSize(), showUnits, unitsString);
             painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
             painter.SetFontColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
         }
