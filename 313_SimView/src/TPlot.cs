@@ -936,13 +936,13 @@ namespace SimView {
             IChart chart = parentChart;
             // The value "temp" marks that no unit has been seen yet, so the first wave always
             // passes the check.
-            string temp = "temp";
+            string previousUnit = "temp";
             for (int i = 0; i < AxisCount; i++) {
                 IPlotAxis pAxis = Axes(i);
                 for (int j = 0; j < pAxis.GetProperty_WaveCount(); j++) {
-                    if (!(temp == "temp" || temp == MiscUtils.GetUnitStr(pAxis.GetProperty_WaveInterface(j).GetProperty_YUnits(), chart.GetProperty_PrimaryYDataType())))
+                    if (!(previousUnit == "temp" || previousUnit == MiscUtils.GetUnitStr(pAxis.GetProperty_WaveInterface(j).GetProperty_YUnits(), chart.GetProperty_PrimaryYDataType())))
                         return false;
-                    temp = MiscUtils.GetUnitStr(pAxis.GetProperty_WaveInterface(j).GetProperty_YUnits(), chart.GetProperty_PrimaryYDataType());
+                    previousUnit = MiscUtils.GetUnitStr(pAxis.GetProperty_WaveInterface(j).GetProperty_YUnits(), chart.GetProperty_PrimaryYDataType());
                 }
             }
             return true;

@@ -647,33 +647,33 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 	/// </summary>
 	public string GetLabelString(bool argShowWavesFlag, IPlottedWave argWave)
 	{
-		string text = "";
+		string label = "";
 		if (argShowWavesFlag)
 		{
 			for (int i = 0; i < this.waves.Count; i++)
 			{
 				if (i == 0)
 				{
-					text = this.waves[i].GetProperty_Name();
+					label = this.waves[i].GetProperty_Name();
 					continue;
 				}
-				text = text + ", " + this.waves[i].GetProperty_Name();
+				label = label + ", " + this.waves[i].GetProperty_Name();
 			}
 		}
 		if (argShowWavesFlag && !string.IsNullOrEmpty(this.axisLabel))
 		{
-			text = text + " : " + this.axisLabel;
+			label = label + " : " + this.axisLabel;
 		}
 		else
 		{
-			text += this.axisLabel;
+			label += this.axisLabel;
 		}
 		string unitsString = GetUnitsString(argWave);
 		if (!string.IsNullOrEmpty(unitsString))
 		{
-			text = text + " (" + unitsString + ")";
+			label = label + " (" + unitsString + ")";
 		}
-		return text;
+		return label;
 	}
 
 	/// <summary>
@@ -684,7 +684,7 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 	{
 		if (this.autoUnits)
 		{
-			string text = "";
+			string commonUnits = "";
 			for (int i = 0; i < this.waves.Count; i++)
 			{
 				if (Utils.Supports<IPlottedWave>(this.waves[i], out IPlottedWave plottedWave) && plottedWave == argWave)
@@ -697,13 +697,13 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 				string unitStr = MiscUtils.GetUnitStr(this.waves[i].GetProperty_YUnits(), this.waves[i].GetProperty_DataType());
 				// A wave with empty units does not count as a conflict, and it resets the
 				// comparison.
-				if (!string.IsNullOrEmpty(text) && text != unitStr)
+				if (!string.IsNullOrEmpty(commonUnits) && commonUnits != unitStr)
 				{
 					return "";
 				}
-				text = unitStr;
+				commonUnits = unitStr;
 			}
-			return text;
+			return commonUnits;
 		}
 		return this.Units;
 	}

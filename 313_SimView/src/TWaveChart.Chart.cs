@@ -2460,11 +2460,11 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public void GetWaveRange(IPlottedWave argWave, IPlot argPlot, IPlottedWaveList argWaveList)
     {
-        List<IPlottedWave> list = new List<IPlottedWave>();
-        GetWaveRange(argWave, argPlot, list);
-        for (int i = 0; i < list.Count; i++)
+        List<IPlottedWave> rangeWaves = new List<IPlottedWave>();
+        GetWaveRange(argWave, argPlot, rangeWaves);
+        for (int i = 0; i < rangeWaves.Count; i++)
         {
-            IPrimitiveListExtensions.Add(argWaveList, list[i]);
+            IPrimitiveListExtensions.Add(argWaveList, rangeWaves[i]);
         }
     }
 
@@ -3066,7 +3066,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         TSourceWaveList tSourceWaveList = new TSourceWaveList();
         List<int> indexList = new List<int>();
-        List<double> list = new List<double>();
+        List<double> mergedXValues = new List<double>();
         for (int i = 0; i < waveList.GetCount(); i++)
         {
             indexList.Add(0);
@@ -3201,7 +3201,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         while (!IsDone())
         {
             double minXValue = GetMinXValue();
-            list.Add(minXValue);
+            mergedXValues.Add(minXValue);
         }
         for (int k = 0; k < waveList.GetCount(); k++)
         {
@@ -3213,11 +3213,11 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             tSourceWave.Suffix = inputWave.GetProperty_Suffix();
             tSourceWaveList.Add(tSourceWave);
             int pointIndex = 0;
-            for (int l = 0; l < list.Count; l++)
+            for (int l = 0; l < mergedXValues.Count; l++)
             {
                 double rY = 0.0;
                 double iY = 0.0;
-                double gridX = list[l];
+                double gridX = mergedXValues[l];
                 // Points that fall on the merged grid are copied as they are, and only gaps are
                 // interpolated. The per-wave cursor advances only on an exact match.
                 if (gridX == GetX(k, pointIndex))
@@ -4218,20 +4218,20 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             return;
         }
-        List<string> list = new List<string>();
+        List<string> sourceWaveNames = new List<string>();
         List<string> argParseError = new List<string>();
         for (int i = 0; i < GetProperty_SourceWaveCount(); i++)
         {
-            list.Add(GetProperty_SourceWave(i).GetProperty_Name());
+            sourceWaveNames.Add(GetProperty_SourceWave(i).GetProperty_Name());
         }
-        list.Sort(MiscUtils.LengthSort);
-        string text = newEquation;
+        sourceWaveNames.Sort(MiscUtils.LengthSort);
+        string parsedEquation = newEquation;
         if (IsYComplex)
         {
-            WaveMathFunctions.PreComplexParse(ref text, ref newDataType);
+            WaveMathFunctions.PreComplexParse(ref parsedEquation, ref newDataType);
         }
         // A successful parse with more than 1000 tokens is refused.
-        TMathParseStatus tMathParseStatus = WaveMathFunctions.Parse(text, argParseError, list);
+        TMathParseStatus tMathParseStatus = WaveMathFunctions.Parse(parsedEquation, argParseError, sourceWaveNames);
         switch (tMathParseStatus)
         {
             default:
