@@ -319,10 +319,10 @@ namespace SimView
 
 	public static bool SelectAColor(ref int color)
 	{
-            string temp = "" ;
-	    Utils.Str(color, ref temp);
+            string colorText = "" ;
+	    Utils.Str(color, ref colorText);
 
-	    string parameter = "Dialog = Color | Color = " + temp;
+	    string parameter = "Dialog = Color | Color = " + colorText;
 
 	    DXP.Utils.MessageRouterSendCommandToModule("RunCommonDialog Client", ref parameter, DXP.GlobalVars.Client?.GetCurrentView());
 
@@ -394,8 +394,7 @@ namespace SimView
 	    UInt32 greenDblt = (UInt32)Math.Round(Math.Sqrt(green / 255.0) * 255.0);
 	    UInt32 blueDblt = (UInt32)Math.Round(Math.Sqrt(blue / 255.0) * 255.0);
 
-	    UInt32 temp = redDblt + (greenDblt << 8) + (blueDblt << 16);
-	    return temp;
+	    return redDblt + (greenDblt << 8) + (blueDblt << 16);
 	}
 
 	/// <summary>
@@ -415,8 +414,7 @@ namespace SimView
 	    UInt32 greenDblt = (UInt32)Math.Round(Math.Pow(green / 255.0, 2) * 255.0);
 	    UInt32 blueDblt = (UInt32)Math.Round(Math.Pow(blue / 255.0, 2) * 255.0);
 
-	    UInt32 temp = redDblt + (greenDblt << 8) + (blueDblt << 16);
-	    return temp;
+	    return redDblt + (greenDblt << 8) + (blueDblt << 16);
 	}
 
 
@@ -998,14 +996,14 @@ namespace SimView
 	public static TDataValue ConvertNumber(TDataValue argReal, TDataValue argImaginary, Rt_SimView.TDataType argDataType, BasicTypes.TScaleMode argScaleMode, int argBase)
 	{
 
-	    double temp = ConvertNumberWithoutLimits(argReal, argImaginary, argDataType);
+	    double linearValue = ConvertNumberWithoutLimits(argReal, argImaginary, argDataType);
 
 	    switch (argScaleMode)
 	    {
 	    case BasicTypes.TScaleMode.eLinear: 
-		return temp;
+		return linearValue;
 	    case BasicTypes.TScaleMode.eLog: 
-		return LoggN(temp, argBase);
+		return LoggN(linearValue, argBase);
 	    default: 
 		return 0.0;
 	    }
@@ -1013,14 +1011,14 @@ namespace SimView
 
 	public static TDataValue ConvertYNumber(TDataValue argReal, TDataValue argImaginary, TDataValue xReal, Rt_SimView.TDataType argDataType, BasicTypes.TScaleMode argScaleMode, TDataValueList argDataList, int index, int argBase)
 	{
-	    double temp = ConvertYNumberWithoutLimits(argReal, argImaginary, xReal, argDataType, argDataList, index);
+	    double linearValue = ConvertYNumberWithoutLimits(argReal, argImaginary, xReal, argDataType, argDataList, index);
 
 	    switch (argScaleMode)
 	    {
 	    case BasicTypes.TScaleMode.eLinear: 
-		return temp;
+		return linearValue;
 	    case BasicTypes.TScaleMode.eLog: 
-		return LoggY(temp, argBase);
+		return LoggY(linearValue, argBase);
 	    default: 
 		return 0.0;
 	    }
@@ -1390,17 +1388,17 @@ namespace SimView
 
 	    if ((Math.Abs(val) >= Consts.OrderVal[0] * 1000) || (Math.Abs(refVal) >= Consts.OrderVal[0] * 1000))
 	    {
-		string temp = string.Format("{0:E4}", val);
-		int pos = StringUtils.Pos("E+", temp, 1);
+		string exponentForm = string.Format("{0:E4}", val);
+		int pos = StringUtils.Pos("E+", exponentForm, 1);
 		if (pos > 0)
 		{
-		    int strLen = temp.Length;
+		    int strLen = exponentForm.Length;
 		    int valStart = pos + 2;
-		    if ((valStart < strLen) && (StringUtils.DIndex(temp, valStart) == '0'))
+		    if ((valStart < strLen) && (StringUtils.DIndex(exponentForm, valStart) == '0'))
 			valStart++;
-		    return string.Format("{0}{1}e{2}", sign, StringUtils.Copy(temp, 1, pos - 1), StringUtils.Copy(temp, valStart, strLen - valStart + 1));
+		    return string.Format("{0}{1}e{2}", sign, StringUtils.Copy(exponentForm, 1, pos - 1), StringUtils.Copy(exponentForm, valStart, strLen - valStart + 1));
 		}
-		return sign + temp;
+		return sign + exponentForm;
 	    }
 	    else
 	    {
