@@ -1917,9 +1917,9 @@ namespace SimView
 			ISourceWave resultWave = smokeChart.GetProperty_SourceWave(waveNum);
 
 			// (0) - Value is valid?
-			resultWave.AddPoint(Convert.ToDouble(measurementValid), 0, (double)measured, 0);
+			resultWave.AddPoint(Convert.ToDouble(measurementValid), 0, measured, 0);
 			// (1) - Derating value 
-			resultWave.AddPoint((double)derating, 0, (double)limit, 0);
+			resultWave.AddPoint(derating, 0, limit, 0);
 
 			// (2) - Percentage value
 			double percentageValue = double.NaN;
@@ -1928,7 +1928,7 @@ namespace SimView
 			{
 				// The percentage is taken against the derated limit, limit × derating. It stays
 				// NaN when this measurement is not valid.
-				percentageValue = SmokeUtils.CalcSmokePercentage((double)limit * (double)derating, (double)measured);
+				percentageValue = SmokeUtils.CalcSmokePercentage(limit * derating, measured);
 			}
 
 			resultWave.AddPoint(0, 0, percentageValue, 0);
@@ -1983,9 +1983,9 @@ namespace SimView
 					{
 						string DeviceParamName = GetOutputParamName(device.Type, param.Type);
 
-						AddSmokeTableRecord(deviceName, DeviceParamName, "Peak", (double)param.Limit, (double)param.DeratingPeak, (double)param.MeasuredPeak, SmokeUtils.IsMeasurementValid(device.Type, param.Type, SmokeMeasurementType.Peak), (int)param.ValidPeak != 0, smokeChart);
-						AddSmokeTableRecord(deviceName, DeviceParamName, "Avg", (double)param.Limit, (double)param.DeratingAvg, (double)param.MeasuredAvg, SmokeUtils.IsMeasurementValid(device.Type, param.Type, SmokeMeasurementType.Avg), (int)param.ValidAvg != 0, smokeChart);
-						AddSmokeTableRecord(deviceName, DeviceParamName, "RMS", (double)param.Limit, (double)param.DeratingRms, (double)param.MeasuredRms, SmokeUtils.IsMeasurementValid(device.Type, param.Type, SmokeMeasurementType.Rms), (int)param.ValidRms != 0, smokeChart);
+						AddSmokeTableRecord(deviceName, DeviceParamName, "Peak", param.Limit, param.DeratingPeak, param.MeasuredPeak, SmokeUtils.IsMeasurementValid(device.Type, param.Type, SmokeMeasurementType.Peak), (int)param.ValidPeak != 0, smokeChart);
+						AddSmokeTableRecord(deviceName, DeviceParamName, "Avg", param.Limit, param.DeratingAvg, param.MeasuredAvg, SmokeUtils.IsMeasurementValid(device.Type, param.Type, SmokeMeasurementType.Avg), (int)param.ValidAvg != 0, smokeChart);
+						AddSmokeTableRecord(deviceName, DeviceParamName, "RMS", param.Limit, param.DeratingRms, param.MeasuredRms, SmokeUtils.IsMeasurementValid(device.Type, param.Type, SmokeMeasurementType.Rms), (int)param.ValidRms != 0, smokeChart);
 					}
 
 					DeviceParamIndex++;

@@ -4868,7 +4868,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             iPlotAxis = iPlot.GetProperty_SelectedAxisInterface();
         }
         int halfDivisions = (int)Math.Round((double)iPlotAxis.GetProperty_YDivisions() / 2.0);
-        return (double)iPlotAxis.GetProperty_YDivSize() * (double)(halfDivisions - iPlotAxis.GetProperty_YDivisions()) - iPlotAxis.GetProperty_YOffset();
+        return iPlotAxis.GetProperty_YDivSize() * (double)(halfDivisions - iPlotAxis.GetProperty_YDivisions()) - iPlotAxis.GetProperty_YOffset();
     }
 
     public double GetMaxGridYValue(IPlottedWave argWave, IPlot argPlot = null)
