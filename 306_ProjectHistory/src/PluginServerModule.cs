@@ -754,13 +754,13 @@ namespace ProjectHistory
 
         private string GetDocumentRelativePath(string parameters)
         {
-            string str = string.Empty;
+            string paramValue = string.Empty;
             IDXPDocument doc;
-            if (!string.IsNullOrEmpty(parameters) && Utils.GetParamterValue(parameters, "ObjectKind", ref str) &&
-                !string.IsNullOrEmpty(str) && str.Equals("Document", StringComparison.OrdinalIgnoreCase) &&
-                Utils.GetParamterValue(parameters, "DocumentPath", ref str) && !string.IsNullOrEmpty(str))
+            if (!string.IsNullOrEmpty(parameters) && Utils.GetParamterValue(parameters, "ObjectKind", ref paramValue) &&
+                !string.IsNullOrEmpty(paramValue) && paramValue.Equals("Document", StringComparison.OrdinalIgnoreCase) &&
+                Utils.GetParamterValue(parameters, "DocumentPath", ref paramValue) && !string.IsNullOrEmpty(paramValue))
             {
-                doc = IClientHelper.GetDXPWorkspace(GlobalVars.Client)?.DM_GetDocumentFromPath(str);
+                doc = IClientHelper.GetDXPWorkspace(GlobalVars.Client)?.DM_GetDocumentFromPath(paramValue);
             }
             else
             {
@@ -787,13 +787,13 @@ namespace ProjectHistory
 
         private string GetDocumentFullPath(string parameters)
         {
-            string str = string.Empty;
+            string paramValue = string.Empty;
             IDXPDocument doc;
-            if (!string.IsNullOrEmpty(parameters) && Utils.GetParamterValue(parameters, "ObjectKind", ref str) &&
-                !string.IsNullOrEmpty(str) && str.Equals("Document", StringComparison.OrdinalIgnoreCase) &&
-                Utils.GetParamterValue(parameters, "DocumentPath", ref str) && !string.IsNullOrEmpty(str))
+            if (!string.IsNullOrEmpty(parameters) && Utils.GetParamterValue(parameters, "ObjectKind", ref paramValue) &&
+                !string.IsNullOrEmpty(paramValue) && paramValue.Equals("Document", StringComparison.OrdinalIgnoreCase) &&
+                Utils.GetParamterValue(parameters, "DocumentPath", ref paramValue) && !string.IsNullOrEmpty(paramValue))
             {
-                doc = IClientHelper.GetDXPWorkspace(GlobalVars.Client)?.DM_GetDocumentFromPath(str);
+                doc = IClientHelper.GetDXPWorkspace(GlobalVars.Client)?.DM_GetDocumentFromPath(paramValue);
             }
             else
             {
@@ -805,10 +805,10 @@ namespace ProjectHistory
 
         private string GetCompareMode(string parameters)
         {
-            string str = string.Empty;
-            if (!string.IsNullOrEmpty(parameters) && Utils.GetParamterValue(parameters, "CompareMode", ref str) && !string.IsNullOrEmpty(str))
+            string compareMode = string.Empty;
+            if (!string.IsNullOrEmpty(parameters) && Utils.GetParamterValue(parameters, "CompareMode", ref compareMode) && !string.IsNullOrEmpty(compareMode))
             {
-                return str;
+                return compareMode;
             }
 
             return null;
@@ -816,10 +816,10 @@ namespace ProjectHistory
 
         private string GetCompareType(string parameters)
         {
-            string str = string.Empty;
-            if (!string.IsNullOrEmpty(parameters) && Utils.GetParamterValue(parameters, "CompareType", ref str) && !string.IsNullOrEmpty(str))
+            string compareType = string.Empty;
+            if (!string.IsNullOrEmpty(parameters) && Utils.GetParamterValue(parameters, "CompareType", ref compareType) && !string.IsNullOrEmpty(compareType))
             {
-                return str;
+                return compareType;
             }
 
             return null;
@@ -827,29 +827,29 @@ namespace ProjectHistory
 
         private bool IsSingleDocumentHistory(string parameters)
         {
-            string str = string.Empty;
-            return Utils.GetParamterValue(parameters, "ObjectKind", ref str) && !string.IsNullOrEmpty(str) &&
-                (str.Equals("FocusedDocument", StringComparison.OrdinalIgnoreCase) || str.Equals("Document", StringComparison.OrdinalIgnoreCase));
+            string objectKind = string.Empty;
+            return Utils.GetParamterValue(parameters, "ObjectKind", ref objectKind) && !string.IsNullOrEmpty(objectKind) &&
+                (objectKind.Equals("FocusedDocument", StringComparison.OrdinalIgnoreCase) || objectKind.Equals("Document", StringComparison.OrdinalIgnoreCase));
         }
 
         private bool IsForceRefresh(string parameters)
         {
-            string str = string.Empty;
-            return Utils.GetParamterValue(parameters, "ForceRefresh", ref str) && !string.IsNullOrEmpty(str) && str.Equals("True", StringComparison.OrdinalIgnoreCase);
+            string forceRefresh = string.Empty;
+            return Utils.GetParamterValue(parameters, "ForceRefresh", ref forceRefresh) && !string.IsNullOrEmpty(forceRefresh) && forceRefresh.Equals("True", StringComparison.OrdinalIgnoreCase);
         }
 
         private bool IsCompareMode(string parameters)
         {
-            string str = string.Empty;
-            return Utils.GetParamterValue(parameters, "CompareMode", ref str) && !string.IsNullOrEmpty(str);
+            string compareMode = string.Empty;
+            return Utils.GetParamterValue(parameters, "CompareMode", ref compareMode) && !string.IsNullOrEmpty(compareMode);
         }
 
         private bool CheckCompareMode(string parameters)
         {
-            string str = string.Empty;
+            string compareMode = string.Empty;
             // When CompareMode is absent the check passes; when it is present, the server must
             // support that mode.
-            return !Utils.GetParamterValue(parameters, "CompareMode", ref str) || this.interactor.IsServerSupportsCompare(str);
+            return !Utils.GetParamterValue(parameters, "CompareMode", ref compareMode) || this.interactor.IsServerSupportsCompare(compareMode);
         }
 
         private string FormatDocumentName(string projectFileName, string documentFileName)
