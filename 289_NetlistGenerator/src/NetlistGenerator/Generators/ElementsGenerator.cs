@@ -335,8 +335,7 @@ namespace NetlistGenerator.Generators
                     // condition && trim - don't need to trim but should remove the trimming char
                 }
 
-                string text = @case ? case1 : case2;
-                string textWithReplacedConditions = ReplaceConditionsRecursive(text, parameters);
+                string textWithReplacedConditions = ReplaceConditionsRecursive(@case ? case1 : case2, parameters);
                 // The chosen case is expanded before insertion, so conditions may nest; the outer
                 // loop then searches again from the start of the result.
                 result = result.Insert(conditionIndex, textWithReplacedConditions);

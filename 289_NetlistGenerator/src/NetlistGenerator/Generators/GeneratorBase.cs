@@ -4,7 +4,7 @@ namespace NetlistGenerator.Generators
 {
     public abstract class GeneratorBase
     {
-        private string text;
+        private string generatedText;
 
         #region Generation Flow
 
@@ -16,9 +16,9 @@ namespace NetlistGenerator.Generators
                 // Every read resets Success and the text and regenerates, so each read redoes the
                 // whole generation.
                 Success = true;
-                text = string.Empty;
+                generatedText = string.Empty;
                 Generate();
-                return text;
+                return generatedText;
             }
         }
 
@@ -33,14 +33,14 @@ namespace NetlistGenerator.Generators
             if (string.IsNullOrEmpty(textBlock))
                 return;
             // Blocks are joined with one newline; nothing comes before the first.
-            if (!string.IsNullOrEmpty(text))
+            if (!string.IsNullOrEmpty(generatedText))
                 AddEmptyLine();
-            text += textBlock;
+            generatedText += textBlock;
         }
 
         protected void AddEmptyLine()
         {
-            text += Environment.NewLine;
+            generatedText += Environment.NewLine;
         }
 
         protected void AddSpiceLine(string line, string newLinePrefix = "+")

@@ -90,14 +90,14 @@ namespace NetlistGenerator.Generators
             }
         }
 
-        private void GenerateSingleModel(string text, string syntax)
+        private void GenerateSingleModel(string modelText, string syntax)
         {
             // A non-empty syntax wraps the model text in .SYNTAX/.ENDSYNTAX, with the syntax name
             // upper-cased.
             if (!string.IsNullOrEmpty(syntax))
                 AddTextBlock(@".SYNTAX " + syntax.ToUpper());
             // The model text is written as SPICE lines using "+" as the continuation prefix.
-            AddSpiceLine(text, "+");
+            AddSpiceLine(modelText, "+");
             if (!string.IsNullOrEmpty(syntax))
                 AddTextBlock(@".ENDSYNTAX");
         }
@@ -150,7 +150,7 @@ namespace NetlistGenerator.Generators
             if (!componentWithModels.Contains(component)) return;
             var implementation = ((IPart)component).DM_CurrentImplementation(@"SIM");
             if (implementation == null) return;
-            var text = GetModelSyntax(implementation);
+            var syntax = GetModelSyntax(implementation);
             var modelName = implementation.DM_ModelName();
             var filePath = GetModelFileLocation(implementation, modelName, out bool cachedModel);
             // An empty location means the model could not be resolved, and the caller records the
@@ -163,7 +163,7 @@ namespace NetlistGenerator.Generators
 
             if (cachedModel)
             {
-                AddCachedModel(ref cachedModels, filePath, modelName, text);
+                AddCachedModel(ref cachedModels, filePath, modelName, syntax);
                 return;
             }
 
@@ -172,8 +172,8 @@ namespace NetlistGenerator.Generators
                 out var subcircuitModelList, out var includesList);
             // The syntax applies to the component model and its dependent models. Subcircuits and
             // includes are written without a syntax wrapper.
-            AddModelsToList(ref componentModels, componentModelList, text);
-            AddModelsToList(ref componentModels, dependentModelList, text);
+            AddModelsToList(ref componentModels, componentModelList, syntax);
+            AddModelsToList(ref componentModels, dependentModelList, syntax);
             AddModelsToList(ref componentModels, subcircuitModelList, string.Empty);
             AddModelsToList(ref componentModels, includesList, string.Empty);
         }
@@ -195,13 +195,13 @@ namespace NetlistGenerator.Generators
             modelList.Add(modelFilePath);
         }
 
-        private void AddModelsToList(ref List<Model> modelList, List<string> strings, string syntax)
+        private void AddModelsToList(ref List<Model> modelList, List<string> modelTexts, string syntax)
         {
-            foreach (var text in strings)
+            foreach (var modelText in modelTexts)
             {
-                if(string.IsNullOrEmpty(text))
+                if(string.IsNullOrEmpty(modelText))
                     continue;
-                var trimmedText = text;
+                var trimmedText = modelText;
                 ReplaceModelPath(ref trimmedText);
                 trimmedText = trimmedText.Trim();
                 modelList.Add(new Model {Syntax = syntax, Text = trimmedText});

@@ -222,13 +222,13 @@ namespace NetlistGenerator.Generators
 
         private void AddGeneratedText(GeneratorBase generator, bool addEmptyLine)
         {
-            var text = generator.GeteratedText;
+            var generatedText = generator.GeteratedText;
             // Empty output adds nothing, not even the blank separator line.
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(generatedText))
             {
                 return;
             }
-            AddTextBlock(text);
+            AddTextBlock(generatedText);
             if (addEmptyLine)
             {
                 AddEmptyLine();

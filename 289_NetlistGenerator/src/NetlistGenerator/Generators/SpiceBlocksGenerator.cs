@@ -56,11 +56,11 @@ namespace NetlistGenerator.Generators
 
         private string GetSingleSpiceBlock(ITextFrame textFrame)
         {
-            var text = textFrame?.DM_Text();
-            if (!NsxUtils.IsNsxBlock(text))
+            var frameText = textFrame?.DM_Text();
+            if (!NsxUtils.IsNsxBlock(frameText))
                 return null;
 
-            return NsxUtils.GetNsxText(text);
+            return NsxUtils.GetNsxText(frameText);
         }
 
         /// <summary>
