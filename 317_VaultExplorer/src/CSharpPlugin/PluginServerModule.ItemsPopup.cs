@@ -18,8 +18,8 @@ namespace CSharpPlugin
         /// <summary>The command procedure the launcher takes (parameters in a StringBuilder) over one written by reference.</summary>
         private static DXP.CommandProc RefProc(RefCommandProc proc) => (view, parameters) =>
         {
-            var text = parameters?.ToString() ?? string.Empty;
-            proc(view, ref text);
+            var parametersText = parameters?.ToString() ?? string.Empty;
+            proc(view, ref parametersText);
         };
 
         private static IEDesignData_VaultAspectItemsPopup DesignDataPopup =>

@@ -598,8 +598,7 @@ namespace VaultExplorer.Source_Code.Presenters
 
         private void HandleSystemNotification(ITypedNotification notification)
         {
-            int num = notification.GetNotificationCode();
-            switch (num)
+            switch (notification.GetNotificationCode())
             {
                 case 24:
                     Logger.Info("SystemNotification: Server is connected.");
