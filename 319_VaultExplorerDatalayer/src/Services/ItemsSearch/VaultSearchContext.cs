@@ -231,9 +231,9 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
 
             // All tags are ORed inside one MUST group, so an item matches if it has any one of the
             // filtered component types.
-            var Item1 = searchCondition.AddItem();
-            Item1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
-            var condition = Item1.CreateBooleanCondition();
+            var mustItem = searchCondition.AddItem();
+            mustItem.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+            var condition = mustItem.CreateBooleanCondition();
 
             searchRequest.DoForAllFilteredTags((IULB_Tag tag) =>
             {
@@ -250,7 +250,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
                 SearchConditionHelper.AddWildcardConditionAndReleaseItem(itemA, "ComponentTypeDD420E8DDD8B445E911A0601BB2B6D53", tagVal);
             });
 
-            condition.ReleaseComObjectsForward(Item1);
+            condition.ReleaseComObjectsForward(mustItem);
         }
 
         void AddWildcardItemsForFilter(IEDM_SearchConditionBooleanQuery condition, string filter)
@@ -285,9 +285,9 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
         void AddFilterCondition(IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
         {
             // Text and range parameters are ANDed inside a single MUST group.
-            IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
-            Item1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
-            var mustCondition = Item1.CreateBooleanCondition();
+            IEDM_SearchConditionBooleanQueryItem mustItem = searchCondition.AddItem();
+            mustItem.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+            var mustCondition = mustItem.CreateBooleanCondition();
 
             //Filter items may be empty but it should not be a problem here
             AddWildcardItemsForFilter(mustCondition, searchRequest.Filter);
@@ -318,14 +318,14 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             (SearchParameterRangeInfo rangeParameter) =>
             {
                 //Re-using the variable withing the same search condition context gives a bad result.
-                IEDM_SearchConditionBooleanQueryItem condition1 = mustCondition.AddItem();
-                condition1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+                IEDM_SearchConditionBooleanQueryItem rangeItem = mustCondition.AddItem();
+                rangeItem.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
 
                 string paramName = EncodeVaultParamNameByType(rangeParameter.Name, rangeParameter.Type);
 
                 // Each range is a numeric condition on the encoded name, with the inclusive flags
                 // taken from the parameter.
-                IEDM_SearchConditionRangeQuery range = condition1.CreateRangeCondition();
+                IEDM_SearchConditionRangeQuery range = rangeItem.CreateRangeCondition();
                 range.SetField(paramName);
                 range.SetFieldType(TEDM_SearchConditionFieldType.EDMSC_SC_FIELD_TYPE_NUMERIC);
                 range.SetPrecisionStep(8); // number of mantissa bits, has to be 8 (reinterpret of double)
@@ -336,18 +336,18 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
                 range.SetMinInclusive(rangeParameter.MinInclusive);
                 range.SetMaxInclusive(rangeParameter.MaxInclusive);
 
-                range.ReleaseComObjectsForward(condition1);
+                range.ReleaseComObjectsForward(rangeItem);
             });
 
             if (mustCondition.GetItemCount() == 0)
             {
-                // The empty MUST group is removed by index, which relies on Item1 still being the
+                // The empty MUST group is removed by index, which relies on mustItem still being the
                 // last item of searchCondition. Nothing may be added to searchCondition between
-                // creating Item1 and this check, or a different item would be deleted.
+                // creating mustItem and this check, or a different item would be deleted.
                 searchCondition.DeleteItem(searchCondition.GetItemCount() - 1);
             }
 
-            mustCondition.ReleaseComObjectsForward(Item1);
+            mustCondition.ReleaseComObjectsForward(mustItem);
         }
 
         void AddFolderPathCondition(IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
@@ -360,14 +360,14 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             if (searchRequest.FolderTypeGUID == "0367E1B8-7585-4509-A987-2018DA65D9CC")
                 return;
 
-            IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
-            Item1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
-            var condition1 = Item1.CreateBooleanCondition();
+            IEDM_SearchConditionBooleanQueryItem mustItem = searchCondition.AddItem();
+            mustItem.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+            var folderCondition = mustItem.CreateBooleanCondition();
 
             var folderGUID = searchRequest.FolderGUID;
-            condition1.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD, "FolderGUID", folderGUID);
+            folderCondition.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD, "FolderGUID", folderGUID);
 
-            condition1.ReleaseComObjectsForward(Item1);
+            folderCondition.ReleaseComObjectsForward(mustItem);
         }
 
         void AddFilterExtCondition(IEDM_SearchConditionBooleanQuery searchCondition, VaultSearchRequest searchRequest)
@@ -377,14 +377,14 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
 
             if (!string.IsNullOrWhiteSpace(searchRequest.FilterItemRevisionGUID))
             {
-                IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
-                Item1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
-                var condition1 = Item1.CreateBooleanCondition();
+                IEDM_SearchConditionBooleanQueryItem revisionItem = searchCondition.AddItem();
+                revisionItem.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+                var revisionCondition = revisionItem.CreateBooleanCondition();
 
                 // Revision IDs are matched as "r_" followed by the lowercased GUID.
-                condition1.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "Id", "r_" + searchRequest.FilterItemRevisionGUID.ToLower());
+                revisionCondition.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "Id", "r_" + searchRequest.FilterItemRevisionGUID.ToLower());
 
-                condition1.ReleaseComObjectsForward(Item1);
+                revisionCondition.ReleaseComObjectsForward(revisionItem);
             }
 
 
@@ -395,25 +395,25 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
 
                     // Each item GUID is added as its own top-level SHOULD item. A null GUID
                     // matches against an empty value.
-                    IEDM_SearchConditionBooleanQueryItem Item2 = searchCondition.AddItem();
-                    Item2.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD);
-                    var condition2 = Item2.CreateBooleanCondition();
+                    IEDM_SearchConditionBooleanQueryItem guidItem = searchCondition.AddItem();
+                    guidItem.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_SHOULD);
+                    var guidCondition = guidItem.CreateBooleanCondition();
 
-                    condition2.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "ItemGUID", guid?.ToLower() ?? "");
+                    guidCondition.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "ItemGUID", guid?.ToLower() ?? "");
 
-                    condition2.ReleaseComObjectsForward(Item2);
+                    guidCondition.ReleaseComObjectsForward(guidItem);
                 }
             }
 
             if (!string.IsNullOrWhiteSpace(searchRequest.FilterItemGUID))
             {
-                IEDM_SearchConditionBooleanQueryItem Item3 = searchCondition.AddItem();
-                Item3.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
-                var condition3 = Item3.CreateBooleanCondition();
+                IEDM_SearchConditionBooleanQueryItem itemGuidItem = searchCondition.AddItem();
+                itemGuidItem.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+                var itemGuidCondition = itemGuidItem.CreateBooleanCondition();
 
-                condition3.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "ItemGUID", searchRequest.FilterItemGUID?.ToLower() ?? "");
+                itemGuidCondition.AddEncodedWildcardCondition(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST, "ItemGUID", searchRequest.FilterItemGUID?.ToLower() ?? "");
                 
-                condition3.ReleaseComObjectsForward(Item3);
+                itemGuidCondition.ReleaseComObjectsForward(itemGuidItem);
             }
         }
 
@@ -460,9 +460,9 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             }
 
             //All the results here are extracted whith the OR Boolean operator.
-            IEDM_SearchConditionBooleanQueryItem Item1 = searchCondition.AddItem();
-            Item1.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
-            var condition = Item1.CreateBooleanCondition();
+            IEDM_SearchConditionBooleanQueryItem mustItem = searchCondition.AddItem();
+            mustItem.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
+            var condition = mustItem.CreateBooleanCondition();
             for (int i = 0; i < n; i++)
             {
                 var type = contentTypes.Get(i) as IULB_ContentType;
