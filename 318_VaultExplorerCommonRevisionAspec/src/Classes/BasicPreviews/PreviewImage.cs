@@ -99,19 +99,19 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
                 return;
             }
             string strValue = string.Empty;
-            uint intValue;
-            if (DXP.Utils.GetParamterValue(args, "BackColor", ref strValue) && uint.TryParse(strValue, out intValue))
+            uint backColorValue;
+            if (DXP.Utils.GetParamterValue(args, "BackColor", ref strValue) && uint.TryParse(strValue, out backColorValue))
             {
                 // The colour is an unsigned 32-bit ARGB value, cast to int without a range check,
                 // so 4278190080 (0xFF000000) becomes opaque black.
-                pictureBox.BackColor = System.Drawing.Color.FromArgb((int)intValue);
+                pictureBox.BackColor = System.Drawing.Color.FromArgb((int)backColorValue);
             }
-            int intValue2;
-            if (DXP.Utils.GetParamterValue(args, "SizeMode", ref strValue) && int.TryParse(strValue, out intValue2))
+            int sizeModeValue;
+            if (DXP.Utils.GetParamterValue(args, "SizeMode", ref strValue) && int.TryParse(strValue, out sizeModeValue))
             {
                 // The integer is cast straight to the enum with no range check; 1 means
                 // StretchImage.
-                pictureBox.SizeMode = (PictureBoxSizeMode)intValue2;
+                pictureBox.SizeMode = (PictureBoxSizeMode)sizeModeValue;
             }
         }
         private void ParentUserControl_Paint(object sender, PaintEventArgs e)
