@@ -14,8 +14,8 @@ namespace VaultExplorer.Common.Managers
 
         public void ShowExtendedMessage(string title, string message, IEnumerable<string> details)
         {
-            var text = string.IsNullOrEmpty(message) ? string.Empty : message + Environment.NewLine;
-            DXP.Utils.ShowError(text + string.Join(string.Empty, details ?? new string[0]), title);
+            var messageLine = string.IsNullOrEmpty(message) ? string.Empty : message + Environment.NewLine;
+            DXP.Utils.ShowError(messageLine + string.Join(string.Empty, details ?? new string[0]), title);
         }
     }
 }

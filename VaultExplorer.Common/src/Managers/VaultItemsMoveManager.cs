@@ -26,14 +26,14 @@ namespace VaultExplorer.Common.Managers
                 return;
             }
 
-            var list = vault.CreateInterfaceList();
+            var movedFolders = vault.CreateInterfaceList();
             foreach (var folder in folders)
             {
                 folder.SetParentFolderGUID(targetGuid);
-                list.Add(folder);
+                movedFolders.Add(folder);
             }
 
-            var result = vault.UpdateFolders(list, new TEDMS_VaultFlags(TEDMS_VaultFlag.edmsWait), null, null);
+            var result = vault.UpdateFolders(movedFolders, new TEDMS_VaultFlags(TEDMS_VaultFlag.edmsWait), null, null);
             result.WaitUntilDone();
             var outcome = result.GetResult();
             if (outcome != null && !outcome.GetSuccess())

@@ -87,15 +87,15 @@ namespace VaultExplorer.Common.Utils
         {
             if (command == null)
                 return null;
-            var text = command.Trim();
+            var query = command.Trim();
             foreach (var prefix in new[] { NavigateCommandPrefix, NavigateUrlCommandPrefix })
             {
-                if (text.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase))
-                    text = text.Substring(prefix.Length);
+                if (query.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase))
+                    query = query.Substring(prefix.Length);
             }
 
             var result = new System.Collections.Generic.Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
-            foreach (var pair in text.Split(new[] { '&', '|' }, System.StringSplitOptions.RemoveEmptyEntries))
+            foreach (var pair in query.Split(new[] { '&', '|' }, System.StringSplitOptions.RemoveEmptyEntries))
             {
                 var separator = pair.IndexOf('=');
                 if (separator > 0)
