@@ -1267,15 +1267,15 @@ namespace VaultExplorer.Wpf.ViewModels
             UpdateFolderWeight(foldersToBeMoved, targetIndex, foldersIndicesMap);
             UpdateFolderWeight(parentSubnodes.Where(m => !foldersIndicesMap.ContainsValue(m.Tag as IULB_Folder)), 1, foldersIndicesMap);
 
-            var list = CurrentVault.CreateInterfaceList();
+            var reweightedFolders = CurrentVault.CreateInterfaceList();
             foreach (var folder in foldersIndicesMap.Values)
             {
-                list.Add(folder);
+                reweightedFolders.Add(folder);
             }
 
             // Blocks for up to 30 seconds while the vault stores the new weights. The result is
             // not checked here.
-            CurrentVault.UpdateFolders(list, new TEDMS_VaultFlagSet(), null, null).WaitUntilDone(30);
+            CurrentVault.UpdateFolders(reweightedFolders, new TEDMS_VaultFlagSet(), null, null).WaitUntilDone(30);
         }
 
         private int CalculateTargetIndexShiftOnChangeOrder(DrapDropParameters e)

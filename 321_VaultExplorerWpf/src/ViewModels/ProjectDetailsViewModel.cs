@@ -547,8 +547,8 @@ namespace VaultExplorer.Wpf.ViewModels
 
         private bool IsExtCloneEnabled()
         {
-            var list = GetWorkflowCloneActionList();
-            return list is {} && list.GetCount() > 0;
+            var cloneActions = GetWorkflowCloneActionList();
+            return cloneActions is {} && cloneActions.GetCount() > 0;
         }
 
         /// <summary>
@@ -557,12 +557,12 @@ namespace VaultExplorer.Wpf.ViewModels
         /// </summary>
         private void DoExtCloneProject(string caption)
         {
-            var list = GetWorkflowCloneActionList();
-            if (list != null)
+            var cloneActions = GetWorkflowCloneActionList();
+            if (cloneActions != null)
             {
-                for (int i = 0, size = list.GetCount(); i < size; i++)
+                for (int i = 0, size = cloneActions.GetCount(); i < size; i++)
                 {
-                    var action = DXP.IExternalActionItemListHelper.GetActionItem(list, i);
+                    var action = DXP.IExternalActionItemListHelper.GetActionItem(cloneActions, i);
                     if (caption == action.GetCaption())
                     {
                         var sb = new StringBuilder();
@@ -660,14 +660,14 @@ namespace VaultExplorer.Wpf.ViewModels
 
         private List<string> GetSupportedDXPCommandList()
         {
-            var list = new List<string> { "CmdOpen", "CmdOpenInWeb", "CmdShare", "CmdClone", "CmdNavigate", "CmdDelete", "CmdChangeState", "CmdDownload" };
+            var commands = new List<string> { "CmdOpen", "CmdOpenInWeb", "CmdShare", "CmdClone", "CmdNavigate", "CmdDelete", "CmdChangeState", "CmdDownload" };
 
             if (IsProjectHistorySupported())
             {
-                list.Add("CmdHistory");
+                commands.Add("CmdHistory");
             }
 
-            return list;
+            return commands;
         }
 
         /// <summary>
