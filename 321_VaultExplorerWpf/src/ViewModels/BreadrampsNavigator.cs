@@ -66,11 +66,10 @@ public class BreadrampsNavigator
     public IEnumerable<VaultFolderWrapper> GetFolderContent(VaultFolderWrapper folder)
     {
         // A null folder lists the folders without a parent node; either list is sorted by Hrid.
-        var content = (folder != null
+        return (folder != null
                 ? (IEnumerable<VaultFolderWrapper>)folder.Children
                 : foldersViewModel.Folders.Where(f => f.ParentNode == null))
             .OrderBy(r => r.Hrid);
-        return content;
     }
 
     private BreadcrumbViewModel GetViewModel(VaultFolderWrapper folder, string name, bool isLast)
