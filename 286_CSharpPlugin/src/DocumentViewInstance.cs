@@ -632,8 +632,8 @@ namespace CSharpPlugin
             }
             else
             {
-                TreeViewPanelItem temp = ExportToDocumentTreeViewPanel.GetExportedMate(docState, mate);
-                var newEntry = matingPairsNode.AddChild(TreeViewPanelDataContext.RootTreeViewModel, temp);
+                TreeViewPanelItem exportedMate = ExportToDocumentTreeViewPanel.GetExportedMate(docState, mate);
+                var newEntry = matingPairsNode.AddChild(TreeViewPanelDataContext.RootTreeViewModel, exportedMate);
                 if (highlightInTreeView)
                 {
                     newEntry.IsSelected = true;
@@ -1672,21 +1672,21 @@ namespace CSharpPlugin
 
         public string SelectionsToStr(List<Selection> selections)
         {
-            string temp = "|";
+            string selectionsText = "|";
 
             foreach (var selection in selections)
             {
                 // Each selection adds "type,superassembly,component,face,glyph|" after an initial
                 // "|". Example: one assembly selection of part 3 gives
                 // "|<type>,3,-1,<face>,<glyph>|".
-                temp += ((int)selection.TypeOfSelection).ToString() + ",";
-                temp += selection.SuperassemblyUID.ToString() + ",";
-                temp += selection.ComponentUID.ToString() + ",";
-                temp += selection.FaceNum.ToString() + ",";
-                temp += selection.FaceGlyphIndex.ToString() + "|";
+                selectionsText += ((int)selection.TypeOfSelection).ToString() + ",";
+                selectionsText += selection.SuperassemblyUID.ToString() + ",";
+                selectionsText += selection.ComponentUID.ToString() + ",";
+                selectionsText += selection.FaceNum.ToString() + ",";
+                selectionsText += selection.FaceGlyphIndex.ToString() + "|";
             }
 
-            return temp;
+            return selectionsText;
         }
 
         public void UpdateVisibilityFromDataToTreeView()
@@ -1776,7 +1776,7 @@ namespace CSharpPlugin
         /// </summary>
         private void UpdateVisibility(IEnumerable<IMBA_PartDataModel> parts)
         {
-            string temp = "|";
+            string hiddenItems = "|";
             foreach (var part in parts)
             {
                 var boardData = part as PartDesignData;
@@ -1785,19 +1785,19 @@ namespace CSharpPlugin
                     // Only hidden items are listed: "S,part|" for a whole part and
                     // "C,part,component|" for a component. Anything not listed is taken as
                     // visible, and an empty list is "|".
-                    temp += "S," + boardData.InternalUID.ToString() + "|";
+                    hiddenItems += "S," + boardData.InternalUID.ToString() + "|";
                 }
 
                 foreach (var component in boardData.Components)
                 {
                     if (!component.IsVisible)
                     {
-                        temp += "C," + boardData.InternalUID.ToString() + "," + component.InternalUID.ToString() + "|";
+                        hiddenItems += "C," + boardData.InternalUID.ToString() + "," + component.InternalUID.ToString() + "|";
                     }
                 }
             }
 
-            ProcessCommand(new Command(Command.CommandType.Update_Visibility, 0, 0, temp));
+            ProcessCommand(new Command(Command.CommandType.Update_Visibility, 0, 0, hiddenItems));
         }
 
         private HashSet<MatingPair> cachedMates = new HashSet<MatingPair>();
