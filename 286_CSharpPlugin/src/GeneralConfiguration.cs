@@ -66,17 +66,17 @@ namespace CSharpPlugin
 
         void IOptionsFormDataManager.LoadSettingsFromFiles(IStrings argSettingsFiles, string argDocumentsInstallPath)
         {
-            string str = string.Empty;
+            string settingsFile = string.Empty;
             if (argSettingsFiles != null)
             {
                 for (int i = 0; i < argSettingsFiles.GetCount(); i++)
                 {
-                    string item = argSettingsFiles.GetItem(i);
-                    // Matches the file name only, ignoring the directory; with no match, str stays
+                    string listedFile = argSettingsFiles.GetItem(i);
+                    // Matches the file name only, ignoring the directory; with no match, settingsFile stays
                     // empty and nothing loads.
-                    if (Path.GetFileName(item).SameText(fileName))
+                    if (Path.GetFileName(listedFile).SameText(fileName))
                     {
-                        str = item;
+                        settingsFile = listedFile;
                         break;
                     }
                 }
@@ -85,12 +85,12 @@ namespace CSharpPlugin
             {
                 // A null list falls back to the default preferences folder; an empty list loads
                 // nothing.
-                str = GetIniFileName();
+                settingsFile = GetIniFileName();
             }
 
-            if (File.Exists(str))
+            if (File.Exists(settingsFile))
             {
-                IOptionsReader optionsReader = GlobalVars.Client.GetOptionsManager().GetOptionsReader_FromIniFile(str);
+                IOptionsReader optionsReader = GlobalVars.Client.GetOptionsManager().GetOptionsReader_FromIniFile(settingsFile);
                 if (optionsReader != null)
                 {
                     ReadOptions(optionsReader);

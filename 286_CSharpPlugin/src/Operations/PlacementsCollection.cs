@@ -76,15 +76,15 @@ namespace CSharpPlugin.Operations
         public string AsString()
         {
             string intro = (Owners == TransformsOwners.Parts) ? "Part" : ("Comp|" + PartUIDForComponentsOwning.ToString());
-            string str = "";
+            string placementsText = "";
 
             foreach (int partUID in Placements.Keys)
             {
                 Matrix matrix = Placements[partUID];
-                str += "?" + intro + "| " + partUID.ToString() + "|" + matrix.AsString();
+                placementsText += "?" + intro + "| " + partUID.ToString() + "|" + matrix.AsString();
             }
                 
-            return str;
+            return placementsText;
         }
     }
 
@@ -142,12 +142,12 @@ namespace CSharpPlugin.Operations
 
         public string AsString()
         {
-            string str = PartsPlacements.AsString();
+            string placementsText = PartsPlacements.AsString();
 
             if (ComponentsPlacements != null)
-                str += ComponentsPlacements.AsString();
+                placementsText += ComponentsPlacements.AsString();
 
-            return str;
+            return placementsText;
         }
     }
 
