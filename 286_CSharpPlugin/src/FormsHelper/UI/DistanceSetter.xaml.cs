@@ -182,18 +182,18 @@ namespace CSharpPlugin.FormsHelper.UI
         /// </summary>
         private void DistanceTextBoxValidation(object sender, TextCompositionEventArgs e)
         {
-            string text;
+            string proposedText;
 
             if (distanceTextBox.SelectionLength > 0)
             {
-                text = distanceTextBox.Text.Replace(distanceTextBox.SelectedText, e.Text);
+                proposedText = distanceTextBox.Text.Replace(distanceTextBox.SelectedText, e.Text);
             }
             else
             {
-                text = distanceTextBox.Text.Insert(distanceTextBox.CaretIndex, e.Text);
+                proposedText = distanceTextBox.Text.Insert(distanceTextBox.CaretIndex, e.Text);
             }
 
-            e.Handled = !IsValidDistance(text);
+            e.Handled = !IsValidDistance(proposedText);
         }
 
         /// <summary>
@@ -204,9 +204,9 @@ namespace CSharpPlugin.FormsHelper.UI
             if (e.DataObject.GetDataPresent(typeof(System.String)))
             {
                 string copyText = (System.String)e.DataObject.GetData(typeof(System.String));
-                string text = distanceTextBox.Text.Insert(distanceTextBox.CaretIndex, copyText);
+                string proposedText = distanceTextBox.Text.Insert(distanceTextBox.CaretIndex, copyText);
 
-                if (!IsValidDistance(text))
+                if (!IsValidDistance(proposedText))
                 {
                     e.CancelCommand();
                 }

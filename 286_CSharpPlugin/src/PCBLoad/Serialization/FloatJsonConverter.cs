@@ -39,10 +39,10 @@ namespace CSharpPlugin.PCBLoad.Serialization
             }
             else
             {
-                string text = value.ToStringNetFxRoundTrip();
+                string roundTripText = value.ToStringNetFxRoundTrip();
                 // Adds ".0" to whole numbers so they stay floating-point literals, e.g. 3 becomes
                 // "3.0", while "1.5", "1E+20" and NaN are left as they are.
-                return EnsureDecimalPlace((double)value, text);
+                return EnsureDecimalPlace((double)value, roundTripText);
             }
         }
 
