@@ -119,7 +119,7 @@ public static class PardDesignLoader
     CheckPCBViewMode(ipcb_Board, client);
 
     // Set up for processing
-    var boardPoint1 = BoardUtils.BoardCoordinateTranslation(ipcb_Board);
+    var boardOrigin = BoardUtils.BoardCoordinateTranslation(ipcb_Board);
     IPCB_GeometryMaker pcbGeometryMaker = ipcbServerInterface.PCBGeometryMaker();
     pcbGeometryMaker.SetState_LayerMap(ipcbServerInterface.CreatePhysicalLayerMap(ipcb_Board));
 
@@ -131,15 +131,15 @@ public static class PardDesignLoader
     BoardUtils.SortComponents(primitivesSorted, components, boardPrimitives);
 
     var cutouts = BoardUtils.GetBoardCutouts(primitivesSorted[TObjectId.eBoardObject],
-      boardPoint1);
+      boardOrigin);
 
     boardData.Unit = ipcb_Board.GetState_DisplayUnit();
     boardData.DesignFileName = Path.GetFileName(ipcb_Board.GetState_FileName());
     boardData.WorkingDirectory = BoardUtils.GetBoardTemporaryDirectory();
-    boardData.PCBInitialOffset = boardPoint1;
+    boardData.PCBInitialOffset = boardOrigin;
     boardData.LayerStack = BoardUtils.CollectLayers(ipcb_Board);
     boardData.PCBMcadOrigin = BoardUtils.BoardMcadOriginTranslation(ipcb_Board);
-    boardData.BoardRegions = BoardUtils.CollectBoardRegions(ipcb_Board, boardPoint1);
+    boardData.BoardRegions = BoardUtils.CollectBoardRegions(ipcb_Board, boardOrigin);
     // Run after BoardRegions is replaced and before the mates are collected from boardData.
     boardData.ResetRegionsHelper();
     boardData.RegionMates = BoardUtils.CollectBoardRegionsMates(boardData);
@@ -149,10 +149,10 @@ public static class PardDesignLoader
     boardData.ZBottom = zBottom;
 
     boardData.Holes = BoardUtils.CollectHoles(primitivesSorted, ipcb_Board, boardNetsCollection, boardData,
-      boardPoint1);
+      boardOrigin);
 
     BoardUtils.Collect2DGeometry(primitivesSorted, ipcb_Board, pcbGeometryMaker, boardData, boardNetsCollection,
-      boardPoint1);
+      boardOrigin);
 
     // Seeded with the IDs already held in STEPData, so models already stored for this part are
     // recognised as known while components are collected again.
@@ -160,7 +160,7 @@ public static class PardDesignLoader
 
     var importFree3DBodies = docViewInstance.ServerModule
       .GetState_GlobalGeneralConfiguration().GetState_PCBImportOptions().GetState_ImportFree3DBodies();
-    boardData.Components = BoardUtils.CollectComponents(ipcb_Board, boardData, boardPoint1,
+    boardData.Components = BoardUtils.CollectComponents(ipcb_Board, boardData, boardOrigin,
       uniqueModelsID, 
       importFree3DBodies);
 
@@ -217,7 +217,7 @@ public static class PardDesignLoader
       DXP.Utils.PercentBeginUndeterminedOperation("Collecting geometrical data...");
 
       // Set up for processing
-      var boardPoint1 = BoardUtils.BoardCoordinateTranslation(ipcb_Board);
+      var boardOrigin = BoardUtils.BoardCoordinateTranslation(ipcb_Board);
       IPCB_GeometryMaker pcbGeometryMaker = ipcbServerInterface.PCBGeometryMaker();
       pcbGeometryMaker.SetState_LayerMap(ipcbServerInterface.CreatePhysicalLayerMap(ipcb_Board));
 
@@ -239,19 +239,19 @@ public static class PardDesignLoader
       boardData.SourceProjectFileName = dataModelSourceProjectFileName;
       boardData.PCBDesignator = dataModelDesignator;
       boardData.PCBTitle = dataModelTitle;
-      boardData.PCBInitialOffset = boardPoint1;
+      boardData.PCBInitialOffset = boardOrigin;
       boardData.ParentMBAUniqueID = "";
 
       boardData.PCBMcadOrigin = BoardUtils.BoardMcadOriginTranslation(ipcb_Board);
       var cutouts = BoardUtils.GetBoardCutouts(primitivesSorted[TObjectId.eBoardObject],
-        boardPoint1);
+        boardOrigin);
 
       boardData.Unit = ipcb_Board.GetState_DisplayUnit();
       boardData.DesignFileName = Path.GetFileName(ipcb_Board.GetState_FileName());
       boardData.WorkingDirectory = BoardUtils.GetBoardTemporaryDirectory();
 
       boardData.LayerStack = BoardUtils.CollectLayers(ipcb_Board);
-      boardData.BoardRegions = BoardUtils.CollectBoardRegions(ipcb_Board, boardPoint1);
+      boardData.BoardRegions = BoardUtils.CollectBoardRegions(ipcb_Board, boardOrigin);
       boardData.ResetRegionsHelper();
       boardData.RegionMates = BoardUtils.CollectBoardRegionsMates(boardData);
       // Get board thickness
@@ -260,16 +260,16 @@ public static class PardDesignLoader
       boardData.ZBottom = zBottom;
 
       boardData.Holes = BoardUtils.CollectHoles(primitivesSorted, ipcb_Board, boardNetsCollection,
-        boardData, boardPoint1);
+        boardData, boardOrigin);
 
       BoardUtils.Collect2DGeometry(primitivesSorted, ipcb_Board, pcbGeometryMaker,
-        boardData, boardNetsCollection, boardPoint1);
+        boardData, boardNetsCollection, boardOrigin);
 
       // Starts empty because a freshly created part holds no STEP data yet.
       var uniqueModelsID = new HashSet<uint>();
       var importFree3DBodies = docViewInstance.ServerModule
         .GetState_GlobalGeneralConfiguration().GetState_PCBImportOptions().GetState_ImportFree3DBodies();
-      boardData.Components = BoardUtils.CollectComponents(ipcb_Board, boardData, boardPoint1,
+      boardData.Components = BoardUtils.CollectComponents(ipcb_Board, boardData, boardOrigin,
         uniqueModelsID, 
         importFree3DBodies);
 
@@ -323,7 +323,7 @@ public static class PardDesignLoader
       DXP.Utils.PercentBeginUndeterminedOperation("Collecting geometrical data...");
 
       // Set up for processing
-      var boardPoint1 = BoardUtils.BoardCoordinateTranslation(ipcb_Board);
+      var boardOrigin = BoardUtils.BoardCoordinateTranslation(ipcb_Board);
 
       IPCB_Primitive[] boardPrimitives = BoardUtils.GetBoardPrimitives(ipcb_Board);
       var primitivesSorted = BoardUtils.CreateSortedPrimitivesDictionary();
@@ -339,11 +339,11 @@ public static class PardDesignLoader
       boardData.SourceProjectFileName = dataModelSourceProjectFileName;
       boardData.PCBDesignator = "";
       boardData.PCBTitle = "";
-      boardData.PCBInitialOffset = boardPoint1;
+      boardData.PCBInitialOffset = boardOrigin;
       boardData.ParentMBAUniqueID = "";
 
       var cutouts = BoardUtils.GetBoardCutouts(primitivesSorted[TObjectId.eBoardObject],
-        boardPoint1);
+        boardOrigin);
 
       boardData.Unit = ipcb_Board.GetState_DisplayUnit();
       boardData.DesignFileName = Path.GetFileName(ipcb_Board.GetState_FileName());
@@ -352,7 +352,7 @@ public static class PardDesignLoader
       boardData.LayerStack = BoardUtils.CollectLayers(ipcb_Board);
       // Every preview layer is drawn violet, whatever colour the board itself uses.
       boardData.LayerStack.ToList().ForEach(x => x.Value.Color = (uint)System.Drawing.Color.Violet.ToArgb());
-      boardData.BoardRegions = BoardUtils.CollectBoardRegions(ipcb_Board, boardPoint1);
+      boardData.BoardRegions = BoardUtils.CollectBoardRegions(ipcb_Board, boardOrigin);
       boardData.ResetRegionsHelper();
       boardData.RegionMates = BoardUtils.CollectBoardRegionsMates(boardData);
       // Get board thickness

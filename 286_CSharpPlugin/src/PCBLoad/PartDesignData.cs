@@ -558,7 +558,7 @@ namespace CSharpPlugin.PCBLoad
         /// </summary>
         public IMBA_ArrayList GetComponents()
         {
-            var list = new List<IMBA_ComponentDataModel>();
+            var componentModels = new List<IMBA_ComponentDataModel>();
             foreach (MBoardComponent comp in this.Components)
             {
                 comp.GetIntPlacement(out var l, out var r);
@@ -611,9 +611,9 @@ namespace CSharpPlugin.PCBLoad
                 componentDataModel.SetPCBParams(pcbDataModel);
                 componentDataModel.SetFootprint(footprintDataModel);
 
-                list.Add(componentDataModel);
+                componentModels.Add(componentDataModel);
             }
-            return new MBA2ArrayList(list);
+            return new MBA2ArrayList(componentModels);
         }
 
         public string GetPartID()
