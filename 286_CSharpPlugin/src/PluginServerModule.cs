@@ -150,8 +150,7 @@ namespace CSharpPlugin
         /// </summary>
         private void Command_ZoomToFit(IServerDocumentView argView, StringBuilder argParameters)
         {
-            var text = argParameters.ToString();
-            var fields = text.Split('|');
+            var fields = argParameters.ToString().Split('|');
             if (fields.Length >= 4 && fields[0] == "Scope=MessagesManager")
             {
                 var viewInstance = (GetAssemblyByPath(fields[3]) as Document)?.DocumentViewInstance;

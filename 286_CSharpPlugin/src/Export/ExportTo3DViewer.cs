@@ -767,8 +767,7 @@ namespace CSharpPlugin.Export
                 exportedBoard.Regions = exportedAllocatedObjects.LockData(regions);
             }
             else {
-                var re1 = ConvertToC3D(regions);
-                exportedBoard.Regions = exportedAllocatedObjects.LockData(re1);
+                exportedBoard.Regions = exportedAllocatedObjects.LockData(ConvertToC3D(regions));
 
             }
         }
