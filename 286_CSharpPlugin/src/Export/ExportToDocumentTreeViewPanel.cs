@@ -208,15 +208,15 @@ namespace CSharpPlugin.Export
         private static TreeViewPanelItem GetExportedComponents(PartDesignData boardDesignData, TComponentPlacementType componentPlacementType)
         {
             // Capacity is sized to all components because the filtered list can never be larger.
-            List<MBoardComponent> th = new List<MBoardComponent>(boardDesignData.Components.Count);
+            List<MBoardComponent> placedComponents = new List<MBoardComponent>(boardDesignData.Components.Count);
             foreach (MBoardComponent boardComponent in boardDesignData.Components)
             {
                 if (boardComponent.ComponentPlacementType == componentPlacementType)
                 {
-                    th.Add(boardComponent);
+                    placedComponents.Add(boardComponent);
                 }
             }
-            if (th.Count == 0)
+            if (placedComponents.Count == 0)
             {
                 return null;
             }
@@ -243,10 +243,10 @@ namespace CSharpPlugin.Export
             // looked up by it.
             TreeViewPanelItem exportedItem = new TreeViewPanelItem(-1, exportedItemType, true, false, false, false);
             exportedItem.Name = name;
-            foreach (MBoardComponent boardComponent2 in th)
+            foreach (MBoardComponent placedComponent in placedComponents)
             {
-                TreeViewPanelItem treeViewPanelItem = new TreeViewPanelItem(boardComponent2.InternalUID, TreeViewPanelItem.Type.Component, boardComponent2.IsVisible, boardComponent2.IsSelected, boardComponent2.IsLocked, boardComponent2.IsTransparent);
-                treeViewPanelItem.Name = boardComponent2.TreeNodeName;
+                TreeViewPanelItem treeViewPanelItem = new TreeViewPanelItem(placedComponent.InternalUID, TreeViewPanelItem.Type.Component, placedComponent.IsVisible, placedComponent.IsSelected, placedComponent.IsLocked, placedComponent.IsTransparent);
+                treeViewPanelItem.Name = placedComponent.TreeNodeName;
                 exportedItem.Children.Add(treeViewPanelItem);
             }
             return exportedItem;
