@@ -746,7 +746,7 @@ namespace SimView
 		break;
 	    }
 
-	    if ((argScaleMode == BasicTypes.TScaleMode.eLinear) && (Math.Abs(refVal) < Consts.OrderVal[0] * 1000) && (AbsDouble(rangeVal) > (double) 0.0) && (AbsDouble(((double) argVal) / rangeVal) < (double) 0.0001))
+	    if ((argScaleMode == BasicTypes.TScaleMode.eLinear) && (Math.Abs(refVal) < Consts.OrderVal[0] * 1000) && (AbsDouble(rangeVal) > 0.0) && (AbsDouble(argVal / rangeVal) < 0.0001))
 	    {
 		double divisionValue = 0;
 		string unitStr = "";
