@@ -917,7 +917,7 @@ namespace CSharpPlugin.Export
         /// </summary>
         private static List<ExportedGenericData> GetExportedGenerics(Dictionary<uint, byte[]> generics, ExportedAllocatedObjects exportedAllocatedObjects)
         {
-            var ret = new List<ExportedGenericData>(generics.Count);
+            var exportedGenerics = new List<ExportedGenericData>(generics.Count);
             foreach (var item in generics)
             {
                 UInt32 identifier = item.Key;
@@ -927,10 +927,10 @@ namespace CSharpPlugin.Export
                 generic.ModelID = identifier;
                 generic.Data = exportedAllocatedObjects.LockData(data);
                 generic.Length = data.Length;
-                ret.Add(generic);
+                exportedGenerics.Add(generic);
             }
 
-            return ret;
+            return exportedGenerics;
         }
     }
 }
