@@ -1298,11 +1298,11 @@ namespace VaultExplorer.Wpf.ViewModels
 
         private void ExternalDragDrop(VaultFolderWrapper targetFolder, IList<ItemWrapper> dragingRows)
         {
-            var res = VaultItemsMoveManager.MoveItemsInVault(dragingRows, targetFolder.Guid, CurrentVault);
+            var moveResults = VaultItemsMoveManager.MoveItemsInVault(dragingRows, targetFolder.Guid, CurrentVault);
 
             var errorMessages = new List<string>();
 
-            for (int i = 0; i < res.GetRecordsCount(); i++)
+            for (int i = 0; i < moveResults.GetRecordsCount(); i++)
             {
                 // The loop stops at the smaller of the record count and the row count, so records
                 // line up with dragged rows by position.
@@ -1311,15 +1311,15 @@ namespace VaultExplorer.Wpf.ViewModels
                     break;
                 }
 
-                IEDM_RecordResult erecord = res.GetRecord(i);
+                IEDM_RecordResult erecord = moveResults.GetRecord(i);
                 if (!erecord.GetSuccess() && !string.IsNullOrWhiteSpace(erecord.GetMessage()))
                 {
                     _ = dragingRows[i].GetItem();
-                    string endString = i == res.GetRecordsCount() - 1 ? "." : ",";
+                    string endString = i == moveResults.GetRecordsCount() - 1 ? "." : ",";
                     string errorMessage;
-                    if (!string.IsNullOrWhiteSpace(res.GetMessage()))
+                    if (!string.IsNullOrWhiteSpace(moveResults.GetMessage()))
                     {
-                        errorMessage = string.Format("{0}: {1}{2}{3}", dragingRows[i].HRID, res.GetMessage(), endString, Environment.NewLine);
+                        errorMessage = string.Format("{0}: {1}{2}{3}", dragingRows[i].HRID, moveResults.GetMessage(), endString, Environment.NewLine);
                     }
                     else
                     {
