@@ -33,8 +33,7 @@ namespace CSharpPlugin.PCBLoad.Serialization
             using (var stream = new StreamReader(archiveEntry.Open()))
             {
                 string jsonText = stream.ReadToEnd();
-                DocumentSettings settings = JsonConvert.DeserializeObject<DocumentSettings>(jsonText);
-                return settings;
+                return JsonConvert.DeserializeObject<DocumentSettings>(jsonText);
             }
         }
     }

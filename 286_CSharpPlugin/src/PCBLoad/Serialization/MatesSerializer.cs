@@ -71,8 +71,7 @@ namespace CSharpPlugin.PCBLoad.Serialization
             using (var stream = new StreamReader(archiveEntry.Open()))
             {
                 string jsonText = stream.ReadToEnd();
-                MatesCollection? matesData = JsonConvert.DeserializeObject<MatesCollection>(jsonText);
-                return matesData;
+                return JsonConvert.DeserializeObject<MatesCollection>(jsonText);
             }
         }
     }

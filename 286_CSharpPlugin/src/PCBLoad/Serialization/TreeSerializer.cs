@@ -33,8 +33,7 @@ namespace CSharpPlugin.PCBLoad.Serialization
             using (var stream = new StreamReader(archiveEntry.Open()))
             {
                 string jsonText = stream.ReadToEnd();
-                DocumentTreeNode? tree = JsonConvert.DeserializeObject<DocumentTreeNode>(jsonText);
-                return tree;
+                return JsonConvert.DeserializeObject<DocumentTreeNode>(jsonText);
             }
         }
     }

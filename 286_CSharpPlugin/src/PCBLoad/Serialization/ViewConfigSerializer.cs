@@ -33,8 +33,7 @@ namespace CSharpPlugin.PCBLoad.Serialization
             using (var stream = new StreamReader(archiveEntry.Open()))
             {
                 string jsonText = stream.ReadToEnd();
-                ViewConfiguration? viewConfig = JsonConvert.DeserializeObject<ViewConfiguration>(jsonText);
-                return viewConfig;
+                return JsonConvert.DeserializeObject<ViewConfiguration>(jsonText);
             }
         }
     }
