@@ -111,8 +111,7 @@ public static class Logger
     /// </summary>
     private static string ExceptionToString(Exception exception)
     {
-        var error = exception.ToString();
-        return error;
+        return exception.ToString();
     }
 
     /// <summary>
