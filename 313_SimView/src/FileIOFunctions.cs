@@ -2364,8 +2364,7 @@ namespace SimView {
         internal static string GetNextTabToken(ref string s) {
             DXP.TSysCharSet oSet = new DXP.TSysCharSet();
             oSet.Add('\t');
-            string result = MiscUtils.GetNextTokenFromString(ref s, oSet);
-            return result;
+            return MiscUtils.GetNextTokenFromString(ref s, oSet);
         }
         
         private delegate void ReadDataValueDelegate(System.IO.BinaryReader reader, out TDataValue dataValue);

@@ -356,8 +356,7 @@ namespace SimView
 	    if (yDivSize == 0)
 		return 0;
 
-	    double yOffset = -(yFloor + yDivSize * yDivisions / 2);
-	    return yOffset;
+	    return -(yFloor + yDivSize * yDivisions / 2);
 	}
 
 

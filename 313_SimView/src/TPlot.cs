@@ -536,8 +536,7 @@ namespace SimView {
                 selectedAxis = Axes(0);
             else
                 selectedAxis = NewAxis();
-            bool ok = GetFirstWave() != null;
-            return ok;
+            return GetFirstWave() != null;
         }
 
         public void SelectAxis(int argAxisIndex) {

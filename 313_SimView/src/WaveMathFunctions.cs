@@ -226,8 +226,7 @@ public static class WaveMathFunctions
     {
         // The count sent is argParameters.Length, so the array must hold every parameter the type
         // expects, in the engine's order.
-        IntPtr measurement = CreateMeasurement(argTypeId, argParameters.Length, argParameters);
-        return measurement;
+        return CreateMeasurement(argTypeId, argParameters.Length, argParameters);
     }
 
     public static void DestroyEngineMeasurement(IntPtr argMeasurement)
