@@ -218,12 +218,12 @@ public class AnalysisSetupGenerator(
             return;
         }
 
-        var tf = outputSettings.AnalysisSetup.OperationPoint;
+        var operationPoint = outputSettings.AnalysisSetup.OperationPoint;
 
-        var xferType = AnalysisConfig.GetOperationPointPoleZeroTransferFunctionTypeString(tf.TransferFunctionType);
-        var analysis = AnalysisConfig.GetOperationPointPoleZeroAnalysisTypeString(tf.AnalysisType);
+        var xferType = AnalysisConfig.GetOperationPointPoleZeroTransferFunctionTypeString(operationPoint.TransferFunctionType);
+        var analysis = AnalysisConfig.GetOperationPointPoleZeroAnalysisTypeString(operationPoint.AnalysisType);
 
-        var pzLine = $".PZ {tf.Input} {tf.InputRef} {tf.Output} {tf.OutputRef} {xferType} {analysis}";
+        var pzLine = $".PZ {operationPoint.Input} {operationPoint.InputRef} {operationPoint.Output} {operationPoint.OutputRef} {xferType} {analysis}";
 
         AddTextBlock(pzLine);
     }
@@ -236,9 +236,9 @@ public class AnalysisSetupGenerator(
             return;
         }
 
-        var tf = outputSettings.AnalysisSetup.OperationPoint;
+        var operationPoint = outputSettings.AnalysisSetup.OperationPoint;
 
-        var refNode = tf.RefNode;
+        var refNode = operationPoint.RefNode;
         var refText = !string.IsNullOrEmpty(refNode) && refNode != "0" ? "," + refNode : string.Empty;
 
         // One .TF line is written per net, so an empty netNames list produces no transfer-function
@@ -250,7 +250,7 @@ public class AnalysisSetupGenerator(
                 continue;
             }
 
-            var tfLine = $".TF V({netName}{refText}) {tf.Source}";
+            var tfLine = $".TF V({netName}{refText}) {operationPoint.Source}";
 
             AddTextBlock(tfLine);
         }
