@@ -46,7 +46,7 @@ namespace SimView
         {
             // An empty or null name falls back to the measurement's own name plus "_hist", e.g.
             // "Vout_rise" becomes "Vout_rise_hist".
-            string nam = string.IsNullOrEmpty(name) ? wave
+            string histogramName = string.IsNullOrEmpty(name) ? wave
                 .GetProperty_Measurement(measNum)
                 .GetProperty_Name() + "_hist" : name;
             // Negative plot and axis numbers are clamped to 0, so -1 targets the first plot and
@@ -54,7 +54,7 @@ namespace SimView
             wave
                 .GetProperty_ParentChart()
                 .GetProperty_Parent()
-                .AddMeasurementHistogram(wave, measNum, nam, units, Math.Max(plotNum, 0), Math.Max(axisNum, 0), color, binsCount);
+                .AddMeasurementHistogram(wave, measNum, histogramName, units, Math.Max(plotNum, 0), Math.Max(axisNum, 0), color, binsCount);
         }
     }
 
@@ -112,13 +112,13 @@ namespace SimView
             // alongside it.
             int paramCount = paramNames.Length;
             // The default name is the measurement name plus "_plot", used when no name was given.
-            string nam = string.IsNullOrEmpty(name) ? wave
+            string plotName = string.IsNullOrEmpty(name) ? wave
                 .GetProperty_Measurement(measNum)
                 .GetProperty_Name() + "_plot" : name;
             wave
                 .GetProperty_ParentChart()
                 .GetProperty_Parent()
-                .AddMeasurementPlot(wave, measNum, nam, units, Math.Max(plotNum, 0), Math.Max(axisNum, 0), color, xAxisName, paramCount, paramNames, paramVals);
+                .AddMeasurementPlot(wave, measNum, plotName, units, Math.Max(plotNum, 0), Math.Max(axisNum, 0), color, xAxisName, paramCount, paramNames, paramVals);
         }
     }
 

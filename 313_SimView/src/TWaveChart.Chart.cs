@@ -1544,21 +1544,21 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             TScaleMode xScaleMode = iXAxis.GetProperty_XScaleMode();
             int logScaleBase = iXAxis.GetProperty_LogScaleBase();
             string unitsString = iXAxis.GetUnitsString();
-            string arg;
+            string readoutText;
             string yText;
             if (CursorDisplay_XY)
             {
                 if (cursorAShown)
                 {
-                    arg = MiscUtils.ValToEngPrec(MiscUtils.GetAxisValue(cursorA.GetProperty_XVal(), xScaleMode, logScaleBase), 4) + unitsString;
+                    readoutText = MiscUtils.ValToEngPrec(MiscUtils.GetAxisValue(cursorA.GetProperty_XVal(), xScaleMode, logScaleBase), 4) + unitsString;
                     yText = GetYText(cursorA);
-                    cursorData.Add("Cursor " + char.ToUpper(cursorA.GetProperty_Label()) + " = (" + arg + ", " + yText + ")");
+                    cursorData.Add("Cursor " + char.ToUpper(cursorA.GetProperty_Label()) + " = (" + readoutText + ", " + yText + ")");
                 }
                 if (cursorBShown)
                 {
-                    arg = MiscUtils.ValToEngPrec(MiscUtils.GetAxisValue(cursorB.GetProperty_XVal(), xScaleMode, logScaleBase), 4) + unitsString;
+                    readoutText = MiscUtils.ValToEngPrec(MiscUtils.GetAxisValue(cursorB.GetProperty_XVal(), xScaleMode, logScaleBase), 4) + unitsString;
                     yText = GetYText(cursorB);
-                    cursorData.Add("Cursor " + char.ToUpper(cursorB.GetProperty_Label()) + " = (" + arg + ", " + yText + ")");
+                    cursorData.Add("Cursor " + char.ToUpper(cursorB.GetProperty_Label()) + " = (" + readoutText + ", " + yText + ")");
                 }
             }
 
@@ -1577,8 +1577,8 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 double deltaY = cursorB.GetProperty_YVal() - cursorA.GetProperty_YVal();
                 if (CursorDisplay_BminusA)
                 {
-                    arg = "(" + MiscUtils.ValToEngPrec(deltaX, 4) + deltaXUnits + ", " + MiscUtils.ValToEngPrec(deltaY, 4) + deltaYUnits + ")";
-                    cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eBminusA] + " = " + arg);
+                    readoutText = "(" + MiscUtils.ValToEngPrec(deltaX, 4) + deltaXUnits + ", " + MiscUtils.ValToEngPrec(deltaY, 4) + deltaYUnits + ")";
+                    cursorData.Add(BasicTypes.Consts.cDeltaTypeStrings[TDeltaType.eBminusA] + " = " + readoutText);
                 }
                 // Minimum, maximum and average between the cursors are computed only when both
                 // cursors sit on the same wave.
