@@ -131,17 +131,14 @@ namespace VaultExplorer.Datalayer.Entities
 
         internal static void CopyEDMRecord(IEDM_Record source, IEDM_Record target)
         {
-            // Each assignment to s only mirrors the value being passed, and s is never read
-            // afterwards.
-            string s = string.Empty;
             target.SetLastModifiedDate(source.GetLastModifiedDate());
-            target.SetLastModifiedByName(s = source.GetLastModifiedByName());
-            target.SetLastModifiedByGUID(s = source.GetLastModifiedByGUID());
+            target.SetLastModifiedByName(source.GetLastModifiedByName());
+            target.SetLastModifiedByGUID(source.GetLastModifiedByGUID());
             target.SetCreatedDate(source.GetCreatedDate());
-            target.SetCreatedByName(s = source.GetCreatedByName());
-            target.SetCreatedByGUID(s = source.GetCreatedByGUID());
-            target.SetGUID(s = source.GetGUID());
-            target.SetHRID(s = source.GetHRID());
+            target.SetCreatedByName(source.GetCreatedByName());
+            target.SetCreatedByGUID(source.GetCreatedByGUID());
+            target.SetGUID(source.GetGUID());
+            target.SetHRID(source.GetHRID());
         }
 
         /// <summary>
@@ -178,13 +175,12 @@ namespace VaultExplorer.Datalayer.Entities
         /// </summary>
         internal static void FillItem(IULB_Item revisionItem, ComponentWrapper component, IEDM_SearchItem searchItem)
         {
-            string s = string.Empty;
             revisionItem.SetDescription(component.Description);
             revisionItem.SetFolderGUID(component.FolderGUID);
-            revisionItem.SetLifeCycleDefinitionGUID(s = component.LifeCycleStateDefinitionGUID);
-            revisionItem.SetContentTypeGUID(s = searchItem.GetParameter("ContentTypeGUID"));
-            revisionItem.SetRevisionNamingSchemeGUID(s = searchItem.GetParameter("RevisionNamingSchemeGUID"));
-            EDMCopyAccessRight(s = searchItem.GetParameter("AccessRights"), (IEDM_ShareableRecord)revisionItem);
+            revisionItem.SetLifeCycleDefinitionGUID(component.LifeCycleStateDefinitionGUID);
+            revisionItem.SetContentTypeGUID(searchItem.GetParameter("ContentTypeGUID"));
+            revisionItem.SetRevisionNamingSchemeGUID(searchItem.GetParameter("RevisionNamingSchemeGUID"));
+            EDMCopyAccessRight(searchItem.GetParameter("AccessRights"), (IEDM_ShareableRecord)revisionItem);
             // This copies the revision's GUID and HRID, so the two set calls after it must stay
             // after it or the item gets the wrong identity.
             CopyEDMRecord(searchItem, revisionItem);
@@ -202,18 +198,17 @@ namespace VaultExplorer.Datalayer.Entities
             ComponentWrapper component,
             IEDM_SearchItem searchItem)
         {
-            string s = string.Empty;
-            revision.SetRevisionId(s = searchItem.GetParameter("RevisionId"));
+            revision.SetRevisionId(searchItem.GetParameter("RevisionId"));
             revision.SetFolderGUID(component.FolderGUID);
-            revision.SetAncestorRevisionGUID(s = searchItem.GetParameter("AncestorRevisionGUID"));
+            revision.SetAncestorRevisionGUID(searchItem.GetParameter("AncestorRevisionGUID"));
             revision.SetDescription(component.Description);
-            revision.SetComment(s = searchItem.GetParameter("Comment"));
-            revision.SetLifeCycleStateGUID(s = searchItem.GetParameter("LifeCycleStateGUID"));
+            revision.SetComment(searchItem.GetParameter("Comment"));
+            revision.SetLifeCycleStateGUID(searchItem.GetParameter("LifeCycleStateGUID"));
             revision.SetItemGUID(component.ItemGUID);
             revision.SetItemHRID(component.ItemHRID);
-            revision.SetItemDescription(s = searchItem.GetParameter("ItemDescription"));
-            revision.SetSourceVaultGUID(s = searchItem.GetParameter(Helpers.CParamNameSourceVaultGUID));
-            revision.SetSourceGUID(s = searchItem.GetParameter(Helpers.CParamNameSourceGUID));
+            revision.SetItemDescription(searchItem.GetParameter("ItemDescription"));
+            revision.SetSourceVaultGUID(searchItem.GetParameter(Helpers.CParamNameSourceVaultGUID));
+            revision.SetSourceGUID(searchItem.GetParameter(Helpers.CParamNameSourceGUID));
             // The release date is set only when the text parses; otherwise the revision keeps its
             // default value.
             DateTime? releaseDate = DateTimeHelper.ParseDelphiLocalDateTime(searchItem.GetParameter("ReleaseDate"));
@@ -223,8 +218,8 @@ namespace VaultExplorer.Datalayer.Entities
                                         releaseDate.Value.ToOADate());
             }
 
-            revision.SetContentTypeGUID(s = searchItem.GetParameter("ContentTypeGUID"));
-            EDMCopyAccessRight(s = searchItem.GetParameter("AccessRights"), revision);
+            revision.SetContentTypeGUID(searchItem.GetParameter("ContentTypeGUID"));
+            EDMCopyAccessRight(searchItem.GetParameter("AccessRights"), revision);
             CopyEDMRecord(searchItem, revision);
 
             foreach (SearchParameterInfo parameter in component.Parameters.Values.ToArray())
@@ -323,10 +318,10 @@ namespace VaultExplorer.Datalayer.Entities
             List<SearchParameterInfo> info = new List<SearchParameterInfo>(count);
             for (int i = 0; i < count; i++)
             {
-                string s = searchItem.GetParameter("RP_" + i);
-                if (!string.IsNullOrWhiteSpace(s))
+                string parameterText = searchItem.GetParameter("RP_" + i);
+                if (!string.IsNullOrWhiteSpace(parameterText))
                 {
-                    string[] values = s.Split(colonSplitter, StringSplitOptions.RemoveEmptyEntries);
+                    string[] values = parameterText.Split(colonSplitter, StringSplitOptions.RemoveEmptyEntries);
                     if (values.Length == 2)
                     {
                         string name = values[0].Trim();
