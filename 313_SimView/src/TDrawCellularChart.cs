@@ -29,70 +29,70 @@ namespace SimView
             // width 6000, left 500, right 500 and 10 divisions give 500 per division and a right
             // edge at 5500.
             argChart.SetProperty_GridDivWidth((painter.GetProperty_CanvasWidth_Mils() - argChart.GetProperty_GridLeft() - argChart.GetProperty_RightMargin()) / MiscUtils.GetValidDivisions(argChart.GetProperty_XDivisions()));
-            var i = argChart.GetProperty_GridDivWidth() * MiscUtils.GetValidDivisions(argChart.GetProperty_XDivisions());
-            argChart.SetProperty_GridRight(argChart.GetProperty_GridLeft() + i);
+            var gridWidth = argChart.GetProperty_GridDivWidth() * MiscUtils.GetValidDivisions(argChart.GetProperty_XDivisions());
+            argChart.SetProperty_GridRight(argChart.GetProperty_GridLeft() + gridWidth);
             if (argChart.GetProperty_IsPrinting())
             {
                 // When printing, the page height below the top margin is shared equally among the
                 // plots per page.
-                var j = (argChart.GetProperty_BoundingRect().Bottom - argChart.GetCellularTopMargin()) / argChart.GetProperty_PlotsPerPrintedPage();
+                var cellHeight = (argChart.GetProperty_BoundingRect().Bottom - argChart.GetCellularTopMargin()) / argChart.GetProperty_PlotsPerPrintedPage();
                 int k = 0;
                 for (; k < argChart.GetProperty_PlotCount(); k++)
-                    argChart.GetProperty_Plot(k).SetProperty_CellularHeight(j);
+                    argChart.GetProperty_Plot(k).SetProperty_CellularHeight(cellHeight);
             }
         }
         protected override void DrawChart(IChart argChart, IPainter painter)
         {
             if (argChart == null)
                 return;
-            int n = argChart.GetProperty_TopIndex();
-            if (n < 0)
+            int topIndex = argChart.GetProperty_TopIndex();
+            if (topIndex < 0)
                 return;
             if (argChart.GetProperty_PlotCount() == 0)
                 return;
             // The shared X axis is taken from the first plot and painted once for all cells.
             painter.Export_ToScreen_Paint(argChart.GetProperty_Plot(0).GetProperty_XAxis());
-            var i = argChart.GetCellularTopMargin();
+            var cellTop = argChart.GetCellularTopMargin();
             for (int j = 0; j < argChart.GetProperty_PlotCount(); j++)
             {
-                var t = argChart.GetProperty_Plot(j);
-                t.SetProperty_Visible(false);
+                var plot = argChart.GetProperty_Plot(j);
+                plot.SetProperty_Visible(false);
                 // Plots scrolled above the top index get an empty rectangle; the rest stack
                 // downward, and only cells starting on the canvas are painted.
-                if (j >= n)
+                if (j >= topIndex)
                 {
-                    t.SetProperty_BoundingRect(TRectHelper.Create(0, i, painter.GetProperty_CanvasWidth_Mils(), i + t.GetProperty_CellularHeight()));
-                    if (i < painter.GetProperty_CanvasHeight_Mils())
+                    plot.SetProperty_BoundingRect(TRectHelper.Create(0, cellTop, painter.GetProperty_CanvasWidth_Mils(), cellTop + plot.GetProperty_CellularHeight()));
+                    if (cellTop < painter.GetProperty_CanvasHeight_Mils())
                     {
-                        t.SetProperty_Visible(true);
-                        painter.Export_ToScreen_Paint(t);
+                        plot.SetProperty_Visible(true);
+                        painter.Export_ToScreen_Paint(plot);
                     }
-                    i += t.GetProperty_CellularHeight();
+                    cellTop += plot.GetProperty_CellularHeight();
                 }
                 else
-                    t.SetProperty_BoundingRect(TRectHelper.Create(0, 0, 0, 0));
+                    plot.SetProperty_BoundingRect(TRectHelper.Create(0, 0, 0, 0));
             }
         }
         protected override void DrawChartBorders(IChart argChart, IPainter painter)
         {
             if (argChart == null)
                 return;
-            var i = argChart.GetCellularTopMargin();
+            var topMargin = argChart.GetCellularTopMargin();
             painter.SetPenColor(MiscUtils.GetBorderColor(argChart.GetProperty_DocumentOptions()));
-            painter.DoMoveTo(0, i);
-            painter.DoLineTo(painter.GetProperty_CanvasWidth_Mils(), i);
+            painter.DoMoveTo(0, topMargin);
+            painter.DoLineTo(painter.GetProperty_CanvasWidth_Mils(), topMargin);
             // A second line 155 mils above the top margin closes the header band.
-            painter.DoMoveTo(0, i - 155);
-            painter.DoLineTo(painter.GetProperty_CanvasWidth_Mils(), i - 155);
-            painter.DoMoveTo(argChart.GetProperty_GridLeft(), i);
+            painter.DoMoveTo(0, topMargin - 155);
+            painter.DoLineTo(painter.GetProperty_CanvasWidth_Mils(), topMargin - 155);
+            painter.DoMoveTo(argChart.GetProperty_GridLeft(), topMargin);
             painter.DoLineTo(argChart.GetProperty_GridLeft(), painter.GetProperty_CanvasHeight_Mils());
-            painter.DoMoveTo(argChart.GetProperty_GridRight(), i);
+            painter.DoMoveTo(argChart.GetProperty_GridRight(), topMargin);
             painter.DoLineTo(argChart.GetProperty_GridRight(), painter.GetProperty_CanvasHeight_Mils());
             if (argChart.GetProperty_IsPrinting())
             {
-                painter.DoMoveTo(0, i - 155);
+                painter.DoMoveTo(0, topMargin - 155);
                 painter.DoLineTo(0, painter.GetProperty_CanvasHeight_Mils());
-                painter.DoMoveTo(painter.GetProperty_CanvasWidth_Mils(), i - 155);
+                painter.DoMoveTo(painter.GetProperty_CanvasWidth_Mils(), topMargin - 155);
                 painter.DoLineTo(painter.GetProperty_CanvasWidth_Mils(), painter.GetProperty_CanvasHeight_Mils());
                 painter.DoMoveTo(0, painter.GetProperty_CanvasHeight_Mils());
                 painter.DoLineTo(painter.GetProperty_CanvasWidth_Mils(), painter.GetProperty_CanvasHeight_Mils());
