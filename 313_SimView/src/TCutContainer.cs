@@ -68,7 +68,7 @@ namespace SimView
                 // j counts rename attempts; it stays 1 when the name was free, so only renamed
                 // sources are rewritten in the wave.
                 int j = 1;
-                string s = WaveList[i].GetProperty_Name();
+                string oldName = WaveList[i].GetProperty_Name();
                 // Names are only made unique when pasting into another chart; on the same chart
                 // the existing source with that name is reused.
                 while (!bSameChart && (argChart.GetProperty_SourceWaveByName(WaveList[i].GetProperty_Name()) != null))
@@ -77,7 +77,7 @@ namespace SimView
                     j++;
                 }
                 if (j != 1)
-                    CutWave.SourceChange(s, WaveList[i].GetProperty_Name());
+                    CutWave.SourceChange(oldName, WaveList[i].GetProperty_Name());
                 // Sources already present on the same chart stay in the list and are dropped by
                 // the final Clear.
                 if (!bSameChart || (argChart.GetProperty_SourceWaveByName(WaveList[i].GetProperty_Name()) == null))
@@ -138,7 +138,7 @@ namespace SimView
             for (var i = WaveList.Count - 1; i >= 0; i--)
             {
                 int j = 1;
-                string s = WaveList[i].GetProperty_Name();
+                string oldName = WaveList[i].GetProperty_Name();
                 while (!bSameChart && (argChart.GetProperty_SourceWaveByName(WaveList[i].GetProperty_Name()) != null))
                 {
                     WaveList[i].NameChange(j);
@@ -151,7 +151,7 @@ namespace SimView
                     j = 0;
                     while (j < lwList.GetCount())
                     {
-                        lwList.GetProperty_PlottedWave(j).SourceChange(s, WaveList[i].GetProperty_Name());
+                        lwList.GetProperty_PlottedWave(j).SourceChange(oldName, WaveList[i].GetProperty_Name());
                         j++;
                     }
                 }
