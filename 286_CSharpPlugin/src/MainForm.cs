@@ -637,8 +637,8 @@ namespace CSharpPlugin
                         {
                             eventListenerPtr.ProcessCommand(new Command(Command.CommandType.Command_Update, 1));
 
-                            string s = eventListenerPtr.SelectionsToStr(viewerCallback.Selections);
-                            eventListenerPtr.ProcessCommand(new Command(Command.CommandType.Command_MeasureDistance, 0, 0, s));
+                            string selectionsText = eventListenerPtr.SelectionsToStr(viewerCallback.Selections);
+                            eventListenerPtr.ProcessCommand(new Command(Command.CommandType.Command_MeasureDistance, 0, 0, selectionsText));
                         }
                     }
                 }

@@ -119,10 +119,10 @@ namespace CSharpPlugin
         {
             // Coordinates are joined with ';' and the invariant culture so the decimal separator
             // is always '.'.
-            string s = objectPoint.x.ToString(CultureInfo.InvariantCulture) + ";" +
+            string pointText = objectPoint.x.ToString(CultureInfo.InvariantCulture) + ";" +
                        objectPoint.y.ToString(CultureInfo.InvariantCulture) + ";" +
                        objectPoint.z.ToString(CultureInfo.InvariantCulture);
-            ViewerCallback.ViewerCallback viewerCallback = documentViewInstance.ProcessCommand(new Command(Command.CommandType.Command_ConvertWorldToScreenPosition, 0, 0, s));
+            ViewerCallback.ViewerCallback viewerCallback = documentViewInstance.ProcessCommand(new Command(Command.CommandType.Command_ConvertWorldToScreenPosition, 0, 0, pointText));
             // Screen X and Y are returned in the callback's two common double results.
             return new TVec2() { x = (float)viewerCallback.CommonDoubleResultA, y = (float)viewerCallback.CommonDoubleResultB };
         }
