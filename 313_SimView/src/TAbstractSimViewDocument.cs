@@ -587,10 +587,10 @@ namespace SimView
             }
             var wave = activeCursor.GetProperty_WaveInterface();
             var axis = activeChart.GetPlotByWave(wave)?.GetProperty_XAxis();
-            var l = 0d;
-            var ll = 0d;
-            var ylomin = 0d;
-            var yhimin = 0d;
+            var xMin = 0d;
+            var xMax = 0d;
+            var yMin = 0d;
+            var yMax = 0d;
             TCoord coord = new TCoord();
             // Concatenating with String.Empty turns a null StringBuilder into "" instead of
             // throwing. Matching is exact and case-sensitive.
@@ -598,15 +598,15 @@ namespace SimView
             {
                 // Minimum and Maximum need the plot's X axis for its scale mode and log base. Only
                 // the Y extremes are used. The X position is looked up from that Y value.
-                wave.GetState_MinMax(ref l, ref ll, ref ylomin, ref yhimin, axis.GetProperty_XScaleMode(), axis.GetProperty_LogScaleBase());
-                coord.X = wave.GetProperty_XValue(ylomin);
-                coord.Y = ylomin;
+                wave.GetState_MinMax(ref xMin, ref xMax, ref yMin, ref yMax, axis.GetProperty_XScaleMode(), axis.GetProperty_LogScaleBase());
+                coord.X = wave.GetProperty_XValue(yMin);
+                coord.Y = yMin;
             }
             else if (String.Empty + parameters == "Maximum" && axis != null)
             {
-                wave.GetState_MinMax(ref l, ref ll, ref ylomin, ref yhimin, axis.GetProperty_XScaleMode(), axis.GetProperty_LogScaleBase());
-                coord.X = wave.GetProperty_XValue(yhimin);
-                coord.Y = yhimin;
+                wave.GetState_MinMax(ref xMin, ref xMax, ref yMin, ref yMax, axis.GetProperty_XScaleMode(), axis.GetProperty_LogScaleBase());
+                coord.X = wave.GetProperty_XValue(yMax);
+                coord.Y = yMax;
             }
             else if (String.Empty + parameters == "PeakRight")
             {
