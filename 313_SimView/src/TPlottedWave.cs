@@ -824,9 +824,9 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
             int xVarNumbersLength = xVarNumbers.Length;
             if (xVarNumbersLength > 0)
             {
-                int n = sourceVarNumbers.Length;
-                Utils.SetLength(ref sourceVarNumbers, n + xVarNumbersLength);
-                Array.Copy(xVarNumbers, 0, sourceVarNumbers, n, xVarNumbersLength);
+                int oldLength = sourceVarNumbers.Length;
+                Utils.SetLength(ref sourceVarNumbers, oldLength + xVarNumbersLength);
+                Array.Copy(xVarNumbers, 0, sourceVarNumbers, oldLength, xVarNumbersLength);
                 Array.Sort(sourceVarNumbers);
             }
         }

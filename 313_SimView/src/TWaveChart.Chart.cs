@@ -4803,14 +4803,14 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public void InitializeWaveColors()
     {
-        int n = 0;
+        int colorIndex = 0;
         for (int i = 0; i < PlotCount; i++)
         {
             IPlottedWaveList fullWaveList = Plots(i).GetFullWaveList();
             for (int j = 0; j < fullWaveList.GetCount(); j++)
             {
-                fullWaveList.GetProperty_PlottedWave(j).SetProperty_Color(MiscUtils.GetColor(n, DocumentOptions.GetProperty_BackgroundColor()));
-                n++;
+                fullWaveList.GetProperty_PlottedWave(j).SetProperty_Color(MiscUtils.GetColor(colorIndex, DocumentOptions.GetProperty_BackgroundColor()));
+                colorIndex++;
             }
         }
     }
