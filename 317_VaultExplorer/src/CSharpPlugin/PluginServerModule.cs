@@ -748,10 +748,10 @@ namespace CSharpPlugin
             [In] object argVault,
             [In] object argItems)
         {
-            var v = argVault as IEDMS_Vault;
+            var vault = argVault as IEDMS_Vault;
             var schdocs = argItems as IInterfaceList;
 
-            return new HierarchicalDeleteHelper(v).RemoveComponents(schdocs, true);
+            return new HierarchicalDeleteHelper(vault).RemoveComponents(schdocs, true);
         }
         #endregion
 
