@@ -44,11 +44,10 @@ namespace CSharpPlugin
         static void WriteString(BinaryWriter bw, string str)
         {
             // A null string is written as length 0 with no bytes.
-            var s = System.Text.Encoding.UTF8.GetBytes(str ?? string.Empty);
-            var l = s.Length;
+            var bytes = System.Text.Encoding.UTF8.GetBytes(str ?? string.Empty);
             // The length is the UTF-8 byte count, not the character count, as an int prefix.
-            bw.Write(l);
-            bw.Write(s);
+            bw.Write(bytes.Length);
+            bw.Write(bytes);
         }
 
         private class ChunkWriter
