@@ -96,8 +96,8 @@ namespace VaultExplorer.Wpf.Classes
                 Node = selection.FirstOrDefault();
                 // Virtual folders are never part of SelectedFolders, so move, delete and count
                 // labels ignore them.
-                var f = GetULBFolders(selection).Where(i => !EDMS.IsVirtualFolder(i)).ToList();
-                SelectedFolders = f ?? emptyFoldersList;
+                var realFolders = GetULBFolders(selection).Where(i => !EDMS.IsVirtualFolder(i)).ToList();
+                SelectedFolders = realFolders ?? emptyFoldersList;
                 SelectedFolder = Node != null && !EDMS.IsVirtualFolder(Node.Tag as IULB_Folder) ? Node.Tag as IULB_Folder : null;
                 Vault = vault;
                 IsModal = isModal;
@@ -157,13 +157,13 @@ namespace VaultExplorer.Wpf.Classes
 
             if (AllowEditing && Vault != null)
             {
-                var m = AddMenuItem(SettingsMenuItems, MenuHeader_AddTopLevelFolder, CMenuFolderActions.CommandAddTopFolder);
-                AddMenuItem(m.SubItems, MenuHeader_Components, CMenuFolderActions.CommandAddSubFolderComponents,
+                var topFolderItem = AddMenuItem(SettingsMenuItems, MenuHeader_AddTopLevelFolder, CMenuFolderActions.CommandAddTopFolder);
+                AddMenuItem(topFolderItem.SubItems, MenuHeader_Components, CMenuFolderActions.CommandAddSubFolderComponents,
                     name: "89B6B381-D64E-456E-BF2A-E08CBB186A84");
-                AddMenuItem(m.SubItems, MenuHeader_GenericFolder, CMenuFolderActions.CommandAddSubFolderGeneric,
+                AddMenuItem(topFolderItem.SubItems, MenuHeader_GenericFolder, CMenuFolderActions.CommandAddSubFolderGeneric,
                     name: "28E8A24F-56A4-4384-93B1-BEC0FB2687AD");
-                m.SubItems.Add(new MenuSeparatorViewModel());
-                AddMenuItem(m.SubItems, MenuHeader_OtherFolderType, CMenuFolderActions.CommandAddTopFolder);
+                topFolderItem.SubItems.Add(new MenuSeparatorViewModel());
+                AddMenuItem(topFolderItem.SubItems, MenuHeader_OtherFolderType, CMenuFolderActions.CommandAddTopFolder);
             }
 
             // A selection made only of virtual folders stops after the top-level folder entries.
@@ -829,8 +829,7 @@ namespace VaultExplorer.Wpf.Classes
             if (Vault == null || !SelectedFolders.Any())
                 return;
 
-            var f = SelectedFolders;
-            string tSelectedObjects = $"{Properties.Resources.Text_Move} {GetFoldersLabel(f.Count)} ";
+            string tSelectedObjects = $"{Properties.Resources.Text_Move} {GetFoldersLabel(SelectedFolders.Count)} ";
 
             TVaultExplorerPanelsSet tpanels = new TVaultExplorerPanelsSet(TVaultExplorerPanels.evdPanel_Folders);
             TBrowseItemsOptionSet tbrowseOptions = new TBrowseItemsOptionSet(new[]
