@@ -632,7 +632,7 @@ namespace SimView
             if (!visible)
                 return 0;
 
-            return (int)BoundingRect.Bottom - (int)BoundingRect.Top;
+            return BoundingRect.Bottom - BoundingRect.Top;
         }
 
         public SDFInterfaces.IPlot ParentPlot
@@ -682,7 +682,7 @@ namespace SimView
             if (!visible)
                 return 0;
 
-            return (int)BoundingRect.Bottom - (int)BoundingRect.Top;
+            return BoundingRect.Bottom - BoundingRect.Top;
         }
 
         public SDFInterfaces.IPlot ParentPlot

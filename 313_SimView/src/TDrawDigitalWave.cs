@@ -47,50 +47,50 @@ namespace SimView
                 // The third-state band is 62 units tall, with a middle line halfway between top
                 // and bottom.
                 bottom = argPrevPoint.Y; top = GetTopWithOddHeightInPixels(bottom, 62); middle = bottom - (int)Math.Truncate((bottom - top) / 2d);
-                DrawLine((int)argPrevPoint.X, top, (int)argPoint.X, top);
-                DrawLine((int)argPrevPoint.X, middle, (int)argPoint.X, middle);
-                DrawLine((int)argPrevPoint.X, bottom, (int)argPoint.X, bottom);
+                DrawLine(argPrevPoint.X, top, argPoint.X, top);
+                DrawLine(argPrevPoint.X, middle, argPoint.X, middle);
+                DrawLine(argPrevPoint.X, bottom, argPoint.X, bottom);
                 // The closing edge is drawn only when the band ends. Consecutive third-state
                 // segments then join without vertical marks.
                 if (!MiscUtils.IsDigitalThirdState(argYVal))
                 {
-                    DrawLine((int)argPoint.X, top, (int)argPoint.X, bottom);
+                    DrawLine(argPoint.X, top, argPoint.X, bottom);
                 }
                 // Connects the band's bottom to the new value's level.
-                DrawLine((int)argPoint.X, bottom, (int)argPoint.X, (int)argPoint.Y);
+                DrawLine(argPoint.X, bottom, argPoint.X, argPoint.Y);
             }
             else if (MiscUtils.IsDigitalUndefined(argYPrev))
             {
                 // The undefined band is taller (104 units) and has no middle line, so it looks
                 // different from the third state.
                 bottom = argPrevPoint.Y; top = GetTopWithOddHeightInPixels(bottom, 104);
-                DrawLine((int)argPrevPoint.X, top, (int)argPoint.X, top);
-                DrawLine((int)argPrevPoint.X, bottom, (int)argPoint.X, bottom);
+                DrawLine(argPrevPoint.X, top, argPoint.X, top);
+                DrawLine(argPrevPoint.X, bottom, argPoint.X, bottom);
                 if (!MiscUtils.IsDigitalUndefined(argYVal))
                 {
-                    DrawLine((int)argPoint.X, top, (int)argPoint.X, bottom);
+                    DrawLine(argPoint.X, top, argPoint.X, bottom);
                 }
-                DrawLine((int)argPoint.X, (int)argPrevPoint.Y, (int)argPoint.X, (int)argPoint.Y);
+                DrawLine(argPoint.X, argPrevPoint.Y, argPoint.X, argPoint.Y);
             }
             else
             {
                 // A plain level change is a horizontal run at the old level, then a vertical step
                 // at the new x.
-                DrawLine((int)argPrevPoint.X, (int)argPrevPoint.Y, (int)argPoint.X, (int)argPrevPoint.Y);
-                DrawLine((int)argPoint.X, (int)argPrevPoint.Y, (int)argPoint.X, (int)argPoint.Y);
+                DrawLine(argPrevPoint.X, argPrevPoint.Y, argPoint.X, argPrevPoint.Y);
+                DrawLine(argPoint.X, argPrevPoint.Y, argPoint.X, argPoint.Y);
             }
             // Draws the opening edge of a band that starts at this point. It is skipped when the
             // band continues from the previous segment.
             if (MiscUtils.IsDigitalThirdState(argYVal) && !MiscUtils.IsDigitalThirdState(argYPrev))
             {
                 bottom = argPoint.Y; top = GetTopWithOddHeightInPixels(bottom, 62);
-                DrawLine((int)argPoint.X, top, (int)argPoint.X, bottom);
+                DrawLine(argPoint.X, top, argPoint.X, bottom);
             }
             else if (MiscUtils.IsDigitalUndefined(argYVal) && !MiscUtils.IsDigitalUndefined(argYPrev))
             {
                 bottom = argPoint.Y;
                 top = GetTopWithOddHeightInPixels(bottom, 104);
-                DrawLine((int)argPoint.X, top, (int)argPoint.X, bottom);
+                DrawLine(argPoint.X, top, argPoint.X, bottom);
             }
         }
         /// <summary>
