@@ -1538,7 +1538,7 @@ namespace SimView
 
 			if (measurementTableChart == null) // new chart
 			{
-				ISimViewChart tableIntf = (SV_CreateChart("Measurement Table", TSimViewChartType.eSimViewChartType_MeasTable, 4, false)) as ISimViewChart;
+				ISimViewChart tableIntf = SV_CreateChart("Measurement Table", TSimViewChartType.eSimViewChartType_MeasTable, 4, false);
 
 				measurementTableChart = tableIntf as IChart;
 				measurementTableChart.SetProperty_RelatedChartId(mainChart.GetProperty_UniqueId());

@@ -146,8 +146,8 @@ namespace SimView
         {
             // For the graph view, we need the secondary cursor which is on the x axis next to the cursor
             if (this.wave != null &&
-                (this.wave as SDFInterfaces.IPlottedWave).GetProperty_ParentChart() != null &&
-                (this.wave as SDFInterfaces.IPlottedWave).GetProperty_ParentChart().GetProperty_View() == BasicTypes.TChartView.eGraphEditorView)
+                this.wave.GetProperty_ParentChart() != null &&
+                this.wave.GetProperty_ParentChart().GetProperty_View() == BasicTypes.TChartView.eGraphEditorView)
             {
                 // In graph view the chart shows the axis-side secondary cursor instead of the
                 // normal one, so this id decides which viewable primitive is drawn. Each link in
