@@ -185,7 +185,7 @@ namespace CSharpPlugin
 
         public static bool ExportPartToGraphite(Document doc, int internalUid, string path)
         {
-            MBA2DocumentDataModel dataModel = doc.GetState_DataModel() as MBA2DocumentDataModel;
+            MBA2DocumentDataModel dataModel = doc.GetState_DataModel();
             var partData = dataModel?.GetSuperAssembly(internalUid);
             if (partData == null)
                 return false;

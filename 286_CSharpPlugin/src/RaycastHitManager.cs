@@ -76,7 +76,7 @@ namespace CSharpPlugin
                 return false;
             }
 
-            MBA2DocumentDataModel mba2doc = documentViewInstance.Document.GetState_DataModel() as MBA2DocumentDataModel;
+            MBA2DocumentDataModel mba2doc = documentViewInstance.Document.GetState_DataModel();
             IMBA_PartDataModel superassembly = null;
             if (mba2doc == null || !mba2doc.TryGetSuperAssembly(point.GetState_SuperassemblyUniqueID(), out superassembly))
             {

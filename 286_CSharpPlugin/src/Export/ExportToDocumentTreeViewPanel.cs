@@ -31,7 +31,7 @@ namespace CSharpPlugin.Export
         {
             // The document state must be an MBA2DocumentDataModel; any other model makes this null
             // and the next call throws.
-            MBA2DocumentDataModel mbaDocumentDataModel = document.GetState_DataModel() as MBA2DocumentDataModel;
+            MBA2DocumentDataModel mbaDocumentDataModel = document.GetState_DataModel();
             var superassemblyListModel = mbaDocumentDataModel.GetSuperAssemblies();
 
             var root = new TreeViewPanelItem(0, TreeViewPanelItem.Type.RootNode, true, false, false, false);

@@ -34,7 +34,7 @@ namespace CSharpPlugin.Operations
 
     public override void Rollback()
     {
-      (ParentStack.DocumentViewInstance.Document.GetState_DataModel() as MBA2DocumentDataModel).GetMates().AddMateOrReplace(DeletedMate, out var _);
+      ParentStack.DocumentViewInstance.Document.GetState_DataModel().GetMates().AddMateOrReplace(DeletedMate, out var _);
 
       
       MatesCollection matesCollection = new MatesCollection();

@@ -51,7 +51,7 @@ namespace CSharpPlugin.Operations
             foreach (var mate in ComponentMatesBefore)
             {
                 bool replaced;
-                (ParentStack.DocumentViewInstance.Document.GetState_DataModel() as MBA2DocumentDataModel).GetMates().AddMateOrReplace(mate, out replaced);
+                ParentStack.DocumentViewInstance.Document.GetState_DataModel().GetMates().AddMateOrReplace(mate, out replaced);
 
                 Parts.Matings.MatesCollection mates = new Parts.Matings.MatesCollection();
                 mates.MatingPairs.Add(mate);
@@ -170,7 +170,7 @@ namespace CSharpPlugin.Operations
         public override void Execute()
         {
             bool replaced;
-            (ParentStack.DocumentViewInstance.Document.GetState_DataModel() as MBA2DocumentDataModel).GetMates().AddMateOrReplace(NewMate, out replaced);
+            ParentStack.DocumentViewInstance.Document.GetState_DataModel().GetMates().AddMateOrReplace(NewMate, out replaced);
 
             Parts.Matings.MatesCollection mates = new Parts.Matings.MatesCollection();
             mates.MatingPairs.Add(NewMate);

@@ -168,7 +168,7 @@ namespace CSharpPlugin.Operations
         {
             Transparencies = new Dictionary<int, PartTransparency>();
 
-            foreach (RT_MBA.DataModel.IMBA_PartDataModel dataModelBase in (document.GetState_DataModel() as MBA2DocumentDataModel).GetSuperAssembliesList())
+            foreach (RT_MBA.DataModel.IMBA_PartDataModel dataModelBase in document.GetState_DataModel().GetSuperAssembliesList())
             {
                 PCBLoad.PartDesignData partDesignData = dataModelBase as PCBLoad.PartDesignData;
 
@@ -230,7 +230,7 @@ namespace CSharpPlugin.Operations
         {
             Visibilities = new Dictionary<int, PartVisibility>();
 
-            foreach (RT_MBA.DataModel.IMBA_PartDataModel dataModelBase in (document.GetState_DataModel() as MBA2DocumentDataModel).GetSuperAssembliesList())
+            foreach (RT_MBA.DataModel.IMBA_PartDataModel dataModelBase in document.GetState_DataModel().GetSuperAssembliesList())
             {
                 PCBLoad.PartDesignData partDesignData = dataModelBase as PCBLoad.PartDesignData;
 
@@ -251,7 +251,7 @@ namespace CSharpPlugin.Operations
         /// </summary>
         public void ApplyToDocument(Document document)
         {
-            foreach (RT_MBA.DataModel.IMBA_PartDataModel dataModelBase in (document.GetState_DataModel() as MBA2DocumentDataModel).GetSuperAssembliesList())
+            foreach (RT_MBA.DataModel.IMBA_PartDataModel dataModelBase in document.GetState_DataModel().GetSuperAssembliesList())
             {
                 PCBLoad.PartDesignData partDesignData = dataModelBase as PCBLoad.PartDesignData;
 

@@ -43,7 +43,7 @@ namespace CSharpPlugin.Panels.MessagesManager
             // The display system is read from the document, and the other system is shown in
             // brackets. For example, in metric, 25.4 becomes "25.400 mm (1.000 in)" if the
             // friendly strings are those.
-            TMBAMeasurementSystem msys = (documentViewInstance.Document.GetState_DataModel() as MBA2DocumentDataModel).GetMeasurementSystem();
+            TMBAMeasurementSystem msys = documentViewInstance.Document.GetState_DataModel().GetMeasurementSystem();
             TMBAMeasurementSystem msysOther = msys == TMBAMeasurementSystem.msMetric ? TMBAMeasurementSystem.msImperial : TMBAMeasurementSystem.msMetric;
 
             // Distance and point coordinates are taken as metric, which is why every conversion
