@@ -229,10 +229,10 @@ namespace CSharpPlugin
             {
                 // Asking with a null buffer returns the path length without the terminating null,
                 // so one is added for the terminator.
-                StringBuilder path = new StringBuilder((int)DragQueryFile(hdrop, (uint)i, null, 0) + 1);
+                StringBuilder path = new StringBuilder((int)DragQueryFile(hdrop, i, null, 0) + 1);
                 // The length passed is fixed at 260, not the buffer's capacity. A path of 260
                 // characters or more does not fit that count.
-                DragQueryFile(hdrop, (uint)i, path, 260);
+                DragQueryFile(hdrop, i, path, 260);
 
                 filenames.Add(path.ToString());
             }
@@ -562,7 +562,7 @@ namespace CSharpPlugin
         private void MainForm_Resize(object sender, EventArgs e)
         {
             if (eventListenerPtr == null) return;
-            eventListenerPtr.ProcessCommand(new Command(Command.CommandType.WindowEvent_Resize, (int)this.Width, (int)this.Height));
+            eventListenerPtr.ProcessCommand(new Command(Command.CommandType.WindowEvent_Resize, this.Width, this.Height));
             // The mating distance control sits 35 px below the top and is centred across the
             // client width.
             matingDistanceSetterElementHost.Top = 35;

@@ -72,7 +72,7 @@ namespace CSharpPlugin
 
         protected override void InitializeCommands()
         {
-            var launcher = (CommandLauncher)CommandLauncher;
+            var launcher = CommandLauncher;
             launcher.RegisterCommand("ImportPart", Command_ImportPart);
             launcher.RegisterCommand("Zoom", Command_Zoom);
             launcher.RegisterCommand("ZoomToFit", Command_ZoomToFit);
