@@ -97,7 +97,7 @@ namespace CSharpPlugin
         /// </summary>
         protected override void InitializeCommands()
         {
-            CommandLauncher commandLauncher = (CommandLauncher)CommandLauncher;
+            CommandLauncher commandLauncher = CommandLauncher;
             commandLauncher.RegisterCommand("Navigate", RefProc(Command_Navigate), null);
             commandLauncher.RegisterCommand("Navigate_URL", RefProc(Command_Navigate), null);
             commandLauncher.RegisterCommand("OpenInSystemWebBrowser_URL", RefProc(Command_OpenInSystemWebBrowser), null);

@@ -348,7 +348,7 @@ namespace VaultExplorer.Source_Code.Presenters
         private IFolderDetailsHeaderView CurrentFolderDetailsHeader =>
             currentFolderDetailsHeader ??
             currentFolderDetailsHeaderOwner?.HeaderView ??
-            folderDetailsView?.HeaderView as IFolderDetailsHeaderView;
+            folderDetailsView?.HeaderView;
 
         #region Initialization
 
@@ -443,7 +443,7 @@ namespace VaultExplorer.Source_Code.Presenters
 
                 // Takes the first folder view plugin unconditionally. An empty plugin list makes
                 // FirstOrDefault return null and this line throws.
-                folderViewMain = (IFolderViewMain)pluginsManager.FolderViewPlugin.FirstOrDefault().GetView(Name);
+                folderViewMain = pluginsManager.FolderViewPlugin.FirstOrDefault().GetView(Name);
                 revisionDetailsView = folderViewMain.RevisionDetailsView;
                 // The folder details view doubles as the initial header owner, until
                 // OnFolderViewChanged replaces it.
@@ -2477,7 +2477,7 @@ namespace VaultExplorer.Source_Code.Presenters
                     state.Folder = currentFolder;
                 }
 
-                ((IComponentHeader) headerView.ComponentHeader).UpdateButtons(state);
+                headerView.ComponentHeader.UpdateButtons(state);
             }
         }
 
