@@ -801,7 +801,7 @@ namespace VaultExplorer.Wpf.Classes
 
         private void Command_ProjectPermissions(ITreeNode node)
         {
-            var projectsService = EDP.Utils.GetDXPServerManager().GetProjectsService() as IEDMS_ManagedProjectsService;
+            var projectsService = EDP.Utils.GetDXPServerManager().GetProjectsService();
             var projectGuid = (node as VaultFolderWrapper)?.Guid;
             string errorString;
             IEDMS_ManagedProject project = IEDMS_ManagedProjectsServiceHelper.GetProjectByGUID(projectsService, projectGuid, out errorString);
