@@ -66,7 +66,7 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
             // is missing the view is cleared again.
             if (serverDocument != null && schDocument != null)
             {
-                var painter = DocumentPainterView as ISch_DocumentPainterView;
+                var painter = DocumentPainterView;
                 // ReSharper disable once PossibleNullReferenceException
                 painter.SetState_DocumentToPaint(schDocument);
                 // ReSharper disable once PossibleNullReferenceException
