@@ -269,7 +269,7 @@ namespace NetlistGenerator.Generators
             }
 
             // Color is handed to GetColorString, which reads the low byte as red.
-            var color = (uint)schProbe.GetState_Color();
+            var color = schProbe.GetState_Color();
             var parameters = GetParametersString(string.Empty, probeExpression, plotIndex, axisIndex, probeName, units, color);
             var result = ".PROBE " + parameters;
 
