@@ -166,14 +166,14 @@ namespace SimView
                         for (int waveIndex = 0; waveIndex < waveCount; waveIndex++)
                         {
                             IPlottedWave waveInterface = axisInterface.GetProperty_WaveInterface(waveIndex);
-                            int waveCount2 = waveInterface.GetProperty_PointCount();
+                            int pointCount = waveInterface.GetProperty_PointCount();
                             if (redrawFlag)
                                 waveInterface.SetProperty_LastUpdateTime(0);
                             // A wave is updated when it has points beyond the last drawn index. A
                             // single-point wave that was never drawn also qualifies, since index 0
                             // alone would not trigger.
-                            if (waveInterface.GetProperty_LastUpdateIndex() < (waveCount2 - 1) || (waveCount2 == 1 && waveInterface.GetProperty_LastUpdateTime() == 0))
-                                painter.Export_ToScreen_Update(waveInterface, waveInterface.XPlot(waveCount2 - 1));
+                            if (waveInterface.GetProperty_LastUpdateIndex() < (pointCount - 1) || (pointCount == 1 && waveInterface.GetProperty_LastUpdateTime() == 0))
+                                painter.Export_ToScreen_Update(waveInterface, waveInterface.XPlot(pointCount - 1));
                         }
                     }
                 }

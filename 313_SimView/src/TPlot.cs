@@ -798,7 +798,7 @@ namespace SimView {
             }
             double oDivSize = 0.0;
             int oDivisionCount = 0;
-            double t1, t2;
+            double gridMin, gridMax;
             if (argXScaleMode == TScaleMode.eLog) {
                 // If the log range comes out inverted, the minimum is taken from the second point
                 // of the first wave. With no waves the out parameters are left unchanged.
@@ -811,24 +811,24 @@ namespace SimView {
                         xMin = MiscUtils.ConvertNumber(xMin, 0.0, parentChart.GetProperty_XDataType(), argXScaleMode, argLogScaleBase);
                     }
                 }
-                t1 = xMin;
-                t2 = xMax;
-                if (t1 == t2) {
-                    t1 -= 1.0;
-                    t2 += 1.0;
+                gridMin = xMin;
+                gridMax = xMax;
+                if (gridMin == gridMax) {
+                    gridMin -= 1.0;
+                    gridMax += 1.0;
                 }
                 // Log ranges use one division per decade, with the count rounded up. For example,
                 // 0.5..3 gives 3 divisions.
-                oDivisionCount = MiscUtils.RoundUp(t2 - t1);
+                oDivisionCount = MiscUtils.RoundUp(gridMax - gridMin);
                 oDivSize = 1.0;
             } else {
-                t1 = xMin;
-                t2 = xMax;
-                MiscUtils.GetGridParameters(xMin, xMax, 10, ref t1, ref oDivSize, ref oDivisionCount, false);
+                gridMin = xMin;
+                gridMax = xMax;
+                MiscUtils.GetGridParameters(xMin, xMax, 10, ref gridMin, ref oDivSize, ref oDivisionCount, false);
             }
             argXOffset = 0.0;
-            argXMin = t1;
-            argXMax = t2;
+            argXMin = gridMin;
+            argXMax = gridMax;
             argXDivisionCount = oDivisionCount;
             argXDivSize = oDivSize;
         }

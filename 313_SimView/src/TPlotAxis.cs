@@ -386,18 +386,18 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 			IPlottedWave plottedWave = this.waves[i];
 			double argXMin = 0.0;
 			double xMax = 0.0;
-			double yMin2 = 0.0;
-			double yMax2 = 0.0;
-			plottedWave.GetState_MinMax(ref argXMin, ref xMax, ref yMin2, ref yMax2, iXAxis.GetProperty_XScaleMode(), iXAxis.GetProperty_LogScaleBase());
+			double waveYMin = 0.0;
+			double waveYMax = 0.0;
+			plottedWave.GetState_MinMax(ref argXMin, ref xMax, ref waveYMin, ref waveYMax, iXAxis.GetProperty_XScaleMode(), iXAxis.GetProperty_LogScaleBase());
 			// On a log axis the limits are converted before the grid is chosen, so the grid is
 			// laid out in the converted space.
 			if (this.scaleMode == TScaleMode.eLog)
 			{
-				yMin2 = (double)MiscUtils.ConvertYNumber((TDataValue)yMin2, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, this.scaleMode, null, 0, this.logScaleBase);
-				yMax2 = (double)MiscUtils.ConvertYNumber((TDataValue)yMax2, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, this.scaleMode, null, 0, this.logScaleBase);
+				waveYMin = (double)MiscUtils.ConvertYNumber((TDataValue)waveYMin, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, this.scaleMode, null, 0, this.logScaleBase);
+				waveYMax = (double)MiscUtils.ConvertYNumber((TDataValue)waveYMax, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, this.scaleMode, null, 0, this.logScaleBase);
 			}
-			yMin = Math.Min(yMin2, yMin);
-			yMax = Math.Max(yMax2, yMax);
+			yMin = Math.Min(waveYMin, yMin);
+			yMax = Math.Max(waveYMax, yMax);
 		}
 		double yOffset = 0.0;
 		double divSize = 0.0;
