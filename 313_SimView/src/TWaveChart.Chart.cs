@@ -1341,13 +1341,13 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     /// </summary>
     public bool GetProperty_IsXAxisInDefaultState()
     {
-        double argXMin = 0.0;
-        double argXMax = 0.0;
-        double argXOffset = 0.0;
-        double argXDivSize = 0.0;
-        int argXDivisionCount = 0;
-        DetermineDefaultXValues(ref argXMin, ref argXMax, ref argXOffset, ref argXDivSize, ref argXDivisionCount, XScaleMode, LogScaleBase);
-        return MiscUtils.FloatsEqual(argXMin, XMin) && MiscUtils.FloatsEqual(argXMax, XMax) && MiscUtils.FloatsEqual(argXOffset, XOffset) && MiscUtils.FloatsEqual(argXDivSize, XDivSize) && argXDivisionCount == XDivisions;
+        double xMin = 0.0;
+        double xMax = 0.0;
+        double xOffset = 0.0;
+        double xDivSize = 0.0;
+        int xDivisionCount = 0;
+        DetermineDefaultXValues(ref xMin, ref xMax, ref xOffset, ref xDivSize, ref xDivisionCount, XScaleMode, LogScaleBase);
+        return MiscUtils.FloatsEqual(xMin, XMin) && MiscUtils.FloatsEqual(xMax, XMax) && MiscUtils.FloatsEqual(xOffset, XOffset) && MiscUtils.FloatsEqual(xDivSize, XDivSize) && xDivisionCount == XDivisions;
     }
 
     public int GetProperty_PlotsPerPrintedPage()
@@ -1721,8 +1721,8 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         for (int k = 0; k < plots.Count; k++)
         {
-            IPlot argPlot = plots[k].Replicate();
-            wc.AddPlot(argPlot);
+            IPlot plot = plots[k].Replicate();
+            wc.AddPlot(plot);
         }
         wc.SetProperty_ActivePlot(wc.GetProperty_Plot(ActivePlotIndex));
         wc.SetProperty_ActiveWave(wc.GetWaveById(GetIdByWave(ActiveWave)));
@@ -2847,9 +2847,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         }
         else if ((object)ActivePlot != null)
         {
-            IPlot argPlot = ActivePlot;
+            IPlot plot = ActivePlot;
             ActivePlot = null;
-            ClearPlot(ref argPlot, false);
+            ClearPlot(ref plot, false);
         }
     }
 
@@ -2915,9 +2915,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     {
         if ((object)ActivePlot != null)
         {
-            IPlot argPlot = ActivePlot;
+            IPlot plot = ActivePlot;
             ActivePlot = null;
-            ClearPlot(ref argPlot, removePlot: true);
+            ClearPlot(ref plot, removePlot: true);
         }
     }
 
@@ -3639,21 +3639,21 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     {
         if (chartType == TSimViewChartType.eSimViewChartType_Table)
         {
-            TDataType argDataType = TDataType.eNone;
-            string argErrorMessage = string.Empty;
+            TDataType dataType = TDataType.eNone;
+            string errorMessage = string.Empty;
             // Runs backwards, because a wave that fails to parse is deleted from the list inside
             // the loop.
             for (int waveIndex = tableWaveList.Count - 1; waveIndex >= 0; waveIndex--)
             {
                 IPlottedWave iPlottedWave = tableWaveList[waveIndex];
-                IntPtr intPtr = ParseExpression(iPlottedWave.GetProperty_EquationString(), iPlottedWave.GetProperty_Suffix(), ref argDataType, ref argErrorMessage);
+                IntPtr intPtr = ParseExpression(iPlottedWave.GetProperty_EquationString(), iPlottedWave.GetProperty_Suffix(), ref dataType, ref errorMessage);
                 if (intPtr != IntPtr.Zero)
                 {
-                    iPlottedWave.SetProperty_DataType(argDataType);
+                    iPlottedWave.SetProperty_DataType(dataType);
                     CreateEquationWave(intPtr, IntPtr.Zero, iPlottedWave);
                     continue;
                 }
-                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + iPlottedWave.GetProperty_Name() + "\": " + argErrorMessage, "SimView", "", "", "", 73, false);
+                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + iPlottedWave.GetProperty_Name() + "\": " + errorMessage, "SimView", "", "", "", 73, false);
                 DeleteWave(ref iPlottedWave);
             }
             Painter?.Export_ToScreen_Paint(this);
@@ -3989,8 +3989,8 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public bool EditWaveMeasurements(IPlottedWave argWave)
     {
-        bool argNewAxisFlag = false;
-        bool edited = EditWaveInternal(ref argNewAxisFlag, argWave, argActivateMeasurementsTab: true);
+        bool newAxisFlag = false;
+        bool edited = EditWaveInternal(ref newAxisFlag, argWave, argActivateMeasurementsTab: true);
         if (edited)
         {
             Parent.GetProperty_ViewManager().InvalidateWindows();
@@ -4116,12 +4116,12 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public IPlottedWave AddAWave(ref bool argNewAxisFlag)
     {
-        IPlottedWave[] argNewWaves = new IPlottedWave[0];
-        if (AddWavesArray(ref argNewAxisFlag, ref argNewWaves))
+        IPlottedWave[] newWaves = new IPlottedWave[0];
+        if (AddWavesArray(ref argNewAxisFlag, ref newWaves))
         {
-            if (argNewWaves.Length != 0)
+            if (newWaves.Length != 0)
             {
-                return argNewWaves[0];
+                return newWaves[0];
             }
             return null;
         }
@@ -4150,11 +4150,11 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public IPlottedWave AddEquationWave(string equation, string xEquation, string waveName, TDataType dataType, bool argForceNewPlotFlag, bool argNewAxisFlag, uint argColor, StringBuilder argYUnitStr, StringBuilder argXUnitStr, string argSuffix, string argHint)
     {
-        string argErrorMessage = string.Empty;
-        IntPtr intPtr = ParseExpression(equation, argSuffix, ref dataType, ref argErrorMessage);
+        string errorMessage = string.Empty;
+        IntPtr intPtr = ParseExpression(equation, argSuffix, ref dataType, ref errorMessage);
         if (intPtr == IntPtr.Zero)
         {
-            GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": " + argErrorMessage, "SimView", "", "", "", 73, false);
+            GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": " + errorMessage, "SimView", "", "", "", 73, false);
             return null;
         }
         return AddEquationWave(equation, intPtr, xEquation, waveName, dataType, argForceNewPlotFlag, argNewAxisFlag, argColor, argYUnitStr, argXUnitStr, argSuffix, argHint);
@@ -4179,14 +4179,14 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         TDataType argDataType = TDataType.eNone;
         if (!string.IsNullOrEmpty(xEquation))
         {
-            string argErrorMessage = string.Empty;
-            xExpr = ParseExpression(xEquation, argSuffix, ref argDataType, ref argErrorMessage);
+            string errorMessage = string.Empty;
+            xExpr = ParseExpression(xEquation, argSuffix, ref argDataType, ref errorMessage);
             if (xExpr == IntPtr.Zero)
             {
                 // The Y engine expression passed in belongs to this method, and it is destroyed
                 // when the X expression fails.
                 WaveMathFunctions.DestroyEngineExpression(argEngineExpression);
-                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": X Expression \"" + WaveFunctions.UndecorateWaveExpression(xEquation, argSuffix) + "\": " + argErrorMessage, "SimView", "", "", "", 73, false);
+                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": X Expression \"" + WaveFunctions.UndecorateWaveExpression(xEquation, argSuffix) + "\": " + errorMessage, "SimView", "", "", "", 73, false);
                 return null;
             }
         }
@@ -4219,7 +4219,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             return;
         }
         List<string> sourceWaveNames = new List<string>();
-        List<string> argParseError = new List<string>();
+        List<string> parsedInstructions = new List<string>();
         for (int i = 0; i < GetProperty_SourceWaveCount(); i++)
         {
             sourceWaveNames.Add(GetProperty_SourceWave(i).GetProperty_Name());
@@ -4231,7 +4231,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             WaveMathFunctions.PreComplexParse(ref parsedEquation, ref newDataType);
         }
         // A successful parse with more than 1000 tokens is refused.
-        TMathParseStatus tMathParseStatus = WaveMathFunctions.Parse(parsedEquation, argParseError, sourceWaveNames);
+        TMathParseStatus tMathParseStatus = WaveMathFunctions.Parse(parsedEquation, parsedInstructions, sourceWaveNames);
         switch (tMathParseStatus)
         {
             default:
@@ -4243,20 +4243,20 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 DXP.Utils.ShowError("Expression is empty.", "");
                 return;
             case TMathParseStatus.eSuccess:
-                if (argParseError.Count > 1000)
+                if (parsedInstructions.Count > 1000)
                 {
                     DXP.Utils.ShowError("Maximum allowed operation count was exceeded. Unable to process expression.", "");
                     return;
                 }
-                TSourceWaveList argWaveList = new TSourceWaveList();
-                TInstructionList instructionList = GetInstructionList(argParseError, argWaveList);
+                TSourceWaveList waveList = new TSourceWaveList();
+                TInstructionList instructionList = GetInstructionList(parsedInstructions, waveList);
                 if (instructionList != null)
                 {
                     equationWave.SetProperty_Name(newWaveName);
                     equationWave.SetProperty_EquationString(newEquation);
                     equationWave.SetProperty_DataType(newDataType);
                     ((TPlottedWave)equationWave).ClearReferenceWave();
-                    CreateEquationWave(instructionList, argWaveList, equationWave);
+                    CreateEquationWave(instructionList, waveList, equationWave);
                 }
                 break;
         }
@@ -4264,20 +4264,20 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public bool DefineNewWaveform(bool argNewPlotFlag = false)
     {
-        bool argNewAxisFlag = argNewPlotFlag || ChartType == TSimViewChartType.eSimViewChartType_Table;
-        IPlottedWave[] argNewWaves = new IPlottedWave[0];
-        if (!AddWavesArray(ref argNewAxisFlag, ref argNewWaves))
+        bool newAxisFlag = argNewPlotFlag || ChartType == TSimViewChartType.eSimViewChartType_Table;
+        IPlottedWave[] newWaves = new IPlottedWave[0];
+        if (!AddWavesArray(ref newAxisFlag, ref newWaves))
         {
             return false;
         }
         // Checked before the waves are added, so the first waves of an empty chart trigger a fit
         // to the data.
         bool wasEmpty = PlottedWaveCount == 0;
-        for (int i = 0; i < argNewWaves.Length; i++)
+        for (int i = 0; i < newWaves.Length; i++)
         {
-            ShowWave(argNewWaves[i], argNewPlotFlag, argNewAxisFlag, argNewWaves[i].GetProperty_Color() != uint.MaxValue);
+            ShowWave(newWaves[i], argNewPlotFlag, newAxisFlag, newWaves[i].GetProperty_Color() != uint.MaxValue);
             // Only the first wave may open a new axis. The other sweep steps join that axis.
-            argNewAxisFlag = false;
+            newAxisFlag = false;
         }
         if (wasEmpty)
         {
@@ -4293,7 +4293,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             Parent.GetProperty_ViewManager().InvalidateWindows();
         }
-        else if (argNewAxisFlag && NeedAxisRedraw(argIncreasingFlag: true))
+        else if (newAxisFlag && NeedAxisRedraw(argIncreasingFlag: true))
         {
             Parent.GetProperty_ViewManager().InvalidateWindows();
         }
@@ -4690,9 +4690,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 for (int j = 0; j < fullWaveList.GetCount(); j++)
                 {
                     IPlottedWave iPlottedWave = fullWaveList.GetProperty_PlottedWave(j);
-                    double argMinY = 0.0;
-                    double argMaxY = 0.0;
-                    iPlottedWave.GetState_MinMax(ref minPlotX, ref maxPlotX, ref argMinY, ref argMaxY, argXScaleMode, argLogScaleBase);
+                    double minY = 0.0;
+                    double maxY = 0.0;
+                    iPlottedWave.GetState_MinMax(ref minPlotX, ref maxPlotX, ref minY, ref maxY, argXScaleMode, argLogScaleBase);
                     minX = Math.Min(minX, minPlotX);
                     maxX = Math.Max(maxX, maxPlotX);
                 }
@@ -4782,14 +4782,14 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             XMax = InitialXMax;
             return;
         }
-        double argXMin = (double)MiscUtils.ConvertNumber(InitialXMin, 0.0, XDataType, TScaleMode.eLinear, LogScaleBase);
-        double argXMax = (double)MiscUtils.ConvertNumber(InitialXMax, 0.0, XDataType, TScaleMode.eLinear, LogScaleBase);
-        double argXOffset = XMin;
-        double argXDivSize = XDivSize;
-        int argXDivisionCount = XDivisions;
-        MiscUtils.GetGridParameters(argXMin, argXMax, 10, ref argXOffset, ref argXDivSize, ref argXDivisionCount, false);
-        XDivSize = argXDivSize;
-        XDivisions = argXDivisionCount;
+        double xMin = (double)MiscUtils.ConvertNumber(InitialXMin, 0.0, XDataType, TScaleMode.eLinear, LogScaleBase);
+        double xMax = (double)MiscUtils.ConvertNumber(InitialXMax, 0.0, XDataType, TScaleMode.eLinear, LogScaleBase);
+        double xOffset = XMin;
+        double xDivSize = XDivSize;
+        int xDivisionCount = XDivisions;
+        MiscUtils.GetGridParameters(xMin, xMax, 10, ref xOffset, ref xDivSize, ref xDivisionCount, false);
+        XDivSize = xDivSize;
+        XDivisions = xDivisionCount;
         XMin = InitialXMin;
         XMax = InitialXMax;
         double xRange = InitialXMax - InitialXMin;
@@ -4973,9 +4973,9 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             IPlotAxis iPlotAxis = argPlot.GetProperty_AxisInterface(j);
             for (int k = 0; k < iPlotAxis.GetProperty_WaveCount(); k++)
             {
-                IPlottedWave argWave = iPlotAxis.GetProperty_WaveInterface(k);
-                double minGridYValue = GetMinGridYValue(argWave, argPlot);
-                double maxGridYValue = GetMaxGridYValue(argWave, argPlot);
+                IPlottedWave wave = iPlotAxis.GetProperty_WaveInterface(k);
+                double minGridYValue = GetMinGridYValue(wave, argPlot);
+                double maxGridYValue = GetMaxGridYValue(wave, argPlot);
                 for (int l = 0; l <= iPlotAxis.GetProperty_YDivisions(); l++)
                 {
                     maxPrecision = Math.Max(maxPrecision, MiscUtils.GetPrecision(maxGridYValue - (double)l * iPlotAxis.GetProperty_YDivSize(), minGridYValue, maxGridYValue, YScaleMode, LogScaleBase));
@@ -4989,29 +4989,29 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
 
     public void SetState_XMinMax()
     {
-        double argXOffset = 0.0;
-        double argXDivSize = 0.0;
-        int argXDivisionCount = 0;
-        double argXMin = 0.0;
-        double argXMax = 0.0;
-        DetermineDefaultXValues(ref argXMin, ref argXMax, ref argXOffset, ref argXDivSize, ref argXDivisionCount, XScaleMode, LogScaleBase);
-        XMin = argXMin;
-        XMax = argXMax;
+        double xOffset = 0.0;
+        double xDivSize = 0.0;
+        int xDivisionCount = 0;
+        double xMin = 0.0;
+        double xMax = 0.0;
+        DetermineDefaultXValues(ref xMin, ref xMax, ref xOffset, ref xDivSize, ref xDivisionCount, XScaleMode, LogScaleBase);
+        XMin = xMin;
+        XMax = xMax;
     }
 
     public void SetState_InitialGridX()
     {
-        double argXMin = 0.0;
-        double argXMax = 0.0;
-        double argXOffset = 0.0;
-        double argXDivSize = 0.0;
-        int argXDivisionCount = 0;
-        DetermineDefaultXValues(ref argXMin, ref argXMax, ref argXOffset, ref argXDivSize, ref argXDivisionCount, XScaleMode, LogScaleBase);
-        XMin = argXMin;
-        XMax = argXMax;
-        XOffset = argXOffset;
-        XDivSize = argXDivSize;
-        XDivisions = argXDivisionCount;
+        double xMin = 0.0;
+        double xMax = 0.0;
+        double xOffset = 0.0;
+        double xDivSize = 0.0;
+        int xDivisionCount = 0;
+        DetermineDefaultXValues(ref xMin, ref xMax, ref xOffset, ref xDivSize, ref xDivisionCount, XScaleMode, LogScaleBase);
+        XMin = xMin;
+        XMax = xMax;
+        XOffset = xOffset;
+        XDivSize = xDivSize;
+        XDivisions = xDivisionCount;
     }
 
     public void SetState_InitialGridY()
@@ -5254,8 +5254,8 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         {
             if (Parent.GetProperty_RestoreSetup())
             {
-                string argFileName = (Parent.GetProperty_SetupFileWritten() ? Parent.GetProperty_SetupFileName() : Parent.GetProperty_FileName());
-                FileIOFunctions.Load_ChartSetupsFromFile(argFileName, Parent, this);
+                string fileName = (Parent.GetProperty_SetupFileWritten() ? Parent.GetProperty_SetupFileName() : Parent.GetProperty_FileName());
+                FileIOFunctions.Load_ChartSetupsFromFile(fileName, Parent, this);
                 if (InitializeXNeeded)
                 {
                     SetState_InitialGridX();
@@ -5403,7 +5403,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
     public int SV_AddEquationWave(string argEquation, string argWaveName, string argFindPlotWaveName, TDataType argDataType, bool argNewAxis)
     {
         int visiblePlots = VisiblePlots;
-        bool argForceNewPlotFlag = true;
+        bool forceNewPlotFlag = true;
         IPlot iPlot = ActivePlot;
         if (ChartType != TSimViewChartType.eSimViewChartType_Table && !string.IsNullOrEmpty(argFindPlotWaveName) && !StringUtils.StringsEqual(argFindPlotWaveName, argEquation))
         {
@@ -5411,10 +5411,10 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
             if (plotByWaveName != null)
             {
                 ActivePlot = plotByWaveName;
-                argForceNewPlotFlag = false;
+                forceNewPlotFlag = false;
             }
         }
-        AddEquationWave(argEquation, argWaveName, argDataType, argForceNewPlotFlag, argNewAxis);
+        AddEquationWave(argEquation, argWaveName, argDataType, forceNewPlotFlag, argNewAxis);
         // The caller's active plot is restored after a target plot was borrowed for the insert.
         if ((object)ActivePlot != iPlot)
         {
