@@ -273,8 +273,8 @@ namespace SimView {
                 SimView.FileUtils.WriteLine(file, "ChartId: " + chart.GetProperty_UniqueId());
                 // Index k is visible only when it falls within the visible count. For example,
                 // with 3 visible and 2 hidden charts, k = 3 and k = 4 are written as hidden.
-                bool argVisibleFlag = k < argChartCollection.GetProperty_ChartCount();
-                SimView.FileUtils.WriteLine(file, "ChartShow: " + MiscUtils.BooleanString(argVisibleFlag));
+                bool visibleFlag = k < argChartCollection.GetProperty_ChartCount();
+                SimView.FileUtils.WriteLine(file, "ChartShow: " + MiscUtils.BooleanString(visibleFlag));
                 SimView.FileUtils.WriteLine(file, "ChartXMinReal: " + MiscUtils.DoubleString(chart.GetProperty_XMin()));
                 SimView.FileUtils.WriteLine(file, "ChartXMaxReal: " + MiscUtils.DoubleString(chart.GetProperty_XMax()));
                 int sourceWaveCount = chart.GetProperty_SourceWaveCount();
@@ -422,8 +422,8 @@ namespace SimView {
                 {
                     if (StringUtils.Pos(ChartKey, line, 1) == 1)
                     {
-                        string argString = MiscUtils.ExtractStringAfterKey(line);
-                        chart = argChartCollection.NewChart(argString);
+                        string chartName = MiscUtils.ExtractStringAfterKey(line);
+                        chart = argChartCollection.NewChart(chartName);
                         // Every chart is assumed visible until its "ChartShow:" line says
                         // otherwise. The list index matches the chart's position in the
                         // collection.
@@ -687,15 +687,15 @@ namespace SimView {
                 SDFInterfaces.IChart activeChart = argChartCollection.GetProperty_ActiveChart();
                 string row = activeChart.GetProperty_XUnits();
                 SDFInterfaces.ISourceWaveList compatibleWavesList = activeChart.GetCompatibleWavesList(argWavesList);
-                int argCount = compatibleWavesList.GetCount();
-                for (int i = 0; i<argCount; i++)
+                int count = compatibleWavesList.GetCount();
+                for (int i = 0; i<count; i++)
                 {
                     row = row + argExportSettings.Delimiter + compatibleWavesList.GetProperty_Wave(i).GetProperty_Name();
                 }
                 FileUtils.WriteTextLine(waveFile, row);
                 // An empty compatible list gives no rows. The row count comes from the first
                 // wave, and each other wave is indexed by the same point number.
-                int pointCount = (argCount == 0) ? 0 : compatibleWavesList.GetProperty_Wave(0).GetProperty_PointCount();
+                int pointCount = (count == 0) ? 0 : compatibleWavesList.GetProperty_Wave(0).GetProperty_PointCount();
                 for (int j = 0; j < pointCount; j++)
                 {
                     row = DoubleToStr((double)compatibleWavesList.GetProperty_Wave(0).XReal(j));
@@ -1350,8 +1350,8 @@ namespace SimView {
                 int Count = argChart.Table_WaveCount();
                 for (int i = 0; i < Count; i++)
                 {
-                    SDFInterfaces.IPlottedWave argWave = argChart.Table_WaveInterfaces(i);
-                    Save_WaveSetup(argFile, argWave, false);
+                    SDFInterfaces.IPlottedWave wave = argChart.Table_WaveInterfaces(i);
+                    Save_WaveSetup(argFile, wave, false);
                 }
             }
             else
@@ -1652,14 +1652,14 @@ namespace SimView {
             }
             if (StringUtils.Pos("Chart:", argString, 1) == 1)
             {
-                string argName = MiscUtils.ExtractStringAfterKey(argString);
-                argChart = argChartCollection.GetProperty_ChartByName(argName);
+                string name = MiscUtils.ExtractStringAfterKey(argString);
+                argChart = argChartCollection.GetProperty_ChartByName(name);
                 return;
             }
             if (StringUtils.Pos("ChartId:", argString, 1) == 1)
             {
-                string argId = MiscUtils.ExtractStringAfterKey(argString);
-                argChart = argChartCollection.GetProperty_ChartById(argId);
+                string id = MiscUtils.ExtractStringAfterKey(argString);
+                argChart = argChartCollection.GetProperty_ChartById(id);
                 return;
             }
             if ((argChart == null) || ((argSingleChart != null) && (argChart != argSingleChart)))
@@ -2210,12 +2210,12 @@ namespace SimView {
         /// </summary>
         private static void Load_ChartSetups(System.IO.BinaryReader argFile, SDFInterfaces.IChartCollection argChartCollection, SDFInterfaces.IChart argSingleChart)
         {
-            SDFInterfaces.IPlottedWave argWave = null;
+            SDFInterfaces.IPlottedWave wave = null;
             bool endReached = false;
-            SDFInterfaces.IChart argChart = null;
-            SDFInterfaces.IPlot argPlot = null;
-            TMeasurement argMeas = null;
-            bool argNeedToAddAxis = false;
+            SDFInterfaces.IChart chart = null;
+            SDFInterfaces.IPlot plot = null;
+            TMeasurement measurement = null;
+            bool needToAddAxis = false;
             while (!endReached)
             {
                 string line;
@@ -2225,7 +2225,7 @@ namespace SimView {
                 // below and not ProcessChartString.
                 if (StringUtils.Pos("Chart", line, 1) == 1)
                 {
-                    ProcessChartString(line, argChartCollection, ref argChart, argSingleChart);
+                    ProcessChartString(line, argChartCollection, ref chart, argSingleChart);
                 }
                 else if (StringUtils.Pos("#ChartSetupsEnd", line, 1) == 1)
                 {
@@ -2235,21 +2235,21 @@ namespace SimView {
                 {
                     argChartCollection.SetProperty_FilteredWavesBlend(MiscUtils.ExtractIntegerAfterKey(line));
                 }
-                else if (argChart != null)
+                else if (chart != null)
                 {
-                    if ((argSingleChart == null) || (argChart == argSingleChart))
+                    if ((argSingleChart == null) || (chart == argSingleChart))
                     {
                         if (StringUtils.Pos("Cell", line, 1) == 1)
                         {
-                            ProcessPlotString(line, argChartCollection, argChart, ref argPlot, ref argNeedToAddAxis);
+                            ProcessPlotString(line, argChartCollection, chart, ref plot, ref needToAddAxis);
                         }
                         else if (StringUtils.Pos("Wave", line, 1) == 1)
                         {
-                            ProcessWaveString(line, argChartCollection, argChart, argPlot, ref argWave);
+                            ProcessWaveString(line, argChartCollection, chart, plot, ref wave);
                         }
                         else if (StringUtils.Pos("Measurement", line, 1) == 1)
                         {
-                            ProcessMeasurementString(line, argWave, ref argMeas);
+                            ProcessMeasurementString(line, wave, ref measurement);
                         }
                         else if ((StringUtils.Pos("ActiveChartName:", line, 1) == 1) && (argSingleChart == null))
                         {

@@ -736,24 +736,24 @@ namespace SimView
             var activeChart = charts.GetProperty_ActiveChart();
             if (activeChart == null)
                 return;
-            String argValue = String.Empty;
-            Utils.GetState_Parameter(parameters, "StepType", ref argValue);
+            String paramValue = String.Empty;
+            Utils.GetState_Parameter(parameters, "StepType", ref paramValue);
             // Each step type is found by substring after upper-casing, so matching ignores case
             // and one value can set several flags. For example, "PageUp" sets both page and up,
             // and "WaveUp" sets wave and up.
-            argValue = argValue.ToUpper();
-            bool wave = StringUtils.Pos("WAVE", argValue, 1) > 0;
-            bool page = StringUtils.Pos("PAGE", argValue, 1) > 0;
-            bool top = StringUtils.Pos("TOP", argValue, 1) > 0;
-            bool bottom = StringUtils.Pos("BOTTOM", argValue, 1) > 0;
-            bool up = StringUtils.Pos("UP", argValue, 1) > 0;
+            paramValue = paramValue.ToUpper();
+            bool wave = StringUtils.Pos("WAVE", paramValue, 1) > 0;
+            bool page = StringUtils.Pos("PAGE", paramValue, 1) > 0;
+            bool top = StringUtils.Pos("TOP", paramValue, 1) > 0;
+            bool bottom = StringUtils.Pos("BOTTOM", paramValue, 1) > 0;
+            bool up = StringUtils.Pos("UP", paramValue, 1) > 0;
             // Direction must be exactly HORIZONTAL or VERTICAL, compared through StringsEqual. Any
             // other value ends the command without scrolling.
-            Utils.GetState_Parameter(parameters, "Direction", ref argValue);
+            Utils.GetState_Parameter(parameters, "Direction", ref paramValue);
             bool vertical;
-            if (StringUtils.StringsEqual(argValue, "HORIZONTAL"))
+            if (StringUtils.StringsEqual(paramValue, "HORIZONTAL"))
                 vertical = false;
-            else if (StringUtils.StringsEqual(argValue, "VERTICAL"))
+            else if (StringUtils.StringsEqual(paramValue, "VERTICAL"))
                 vertical = true;
             else
                 return;
@@ -833,12 +833,12 @@ namespace SimView
             int count = charts.GetProperty_ChartCount();
             if (count == 0)
                 return;
-            String argValue = String.Empty;
-            Utils.GetState_Parameter(parameters, "Action", ref argValue); // NEXT or PREVIOUS
+            String paramValue = String.Empty;
+            Utils.GetState_Parameter(parameters, "Action", ref paramValue); // NEXT or PREVIOUS
             int currChart = charts.GetProperty_ActiveChartIndex();
-            if (StringUtils.StringsEqual(argValue, "NEXT"))
+            if (StringUtils.StringsEqual(paramValue, "NEXT"))
                 ++currChart;
-            else if (StringUtils.StringsEqual(argValue, "PREVIOUS"))
+            else if (StringUtils.StringsEqual(paramValue, "PREVIOUS"))
                 --currChart;
             if (currChart > count - 1)
                 charts.SetProperty_ActiveChartIndex(0);
@@ -939,20 +939,20 @@ namespace SimView
         {
             if (charts.GetProperty_ActiveChart() == null)
                 return;
-            String argValue = String.Empty;
+            String paramValue = String.Empty;
             // Without an Action parameter nothing happens. Unrecognised actions are ignored.
-            if (!Utils.GetState_Parameter(parameters, "Action", ref argValue))
+            if (!Utils.GetState_Parameter(parameters, "Action", ref paramValue))
                 return;
             var viewManager = charts.GetProperty_ViewManager();
-            if (StringUtils.StringsEqual(argValue, "INATCENTER"))
+            if (StringUtils.StringsEqual(paramValue, "INATCENTER"))
                 viewManager.ZoomInAtCentre();
-            else if (StringUtils.StringsEqual(argValue, "OUTATCENTER"))
+            else if (StringUtils.StringsEqual(paramValue, "OUTATCENTER"))
                 viewManager.ZoomOutAtCentre();
-            else if (StringUtils.StringsEqual(argValue, "INATCURSOR"))
+            else if (StringUtils.StringsEqual(paramValue, "INATCURSOR"))
                 viewManager.ZoomInAtCursor();
-            else if (StringUtils.StringsEqual(argValue, "OUTATCURSOR"))
+            else if (StringUtils.StringsEqual(paramValue, "OUTATCURSOR"))
                 viewManager.ZoomOutAtCursor();
-            else if (StringUtils.StringsEqual(argValue, "REDRAW"))
+            else if (StringUtils.StringsEqual(paramValue, "REDRAW"))
                 viewManager.InvalidateWindows();
         }
 
