@@ -13,10 +13,10 @@ namespace SimView
             IPlot parentPlot = igridLines.GetProperty_ParentPlot();
             IChart parentChart = parentPlot.GetProperty_ParentChart();
             IPlotAxis selectedAxisInterface = parentPlot.GetProperty_SelectedAxisInterface();
-            double argMinScale = 0.0;
-            double argMaxScale = 0.0;
+            double minScale = 0.0;
+            double maxScale = 0.0;
             if (selectedAxisInterface != null)
-                selectedAxisInterface.GetScaleDetails(ref argMinScale, ref argMaxScale);
+                selectedAxisInterface.GetScaleDetails(ref minScale, ref maxScale);
             painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_GridColor());
             // Thirds and quarter lines use pen style 2 instead of the plot's grid style.
             if (igridLines.GetProperty_GridLineType() == TGridLineType.eGridLine_Thirds || igridLines.GetProperty_GridLineType() == TGridLineType.eGridLine_Quarters)
@@ -26,7 +26,7 @@ namespace SimView
             // A tick as long as the grid width turns each major Y tick into a full grid line. No
             // scale text is drawn here.
             if (igridLines.GetProperty_GridLineType() == TGridLineType.eGridLine_MajorY && parentPlot.GetProperty_YGrid())
-                DrawYGridData(selectedAxisInterface, parentPlot.GetProperty_GridLeft(), parentPlot.GetProperty_GridWidth(), 0, true, false, false, painter, false, 0, argMinScale, argMaxScale, 0.0, false, "");
+                DrawYGridData(selectedAxisInterface, parentPlot.GetProperty_GridLeft(), parentPlot.GetProperty_GridWidth(), 0, true, false, false, painter, false, 0, minScale, maxScale, 0.0, false, "");
             painter.SetPenStyle(0);
             painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
         }

@@ -20,11 +20,11 @@ namespace SimView
             // rectangle.
             int left = ipAxis.GetProperty_BoundingRect().Right - 80;
             int axisHeight = ipAxis.GetProperty_BoundingRect().Bottom - ipAxis.GetProperty_BoundingRect().Top;
-            int argPrecision = parentChart.GetMaxYAxisPrecision(parentPlot);
+            int precision = parentChart.GetMaxYAxisPrecision(parentPlot);
             string unitsString = string.Empty;
-            double argMinScale = 0.0;
-            double argMaxScale = 0.0;
-            ipAxis.GetScaleDetails(ref argMinScale, ref argMaxScale);
+            double minScale = 0.0;
+            double maxScale = 0.0;
+            ipAxis.GetScaleDetails(ref minScale, ref maxScale);
             painter.DoMoveTo(left, parentPlot.GetProperty_GridBottom());
             painter.DoLineTo(left, parentPlot.GetProperty_GridTop());
             if (parentChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels() && ipAxis.GetProperty_WaveCount() > 0)
@@ -35,9 +35,9 @@ namespace SimView
                 // The text is rotated 90 degrees, so its width is vertical; this centres it along
                 // the axis height.
                 int y = ipAxis.GetProperty_BoundingRect().Bottom - (axisHeight - painter.GetTextWidth(label)) / 2;
-                int argFontAngle = painter.SetFontAngle(90);
+                int fontAngle = painter.SetFontAngle(90);
                 painter.DoTextOut(x, y, label);
-                painter.SetFontAngle(argFontAngle);
+                painter.SetFontAngle(fontAngle);
             }
             // When a plot has several axes, each scale is drawn in the colour of its first wave.
             if (ipAxis.GetProperty_WaveCount() > 0 && parentPlot.GetProperty_AxisCount() > 1)
@@ -45,7 +45,7 @@ namespace SimView
             bool showUnits = parentPlot.GetState_IsYUnitShowable(parentChart.GetProperty_ActiveWave()) && !parentChart.GetProperty_DocumentOptions().GetProperty_ShowAxisLabels();
             if (showUnits)
                 unitsString = ipAxis.GetUnitsString(parentChart.GetProperty_ActiveWave());
-            DrawYGridData(ipAxis, left, 120, 80, true, true, true, painter, true, argPrecision, argMinScale, argMaxScale, ipAxis.GetProperty_YDivSize(), showUnits, unitsString);
+            DrawYGridData(ipAxis, left, 120, 80, true, true, true, painter, true, precision, minScale, maxScale, ipAxis.GetProperty_YDivSize(), showUnits, unitsString);
             painter.SetPenColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
             painter.SetFontColor(parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
         }

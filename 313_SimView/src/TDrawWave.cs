@@ -494,9 +494,9 @@ int xLogScaleBase = xAxis.GetProperty_LogScaleBase();
     (double)IWaveExtensions.XReal(argWave, 0) == 0)
     startIndex = 1;
 
-  TDataValueList argDataList = IPlottedWaveExtensions.GetDataList(argWave);
-  Rt_SimView.TDataType argDataType = argWave.GetProperty_DataType();
-  Rt_SimView.TDataType argXDataType = argWave.GetProperty_XDataType();
+  TDataValueList dataList = IPlottedWaveExtensions.GetDataList(argWave);
+  Rt_SimView.TDataType dataType = argWave.GetProperty_DataType();
+  Rt_SimView.TDataType xDataType = argWave.GetProperty_XDataType();
 
   int gridLeft = plot.GetProperty_GridLeft();
   int gridTop = plot.GetProperty_GridTop();
@@ -517,7 +517,7 @@ int xLogScaleBase = xAxis.GetProperty_LogScaleBase();
     double xPlot = 0;
     double yPlot =0; 
     GetWavePlotPoint(i, chartType, xScaleMode, xLogScaleBase, yScaleMode, yLogScaleBase, 
-      argDataList, argDataType,argXDataType, ref xPlot,  ref yPlot);
+      dataList, dataType,xDataType, ref xPlot,  ref yPlot);
     xPlotMin =  Math.Min(xPlotMin, xPlot);
     xPlotMax = Math.Max(xPlotMax , xPlot);
     int x = GetXPosition(zoomXOffset, gridWidth, xMin, xPlot, xRange, gridLeft);

@@ -384,11 +384,11 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 		for (int i = 0; i < this.waves.Count; i++)
 		{
 			IPlottedWave plottedWave = this.waves[i];
-			double argXMin = 0.0;
+			double xMin = 0.0;
 			double xMax = 0.0;
 			double waveYMin = 0.0;
 			double waveYMax = 0.0;
-			plottedWave.GetState_MinMax(ref argXMin, ref xMax, ref waveYMin, ref waveYMax, iXAxis.GetProperty_XScaleMode(), iXAxis.GetProperty_LogScaleBase());
+			plottedWave.GetState_MinMax(ref xMin, ref xMax, ref waveYMin, ref waveYMax, iXAxis.GetProperty_XScaleMode(), iXAxis.GetProperty_LogScaleBase());
 			// On a log axis the limits are converted before the grid is chosen, so the grid is
 			// laid out in the converted space.
 			if (this.scaleMode == TScaleMode.eLog)
@@ -470,8 +470,8 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 	{
 		double yMin = -1.0 * this.yOffset - this.yDivisions / 2.0 * MiscUtils.GetValidDivSize(this.yDivSize);
 		double yMax = -1.0 * this.yOffset + this.yDivisions / 2.0 * MiscUtils.GetValidDivSize(this.yDivSize);
-		int argDiv = 0;
-		if (!GetYLimitsForXLimits(argMin, argMax, ref yMin, ref yMax, ref argDiv))
+		int divisionCount = 0;
+		if (!GetYLimitsForXLimits(argMin, argMax, ref yMin, ref yMax, ref divisionCount))
 		{
 			return;
 		}
@@ -487,11 +487,11 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 		// and become automatic.
 		if (yMax < yMin)
 		{
-			GetYLimitsForXLimits(argMin, argMax, ref yMin, ref yMax, ref argDiv);
+			GetYLimitsForXLimits(argMin, argMax, ref yMin, ref yMax, ref divisionCount);
 			this.autoYMin = true;
 			this.autoYMax = true;
 		}
-		SetAxisValues(yMin, yMax, argDiv);
+		SetAxisValues(yMin, yMax, divisionCount);
 	}
 
 	/// <summary>
@@ -535,10 +535,10 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 		IXAxis iXAxis = this.ParentPlot.GetProperty_XAxis();
 		for (int i = 0; i < this.waves.Count; i++)
 		{
-			double argXMin = 0.0;
+			double xMin = 0.0;
 			double xMax = 0.0;
 			double yMax = 0.0;
-			this.waves[i].GetState_MinMax(ref argXMin, ref xMax, ref yMin, ref yMax, iXAxis.GetProperty_XScaleMode(), iXAxis.GetProperty_LogScaleBase());
+			this.waves[i].GetState_MinMax(ref xMin, ref xMax, ref yMin, ref yMax, iXAxis.GetProperty_XScaleMode(), iXAxis.GetProperty_LogScaleBase());
 			if (this.ScaleMode == TScaleMode.eLog)
 			{
 				yMin = (double)MiscUtils.ConvertYNumber((TDataValue)yMin, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, this.scaleMode, null, 0, this.logScaleBase);
@@ -734,25 +734,25 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 	/// </summary>
 	private void DoRescaleAxis(double argFixedMin, double argFixedMax)
 	{
-		double argMin = 0.0;
-		double argMax = 0.0;
-		int argDiv = 0;
-		GetYLimits(ref argMin, ref argMax, ref argDiv);
+		double min = 0.0;
+		double max = 0.0;
+		int divisionCount = 0;
+		GetYLimits(ref min, ref max, ref divisionCount);
 		if (!this.autoYMin)
 		{
-			argMin = argFixedMin;
+			min = argFixedMin;
 		}
 		if (!this.autoYMax)
 		{
-			argMax = argFixedMax;
+			max = argFixedMax;
 		}
-		if (argMax < argMin)
+		if (max < min)
 		{
-			GetYLimits(ref argMin, ref argMax, ref argDiv);
+			GetYLimits(ref min, ref max, ref divisionCount);
 			this.autoYMin = true;
 			this.autoYMax = true;
 		}
-		SetAxisValues(argMin, argMax, argDiv);
+		SetAxisValues(min, max, divisionCount);
 	}
 
 	private bool GetYLimitsForXLimits(double argXMin, double argXMax, ref double argYMin, ref double argYMax, ref int argDiv)
@@ -767,14 +767,14 @@ public class TPlotAxis : TAxis, IPlotAxis, IAxis, IPrimitive, IObjectInterface
 			argDiv = 8;
 			return false;
 		}
-		TCoord argMin = new TCoord { X = argXMin, Y = 1E+20 };
-		TCoord argMax = new TCoord { X = argXMax, Y = -1E+20 };
+		TCoord min = new TCoord { X = argXMin, Y = 1E+20 };
+		TCoord max = new TCoord { X = argXMax, Y = -1E+20 };
 		for (int i = 0; i < this.waves.Count; i++)
 		{
 			TCoord minPoint = default(TCoord);
 			TCoord maxPoint = default(TCoord);
-			anyFound |= this.waves[i].GetMinimum(argMin, argMax, ref minPoint);
-			anyFound |= this.waves[i].GetMaximum(argMin, argMax, ref maxPoint);
+			anyFound |= this.waves[i].GetMinimum(min, max, ref minPoint);
+			anyFound |= this.waves[i].GetMaximum(min, max, ref maxPoint);
 			if (ScaleMode == TScaleMode.eLog)
 			{
 				minPoint.Y = (double)MiscUtils.ConvertYNumber((TDataValue)minPoint.Y, (TDataValue)0.0, (TDataValue)0.0, Rt_SimView.TDataType.eNone, ScaleMode, null, 0, LogScaleBase);

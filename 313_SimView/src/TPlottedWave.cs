@@ -237,11 +237,11 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
     {
         if (IsParsed())
             return true;
-        Rt_SimView.TDataType argYDataType = Rt_SimView.TDataType.eNone;
-        Rt_SimView.TDataType argXDataType = Rt_SimView.TDataType.eNone;
+        Rt_SimView.TDataType yDataType = Rt_SimView.TDataType.eNone;
+        Rt_SimView.TDataType xDataType = Rt_SimView.TDataType.eNone;
         SDFInterfaces.IChart chart = ParentChart;
         string functionName = string.Empty;
-        nint newExpression = chart.ParseExpression(equationString, suffix, ref argYDataType, ref functionName);
+        nint newExpression = chart.ParseExpression(equationString, suffix, ref yDataType, ref functionName);
         // A zero handle marks the wave bad; later point additions then return at once.
         badWaveFlag = (newExpression == (nint)0);
 
@@ -252,7 +252,7 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
             // passed as such to SetEngineExpression.
             if (xEngineExpression == (nint)0 && !string.IsNullOrEmpty(xEquationString))
             {
-                newXExpression = chart.ParseExpression(xEquationString, suffix, ref argXDataType, ref functionName);
+                newXExpression = chart.ParseExpression(xEquationString, suffix, ref xDataType, ref functionName);
                 badWaveFlag = newXExpression == (nint)0;
                 // The Y handle is not yet owned by the wave, so it must be destroyed here when the
                 // X parse fails, or it would leak.
@@ -265,8 +265,8 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
         {
             // Data types and handles are only replaced when both parses succeeded; on failure the
             // previous state stays.
-            DataType = argYDataType;
-            XDataType = argXDataType;
+            DataType = yDataType;
+            XDataType = xDataType;
             SetEngineExpression(newExpression, newXExpression);
         }
 
@@ -384,13 +384,13 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
                     yUnits = ParentChart.GetProperty_SourceWave(i).GetProperty_YUnits();
                 }
             }
-            TSourceWaveList argSourceWaveList = new TSourceWaveList();
-            TInstructionList instructionList = (ParentChart as TWaveChart).GetInstructionList(stringList, argSourceWaveList, true);
+            TSourceWaveList sourceWaveList = new TSourceWaveList();
+            TInstructionList instructionList = (ParentChart as TWaveChart).GetInstructionList(stringList, sourceWaveList, true);
 
             // CreateEquationWave may overwrite yUnits; a non-empty value held before the call is
             // put back afterwards.
             string tempYUnits = yUnits;
-            (ParentChart as TWaveChart).CreateEquationWave(instructionList, argSourceWaveList, this);
+            (ParentChart as TWaveChart).CreateEquationWave(instructionList, sourceWaveList, this);
             if (!String.IsNullOrEmpty(tempYUnits))
                 yUnits = tempYUnits;
         }
@@ -430,9 +430,9 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
             complexEquation = EquationString;
         
         WaveMathFunctions.Parse(complexEquation, stringList, argSortedList);
-        TSourceWaveList argSourceWaveList = new TSourceWaveList();
+        TSourceWaveList sourceWaveList = new TSourceWaveList();
         TInstructionList instructionList =
-            (ParentChart as TWaveChart).GetInstructionList(stringList, argSourceWaveList, !argCheckSourceFlag);
+            (ParentChart as TWaveChart).GetInstructionList(stringList, sourceWaveList, !argCheckSourceFlag);
         if (instructionList == null)
         {
             self = this;
@@ -441,7 +441,7 @@ public class TPlottedWave : TWave, SDFInterfaces.IPlottedWave, Rt_SimView.ISimVi
         }
 
         string tempYUnits = yUnits;
-        (ParentChart as TWaveChart).CreateEquationWave(instructionList, argSourceWaveList, this);
+        (ParentChart as TWaveChart).CreateEquationWave(instructionList, sourceWaveList, this);
         if (!String.IsNullOrEmpty(tempYUnits))
             yUnits = tempYUnits;
     }

@@ -351,12 +351,12 @@ namespace SimView
         public virtual double GetProperty_YValue(double xValue)
         {
             Rt_SimView.TSimViewChartType chartType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode argXAxisScaleMode = BasicTypes.TScaleMode.eLinear;
-            int argXAxisLogScaleBase = 0;
+            BasicTypes.TScaleMode xAxisScaleMode = BasicTypes.TScaleMode.eLinear;
+            int xAxisLogScaleBase = 0;
             BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int yAxisLogScaleBase = 0;
 
-            this.GetXScaleMode(ref argXAxisScaleMode, ref argXAxisLogScaleBase);
+            this.GetXScaleMode(ref xAxisScaleMode, ref xAxisLogScaleBase);
             this.GetYScaleMode(ref yAxisScaleMode, ref yAxisLogScaleBase);
 
             for (int i = 0; i < PointCount - 1; i++)
@@ -369,8 +369,8 @@ namespace SimView
                     continue;
                 }
 
-                double xPlot1 = GetXPlotPoint(i, chartType, argXAxisScaleMode, argXAxisLogScaleBase);
-                double xPlot2 = GetXPlotPoint(i + 1, chartType, argXAxisScaleMode, argXAxisLogScaleBase);
+                double xPlot1 = GetXPlotPoint(i, chartType, xAxisScaleMode, xAxisLogScaleBase);
+                double xPlot2 = GetXPlotPoint(i + 1, chartType, xAxisScaleMode, xAxisLogScaleBase);
 
                 if (MiscUtils.IsBetween(xValue, xPlot1, xPlot2))
                 {
@@ -403,12 +403,12 @@ namespace SimView
         public double GetProperty_XValue(double yValue)
         {
             Rt_SimView.TSimViewChartType chartType = ParentChart.GetProperty_ChartType();
-            BasicTypes.TScaleMode argXAxisScaleMode = BasicTypes.TScaleMode.eLinear;
-            int argXAxisLogScaleBase = 0;
+            BasicTypes.TScaleMode xAxisScaleMode = BasicTypes.TScaleMode.eLinear;
+            int xAxisLogScaleBase = 0;
             BasicTypes.TScaleMode yAxisScaleMode = BasicTypes.TScaleMode.eLinear;
             int yAxisLogScaleBase = 0;
 
-            this.GetXScaleMode(ref argXAxisScaleMode, ref argXAxisLogScaleBase);
+            this.GetXScaleMode(ref xAxisScaleMode, ref xAxisLogScaleBase);
             this.GetYScaleMode(ref yAxisScaleMode, ref yAxisLogScaleBase);
 
             for (int i = 0; i < PointCount - 1; i++)
@@ -424,9 +424,9 @@ namespace SimView
 
                 if (MiscUtils.IsBetween(yValue, yPlot1, yPlot2))
                 {
-                    double x1 = GetXPlotPoint(i, chartType, argXAxisScaleMode, argXAxisLogScaleBase);
+                    double x1 = GetXPlotPoint(i, chartType, xAxisScaleMode, xAxisLogScaleBase);
                     double y1 = yPlot1;
-                    double x2 = GetXPlotPoint(i + 1, chartType, argXAxisScaleMode, argXAxisLogScaleBase);
+                    double x2 = GetXPlotPoint(i + 1, chartType, xAxisScaleMode, xAxisLogScaleBase);
                     double y2 = yPlot2;
 
                     if (y1 == y2)

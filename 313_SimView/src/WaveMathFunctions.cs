@@ -370,11 +370,11 @@ public static class WaveMathFunctions
 
     public static void CalcHistogram(int argPointsNum, double[] argPointsArray, int argBinsNum, ref double argMin, ref double argMax, ref double[] argPercentage)
     {
-        IntPtr argPercentagePtr;
-        CalcHistogram(argPointsNum, argPointsArray, argBinsNum, out argMin, out argMax, out argPercentagePtr);
+        IntPtr percentagePtr;
+        CalcHistogram(argPointsNum, argPointsArray, argBinsNum, out argMin, out argMax, out percentagePtr);
         // The engine returns exactly argBinsNum percentages; they are copied into a new managed
         // array.
-        argPercentage = Utils.GetDoublesFromPointer(argPercentagePtr, argBinsNum);
+        argPercentage = Utils.GetDoublesFromPointer(percentagePtr, argBinsNum);
     }
 
     public static void CalcMeasSensitivities(double argOriginalMeas, double[] argDeviatedMeas, double[] argOriginalParams, double[] argDeviatedParams, ref double[] argAbsSens, ref double[] argRelSens, ref bool argRelativeDeviationPercent, ref double[] argRelativeDeviations, ref double[] argNormalizedRelativeDeviations)
@@ -851,9 +851,9 @@ public static class WaveMathFunctions
         // wrapped as "unary".
         if (maxPrecedence == 0 && parenStr.Length > 2 && parenStr.DIndex(1) == '-')
         {
-            string argStr = parenStr.Copy(2, parenStr.Length - 1);
-            GetNextParen(ref argStr, opList);
-            opStr = "unary" + argStr;
+            string operand = parenStr.Copy(2, parenStr.Length - 1);
+            GetNextParen(ref operand, opList);
+            opStr = "unary" + operand;
             // Gives the index the "unary" entry will take once the caller adds opStr.
             string replacement = "%" + opList.Count;
             parenStr = replacement;
@@ -862,9 +862,9 @@ public static class WaveMathFunctions
         opStr = parenStr.Copy(start, end - start + 1);
         if (opStr.Length > 1 && opStr.DIndex(1) == '-')
         {
-            string argStr = opStr.Copy(2, opStr.Length - 1);
-            GetNextParen(ref argStr, opList);
-            opStr = "unary" + argStr;
+            string operand = opStr.Copy(2, opStr.Length - 1);
+            GetNextParen(ref operand, opList);
+            opStr = "unary" + operand;
         }
         string rebuilt = "";
         for (int l = 1; l < start; l++)
