@@ -7,7 +7,7 @@ namespace SimView
     /// variable taken from the sample.
     /// </summary>
     public class TExternalTableChartRecord(SDFInterfaces.IChart argChart, string argName, string argEquation)
-        : TPlottedWave(argChart, argName, argEquation, "", 0xFFFFFFFF, false, false)
+        : TPlottedWave(argChart, argName, argEquation, "", Consts.NoneColor, false, false)
     {
         public override void AddDataPointDouble(double argX, double[] argValues)
         {
