@@ -81,7 +81,7 @@ namespace SimView
                         if(actualParams[paramIdx] == -1)
                         {
                             res = false;
-                            DXP.GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Measurement \"" + name + "\": Parameter \"" + measurementInfo.Parameters[paramIdx].Name + "\": Invalid value \"" + actualParamText + "\"", "SimView", "", "", "", 73, false);
+                            DXP.GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Measurement \"" + name + "\": Parameter \"" + measurementInfo.Parameters[paramIdx].Name + "\": Invalid value \"" + actualParamText + "\"", "SimView", "", "", "", Images.Consts.cImageIndexMarker_Error, false);
                         }
                     }
                     else
@@ -91,7 +91,7 @@ namespace SimView
                         if(!string.IsNullOrEmpty(error))
                         {
                             res = false;
-                            DXP.GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Measurement \"" + name + "\": Parameter \"" + measurementInfo.Parameters[paramIdx].Name + "\": " + error, "SimView", "", "", "", 73, false);
+                            DXP.GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Measurement \"" + name + "\": Parameter \"" + measurementInfo.Parameters[paramIdx].Name + "\": " + error, "SimView", "", "", "", Images.Consts.cImageIndexMarker_Error, false);
                         }
                     }
                 }

@@ -3653,7 +3653,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                     CreateEquationWave(intPtr, IntPtr.Zero, iPlottedWave);
                     continue;
                 }
-                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + iPlottedWave.GetProperty_Name() + "\": " + errorMessage, "SimView", "", "", "", 73, false);
+                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + iPlottedWave.GetProperty_Name() + "\": " + errorMessage, "SimView", "", "", "", Images.Consts.cImageIndexMarker_Error, false);
                 DeleteWave(ref iPlottedWave);
             }
             Painter?.Export_ToScreen_Paint(this);
@@ -4154,7 +4154,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
         IntPtr intPtr = ParseExpression(equation, argSuffix, ref dataType, ref errorMessage);
         if (intPtr == IntPtr.Zero)
         {
-            GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": " + errorMessage, "SimView", "", "", "", 73, false);
+            GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": " + errorMessage, "SimView", "", "", "", Images.Consts.cImageIndexMarker_Error, false);
             return null;
         }
         return AddEquationWave(equation, intPtr, xEquation, waveName, dataType, argForceNewPlotFlag, argNewAxisFlag, argColor, argYUnitStr, argXUnitStr, argSuffix, argHint);
@@ -4186,7 +4186,7 @@ public class TWaveChart :  TPrimitive, IChart, ISimViewChart
                 // The Y engine expression passed in belongs to this method, and it is destroyed
                 // when the X expression fails.
                 WaveMathFunctions.DestroyEngineExpression(argEngineExpression);
-                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": X Expression \"" + WaveFunctions.UndecorateWaveExpression(xEquation, argSuffix) + "\": " + errorMessage, "SimView", "", "", "", 73, false);
+                GlobalVars.DXPWorkSpace.DM_MessagesManager().AddMessage3("[Warning]", "Wave \"" + waveName + "\": X Expression \"" + WaveFunctions.UndecorateWaveExpression(xEquation, argSuffix) + "\": " + errorMessage, "SimView", "", "", "", Images.Consts.cImageIndexMarker_Error, false);
                 return null;
             }
         }
