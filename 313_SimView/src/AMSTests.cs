@@ -837,7 +837,7 @@ namespace SimView
         {
             int result;
             if (ParentPlot.GetProperty_IsDigital())
-                result = (boundingRect.Bottom - boundingRect.Top) / 250;
+                result = (boundingRect.Bottom - boundingRect.Top) / BasicTypes.Consts.cDigitalWaveFieldHeight;
             else
                 result = ((boundingRect.Bottom - boundingRect.Top) - 135 + 160) / 160;
 

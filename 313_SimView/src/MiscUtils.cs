@@ -1319,13 +1319,13 @@ namespace SimView
 	public static int GetDigitalYPosition(int argDigitalSlotNum, double argYPlot)
 	{
 	    if (IsDigitalThirdState(argYPlot))
-		return (argDigitalSlotNum + 1) * 250 - 73;
+		return (argDigitalSlotNum + 1) * BasicTypes.Consts.cDigitalWaveFieldHeight - 73;
 	    else if (IsDigitalUndefined(argYPlot))
-		return (argDigitalSlotNum + 1) * 250 - 52;
+		return (argDigitalSlotNum + 1) * BasicTypes.Consts.cDigitalWaveFieldHeight - 52;
 	    else if (argYPlot > 0.5)
-		return (argDigitalSlotNum + 1) * 250 - 208;
+		return (argDigitalSlotNum + 1) * BasicTypes.Consts.cDigitalWaveFieldHeight - BasicTypes.Consts.cDigitalOneOffset;
 	    else
-		return (argDigitalSlotNum + 1) * 250;
+		return (argDigitalSlotNum + 1) * BasicTypes.Consts.cDigitalWaveFieldHeight;
 	}
 
 	public static string GetDigitalYText(double argYVal)

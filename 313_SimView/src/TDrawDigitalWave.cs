@@ -46,7 +46,7 @@ namespace SimView
             {
                 // The third-state band is 62 units tall, with a middle line halfway between top
                 // and bottom.
-                bottom = argPrevPoint.Y; top = GetTopWithOddHeightInPixels(bottom, 62); middle = bottom - (int)Math.Truncate((bottom - top) / 2d);
+                bottom = argPrevPoint.Y; top = GetTopWithOddHeightInPixels(bottom, BasicTypes.Consts.cDigitalThirdStateHeight); middle = bottom - (int)Math.Truncate((bottom - top) / 2d);
                 DrawLine(argPrevPoint.X, top, argPoint.X, top);
                 DrawLine(argPrevPoint.X, middle, argPoint.X, middle);
                 DrawLine(argPrevPoint.X, bottom, argPoint.X, bottom);
@@ -63,7 +63,7 @@ namespace SimView
             {
                 // The undefined band is taller (104 units) and has no middle line, so it looks
                 // different from the third state.
-                bottom = argPrevPoint.Y; top = GetTopWithOddHeightInPixels(bottom, 104);
+                bottom = argPrevPoint.Y; top = GetTopWithOddHeightInPixels(bottom, BasicTypes.Consts.cDigitalUndefinedHeight);
                 DrawLine(argPrevPoint.X, top, argPoint.X, top);
                 DrawLine(argPrevPoint.X, bottom, argPoint.X, bottom);
                 if (!MiscUtils.IsDigitalUndefined(argYVal))
@@ -83,13 +83,13 @@ namespace SimView
             // band continues from the previous segment.
             if (MiscUtils.IsDigitalThirdState(argYVal) && !MiscUtils.IsDigitalThirdState(argYPrev))
             {
-                bottom = argPoint.Y; top = GetTopWithOddHeightInPixels(bottom, 62);
+                bottom = argPoint.Y; top = GetTopWithOddHeightInPixels(bottom, BasicTypes.Consts.cDigitalThirdStateHeight);
                 DrawLine(argPoint.X, top, argPoint.X, bottom);
             }
             else if (MiscUtils.IsDigitalUndefined(argYVal) && !MiscUtils.IsDigitalUndefined(argYPrev))
             {
                 bottom = argPoint.Y;
-                top = GetTopWithOddHeightInPixels(bottom, 104);
+                top = GetTopWithOddHeightInPixels(bottom, BasicTypes.Consts.cDigitalUndefinedHeight);
                 DrawLine(argPoint.X, top, argPoint.X, bottom);
             }
         }

@@ -324,8 +324,8 @@ namespace SimView
                 return;
             for (int index = 1; index <= lineCount; ++index)
             {
-                painter.DoMoveTo(argAxisPosition, y + index * 250);
-                painter.DoLineTo(tickEnd, y + index * 250);
+                painter.DoMoveTo(argAxisPosition, y + index * BasicTypes.Consts.cDigitalWaveFieldHeight);
+                painter.DoLineTo(tickEnd, y + index * BasicTypes.Consts.cDigitalWaveFieldHeight);
             }
         }
         /// <summary>
