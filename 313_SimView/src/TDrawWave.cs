@@ -31,18 +31,18 @@ Abstract: Used to draw waves (primitive TDrawTableWave)
 */
 public class TDrawTableWave: TDrawPrimitive{public override  void Export_ToScreen_Paint(SDFInterfaces.IPrimitive argPrimitive, SDFInterfaces.IPainter painter){
 SDFInterfaces.IPlottedWave wave=null;
-SDFInterfaces.IChart b=null;
-string s="";
+SDFInterfaces.IChart chart=null;
+string valueText="";
 
   
     if (!Utils.Supports<SDFInterfaces.IPlottedWave>(argPrimitive, out wave)) return;
     
-    b = wave.GetProperty_ParentChart();
+    chart = wave.GetProperty_ParentChart();
     
-    painter.SetFontColor(b.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
-    painter.SetBrushColor(b.GetProperty_DocumentOptions().GetProperty_BackgroundColor());
+    painter.SetFontColor(chart.GetProperty_DocumentOptions().GetProperty_ForegroundColor());
+    painter.SetBrushColor(chart.GetProperty_DocumentOptions().GetProperty_BackgroundColor());
     // The active wave's row is drawn in bold; the style is reset at the end.
-    if (wave == b.GetProperty_ActiveWave()){
+    if (wave == chart.GetProperty_ActiveWave()){
       painter.SetFontStyle(new TFontStyles(new TFontStyle[] { TFontStyle.fsBold }));
     }
     
@@ -53,22 +53,22 @@ string s="";
     
     if (wave.GetProperty_PointCount() > 0){
       if (wave.IsDigital()) 
-          s = MiscUtils.GetDigitalYText((double)IWaveExtensions.YPlot(wave, 0));
+          valueText = MiscUtils.GetDigitalYText((double)IWaveExtensions.YPlot(wave, 0));
       else{
-        s = MiscUtils.ValToEng((double)IWaveExtensions.YPlot(wave, 0));
-        s = MiscUtils.AppendUnit(s, MiscUtils.GetUnitStr(wave.GetProperty_YUnits(), b.GetProperty_PrimaryYDataType()));
+        valueText = MiscUtils.ValToEng((double)IWaveExtensions.YPlot(wave, 0));
+        valueText = MiscUtils.AppendUnit(valueText, MiscUtils.GetUnitStr(wave.GetProperty_YUnits(), chart.GetProperty_PrimaryYDataType()));
       }
       // The value column starts 1450 to the right of the name, at the first sample's Y value.
       painter.DoTextOut(wave.GetProperty_BoundingRect().Left + 1250 + 200,
         wave.GetProperty_BoundingRect().Top, 
-        s);
+        valueText);
         
       // The right margin only grows, so the widest value text seen sets the chart's margin.
-      b.SetProperty_RightMargin(Math.Max(b.GetProperty_RightMargin(), wave.GetProperty_BoundingRect().Left
-        + 1250 + 200 + painter.GetTextWidth(s)));
+      chart.SetProperty_RightMargin(Math.Max(chart.GetProperty_RightMargin(), wave.GetProperty_BoundingRect().Left
+        + 1250 + 200 + painter.GetTextWidth(valueText)));
     }    
     
-    if (wave == b.GetProperty_ActiveWave()){
+    if (wave == chart.GetProperty_ActiveWave()){
       painter.SetFontStyle(new TFontStyles());
     }
   }
@@ -229,9 +229,9 @@ private void DrawSinglePointWave(int x, int y, SDFInterfaces.IPainter painter){
   Description: Get x position
 */
 protected int GetXPosition(double argZoomXOffset, int argWidth, double argXMin, double argXPlot, double argXRange, int argLeft){
-double b = argXPlot - argZoomXOffset;
+double shiftedX = argXPlot - argZoomXOffset;
 
-  return MiscUtils.TruncateDouble(argLeft + (b - argXMin) / argXRange * argWidth) ;
+  return MiscUtils.TruncateDouble(argLeft + (shiftedX - argXMin) / argXRange * argWidth) ;
 }
 
 protected abstract  int GetYPosition(int argYDivisions, int argGridHeight, int argDigitalSlotNum, double argYPlot, double argYRange, double argYOffset, double argCellularYMin, double argCellularYMax, int argTop) ;
@@ -757,12 +757,12 @@ SDFInterfaces.IPlottedWave wave;
   Description: Get y position
 */
 public class TDrawStandardWave : TDrawWave {protected override int GetYPosition(int argYDivisions, int argGridHeight, int argDigitalSlotNum, double argYPlot, double argYRange, double argYOffset, double argCellularYMin, double argCellularYMax, int argTop){
-double c = argYPlot + argYOffset;
+double shiftedY = argYPlot + argYOffset;
 
   // The zero line sits at the grid row with index rounded(divisions/2); values above it move up in
   // screen Y. Example: 5 divisions on a 1000 high grid put zero at top+600.
   return MiscUtils.TruncateDouble(argTop + Math.Round(argYDivisions / 2.0 )* argGridHeight / argYDivisions - 
-    MiscUtils.TruncateDouble(c / argYRange * argGridHeight));
+    MiscUtils.TruncateDouble(shiftedY / argYRange * argGridHeight));
 }
 };
 

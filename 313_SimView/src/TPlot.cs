@@ -1018,20 +1018,20 @@ namespace SimView {
         public void UpdateAllWavesDouble(double argX, double[] argPoint) {
             int axisCount = axes.Count;
             for (int i = 0; i < axisCount; i++) {
-                IPlotAxis p = Axes(i);
-                int waveCount = p.GetProperty_WaveCount();
+                IPlotAxis axis = Axes(i);
+                int waveCount = axis.GetProperty_WaveCount();
                 for (int j = 0; j < waveCount; j++)
-                    p.GetProperty_WaveInterface(j).AddDataPointDouble(argX, argPoint);
+                    axis.GetProperty_WaveInterface(j).AddDataPointDouble(argX, argPoint);
             }
         }
 
         public void UpdateAllWavesComplex(double argX, double[] argPoint) {
             int axisCount = axes.Count;
             for (int i = 0; i < axisCount; i++) {
-                IPlotAxis p = Axes(i);
-                int waveCount = p.GetProperty_WaveCount();
+                IPlotAxis axis = Axes(i);
+                int waveCount = axis.GetProperty_WaveCount();
                 for (int j = 0; j < waveCount; j++)
-                    p.GetProperty_WaveInterface(j).AddDataPointComplex(argX, argPoint);
+                    axis.GetProperty_WaveInterface(j).AddDataPointComplex(argX, argPoint);
             }
         }
 
