@@ -158,10 +158,10 @@ public static class WaveMathFunctions
 
     public static void GetVariableNumbers(IntPtr argExpression, ref int[] argNumbers)
     {
-        int count = GetListOfVariables(argExpression, out var argVariablesPtr);
+        int count = GetListOfVariables(argExpression, out var variablesPtr);
         // Copies the engine's variable numbers into a new managed array, so the result does not
         // hold on to the engine pointer.
-        argNumbers = Utils.GetIntegersFromPointer(argVariablesPtr, count).ToArray();
+        argNumbers = Utils.GetIntegersFromPointer(variablesPtr, count).ToArray();
     }
 
     public static void DestroyEngineExpression(IntPtr argExpression)
@@ -382,12 +382,12 @@ public static class WaveMathFunctions
         // Every array passed in must be at least as long as argDeviatedParams, since that length
         // is given to the engine as the count.
         int count = argDeviatedParams.Length;
-        CalcSensitivities(argOriginalMeas, count, argOriginalParams, argDeviatedParams, argDeviatedMeas, out var argAbsSensPtr, out var argRelSensPtr, out var argRelativeDeviationPresent, out var argRelativeDeviationsPtr, out var argNormalizedRelativeDeviationsPtr);
-        argAbsSens = Utils.GetDoublesFromPointer(argAbsSensPtr, count);
-        argRelSens = Utils.GetDoublesFromPointer(argRelSensPtr, count);
-        argRelativeDeviations = Utils.GetDoublesFromPointer(argRelativeDeviationsPtr, count);
-        argNormalizedRelativeDeviations = Utils.GetDoublesFromPointer(argNormalizedRelativeDeviationsPtr, count);
-        argRelativeDeviationPercent = argRelativeDeviationPresent != 0;
+        CalcSensitivities(argOriginalMeas, count, argOriginalParams, argDeviatedParams, argDeviatedMeas, out var absSensPtr, out var relSensPtr, out var relativeDeviationPresent, out var relativeDeviationsPtr, out var normalizedRelativeDeviationsPtr);
+        argAbsSens = Utils.GetDoublesFromPointer(absSensPtr, count);
+        argRelSens = Utils.GetDoublesFromPointer(relSensPtr, count);
+        argRelativeDeviations = Utils.GetDoublesFromPointer(relativeDeviationsPtr, count);
+        argNormalizedRelativeDeviations = Utils.GetDoublesFromPointer(normalizedRelativeDeviationsPtr, count);
+        argRelativeDeviationPercent = relativeDeviationPresent != 0;
     }
 
     public static char GetThousandSeparator()
@@ -1000,30 +1000,30 @@ public static class WaveMathFunctions
             gUnknownMeasInfo = default(TMeasurementInfo);
             gUnknownMeasInfo.TypeId = -1;
             gUnknownMeasInfo.TypeName = "Unknown";
-            GetMeasurementNames(out var argTypesNumber, out var argTypeNamesPtr);
-            string[] typeNames = Utils.GetAnsiStringsFromPointer(argTypeNamesPtr, argTypesNumber).ToArray();
-            Utils.SetLength(ref gMeasInfoArray, argTypesNumber);
+            GetMeasurementNames(out var typesNumber, out var typeNamesPtr);
+            string[] typeNames = Utils.GetAnsiStringsFromPointer(typeNamesPtr, typesNumber).ToArray();
+            Utils.SetLength(ref gMeasInfoArray, typesNumber);
             // With no types the array is empty and only the "Unknown" entry can be returned.
-            if (argTypesNumber <= 0)
+            if (typesNumber <= 0)
             {
                 return;
             }
-            for (int i = 0; i < argTypesNumber; i++)
+            for (int i = 0; i < typesNumber; i++)
             {
                 gMeasInfoArray[i] = default(TMeasurementInfo);
                 // The type id is the array index, which is what the engine calls use as argTypeId.
                 gMeasInfoArray[i].TypeId = i;
                 gMeasInfoArray[i].TypeName = typeNames[i];
-                GetMeasurementParameters(i, out var argParametersNumber, out var argParameterNamesPtr, out var argDefaultValuesPtr);
-                string[] parameterNames = Utils.GetAnsiStringsFromPointer(argParameterNamesPtr, argParametersNumber).ToArray();
-                string[] defaultValues = Utils.GetAnsiStringsFromPointer(argDefaultValuesPtr, argParametersNumber).ToArray();
-                Utils.SetLength(ref gMeasInfoArray[i].Parameters, argParametersNumber);
-                for (int j = 0; j < argParametersNumber; j++)
+                GetMeasurementParameters(i, out var parametersNumber, out var parameterNamesPtr, out var defaultValuesPtr);
+                string[] parameterNames = Utils.GetAnsiStringsFromPointer(parameterNamesPtr, parametersNumber).ToArray();
+                string[] defaultValues = Utils.GetAnsiStringsFromPointer(defaultValuesPtr, parametersNumber).ToArray();
+                Utils.SetLength(ref gMeasInfoArray[i].Parameters, parametersNumber);
+                for (int j = 0; j < parametersNumber; j++)
                 {
                     gMeasInfoArray[i].Parameters[j].Name = parameterNames[j];
                     gMeasInfoArray[i].Parameters[j].DefaultValue = defaultValues[j];
-                    GetMeasurementParameterValuesList(i, parameterNames[j], out var argValuesNumber, out var argValuesPtr);
-                    gMeasInfoArray[i].Parameters[j].ValuesList = Utils.GetAnsiStringsFromPointer(argValuesPtr, argValuesNumber).ToArray();
+                    GetMeasurementParameterValuesList(i, parameterNames[j], out var valuesNumber, out var valuesPtr);
+                    gMeasInfoArray[i].Parameters[j].ValuesList = Utils.GetAnsiStringsFromPointer(valuesPtr, valuesNumber).ToArray();
                 }
             }
         }
