@@ -825,24 +825,24 @@ namespace VaultExplorer.Wpf.Classes
 
         private void Command_MoveFolder()
         {
-            string sVaultRekatedItemsGUID = SelectedFolder.GetParentFolderGUID();
+            string parentFolderGuid = SelectedFolder.GetParentFolderGUID();
             if (Vault == null || !SelectedFolders.Any())
                 return;
 
-            string tSelectedObjects = $"{Properties.Resources.Text_Move} {GetFoldersLabel(SelectedFolders.Count)} ";
+            string moveCaption = $"{Properties.Resources.Text_Move} {GetFoldersLabel(SelectedFolders.Count)} ";
 
-            TVaultExplorerPanelsSet tpanels = new TVaultExplorerPanelsSet(TVaultExplorerPanels.evdPanel_Folders);
-            TBrowseItemsOptionSet tbrowseOptions = new TBrowseItemsOptionSet(new[]
+            TVaultExplorerPanelsSet panels = new TVaultExplorerPanelsSet(TVaultExplorerPanels.evdPanel_Folders);
+            TBrowseItemsOptionSet browseOptions = new TBrowseItemsOptionSet(new[]
             {
                 TBrowseItemsOption.evdBIO_RestrictBrowseToCurrentVault
             });
-            VaultManager.Instance.ResetModalVaultExplorer(tSelectedObjects, tpanels, tbrowseOptions, "", "", false, true, false);
+            VaultManager.Instance.ResetModalVaultExplorer(moveCaption, panels, browseOptions, "", "", false, true, false);
 
             var form = VaultManager.Instance.ModalVaultExplorer;
             form.SetState_RefreshCurrentVault();
             // The browser opens in the same vault at the selected folder's parent and is limited
             // to the current vault.
-            form.SetState_Vault(true, Vault.GetVaultGUID(), sVaultRekatedItemsGUID);
+            form.SetState_Vault(true, Vault.GetVaultGUID(), parentFolderGuid);
 
             if (IVaultExplorerFormHelper.AsForm(form).ShowModal() == (int)TVaultExplorerModalResult.evdMR_OK)
             {
