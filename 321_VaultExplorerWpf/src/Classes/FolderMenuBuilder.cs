@@ -201,15 +201,15 @@ namespace VaultExplorer.Wpf.Classes
 
             if (AllowEditing && SelectedFolders.Any())
             {
-                string tSelectedObjects = " " + GetFoldersLabel(SelectedFolders.Count);
+                string foldersLabel = " " + GetFoldersLabel(SelectedFolders.Count);
                 // Move opens a modal vault explorer, so it is not offered when the menu itself
                 // belongs to a modal explorer.
                 if (!IsModal)
                 {
-                    AddMenuItem(SettingsMenuItems, Text_Move + tSelectedObjects, CMenuFolderActions.CommandMove);
+                    AddMenuItem(SettingsMenuItems, Text_Move + foldersLabel, CMenuFolderActions.CommandMove);
                 }
 
-                AddMenuItem(SettingsMenuItems, Text_Delete + tSelectedObjects, CMenuFolderActions.CommandDelete);
+                AddMenuItem(SettingsMenuItems, Text_Delete + foldersLabel, CMenuFolderActions.CommandDelete);
             }
 
             SettingsMenuItems.Add(new MenuSeparatorViewModel());
