@@ -1120,54 +1120,54 @@ namespace SimView
             int midIndex = Math.Abs((int)Math.Round(((argMinY + argMaxY) / 2.0 - min) / sliceSize));
             int maxIndex = Math.Min(149, Math.Abs((int)Math.Round((argMaxY - min) / sliceSize)));
 
-            int baseIndex = 0;
-            int topIndex = 0;
-            int bIndex = 0;
-            int tIndex = 0;
+            int baseCount = 0;
+            int topCount = 0;
+            int baseSlice = 0;
+            int topSlice = 0;
 
             for (int i = minIndex; i < midIndex; i++)
             {
                 // Strictly greater, so on a tie the lower slice wins for the base and the higher
                 // slice wins for the top.
-                if (histo[i].Count > baseIndex)
+                if (histo[i].Count > baseCount)
                 {
-                    baseIndex = histo[i].Count;
-                    bIndex = i;
+                    baseCount = histo[i].Count;
+                    baseSlice = i;
                 }
             }
 
             for (int i = maxIndex; i >= midIndex; i--)
             {
-                if (histo[i].Count > topIndex)
+                if (histo[i].Count > topCount)
                 {
-                    topIndex = histo[i].Count;
-                    tIndex = i;
+                    topCount = histo[i].Count;
+                    topSlice = i;
                 }
             }
 
-            if ((baseIndex == 0) && (topIndex == 0))
+            if ((baseCount == 0) && (topCount == 0))
             {
                 return false;
             }
 
             // An empty half falls back to the box's own limit, so a single-sided histogram still
             // yields two levels.
-            if (baseIndex == 0)
+            if (baseCount == 0)
             {
                 argBaseVal = argMinY;
             }
             else
             {
-                argBaseVal = MiscUtils.Average(histo[bIndex]);
+                argBaseVal = MiscUtils.Average(histo[baseSlice]);
             }
 
-            if (topIndex == 0)
+            if (topCount == 0)
             {
                 argTopVal = argMaxY;
             }
             else
             {
-                argTopVal = MiscUtils.Average(histo[tIndex]);
+                argTopVal = MiscUtils.Average(histo[topSlice]);
             }
 
             double peakToPeak = Math.Abs(argTopVal - argBaseVal);
