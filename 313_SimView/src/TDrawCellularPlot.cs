@@ -99,11 +99,11 @@ namespace SimView
 
             // The previous clip rectangle is kept and restored afterwards, so later drawing is not
             // limited to this cell.
-            var tRect = painter.SetClipRect(parentChart.GetClipRect(argPlot.GetProperty_GridLeft(), argPlot.GetProperty_GridTop() + 10, argPlot.GetProperty_GridRight(), argPlot.GetProperty_GridBottom() - 10, painter));
+            var previousClipRect = painter.SetClipRect(parentChart.GetClipRect(argPlot.GetProperty_GridLeft(), argPlot.GetProperty_GridTop() + 10, argPlot.GetProperty_GridRight(), argPlot.GetProperty_GridBottom() - 10, painter));
 
             painter.Export_ToScreen_Paint(parentChart.GetProperty_Plot(0).GetProperty_XAxis());
 
-            painter.SetClipRect(tRect);
+            painter.SetClipRect(previousClipRect);
 
             painter.SetPenColor((parentChart.GetProperty_DocumentOptions().GetProperty_ForegroundColor()));
 
