@@ -236,14 +236,14 @@ namespace NetlistGenerator.Helpers
 
             if (GetDoubleConstantsListMethod != null)
             {
-                var p = GetDoubleConstantsListMethod(out uint doubleConstantsCount);
-                result.AddRange(GetAnsiStringsFromPointer(p, doubleConstantsCount));
+                var namesPtr = GetDoubleConstantsListMethod(out uint doubleConstantsCount);
+                result.AddRange(GetAnsiStringsFromPointer(namesPtr, doubleConstantsCount));
             }
 
             if (GetComplexConstantsListMethod != null)
             {
-                var p = GetComplexConstantsListMethod(out uint complexConstantsCount);
-                result.AddRange(GetAnsiStringsFromPointer(p, complexConstantsCount));
+                var namesPtr = GetComplexConstantsListMethod(out uint complexConstantsCount);
+                result.AddRange(GetAnsiStringsFromPointer(namesPtr, complexConstantsCount));
             }
 
             // Distinct removes names reported by both native lists or equal to the two built-in
