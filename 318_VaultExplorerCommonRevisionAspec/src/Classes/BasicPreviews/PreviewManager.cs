@@ -352,10 +352,10 @@ namespace VaultExplorer.Common.RevisionAspects.Classes.BasicPreviews
             }
             else
             {
-                var c = preview.GetControl();
-                if (c != null && !c.IsDisposed && !c.Disposing)
+                var control = preview.GetControl();
+                if (control != null && !control.IsDisposed && !control.Disposing)
                 {
-                    c.Dispose();
+                    control.Dispose();
                 }
             }
         }
