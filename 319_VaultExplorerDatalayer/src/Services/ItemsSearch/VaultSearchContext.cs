@@ -453,8 +453,8 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             }
 
             var contentTypes = Basic.DotNetHelpers.Factory.CreateInterfaceListAdapter(contentTypesResult.GetContentTypes());
-            int n = contentTypes.GetCount();
-            if (n == 0)
+            int contentTypeCount = contentTypes.GetCount();
+            if (contentTypeCount == 0)
             {
                 return;
             }
@@ -463,7 +463,7 @@ namespace VaultExplorer.Datalayer.Services.ItemsSearch
             IEDM_SearchConditionBooleanQueryItem mustItem = searchCondition.AddItem();
             mustItem.SetOccur(TEDM_SearchConditionOccur.EDMSC_OCCUR_MUST);
             var condition = mustItem.CreateBooleanCondition();
-            for (int i = 0; i < n; i++)
+            for (int i = 0; i < contentTypeCount; i++)
             {
                 var type = contentTypes.Get(i) as IULB_ContentType;
                 var typeDescr = type?.GetDescription();
