@@ -120,7 +120,7 @@ namespace Melnotro.WorkspaceManager.DataModel
 
         public override bool IsViewOnly()
         {
-            // Harness designs are also view only if the Harness option is off, fix for PR #1371705.
+            // Harness designs are also view only if the Harness option is off.
             return EDP.GlobalVars.ProductFeatures.GetSystemFeatures().HarnessDesignViewOnly();
         }
         #endregion

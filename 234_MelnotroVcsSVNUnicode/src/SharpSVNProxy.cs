@@ -344,8 +344,8 @@ namespace Melnotro.Vcs.SVN.Unicode
 			var result = Commit(paths, comment, username, password, svnDepth, out reply);
 			if (!result)
 			{
-				//#32761: failed to commit - svn: E155004
-				//#33335: fix E155004: Run cleanup
+				//failed to commit - svn: E155004
+				//fix E155004: Run cleanup
 				foreach (var p in paths)
 				{
 					// A trailing separator on folders makes CleanUp, which takes the directory

@@ -155,7 +155,7 @@ namespace PartCatalogInterface2
                     }
                 }
 
-                //VS-1275: the server(2025.2x908) does not return part choice type always, so only if type is not defined check part source type
+                //the server(2025.2x908) does not return part choice type always, so only if type is not defined check part source type
                 if (!Enum.IsDefined(typeof(TPartChoiceType), (int)partChoiceExt.Type))
                 {
                     partChoiceExt.Type = (PartChoiceType)Utils.GetPartChoiceType(tempPartSourceType, partChoiceExt.PartId);

@@ -382,12 +382,11 @@ public class VcsDocumentCommandHandler : VcsCommandHandlerBase, IVcsDocumentComm
             // Refresh and the merge notification only follow a zero result from Resolve.
             if (vcsProject.Resolve(fileNames) == 0)
             {
-                // Bug 459263, 1832118
                 // Attention: there's a tricky logic hidden here (we've failed to find out how and why it works)
                 // We need to pass all the modified files to the Refresh method to make the merge context menu items work.
                 // The problem is that in some cases the contents of the passed fileNames is modified by this time.
                 // Thus we add pretended non-merged files to the refreshing list. On the other hand
-                // we cannot add all the modified by remote files hence this will break bug 1546140.
+                // we cannot add all the modified by remote files.
                 // Although there could be other cases for wrongly modified fileNames list.
                 fileNames.AddRange(modifiedByRemoteFiles);
                 

@@ -36,13 +36,11 @@ public class ConvertToManagedProjectCommand : AbstractPopupCommand, IProcessDefi
             return;
         }
 
-        // UHV-126, UHV-131
         if (!ClearVaultLinks(project)) {
             return;
         }
-        // UHV-110 Dlg8
         if (IsProjectModified(project) || !File.Exists(project.DM_ProjectFullPath())) {
-            if (!DXP.Utils.ConfirmNoYes(Resources.Text_ShouldSaveProjectToBeConverted)) {//UHV-123
+            if (!DXP.Utils.ConfirmNoYes(Resources.Text_ShouldSaveProjectToBeConverted)) {
                 return;
             }
             if (!CommandHelper.SaveProjectAndDocuments(argView)) {
@@ -50,7 +48,7 @@ public class ConvertToManagedProjectCommand : AbstractPopupCommand, IProcessDefi
             }
         }
         
-        // UHV-110 Dlg9, logic for under vcs/not under vcs copied from AD19 cmtWorkflowIntegratorHelper
+        // Logic for under vcs/not under vcs copied from AD19 cmtWorkflowIntegratorHelper
         var actualizeProjectParamsResult = ActualizeProjectParams(project);
         if (!actualizeProjectParamsResult.Result) {
             return;
@@ -106,12 +104,12 @@ public class ConvertToManagedProjectCommand : AbstractPopupCommand, IProcessDefi
             return false;
         }
 
-        if(project.DM_GetVCSProject() is IVcsProject vcsP && vcsP.ProviderType() == TProviderType.cptGIT_SVN) {//UHV-120
+        if(project.DM_GetVCSProject() is IVcsProject vcsP && vcsP.ProviderType() == TProviderType.cptGIT_SVN) {
             return false;
         }
 
         var parentProject = DXPHelper.GetParentProject(project);
-        if (parentProject != null && !string.IsNullOrEmpty(parentProject.DM_ManagedProjectGUID())) {//UHV-122
+        if (parentProject != null && !string.IsNullOrEmpty(parentProject.DM_ManagedProjectGUID())) {
             return false;
         }
 
@@ -155,7 +153,7 @@ public class ConvertToManagedProjectCommand : AbstractPopupCommand, IProcessDefi
             }
             if (!string.IsNullOrEmpty(releaseGuid) || !string.IsNullOrEmpty(revGuid)) {
                 if (!messageBoxResult && MessageBox.Show(Resources.Text_Confirmation, Resources.Text_ClearLinksRequired,
-                                                  System.Windows.MessageBoxImage.Question, DialogButtons.Yes, DialogButtons.No) == DialogResult.No) { //mark that links exist, UHV-126
+                                                  System.Windows.MessageBoxImage.Question, DialogButtons.Yes, DialogButtons.No) == DialogResult.No) { //mark that links exist
                     return false;
                 }
                 messageBoxResult = true;

@@ -731,7 +731,6 @@ namespace Melnotro.Designer.Mechatronic.Core
 
             new PropertyGenerator(this.errorHandlingService, this.localSettings).UpdateDesignWithGeneratedProperties(latestDesignFromRepo);
 
-            // FW-1689
             if (!this.projectService.IsPullPushActionAvailableByLicense(project, latestDesignFromRepo))
             {
                 if (this.hostingEnvironmentService.HostApp == HostingApplicationType.Ecad)
@@ -1744,7 +1743,6 @@ namespace Melnotro.Designer.Mechatronic.Core
                                                                               .Replace("\"", "");
                                                  }
 
-                                                 // FW-1689
                                                  if (!this.projectService.IsPullPushActionAvailableByLicense(environment.Project, null))
                                                  {
                                                      if (this.hostingEnvironmentService.HostApp == HostingApplicationType.Ecad)
@@ -1772,7 +1770,6 @@ namespace Melnotro.Designer.Mechatronic.Core
                                                      var design = prjData.Value as IDesignData;
                                                      if (design != null)
                                                      {
-                                                        // FW-1689
                                                         if (!this.projectService.IsPullPushActionAvailableByLicense(environment.Project, design))
                                                         {
                                                             if (this.hostingEnvironmentService.HostApp == HostingApplicationType.Ecad)
@@ -2147,13 +2144,11 @@ namespace Melnotro.Designer.Mechatronic.Core
                         this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Push.XmlUpload.Big" : "CoDesigner.ECAD.Push.XmlUpload.Big", size);
                     }
 
-                    // FW-1592
                     if (fileSizeInKb > 100*1024)
                     {
                         this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Alert.Push.Upload.Big" : "CoDesigner.MCAD.Alert.Push.Upload.Big");
                     }
 
-                    // FW-1592
                     if (interval > Values.LongUpload.TotalSeconds)
                     {
                         this.analyticsService.TrackEvent(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Alert.Push.Upload.Long" : "CoDesigner.MCAD.Alert.Push.Upload.Long");
@@ -2225,7 +2220,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                                              // ExceptionBarrier, not by the catch below, so
                                              // changes stays null.
                                              this.CheckVaultCollaborationSupport(environment.Connection);
-                                             // Limiting push/pull action for "Demo" users.FW-1689
+                                             // Limiting push/pull action for "Demo" users.
                                              if (!this.projectService.IsPullPushActionAvailableByLicense(environment.Project, null))
                                              {
                                                  if (this.hostingEnvironmentService.HostApp == HostingApplicationType.Ecad)
@@ -2276,7 +2271,6 @@ namespace Melnotro.Designer.Mechatronic.Core
                     this.analyticsService.TrackValue(this.configuration.HostApplication == HostingApplicationType.Mcad ? "CoDesigner.MCAD.Pull.Time" : "CoDesigner.ECAD.Pull.Time", (int)(DateTime.Now-pullTime).TotalSeconds);  
                 }
 
-                // FW-1816
                 LogEntry copperAndViasExistingSettings = ErrorHandlingServiceUtils.TryToGetSyncCopperAndViasExistingWithSettingsOptionMessages(this.errorHandlingService);
                 if (copperAndViasExistingSettings != null)
                 {
@@ -2397,7 +2391,6 @@ namespace Melnotro.Designer.Mechatronic.Core
                 return null;
             }
 
-            // FW-1689
             if (!this.projectService.IsPullPushActionAvailableByLicense(environment.Project, newDesign))
             {
                 if (this.hostingEnvironmentService.HostApp == HostingApplicationType.Ecad)
