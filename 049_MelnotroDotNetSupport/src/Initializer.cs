@@ -382,7 +382,9 @@ namespace Melnotro.DotNetSupport
             if (httpMessage is not null && Melnotro.Dxp.Classes.Hosts.IsA365Host(httpMessage.RequestUri.Host))
                 return false;
 
-            return true;
+            // Self-signed: a certificate for the host whose only fault is its untrusted root.
+            return sslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors
+                && Array.TrueForAll(chain.ChainStatus, status => status.Status == X509ChainStatusFlags.UntrustedRoot);
         }
 
         public static void CheckServerCertificateValidationCallback()
