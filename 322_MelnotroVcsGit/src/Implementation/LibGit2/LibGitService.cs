@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -217,7 +218,18 @@ namespace Melnotro.Vcs.Git.Implementation.LibGit2
             if (Melnotro.Dxp.Classes.Hosts.IsA365Host(host))
                 return false;
 
-            return true;
+            // Self-signed, as for the program's other connections: a certificate for the host whose only fault is its untrusted root.
+            if (!(certificate is CertificateX509 x509))
+                return false;
+            var serverCertificate = new X509Certificate2(x509.Certificate);
+            string name = serverCertificate.GetNameInfo(X509NameType.DnsName, false);
+            using (var chain = new X509Chain())
+            {
+                chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+                chain.Build(serverCertificate);
+                return string.Equals(name, name != null && name.StartsWith("*.") ? "*." + host.Substring(host.IndexOf('.') + 1) : host, StringComparison.OrdinalIgnoreCase)
+                    && chain.ChainStatus.All(status => status.Status == X509ChainStatusFlags.UntrustedRoot);
+            }
         }
 
         public GitOperationResult Push(string path, UserIdentity userIdentity, IVcsProject vcsProject, string revisionToRevertToIfPushRejected = null)
