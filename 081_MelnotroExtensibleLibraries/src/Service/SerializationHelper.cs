@@ -250,7 +250,7 @@ namespace Melnotro.ExtensibleLibraries.Service
                 case PropertyValueSerializationMethod.Binary:
                     using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(s)))
                     {
-                        var formatter = new BinaryFormatter();
+                        var formatter = new BinaryFormatter { Binder = new PropertyTypeBinder(propertyType) };
                         propertyValue = formatter.Deserialize(ms);
                     }
                     break;
@@ -263,5 +263,52 @@ namespace Melnotro.ExtensibleLibraries.Service
         }
 
         #endregion Methods
+
+        /// <summary>
+        /// Lets a Binary value bring in only the declared property type and the types that its
+        /// serialized fields declare (with their element and generic argument types), nothing else.
+        /// </summary>
+        private sealed class PropertyTypeBinder : SerializationBinder
+        {
+            private readonly System.Collections.Generic.HashSet<Type> allowedTypes = new System.Collections.Generic.HashSet<Type>();
+
+            public PropertyTypeBinder(Type propertyType)
+            {
+                Allow(propertyType);
+            }
+
+            private void Allow(Type type)
+            {
+                if (type is null || !allowedTypes.Add(type))
+                {
+                    return;
+                }
+                Allow(type.GetElementType());
+                foreach (var argument in type.GetGenericArguments())
+                {
+                    Allow(argument);
+                }
+                for (var declaring = type; declaring != null; declaring = declaring.BaseType)
+                {
+                    foreach (var field in declaring.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    {
+                        if (!field.IsNotSerialized)
+                        {
+                            Allow(field.FieldType);
+                        }
+                    }
+                }
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = Type.GetType($"{typeName}, {assemblyName}");
+                if (type is null || !allowedTypes.Contains(type))
+                {
+                    throw new SerializationException($"Type {typeName} is not expected in a property value");
+                }
+                return type;
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Runtime.Serialization;
 using Melnotro.Data.Dimensional;
 using Melnotro.ExtensibleLibraries;
 using Melnotro.ExtensibleLibraries.Service;
@@ -34,6 +35,23 @@ namespace Melnotro.Tests.ExtensibleLibraries
             var uri = new Version(1, 2);
             text = SerializationHelper.PropertyValueToString(uri, out method);
             Assert.Equal(uri, SerializationHelper.PropertyValueFromString(text, typeof(Version), method));
+        }
+
+        [Fact]
+        public void A_binary_value_reads_back_only_as_its_declared_type()
+        {
+            // A two-dimensional array is beyond the data contract and XML serializers.
+            var text = SerializationHelper.PropertyValueToString(new Grid(new[,] { { 1, 2 }, { 3, 4 } }), out var method);
+            Assert.Equal(PropertyValueSerializationMethod.Binary, method);
+            Assert.Equal(4, ((Grid)SerializationHelper.PropertyValueFromString(text, typeof(Grid), method)).Cells[1, 1]);
+            Assert.Throws<SerializationException>(() => SerializationHelper.PropertyValueFromString(text, typeof(Version), method));
+        }
+
+        [Serializable]
+        public class Grid
+        {
+            public Grid(int[,] cells) { Cells = cells; }
+            public int[,] Cells { get; }
         }
 
         [Fact]
