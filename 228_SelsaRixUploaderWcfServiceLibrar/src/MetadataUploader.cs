@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
 using SelsaRix.InternalLogger;
@@ -142,7 +143,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
                                     if (!string.IsNullOrEmpty(this.configuration.selsaRixPassword))
                                     {
-                                        this.configuration.selsaRixPassword = Encoding.UTF8.GetString(Convert.FromBase64String(this.configuration.selsaRixPassword));
+                                        this.configuration.selsaRixPassword = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(this.configuration.selsaRixPassword), null, DataProtectionScope.CurrentUser));
                                     }
                                 }
 
@@ -295,7 +296,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
                             if (!string.IsNullOrEmpty(configuration.selsaRixPassword))
                             {
-                                configuration.selsaRixPassword = Convert.ToBase64String(Encoding.UTF8.GetBytes(configuration.selsaRixPassword));
+                                configuration.selsaRixPassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(configuration.selsaRixPassword), null, DataProtectionScope.CurrentUser));
                             }
 
                             var uploaderConfig = JSONSerializaer.Serialize(configuration);
@@ -310,7 +311,7 @@ namespace SelsaRix.UploaderWcfServiceLibrary
 
                             if (!string.IsNullOrEmpty(configuration.selsaRixPassword))
                             {
-                                configuration.selsaRixPassword = Encoding.UTF8.GetString(Convert.FromBase64String(configuration.selsaRixPassword));
+                                configuration.selsaRixPassword = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(configuration.selsaRixPassword), null, DataProtectionScope.CurrentUser));
                             }
 
                             foreach (var uploadFile in uploadFiles)

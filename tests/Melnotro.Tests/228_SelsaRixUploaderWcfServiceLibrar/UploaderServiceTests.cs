@@ -109,6 +109,30 @@ namespace Melnotro.Tests.SelsaRixUploader
         }
 
         [Fact]
+        public void SessionKeepsThePasswordOfItsConfigurationProtected()
+        {
+            var folder = Path.Combine(UploaderEnvironment.Folder, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            MetadataUploader.PathToDataStatus = Path.Combine(folder, "dataStatus.json");
+            var configuration = new UploadConfiguration { folderPath = folder, selsaRixUrl = "http://127.0.0.1:1/api", selsaRixLogin = "me", selsaRixPassword = "pw" };
+            var path = Path.Combine(folder, "UploaderBackup", "UploaderConfiguration.json");
+
+            new UploaderService().SendData(configuration, new Dictionary<string, UploadFile[]>(), null);
+
+            // The session writes its configuration in the background, then takes the password back.
+            string stored = null;
+            for (var i = 0; i < 300 && (stored == null || configuration.selsaRixPassword != "pw"); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                try { stored ??= SelsaRix.GarmeTia.JSONSerializaer.Deserialize<UploadConfiguration>(File.ReadAllText(path))?.selsaRixPassword; }
+                catch (IOException) { }
+            }
+            Assert.False(string.IsNullOrEmpty(stored));
+            Assert.NotEqual(Convert.ToBase64String(Encoding.UTF8.GetBytes("pw")), stored);
+            Assert.Equal("pw", configuration.selsaRixPassword);
+        }
+
+        [Fact]
         public void RequestPostedToTheRestEndpointIsQueued()
         {
             // The REST host listens on localhost at the port kept in the registry, 9664 when
