@@ -87,6 +87,20 @@ namespace Melnotro.Tests.Designer.Mechatronic
         }
 
         [Fact]
+        public void OnTheMcadSideAComponentOfAnOldTypeWithoutABodyFollowsItsMovedHole()
+        {
+            var errors = Fake<IErrorHandlingService>();
+            var type = new BoardComponentType { Id = "MH" };
+            type.Components.Add(new BoardComponent { Id = "c1", Designator = "MH1", Location = new BoardPoint(0, 0), ComponentType = type });
+            var oldDesign = new BoardDesignData(new[] { type }, new[] { new BoardHole { Designator = "H1", AssociatedComponentDesignator = "MH1", Location = new BoardPoint(0, 0), Diameter = 10 } }, new BoardCutout[0], new BoardArea[0], false, errors);
+            var newDesign = Design(errors, new BoardHole { Designator = "H1", AssociatedComponentDesignator = "MH1", Location = new BoardPoint(50000, 0), Diameter = 10 });
+            Melnotro.Designer.Mechatronic.Core.BoardComponentHolesUtils.UpdateComponentLocationsByHoles(newDesign, oldDesign,
+                Fake<IHostingEnvironmentService>(new Dictionary<string, Func<object[], object>> { ["get_HostApp"] = a => HostingApplicationType.Mcad }),
+                errors, new ServerSettingsLazyCache(Fake<IServerSettingsService>(), null, errors));
+            Assert.Equal(50000, newDesign.ComponentTypes.Single().Components.Single().Location.X);
+        }
+
+        [Fact]
         public void ComponentsArePairedByIdWithoutRecognitionAndByCompanyIdAndNearnessWithIt()
         {
             var service = Compose(out var errors);

@@ -116,7 +116,7 @@ namespace Melnotro.Designer.Mechatronic.Core
                         continue;
                     }
                 }
-                else if (hostingEnvironmentService.HostApp == HostingApplicationType.Mcad && !oldComponentType.BodyShape.IsBodylessOnEcad)
+                else if (hostingEnvironmentService.HostApp == HostingApplicationType.Mcad && !(oldComponentType.BodyShape?.IsBodylessOnEcad ?? true))
                 {
                     //Could only process Body-less Type with multipes holes.
                     continue;
