@@ -207,6 +207,14 @@ namespace Melnotro.Tests.Designer.Mechatronic
         }
 
         [Fact]
+        public void CoordinatesAreWrittenInTheUnitAskedFor()
+        {
+            var units = Compose(null).GetExportedValue<IMeasurementUnitsService>();
+            Assert.Equal("100mil", units.CoordUnitToString(BoardUnitType.Imperial, 1000000));
+            Assert.Equal("2.54mm", units.CoordUnitToString(BoardUnitType.Metric, 1000000));
+        }
+
+        [Fact]
         public void HashesAreMd5InBase64()
         {
             var hashing = Compose(null).GetExportedValue<IHashingService>();

@@ -156,8 +156,8 @@ namespace Melnotro.Designer.Mechatronic
 
         public string CoordUnitToString(BoardUnitType unit, int argUnit)
         {
-            // Imperial gives a millimetre string and any other unit gives a mil string.
-            if (unit == BoardUnitType.Imperial)
+            // Metric gives a millimetre string and any other unit gives a mil string.
+            if (unit == BoardUnitType.Metric)
             {
                 return CoordToMMStr(argUnit);
             }
