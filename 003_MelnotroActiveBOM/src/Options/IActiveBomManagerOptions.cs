@@ -98,22 +98,22 @@ namespace Melnotro.ActiveBOM.Options
     }
 
     /// <summary>
-    /// The "new" modifiers hide members of the same names from a base interface, changing their
-    /// types.
+    /// The options a BOM document keeps, declared on their own: it extends no other options
+    /// interface.
     /// </summary>
     public interface IBomDocumentOptions
     {
-        new IBomDocumentGeneralOptions General { get; }
+        IBomDocumentGeneralOptions General { get; }
 
-        new IBomSortOrderOption SortOrder { get; }
+        IBomSortOrderOption SortOrder { get; }
 
-        new IBomGroupOrderOption GroupOrder { get; }
+        IBomGroupOrderOption GroupOrder { get; }
 
-        new IBomVisibleOrderOption VisibleOrder { get; }
+        IBomVisibleOrderOption VisibleOrder { get; }
 
-        new string Filter { get; set; }
+        string Filter { get; set; }
 
-        new IBomGroupParametersOption GroupParameters { get; }
+        IBomGroupParametersOption GroupParameters { get; }
 
         /// <summary>
         /// IOptional members can be absent in a loaded document, so check that a value is present
@@ -121,17 +121,17 @@ namespace Melnotro.ActiveBOM.Options
         /// </summary>
         IOptional<IViewModeColumnSet> VisibleOrder2 { get; }
         
-        new IOptional<IColumnsAliasesOption> ColumnsAliases { get; }
+        IOptional<IColumnsAliasesOption> ColumnsAliases { get; }
         
-        new IOptional<ICustomColumnsOption> CustomColumns { get; }
+        IOptional<ICustomColumnsOption> CustomColumns { get; }
 
-        new IOptional<IManufacturerLinkParametersOption> ManufacturerLinkParameters { get; }
+        IOptional<IManufacturerLinkParametersOption> ManufacturerLinkParameters { get; }
 
-        new IOptional<IFavoriteSuppliersOption> FavoriteSuppliers { get; }
+        IOptional<IFavoriteSuppliersOption> FavoriteSuppliers { get; }
 
-        new IOptional<IBomCheckOptions> CheckOptions { get; }
+        IOptional<IBomCheckOptions> CheckOptions { get; }
 
-        new IOptional<ILineNumberingOptions> LineNumbering { get; }
+        IOptional<ILineNumberingOptions> LineNumbering { get; }
         IOptional<IBomSetOptions> BomSets { get; }
     }
 
