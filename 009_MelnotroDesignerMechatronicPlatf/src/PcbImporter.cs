@@ -774,17 +774,17 @@ namespace Melnotro.Designer.Mechatronic.Platform
                 // This needs the region to already exist on the board under this name. Callers set
                 // the name only after calling this method, so for a fresh region this block is
                 // skipped and only the flex-only fallback applies.
-                Tuple<int, int> regionZRange = pcbBoardRegion.GetPcbLayerStackZRange(board, splitLines);
                 foreach (IPCB_LayerStack layerStack in allLayerStacks)
                 {
                     if (layerStack.GetState_IsFlex() == boardRegion.IsFlex)
                     {
-                        int regionTop = regionZRange.Item2;
-                        int regionBottom = regionZRange.Item1;
-                        // Item1 is the bottom and Item2 is the top. For example, a range of 100 to
-                        // 1700 gives a thickness of 1600, and a region with Z from 200 to 1805
-                        // matches because |1605 − 1600| ≤ 10.
-                        int stackThinkness = regionTop - regionBottom;
+                        IPCB_LayerObject stackTop = layerStack.First(TLayerClassID.eLayerClass_Physical);
+                        IPCB_LayerObject stackBottom = layerStack.Last(TLayerClassID.eLayerClass_Physical);
+                        // The candidate stack's thickness, from the top of its first physical layer
+                        // to the bottom of its last. For example, a stack from 100 to 1700 is 1600
+                        // thick, and a region with Z from 200 to 1805 matches because
+                        // |1605 − 1600| ≤ 10.
+                        int stackThinkness = stackTop == null || stackBottom == null ? 0 : layerStack.Get_ZBottom(stackBottom) - layerStack.Get_ZTop(stackTop);
                         if (Math.Abs(boardRegion.RegionLayerZTop - boardRegion.RegionLayerZBottom - stackThinkness) <= 10)
                         {
                             resultLayerStack = layerStack;

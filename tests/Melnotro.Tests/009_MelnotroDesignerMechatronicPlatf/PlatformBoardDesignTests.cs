@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using Melnotro.Designer.Mechatronic;
 using Melnotro.Designer.Mechatronic.Contracts;
 using Melnotro.Designer.Mechatronic.Contracts.Composition;
@@ -126,6 +128,31 @@ namespace Melnotro.Tests.Designer.Mechatronic.Platform
 
             Assert.False(valid);
             Assert.Contains(issues, i => i.ObjectType == BoardObjectType.Region && i.LogType == LogEntry.LogType.Material);
+        }
+
+        private static IPCB_LayerStack FlexStack(int thickness) => Fake<IPCB_LayerStack>(new Dictionary<string, Func<object[], object>>
+        {
+            ["GetState_IsFlex"] = a => true, ["First"] = a => Fake<IPCB_LayerObject>(), ["Last"] = a => Fake<IPCB_LayerObject>(),
+            ["Get_ZTop"] = a => 0, ["Get_ZBottom"] = a => thickness,
+        });
+
+        [Fact]
+        public void A_region_brought_back_from_mcad_gets_the_substack_of_its_thickness()
+        {
+            // The board's Flex region is on the thin substack; the design's Flex region is 1000 thick.
+            IPCB_LayerStack thin = FlexStack(500), thick = FlexStack(1000);
+            var region = Fake<IPCB_BoardRegion>(new Dictionary<string, Func<object[], object>> { ["GetState_LayerStack"] = a => thin });
+            var regions = Fake<IPCB_BoardRegionsManager>(new Dictionary<string, Func<object[], object>> { ["GetProperty_BoardRegionByName"] = a => region });
+            var board = Fake<IPCB_Board>(new Dictionary<string, Func<object[], object>> { ["GetState_BoardRegionManager"] = a => regions }, typeof(IPCB_BoardEx));
+            var importerType = typeof(IPlatformProjectService).Assembly.GetType("Melnotro.Designer.Mechatronic.Platform.PcbImporter", true);
+            var importer = FormatterServices.GetUninitializedObject(importerType);
+            importerType.GetField("board", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(importer, board);
+            importerType.GetField("errorHandlingService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(importer, Fake<IErrorHandlingService>());
+
+            var stack = importerType.GetMethod("FindRegionLayerStack", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(importer,
+                new object[] { Region("Flex", true, false, 0, 1000000), new Dictionary<string, IPCB_LayerStack>(), new List<IPCB_LayerStack> { thin, thick }, new List<SplitLine>() });
+
+            Assert.Same(thick, stack);
         }
     }
 }
