@@ -27,6 +27,7 @@ public class BomCompareManagerOptions : BomManagerOptions, IBomCompareManagerOpt
     public IList<string> ComparisonIgnoreParameters { get; } = ComparisonOptionsHelper.ParametersToIgnore;
     public bool ShowAddedParameters { get; set; } = true;
     public bool ShowRemovedParameters { get; set; } = true;
+    public bool IncludeSupplierData { get; set; }
 
     bool includeSystemParameters;
     public bool IncludeSystemParameters

@@ -95,16 +95,17 @@ public class ProxyBomCompareManagerOptions : ProxyBomManagerOptions, IBomCompare
     }
 
     /// <summary>
-    /// These supplier-data accessors read and write IncludeSystemParameters, so they share one
-    /// value with GetIncludeSystemParameters and SetIncludeSystemParameters.
+    /// The supplier-data switch is the engine's own compare options' (false for other options, which
+    /// keep none).
     /// </summary>
     public bool GetIncludeSupplierData()
     {
-        return options.IncludeSystemParameters;
+        return (options as Melnotro.BOM.Options.BomCompareManagerOptions)?.IncludeSupplierData ?? false;
     }
 
     public void SetIncludeSupplierData(bool argValue)
     {
-        options.IncludeSystemParameters = argValue;
+        if (options is Melnotro.BOM.Options.BomCompareManagerOptions compareOptions)
+            compareOptions.IncludeSupplierData = argValue;
     }
 }

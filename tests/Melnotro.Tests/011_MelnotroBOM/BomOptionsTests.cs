@@ -36,6 +36,18 @@ namespace Melnotro.Tests.BOMEngine
         }
 
         [Fact]
+        public void TheHostsSupplierDataSwitchLeavesSystemParametersAsTheyWere()
+        {
+            var options = new Melnotro.BOM.Proxy.ProxyBomCompareManagerOptions(new BomCompareManagerOptions(null));
+            options.SetIncludeSystemParameters(true);
+
+            options.SetIncludeSupplierData(false);
+
+            Assert.True(options.GetIncludeSystemParameters());
+            Assert.False(options.GetIncludeSupplierData());
+        }
+
+        [Fact]
         public void PartNumbersLoseTheirSpacers()
         {
             Assert.Equal("AB123X", NormalizationUtils.NormalizePartNumber("AB-12/3 X"));
