@@ -29,8 +29,9 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
     private IPCB_OLEMetadata FindOleByHandle(string handle)
     {
       // A null handle gives null rather than an exception from the dictionary, and the caller
-      // reports it as not found.
-      return handle != null && oleDict.TryGetValue(handle, out var ole) ? ole : null;
+      // reports it as not found. An object this applier did not add is looked up on the board.
+      return handle == null ? null : oleDict.TryGetValue(handle, out var ole) ? ole
+        : DestinationBoard.GetBoardObjects2(null, prim => prim is IPCB_OLEMetadata && PcbHandles.GetHandle(prim) == handle).FirstOrDefault() as IPCB_OLEMetadata;
     }
 
     protected override void HandleAddObject(ICMP_ObjectDifference changes, object parentObject = null)

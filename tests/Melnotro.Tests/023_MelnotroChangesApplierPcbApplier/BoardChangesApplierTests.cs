@@ -186,6 +186,19 @@ namespace Melnotro.Tests.ChangesApplierPcb
         }
 
         [Fact]
+        public void AnOleObjectAlreadyOnTheBoardIsUpdated()
+        {
+            var applier = Applier(out var board);
+            objects.Add(Prim<IPCB_OLEMetadata>("OLE", TObjectId.eNoObject, "OLEOBJAA"));
+
+            applier.ApplyChangesToBoardWithCallback(board, Changes(Change("OLE", "OLEMetadata", "OLEOBJAA", TCMP_ChangesKind.Updated,
+                new PropertyValue("Width", null, "20mil", "20"))), Callback());
+
+            Assert.Equal(MathHelper.MilToCoord(20), state["OLE.Width"]);
+            Assert.Equal(new[] { "OLE:Success" }, results);
+        }
+
+        [Fact]
         public void AnXSignalWhoseNewPinsMakeNoPairIsKept()
         {
             var applier = Applier(out var board);
