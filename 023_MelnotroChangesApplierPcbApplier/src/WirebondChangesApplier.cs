@@ -17,14 +17,14 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
     internal class WirebondChangesApplier : BaseChangesApplier
     {
         /// <summary>
-        /// Nothing in this class assigns this field, so SetTemplate sees null and rejects every
-        /// template ID.
+        /// The destination board's templates manager, set in InitIfNeeded; null for a board
+        /// without IPCB_Board2Ex, and SetTemplate then rejects every template ID.
         /// </summary>
         private IPCB_WirebondTemplatesManager templateManager = null!;
 
         /// <summary>
-        /// Maps a difference handle to a wire bond added by this applier; update and remove only
-        /// find wire bonds added earlier.
+        /// Maps a difference handle to a wire bond of the destination board, filled in
+        /// InitIfNeeded and extended by adds.
         /// </summary>
         private Dictionary<string, IPCB_Wirebond> wirebondDict = new();
 
@@ -34,6 +34,23 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
         public override bool IsSupportedObjectKind(string objectKind)
         {
             return objectKind == "Wirebond";
+        }
+
+        public override bool InitIfNeeded(IPCB_Board destBoard)
+        {
+            if (!base.InitIfNeeded(destBoard))
+            {
+                return false;
+            }
+
+            templateManager = (destBoard as PCBInterfaces.IPCB_Board2Ex)?.GetWirebondTemplatesManager();
+            wirebondDict.Clear();
+            foreach (var wirebond in destBoard.GetBoardObjects2(null, prim => prim is IPCB_Wirebond).Cast<IPCB_Wirebond>())
+            {
+                wirebondDict[wirebond.GetHandle()] = wirebond;
+            }
+
+            return true;
         }
 
         private IPCB_Wirebond? FindWirebondByHandle(string handle)
@@ -52,7 +69,7 @@ namespace Melnotro.ChangesApplier.Pcb.Appliers
             }
 
             var wirebond = FindWirebondByHandle(changes.GetHandle());
-            // If a wire bond with this handle was already added, it is reused and its properties
+            // If a wire bond with this handle is already known, it is reused and its properties
             // are set again instead of creating a new one.
             if (wirebond == null)
             {

@@ -25,6 +25,7 @@ namespace Melnotro.Tests.ChangesApplierPcb
         readonly List<IPCB_PinPair> xsignals = new List<IPCB_PinPair>();
         readonly List<string> calls = new List<string>(), results = new List<string>();
         readonly Dictionary<string, object> state = new Dictionary<string, object>();
+        readonly Dictionary<string, IPCB_WirebondTemplate> templates = new Dictionary<string, IPCB_WirebondTemplate>();
         readonly string boardFile = Path.GetTempFileName();
 
         IClient client;
@@ -69,6 +70,7 @@ namespace Melnotro.Tests.ChangesApplierPcb
                 ["SetState_Width"] = Set(name + ".Width"),
                 ["SetState_X1"] = Set(name + ".X1"),
                 ["SetState_Y2"] = Set(name + ".Y2"),
+                ["SetState_WirebondTemplate"] = Set(name + ".Template"),
             }, typeof(IPCB_Primitive3), typeof(IPCB_Primitive));
         }
 
@@ -107,7 +109,11 @@ namespace Melnotro.Tests.ChangesApplierPcb
                 ["EndModify"] = a => { calls.Add("End"); return null; },
                 ["SaveToPCBFile"] = a => { File.WriteAllText((string)a[0], "saved board"); return null; },
                 ["GetState_FileName"] = a => boardFile,
-            }, typeof(IPCB_Board2), typeof(IPCB_BoardEx), typeof(IPCB_BoardEx3));
+                ["GetWirebondTemplatesManager"] = a => Host<IPCB_WirebondTemplatesManager>(new Answers
+                {
+                    ["GetTemplateByID"] = b => templates.TryGetValue((string)b[0], out var t) ? t : null,
+                }),
+            }, typeof(IPCB_Board2), typeof(IPCB_BoardEx), typeof(IPCB_BoardEx3), typeof(IPCB_Board2Ex));
             return new BoardChangesApplier(client);
         }
 
@@ -196,6 +202,20 @@ namespace Melnotro.Tests.ChangesApplierPcb
 
             Assert.Equal(MathHelper.MilToCoord(20), state["OLE.Width"]);
             Assert.Equal(new[] { "OLE:Success" }, results);
+        }
+
+        [Fact]
+        public void AWireBondAlreadyOnTheBoardTakesTheTemplateOfItsId()
+        {
+            var applier = Applier(out var board);
+            templates["TPLAAAAA"] = Host<IPCB_WirebondTemplate>(new Answers());
+            objects.Add(Prim<IPCB_Wirebond>("Wirebond", TObjectId.eTrackObject, "WIREBOND"));
+
+            applier.ApplyChangesToBoardWithCallback(board, Changes(Change("Wirebond", "Wirebond", "WIREBOND", TCMP_ChangesKind.Updated,
+                new PropertyValue("TemplateID", null, "TPLAAAAA"))), Callback());
+
+            Assert.Same(templates["TPLAAAAA"], state["Wirebond.Template"]);
+            Assert.Equal(new[] { "Wirebond:Success" }, results);
         }
 
         [Fact]
