@@ -70,11 +70,9 @@ namespace Melnotro.Comments.Contracts.Model
         /// <inherits />
         public override int GetHashCode()
         {
-            var hashCode = -102258539;
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(GlobalUserID);
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(TennantUserID);
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(EmailAddress);
-            return hashCode;
+            // Equals matches on whichever ID both keys have, ignoring case, so no ID can feed the
+            // hash: all keys hash alike and Equals decides.
+            return -102258539;
         }
 
         /// <summary>

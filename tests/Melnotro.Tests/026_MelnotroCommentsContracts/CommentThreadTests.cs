@@ -55,5 +55,14 @@ namespace Melnotro.Tests.CommentsContracts
             Assert.True(CommentThreadGraphical.CreateNew(false).Supports(AttachmentType.Screenshot));
             Assert.False(GeneralTaskThread.CreateNew().Supports(AttachmentType.Drawing));
         }
+
+        [Fact]
+        public void User_keys_that_match_on_their_tenant_id_are_one_key_in_a_set()
+        {
+            var users = new System.Collections.Generic.HashSet<UserIDKey> { new UserIDKey(null, "T-1", "ann@x.com") };
+
+            Assert.Contains(new UserIDKey(null, "t-1", "ann.b@x.com"), users);
+            Assert.False(users.Add(new UserIDKey("G-1", "T-1", null)));
+        }
     }
 }
