@@ -66,8 +66,9 @@ namespace Melnotro.Comments.UI.ViewModels
 
         private void Source_DownloadCompleted(object sender, EventArgs e)
         {
-            IsReady = true;
+            // The outcome is set first, so handlers of the ready event read it.
             IsLoadSuccess = true;
+            IsReady = true;
         }
 
         private void RaiseOnAttachmentRemove()
@@ -109,9 +110,9 @@ namespace Melnotro.Comments.UI.ViewModels
             // Source must be non-null, which no longer holds after removal or disposal.
             var encoded = Source.EncodeToPng();
             ID = StrictIDFactory.ToStrictID<AttachmentID>(await commentsProvider.UploadCommentAttachmentAsync(AnnotationId, encoded));
-            IsReady = true;
             // An upload that returns no usable ID ends ready but not successful.
             IsLoadSuccess = ID.HasValue;
+            IsReady = true;
         }
 
         #region IDisposable
