@@ -262,8 +262,9 @@ internal class DifferenceManager : IDifferenceManager
                     }
                 }
             }
-            else
+            else if (pairChanges != null)
             {
+                // No entry when the object has no handle in its document: nothing is recorded.
                 // The returned tuple carries the display text and the kind of change that the
                 // report derived for this parameter pair.
                 var tuple = pairChanges.AddItem(p1, p2);

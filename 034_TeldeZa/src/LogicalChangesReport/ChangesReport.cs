@@ -344,8 +344,7 @@ namespace TeldeZa.LogicalChangesReport
             var anyObj = obj ?? baseObject;
             var docChanges = GetDocumentChanges(anyObj);
 
-            // Returns null when the object has no handle; AddPropertyDifference passes that result
-            // on without a check.
+            // Returns null when the object has no handle; its callers then record nothing for it.
             if (!docChanges.GetObjectHandle(anyObj, out var objHandle))
             {
                 return null;
@@ -412,7 +411,7 @@ namespace TeldeZa.LogicalChangesReport
             else if (anyObject is IObjectClass)
             {
                 var objChanges = GetOrAddObjectChanges(baseObject, obj);
-                objChanges.AddItem(baseMember, member);
+                objChanges?.AddItem(baseMember, member);
             }
         }
 
@@ -453,7 +452,8 @@ namespace TeldeZa.LogicalChangesReport
         private void AddChangedProperty<TObj>(string oldValue, string newValue, DmObjectProperty property, ChangesContainer<TObj> container, string variantName) where TObj : IDMObject
         {
             var changedProperty = new ChangedProperty(property, property.GetName(), oldValue, newValue, variantName);
-            container.AddChangedProperty(changedProperty);
+            // No container when the object has no handle in its document: nothing is recorded.
+            container?.AddChangedProperty(changedProperty);
         }
 
         private void AddChangedProperty<TObj>(IDMObject baseObject, IDMObject obj, DmObjectProperty property, ChangesContainer<TObj> container) where TObj : IDMObject
@@ -494,7 +494,7 @@ namespace TeldeZa.LogicalChangesReport
             // The member's difference is recorded under its owner, whose record is created or
             // reused with a kind inferred from which owner sides exist.
             var objectChanges = GetOrAddObjectChanges(baseOwner, owner);
-            var objMemberChanges = objectChanges.AddItem(baseObject, obj);
+            var objMemberChanges = objectChanges?.AddItem(baseObject, obj);
 
             AddChangedProperty(baseObject, obj, property, objMemberChanges);
         }
@@ -502,7 +502,7 @@ namespace TeldeZa.LogicalChangesReport
         public void AddPropertyDifference(IDMObject baseObject, IDMObject obj, IDMObject baseOwner, IDMObject owner, DmObjectProperty property, string variantName, string baseValue, string value)
         {
             var objectChanges = GetOrAddObjectChanges(baseOwner, owner);
-            var objMemberChanges = objectChanges.AddItem(baseObject, obj);
+            var objMemberChanges = objectChanges?.AddItem(baseObject, obj);
 
             AddChangedProperty(baseValue, value, property, objMemberChanges, variantName);
         }

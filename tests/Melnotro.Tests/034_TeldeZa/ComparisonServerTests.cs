@@ -10,8 +10,8 @@ using Xunit;
 namespace Melnotro.Tests.TeldeZaServer
 {
     /// <summary>
-    /// The comparison plug-in as the host joins it: the module its PluginFactory returns, and the
-    /// changes serializer that module hands out.
+    /// The comparison plug-in as the host joins it: the module its PluginFactory returns, the
+    /// changes serializer that module hands out, and the report its logical comparison fills.
     /// </summary>
     public class ComparisonServerTests : IDisposable
     {
@@ -61,6 +61,34 @@ namespace Melnotro.Tests.TeldeZaServer
             Assert.Equal(("Width", "10", "20"), (width.Name, width.OldValue, width.NewValue));
             Assert.Equal(TCMP_ChangesKind.Added, items[@"DOC1\T2"].ChangesKind);
             Assert.Equal("8", items[@"DOC1\T2"].PropertyValues.Single().Value);
+        }
+
+        [Fact]
+        public void A_logical_property_difference_of_an_object_with_no_handle_in_its_board_is_left_out()
+        {
+            static RT_Workspace.IDocument Board() => Host<RT_Workspace.IDocument>(new Dictionary<string, Func<object[], object>>
+            {
+                ["DM_FileName"] = a => "Board.PcbDoc",
+                ["DM_DocumentKind"] = a => "PCB",
+            });
+            // A component of the board that the PCB gives no handle.
+            static RT_Workspace.IPart Part(string comment) => Host<RT_Workspace.IPart>(new Dictionary<string, Func<object[], object>>
+            {
+                ["DM_ObjectKind"] = a => RT_Workspace.TWorkspaceObjectId.eIdPart,
+                ["DM_OwnerDocumentName"] = a => "Board.PcbDoc",
+                ["DM_Comment"] = a => comment,
+            });
+            var assembly = typeof(TeldeZa.Server.ComparisonServerModule).Assembly;
+            var pairs = assembly.CreateInstance("TeldeZa.Matching.ProjectDocumentPairs");
+            pairs.GetType().GetProperty("BaseDocument").SetValue(pairs, Board());
+            pairs.GetType().GetProperty("Document").SetValue(pairs, Board());
+            pairs.GetType().GetMethod("BuildDocumentList").Invoke(pairs, null);
+            var report = Activator.CreateInstance(assembly.GetType("TeldeZa.LogicalChangesReport.ChangesReport"), pairs);
+
+            report.GetType().GetMethod("AddPropertyDifference", new[] { typeof(RT_Workspace.IDMObject), typeof(RT_Workspace.IDMObject), typeof(TeldeZa.Contracts.Report.DmObjectProperty) })
+                .Invoke(report, new object[] { Part("10k"), Part("22k"), TeldeZa.Contracts.Report.DmObjectProperty.Comment });
+
+            Assert.Equal(0, report.GetType().GetMethod("GetDifferenceCount").Invoke(report, null));
         }
     }
 }
