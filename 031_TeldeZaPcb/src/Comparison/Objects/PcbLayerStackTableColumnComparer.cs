@@ -32,8 +32,8 @@ internal class PcbLayerStackTableColumnComparer<TObj> : PcbObjectComparer<TObj>
         RegisterProperty("ColumnType", obj => obj.GetState_ColumnType(), null, Parent.LayerStackTableColumnTypeConverter, getPropertyMetadataFunc: obj => obj.GetState_ColumnType().ToString());
         RegisterProperty("Caption", obj => obj.GetState_Caption());
         RegisterProperty("Visible", obj => obj.GetState_Visible());
-        // Width is compared only when both columns report autosize; the last delegate supplies
-        // each column's autosize state.
+        // Width is left out of the comparison when both columns autosize, and out of an added
+        // column's listing when it autosizes.
         RegisterProperty("ColumnWidth", obj => obj.GetState_Width(), Parent.SizeComparer, Parent.SizeConverter, obj => DiffHelper.GetSizeStrFromCoord(obj.GetState_Width()), 
             getIgnoreInCompareFunc: (obj1, obj2) => obj1.GetState_Autosize() && obj2.GetState_Autosize(), obj => obj.GetState_Autosize());
         RegisterProperty("ColumnAutoSize", obj => obj.GetState_Autosize());
