@@ -10,7 +10,7 @@ namespace Melnotro.ConstraintsManager.Module.IppIntegrations.Adapters
     /// </summary>
     public class ValidationGroupEntityAdapter : BaseEntityAdapter, IGroupValidationEntity
     {
-        public ValidationGroupEntityAdapter( string columnName, ConclusionKind conclusionKind, IValidationEntity[] childrenValidations ) : base(ObjectType.RuleColumnGroup)
+        public ValidationGroupEntityAdapter( string columnName, ConclusionKind conclusionKind, IValidationEntity[] childrenValidations ) : base(ObjectType.Validation)
         {
             ColumnName = columnName;
             ConclusionKind = conclusionKind;
