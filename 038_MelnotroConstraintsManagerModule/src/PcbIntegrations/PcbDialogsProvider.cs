@@ -264,11 +264,11 @@ namespace Melnotro.ConstraintsManager.Module.PcbIntegrations
                 case ScopeGroupType.PinPairsClass:
                     return TClassMemberKind.eClassMemberKind_DifferentialPair;
                 case ScopeGroupType.ComponentClass:
-                    return TClassMemberKind.eClassMemberKind_Signal;
-                case ScopeGroupType.FromToClass:
-                    return TClassMemberKind.eClassMemberKind_Polygon;
-                case ScopeGroupType.LayerClass:
                     return TClassMemberKind.eClassMemberKind_Component;
+                case ScopeGroupType.FromToClass:
+                    return TClassMemberKind.eClassMemberKind_FromTo;
+                case ScopeGroupType.LayerClass:
+                    return TClassMemberKind.eClassMemberKind_Layer;
                 default:
                     return null;
             }

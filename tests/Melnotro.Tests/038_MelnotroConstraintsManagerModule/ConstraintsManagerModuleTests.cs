@@ -173,5 +173,34 @@ namespace Melnotro.Tests.MelnotroConstraintsManagerModule
             Assert.Equal("InNet('GND')", rule.GetState_Scope1Expression());
             Assert.Equal(TNetTopology.eNetTopology_Starburst, rule.GetState_Topology());
         }
+
+        [Fact]
+        public void A_new_class_for_the_component_class_group_is_made_as_a_component_class()
+        {
+            var kinds = new List<TClassMemberKind>();
+            var board = HostObject.Of<IPCB_Board4>(new Dictionary<string, Func<object[], object>>(), typeof(IPCB_BoardEx));
+            var server = HostObject.Of<IPCBServerModule>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetState_UIManager"] = a => HostObject.Of<RT_Kernel.IUIManager>(new Dictionary<string, Func<object[], object>>()),
+                ["PCBClassFactoryByClassMember"] = a => { kinds.Add((TClassMemberKind)a[0]); return null; },
+            }, typeof(IPCB_ServerInterface));
+            DXP.GlobalVars.Client = HostObject.Of<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetDocumentByPath"] = a => HostObject.Of<RT_ClientServerInterface.IServerDocument>(
+                    new Dictionary<string, Func<object[], object>> { ["GetServerModule"] = b => server }),
+            });
+            var dialogs = new PcbDialogsProvider();
+            dialogs.Initialize(HostObject.Of<IDataProvider>(new Dictionary<string, Func<object[], object>> { ["get_DataSource"] = a => board }));
+            try
+            {
+                dialogs.CreateObjectClassDialog(ScopeGroupType.ComponentClass, out _);
+            }
+            finally
+            {
+                DXP.GlobalVars.Client = null;
+            }
+
+            Assert.Equal(TClassMemberKind.eClassMemberKind_Component, Assert.Single(kinds));
+        }
     }
 }
