@@ -88,6 +88,8 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 }
                 OnPropertyChanged(nameof(IsProhibited));
                 OnPropertyChanged(nameof(IsRequired));
+                OnPropertyChanged(nameof(CurrentDataKind));
+                OnPropertyChanged(nameof(IsRequireAtLeafs));
                 OnPropertyChanged(nameof(IsDontCare));
             }
         }
@@ -103,6 +105,8 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
                 }
                 OnPropertyChanged(nameof(IsProhibited));
                 OnPropertyChanged(nameof(IsRequired));
+                OnPropertyChanged(nameof(CurrentDataKind));
+                OnPropertyChanged(nameof(IsRequireAtLeafs));
                 OnPropertyChanged(nameof(IsDontCare));
             }
         }

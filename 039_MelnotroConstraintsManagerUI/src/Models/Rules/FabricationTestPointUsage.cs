@@ -76,11 +76,11 @@ public class FabricationTestPointUsage : BaseRule<FabricationTestPointUsageData>
         get { return CurrentDataKind == TestpointValidKind.Invalid; }
         set
         {
-            // Only three flags are raised here. IsRequireAtLeafs and CurrentDataKind are not, so
-            // bindings to them are not told of this change.
             if (value) { CurrentDataKind = TestpointValidKind.Invalid; }
             OnPropertyChanged(nameof(IsProhibited));
             OnPropertyChanged(nameof(IsRequired));
+            OnPropertyChanged(nameof(CurrentDataKind));
+            OnPropertyChanged(nameof(IsRequireAtLeafs));
             OnPropertyChanged(nameof(IsDontCare));
         }
     }
@@ -92,6 +92,8 @@ public class FabricationTestPointUsage : BaseRule<FabricationTestPointUsageData>
             if (value) { CurrentDataKind = TestpointValidKind.Ignore; }
             OnPropertyChanged(nameof(IsProhibited));
             OnPropertyChanged(nameof(IsRequired));
+            OnPropertyChanged(nameof(CurrentDataKind));
+            OnPropertyChanged(nameof(IsRequireAtLeafs));
             OnPropertyChanged(nameof(IsDontCare));
         }
     }
