@@ -91,6 +91,20 @@ namespace Melnotro.Tests.MelnotroConstraintsManagerUI
         }
 
         [Fact]
+        public void Selected_room_rules_show_a_placement_range_only_when_their_placements_differ()
+        {
+            var rule = new RoomDefinition();
+            rule.InitializeServices(null, new EditingService(new ConstraintDocument()), null, null);
+            rule.AddRuleData(new RoomDefinitionData { Placement = RoomPlacementType.Top });
+            rule.AddRuleData(new RoomDefinitionData { Placement = RoomPlacementType.Top }, false);
+            Assert.False(rule.IsPlacementRangeValue);
+
+            rule.AddRuleData(new RoomDefinitionData { Placement = RoomPlacementType.Bottom }, false);
+
+            Assert.True(rule.IsPlacementRangeValue);
+        }
+
+        [Fact]
         public void A_custom_scope_added_and_removed_before_committing_is_neither_added_nor_removed()
         {
             var editing = new EditingService(new ConstraintDocument());

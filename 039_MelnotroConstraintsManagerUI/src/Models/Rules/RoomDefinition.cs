@@ -93,11 +93,10 @@ public class RoomDefinition : BaseRule<RoomDefinitionData>
     }
 
     /// <summary>
-    /// Despite the name, this is true when all selected rules share one placement. Compare
-    /// IsStyleRange, which negates the same check.
+    /// True when the selected rules hold different placements, as IsStyleRange is for styles.
     /// </summary>
     public bool IsPlacementRangeValue =>
-        AllEnumHaveSameValues(GetPropertyValues<RoomPlacementType>(data => data.Placement)?.Select(x => (int)x));
+        !AllEnumHaveSameValues(GetPropertyValues<RoomPlacementType>(data => data.Placement)?.Select(x => (int)x));
 
     public RoomPlacementType? Placement
     {
@@ -105,7 +104,7 @@ public class RoomDefinition : BaseRule<RoomDefinitionData>
         set
         {
             SetPropertyValues(data => data.Placement, value);
-            // The agreement flag depends on the value just written to every selected rule, so
+            // The range flag depends on the value just written to every selected rule, so
             // bindings must re-read it after a set.
             OnPropertyChanged(nameof(IsPlacementRangeValue));
         }
@@ -401,8 +400,8 @@ public class RoomDefinition : BaseRule<RoomDefinitionData>
     }
 
     /// <summary>
-    /// True when the selected rules hold different styles. It is the reverse of the check used by
-    /// IsPlacementRangeValue, which is true when they agree.
+    /// True when the selected rules hold different styles, as IsPlacementRangeValue is for
+    /// placements.
     /// </summary>
     public bool IsStyleRange => !AllEnumHaveSameValues(GetPropertyValues<ConfinementStyle>(data => data.Style)?.Select(x => (int)x).ToArray());
 
