@@ -261,7 +261,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// <summary>
         /// If the Kind property is range value
         /// </summary>
-        public bool IsKindRangeValue => !AllEnumHaveSameValues(GetPropertyValues(data => data.Kind)?.Select(x => (int)x));
+        public bool IsKindRangeValue => AllEnumHaveSameValues(GetPropertyValues(data => data.Kind)?.Select(x => (int)x));
 
         /// <summary>
         /// The range flags are computed properties with no backing field, so the UI is only told
@@ -285,7 +285,7 @@ namespace Melnotro.ConstraintsManager.UI.Models.Rules
         /// <summary>
         /// If the StartLevel property is range value
         /// </summary>
-        public bool IsStartLevelRangeValue => !AllEnumHaveSameValues(GetPropertyValues(data => data.StartLevel)?.Select(x => (int)x));
+        public bool IsStartLevelRangeValue => AllEnumHaveSameValues(GetPropertyValues(data => data.StartLevel)?.Select(x => (int)x));
 
         protected override void Initialize()
         {
