@@ -23,6 +23,8 @@ namespace Melnotro.ActiveBOM.Options
 
         public bool ShowRemovedParameters { get; set; } = true;
 
+        public bool IncludeSupplierData { get; set; }
+
         public bool IncludeSystemParameters
         {
             get { return includeSystemParameters; }

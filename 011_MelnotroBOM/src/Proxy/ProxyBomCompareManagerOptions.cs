@@ -94,18 +94,13 @@ public class ProxyBomCompareManagerOptions : ProxyBomManagerOptions, IBomCompare
         options.AllowedParameters.Add(parameterName);
     }
 
-    /// <summary>
-    /// The supplier-data switch is the engine's own compare options' (false for other options, which
-    /// keep none).
-    /// </summary>
     public bool GetIncludeSupplierData()
     {
-        return (options as Melnotro.BOM.Options.BomCompareManagerOptions)?.IncludeSupplierData ?? false;
+        return options.IncludeSupplierData;
     }
 
     public void SetIncludeSupplierData(bool argValue)
     {
-        if (options is Melnotro.BOM.Options.BomCompareManagerOptions compareOptions)
-            compareOptions.IncludeSupplierData = argValue;
+        options.IncludeSupplierData = argValue;
     }
 }

@@ -24,5 +24,10 @@ namespace Melnotro.BOM.Options
         /// </summary>
         bool ShowAddedParameters { get; set; }
         bool ShowRemovedParameters { get; set; }
+
+        /// <summary>
+        /// Whether supplier data joins the comparison.
+        /// </summary>
+        bool IncludeSupplierData { get; set; }
     }
 }
