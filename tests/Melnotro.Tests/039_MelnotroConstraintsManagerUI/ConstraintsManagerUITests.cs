@@ -13,6 +13,7 @@ using Melnotro.ConstraintsManager.UI.Models.Rules;
 using Melnotro.ConstraintsManager.UI.Repositories.Constraints;
 using Melnotro.ConstraintsManager.UI.ViewModels;
 using Melnotro.ConstraintsManager.UI.ViewModels.Advanced;
+using Melnotro.ConstraintsManager.UI.ViewModels.Design;
 using Melnotro.Data.Dimensional;
 using Xunit;
 
@@ -88,6 +89,29 @@ namespace Melnotro.Tests.MelnotroConstraintsManagerUI
             rule.AddRuleData(new ComponentOrientationsData { Orientation = ComponentOrientationKind.Rotation90 }, false);
 
             Assert.Equal(new bool?[] { false, true }, new[] { rule.ZeroDegrees, rule.NinetyDegrees });
+        }
+
+        [Fact]
+        public void Selected_routing_priority_rules_on_different_layers_compare_as_different_layers()
+        {
+            RoutingPriorityData OnLayer(string layer)
+            {
+                var data = new RoutingPriorityData { Priority = 1 };
+                data.AddScopePart(ScopeType.Layer);
+                data.AddScopeData(ScopeType.Layer, new ScopeData(layer, ScopeType.Layer));
+                return data;
+            }
+            var rule = new RoutingPriority();
+            rule.InitializeServices(null, new EditingService(new ConstraintDocument()), null, null);
+            rule.AddRuleData(OnLayer("Top Layer"));
+            rule.AddRuleData(OnLayer("Bottom Layer"), false);
+            var compare = new DesignRulesCompareViewModel(null) { IsAllData = false };
+
+            compare.Initialize(rule);
+
+            var layers = compare.ComparisonResult.Single(x => x.Name == "Layers");
+            Assert.Equal(new object[] { "Top Layer", "Bottom Layer" }, layers.Values.Select(x => x.Value));
+            Assert.True(layers.Values[1].IsDifferent);
         }
 
         [Fact]

@@ -127,11 +127,11 @@ public class RoutingPriority : BaseRule<RoutingPriorityData>
 
     protected override void Initialize()
     {
-        // Rules with matching primary scope are treated as compatible under the "Layers" key, as
+        // Rules with matching layer scope are treated as compatible under the "Layers" key, as
         // well as by priority.
         RegisterCompatibleProperty("Layers", "Layers",
-            x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Primary)),
-            (d, d1) => CompareScopesData(d, d1, ScopeType.Primary), true);
+            x => GetDataValue(x, d => FormatScopesData(d, ScopeType.Layer)),
+            (d, d1) => CompareScopesData(d, d1, ScopeType.Layer), true);
         RegisterCompatibleProperty(
             "Priority",
             PriorityTitle,
