@@ -37,12 +37,12 @@ namespace Melnotro.ConstraintsManager.UI.Views.Converters
                 new PropertyMetadata(null));
 
         /// <summary>
-        /// A false value returns TrueBrush and a true value returns FalseBrush. Non-bool values,
+        /// A true value returns TrueBrush and a false value returns FalseBrush. Non-bool values,
         /// including null, are passed through unchanged.
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value is bool boolValue ? !boolValue ? TrueBrush : FalseBrush : value;
+            return value is bool boolValue ? boolValue ? TrueBrush : FalseBrush : value;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
