@@ -54,12 +54,11 @@ namespace Melnotro.ConstraintsManager.UI.ViewModels.Constraints
             Type = type;
             IntroducedBy = introducedBy;
 
-            ScopeType = ScopeGroupType.Net;
-
-            // ConstraintKind is get-only and is assigned here, after the ScopeType setter already
-            // ran OnScopeTypeChanged; at that point the kind still held its default value, so the
-            // Hidden flags set there follow that default rather than the kind passed in.
+            // ConstraintKind is get-only and is assigned here, before the ScopeType setter runs
+            // OnScopeTypeChanged, so the Hidden flags set there follow the kind passed in.
             ConstraintKind = constraintKind;
+
+            ScopeType = ScopeGroupType.Net;
             this.name = name;
             this.existingRulesSets = existingRulesSets;
 
