@@ -47,12 +47,12 @@ namespace Melnotro.Designer.PcbDrawing.Importers.Implementation.Svg
             {
                 // The two extra diagonals beyond the tile corners fill the corner gaps left when
                 // the tile repeats, so the lines join without breaks.
-                case Contracts.FillPattern.CrossHatch:
+                case Contracts.FillPattern.Diagonal:
                     writer.WriteFillPatternPath("M -1,1 1,3", fillStyle);
                     writer.WriteFillPatternPath("M 1,-1 3,1", fillStyle);
                     writer.WriteFillPatternPath("M 0,0 2,2", fillStyle);
                     break;
-                case Contracts.FillPattern.Diagonal:
+                case Contracts.FillPattern.CrossHatch:
                     writer.WriteFillPatternPath("M 0,2 2,0", fillStyle);
                     writer.WriteFillPatternPath("M 0,0 2,2", fillStyle);
                     break;
