@@ -139,12 +139,13 @@ namespace Melnotro.Designer.PcbDrawing.Importers.Implementation.Svg
             double end = startAngle + sweepAngle;
             Point startPoint = PolarToCartesian(center, radius, start);
             Point endPoint = PolarToCartesian(center, radius, end);
-            // The flag is set for sweeps up to 180 degrees and passed as the large-arc argument.
-            bool largeArcFlag = (end - start <= 180);
+            // The flag is set for sweeps over 180 degrees either way and passed as the large-arc
+            // argument; a positive sweep runs clockwise, as the angles grow.
+            bool largeArcFlag = (Math.Abs(end - start) > 180);
 
             SvgPathGeometry geo = new SvgPathGeometry();
             geo.MoveTo(startPoint);
-            geo.ArcTo(endPoint, radius, largeArcFlag, System.Windows.Media.SweepDirection.Counterclockwise);
+            geo.ArcTo(endPoint, radius, largeArcFlag, sweepAngle >= 0 ? System.Windows.Media.SweepDirection.Clockwise : System.Windows.Media.SweepDirection.Counterclockwise);
 
             DrawPath(geo, lineStyle, fillStyle);
         }
