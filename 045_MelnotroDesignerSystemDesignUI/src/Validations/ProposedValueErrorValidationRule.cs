@@ -34,6 +34,15 @@ namespace Melnotro.Designer.SystemDesign.UI.Validations
             this.targetProperty = targetProperty;
         }
 
+        /// <summary>
+        /// The elements a template makes share its binding, which holds a rule for each of them: only
+        /// the rule made for the owner's element checks the value.
+        /// </summary>
+        public override ValidationResult Validate(object value, CultureInfo cultureInfo, BindingExpressionBase owner)
+        {
+            return owner == null || owner.Target == targetObject ? base.Validate(value, cultureInfo, owner) : ValidationResult.ValidResult;
+        }
+
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
             // The binding expression is looked up at validation time because it does not exist yet

@@ -29,6 +29,13 @@ namespace Melnotro.Designer.SystemDesign.UI.Validations
             // Without an IProvideValueTarget the binding is provided without the rule.
             if (serviceProvider?.GetService(typeof(IProvideValueTarget)) is IProvideValueTarget targetProvider)
             {
+                // In a template the target is a shared placeholder, no element: the extension is kept
+                // and provided again for each element the template makes.
+                if (!(targetProvider.TargetObject is DependencyObject))
+                {
+                    return this;
+                }
+
                 binding.ValidationRules.Add(
                     new ProposedValueErrorValidationRule(
                         targetProvider.TargetObject as DependencyObject,
