@@ -410,10 +410,8 @@ Melnotro.Designer.SystemDesign.Eco.Implementation
             }
             else
             {
-                // Comment receives the DesignItemId the definition held before this update,
-                // because it is read here before the next line overwrites it with the reference
-                // value.
-                componentToChange.Comment = componentToChange.DesignItemId;
+                // Without a link, the reference's design item id stands for its comment.
+                componentToChange.Comment = referenceDefinition.DM_GetDesignItemId();
                 componentToChange.DesignItemId = referenceDefinition.DM_GetDesignItemId();
             }
             return true;

@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using System.Windows;
 using Melnotro.Designer.SdDrawing.Implementation.Data;
 using Melnotro.Designer.SdDrawing.Implementation.Math;
@@ -9,6 +11,8 @@ using Melnotro.Designer.SystemDesign.Infrastructure.SlotMachine;
 using Melnotro.Designer.SystemDesign.LogicalObjects.Implementation.HarnessSource;
 using Melnotro.Designer.SystemDesign.Services.Move;
 using Melnotro.Infrastructure.Commands.Implementation;
+using Melnotro.Tests.EdpUI;
+using RT_SystemDesign.ECO;
 using Xunit;
 
 namespace Melnotro.Tests.SystemDesigner
@@ -125,6 +129,21 @@ namespace Melnotro.Tests.SystemDesigner
             map.RemoveDefinition(10);
 
             Assert.Equal(20, map.GetDefinitionId(1));
+        }
+
+        // The ECO changes a harness's component definition after a reference that is no link: its comment is the
+        // reference's design item id, as its design item id is, not the id it held before.
+        [Fact]
+        public void A_changed_component_definition_takes_its_comment_from_the_reference()
+        {
+            var definition = new ComponentDefinition(1) { DesignItemId = "CMP-001", Comment = "CMP-001" };
+            var reference = HostFake<IDM_SystemDesignComponentDefinition>.Of((name, args) => name == "DM_GetDesignItemId" ? "CMP-002" : "");
+            var ecoType = typeof(DefinitionMap).Assembly.GetType("Melnotro.Designer.SystemDesign.Eco.Implementation.EcoImplementer");
+            var eco = Activator.CreateInstance(ecoType, BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { null }, null);
+
+            ecoType.GetMethod("UpdateComponent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(eco, new object[] { reference, definition });
+
+            Assert.Equal(("CMP-002", "CMP-002"), (definition.DesignItemId, definition.Comment));
         }
 
         // A line whose ends coincide has that point as its middle (the callout's line snap anchors there).
