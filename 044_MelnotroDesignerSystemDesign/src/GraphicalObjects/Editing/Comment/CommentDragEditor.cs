@@ -61,17 +61,18 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Comment
 
         public override bool OnLeftMouseButtonUp(Point cursorLocationInWindow)
         {
-            savedLocation = null;
             grabOffset = null;
             grabbedImagePart = null;
 
             var pageHit = EditingData.UI.HitTest(cursorLocationInWindow, DrawingHitTestOptions.PagesOnly);
 
+            // A release off the page cancels the drag, which puts the text mark back where it was.
             if (!IsCurrentPageSpec.IsSatisfiedBy(pageHit))
             {
                 this.OnEndEdit(cancel: true);
                 return false;
             }
+            savedLocation = null;
 
             // The flag is read before OnEndEdit, because OnEndEdit clears it.
             var hasModified = modified;
@@ -88,8 +89,8 @@ namespace Melnotro.Designer.SystemDesign.GraphicalObjects.Editing.Comment
             var mouseState = Mouse.LeftButton;
             if (mouseState != MouseButtonState.Pressed)
             {
-                this.savedLocation = null;
                 this.OnEndEdit(cancel: true);
+                this.savedLocation = null;
                 return false;
             }
 
