@@ -50,8 +50,8 @@ public abstract class BaseCollisionRuleBounds(Func<ColliderBehaviour, ColliderBe
                 {
                     if (!UseVertexIntersections)
                     {
-                        // Without vertex mode, an empty intersection such as a shared edge or
-                        // corner does not count.
+                        // Without vertex mode, an empty intersection, a single point such as a
+                        // shared corner or the meeting ends of two lines, does not count.
                         if (intersection.Value.IsEmpty())
                         {
                             continue;
