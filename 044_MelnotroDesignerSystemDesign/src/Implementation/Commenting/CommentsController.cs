@@ -120,7 +120,7 @@ namespace Melnotro.Designer.SystemDesign.Implementation.Commenting
             var commentMark = (CommentMarkDocumentItem)primitivesDefaultsService.CreateUserPrimitive(DrawingDocumentItemType.CommentMark, drawingDocument);
             // Reapplies the remembered active thread, so a mark that is re-added stays
             // highlighted.
-            if (!string.IsNullOrEmpty(activeThreadId) && string.Equals(commentMark.CommentsThreadId, activeThreadId, StringComparison.OrdinalIgnoreCase))
+            if (!string.IsNullOrEmpty(activeThreadId) && string.Equals(thread.GetThreadId(), activeThreadId, StringComparison.OrdinalIgnoreCase))
             {
                 commentMark.Active = true;
             }
