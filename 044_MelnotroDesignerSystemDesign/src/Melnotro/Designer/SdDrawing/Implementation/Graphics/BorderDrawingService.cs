@@ -31,7 +31,7 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics
                     context.DrawRoundedRectangle(square, new Size(size / 2, size / 2), lineStyle, fillStyle);
                     break;
                 case ReferenceBorderStyle.Triangle:
-                    // The PDF and geometry contexts thin the glyph's line style in place: they get a copy.
+                    // The glyph is drawn with a copy of the line style.
                     context.DrawGlyph(square, Triangle, lineStyle?.Clone(), fillStyle);
                     break;
             }

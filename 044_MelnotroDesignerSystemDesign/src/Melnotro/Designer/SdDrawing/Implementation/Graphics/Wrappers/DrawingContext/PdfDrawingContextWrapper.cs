@@ -202,6 +202,8 @@ namespace Melnotro.Designer.SdDrawing.Implementation.Graphics.Wrappers.DrawingCo
             Rect pdfRect = new Rect(measurementUnitsService.PointsToPdf(rect.TopLeft), measurementUnitsService.PointsToPdf(rect.BottomRight));
 
             // We must draw half of the needed thickness because full thickness will be drawn on bottom and on top of geometry.
+            // The caller's style is left as it is: a copy is halved.
+            lineStyle = lineStyle.Clone();
             lineStyle.Thickness = lineStyle.Thickness / 2.0;
             // The glyph geometry is flattened to line segments before scaling and moving.
             PathGeometry polyline = glyph.GlyphGeometry.GetFlattenedPathGeometry();
