@@ -43,8 +43,8 @@ namespace Melnotro.Edp.ComponentSearch.ClientWrapper
 
         public void ClearMemoryCache(bool refreshData)
         {
-            // When local libraries are not allowed the cache is left untouched, because it can
-            // only hold the empty list.
+            // When local libraries are not allowed the libraries are not refreshed, but the cache
+            // is still dropped: it may hold sources built while they were allowed.
             if (IsLocalLibrariesAllowed)
             {
                 if (refreshData)
@@ -54,9 +54,9 @@ namespace Melnotro.Edp.ComponentSearch.ClientWrapper
                     DXP.Utils.MessageRouterSendCommandToModule("IntegratedLibrary:RefreshSVNDBLibraries", string.Empty, DXP.GlobalVars.Client.GetCurrentView());
                     IntegratedLibrary.GlobalVars.LibraryDataReader?.Refresh();
                 }
-
-                searchSources = null;
             }
+
+            searchSources = null;
         }
 
         /// <summary>

@@ -143,5 +143,53 @@ namespace Melnotro.Tests.ComponentSearchClient
                 DXP.GlobalVars.Client = null;
             }
         }
+
+        [Fact]
+        public void LocalLibrariesLeaveTheSourcesOnceASearchAsksForManagedSourcesOnly()
+        {
+            var file = Path.GetTempFileName();
+            var library = HostObject.Of<ILibraryData>(new Dictionary<string, Func<object[], object>>
+            {
+                { "GUID", _ => "lib-guid" },
+                { "Name", _ => "Resistors" },
+                { "FilePath", _ => file },
+                { "Kind", _ => TLibraryType.ltIntegrated },
+                { "Activated", _ => true },
+            });
+            var reader = HostObject.Of<ILibraryDataReader>(new Dictionary<string, Func<object[], object>> { { "Count", _ => 1 }, { "Get", _ => library } });
+            var server = HostObject.Of<RT_ClientServerInterface.IServerModule>(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetModuleName", _ => "IntegratedLibrary" },
+                { "GetDataReader", _ => reader },
+            }, typeof(ILibraryServer));
+            var client = new Host.HostClient(new StringWriter(), null, new Dictionary<string, string>());
+            client.RegisterModule(server, out _);
+            DXP.GlobalVars.Client = client;
+            // The host's helper lists a library's sub-libraries: it has none.
+            var helperFactory = typeof(Basic.DotNetHelpers).GetField("LazyFactory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var originalFactory = helperFactory.GetValue(null);
+            var factory = HostObject.Of<RT_DotNetHelperFactory.IDotNetHelperFactory>(new Dictionary<string, Func<object[], object>>
+            {
+                { "CreateInterfaceListAdapter", _ => HostObject.Of<RT_InterfaceListAdapter.IInterfaceListAdapter>(new Dictionary<string, Func<object[], object>>()) },
+            });
+            helperFactory.SetValue(null, new Lazy<RT_DotNetHelperFactory.IDotNetHelperFactory>(() => factory));
+            try
+            {
+                var options = new Melnotro.Edp.ComponentSearch.ClientWrapper.Utils.InternalOptions();
+                var provider = new ClientSearchSourceProvider(new LocalLibraryManager(null, null, null), options);
+                Assert.Equal("Resistors", provider.GetSearchSources().Single().Name);
+
+                options.IsOnlyManagedSources = true;
+                provider.ClearMemoryCache(false);
+                Assert.Empty(provider.GetSearchSources());
+            }
+            finally
+            {
+                DXP.GlobalVars.Client = null;
+                typeof(IntegratedLibrary.GlobalVars).GetField("integratedLibraryServer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                helperFactory.SetValue(null, originalFactory);
+                File.Delete(file);
+            }
+        }
     }
 }
