@@ -84,18 +84,18 @@ namespace Melnotro.Dxp.Edms.InUseManager.Services
                         notificationService.UnSubscribe(channel);
                         log.Info("Unsubscribed from websocket channel [" + channel + "]");
                     }
-
-                    // Pending retries are cancelled only when the service is connected; otherwise
-                    // the timer keeps retrying for a removed project.
-                    if (retrySubscribeTimers.TryGetValue(e.ProjectGuid, out var retrySubscribeTimer))
-                    {
-                        retrySubscribeTimer.Stop();
-                        retrySubscribeTimers.Remove(e.ProjectGuid);
-                    }
                 }
                 else
                 {
                     log.Warn("Cannot Unsubscribe from websocket channel [" + channel + "] as NotificationsService " + (notificationService == null ? "is Null" : "is Not connected"));
+                }
+
+                // Pending retries are cancelled whether or not the service is connected, so no
+                // timer keeps retrying for a removed project.
+                if (retrySubscribeTimers.TryGetValue(e.ProjectGuid, out var retrySubscribeTimer))
+                {
+                    retrySubscribeTimer.Stop();
+                    retrySubscribeTimers.Remove(e.ProjectGuid);
                 }
             }, DispatcherPriority.Background);
         }
