@@ -172,9 +172,9 @@ namespace Basic
             T[] allValues = (T[])Enum.GetValues(typeof(T));
             MinValue = allValues.Min().ToInt32(null);
             MaxValue = allValues.Max().ToInt32(null);
-            // Counts the bytes spanned from the byte holding MinValue to the byte holding
-            // MaxValue. For example, with min 3 and max 17 this gives 2 - 0 + 1 = 3 bytes.
-            Size = ((MaxValue / 8) - (MinValue / 8)) + 1;
+            // Counts the bytes from byte zero to the byte holding MaxValue, as a value's bit is
+            // indexed from byte zero. For example, with min 8 and max 17 this gives 2 + 1 = 3 bytes.
+            Size = (MaxValue / 8) + 1;
         }
     }
 
