@@ -47,21 +47,21 @@ namespace EDP
         return TLibIdentifierKind.eLibIdentifierKind_NameNoType; // dummy
       }
 
-      // A rooted identifier is reported as RelPath without consulting the document kind.
+      // A rooted identifier is reported as FullPath without consulting the document kind.
       if (!string.IsNullOrEmpty(Path.GetPathRoot(aIdentifier)))
       {
-        return TLibIdentifierKind.eLibIdentifierKind_RelPath;
+        return TLibIdentifierKind.eLibIdentifierKind_FullPath;
       }
 
-      // A document kind beginning with UNKNOWN, ignoring case, gives ProjectRelPath; any other
-      // gives AbsPath.
+      // A document kind beginning with UNKNOWN, ignoring case, gives NameNoType; any other
+      // gives NameWithType.
       if (DXP.GlobalVars.ClientAPIAgile.GetDocumentKindFromDocumentPath(aIdentifier).StartsWith(
             "UNKNOWN", StringComparison.OrdinalIgnoreCase))
       {
-        return TLibIdentifierKind.eLibIdentifierKind_ProjectRelPath;
+        return TLibIdentifierKind.eLibIdentifierKind_NameNoType;
       }
 
-      return TLibIdentifierKind.eLibIdentifierKind_FullPath;
+      return TLibIdentifierKind.eLibIdentifierKind_NameWithType;
     }
 
     public static bool IsIntLibrary(string aLibraryPath)

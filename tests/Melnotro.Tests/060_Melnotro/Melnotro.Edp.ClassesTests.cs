@@ -98,4 +98,16 @@ namespace Melnotro.Tests.EdpClasses
             Assert.True((TCoordRectWrapper.CreateEmpty() * box).Empty);
         }
     }
+
+    /// <summary>
+    /// Library identifiers: a rooted path names its library by full path.
+    /// </summary>
+    public class LibraryIdentifierKindTests
+    {
+        [Fact]
+        public void ARootedPathIsAFullPath()
+        {
+            Assert.Equal(RT_Library.TLibIdentifierKind.eLibIdentifierKind_FullPath, RtLibraryUtils.GetLibIdentifierKindFromIdentifier(@"\Libraries\Parts.SchLib"));
+        }
+    }
 }
