@@ -164,6 +164,13 @@ namespace Melnotro.Edp.Classes.Multithread
                             // on the main thread can go on. Without it those tasks could never
                             // complete.
                             GlobalVars.ClientAPI.CheckSynchronize();
+                            if (doProcessMessages)
+                            {
+                                GlobalVars.ClientAPIAgile.ProcessMessage();
+                            }
+
+                            // The tasks cannot be stopped, so the wait goes on whatever it answers.
+                            aCheckStatus?.Invoke();
                         }
                         else
                         {
