@@ -245,11 +245,11 @@ namespace Melnotro.Edp.SupplyChain.Afs
 
 			foreach (var group in grouped.ToList())
 			{
-				// Builds a space-separated list of quoted, de-duplicated link GUIDs for a GUID IN
-				// (...) filter; single quotes are doubled. For links "a" and "b" the filter is 'a'
-				// 'b'. Empty means no link in the group carries a GUID, and the item itself is
+				// Builds a comma-separated list of quoted, de-duplicated link GUIDs for a GUID IN
+				// (...) filter; single quotes are doubled. For links "a" and "b" the filter is
+				// 'a','b'. Empty means no link in the group carries a GUID, and the item itself is
 				// summarised instead of a revision.
-				var linksFilter = string.Join(" ", group.Where(link => !string.IsNullOrEmpty(link.GUID)).Select(link => link.GUID).Distinct().Select(filter => $"'{filter.Replace("'", "''")}'").ToList());
+				var linksFilter = string.Join(",", group.Where(link => !string.IsNullOrEmpty(link.GUID)).Select(link => link.GUID).Distinct().Select(filter => $"'{filter.Replace("'", "''")}'").ToList());
 				string guid = group.Key;
 
 				if (string.IsNullOrEmpty(linksFilter))

@@ -12,6 +12,8 @@ using Melnotro.Edp.SupplyChain.Contracts;
 using Melnotro.Edp.SupplyChain.Contracts.AfsInteraction;
 using Melnotro.Edp.SupplyChain.Contracts.PartHealthChecks;
 using Melnotro.PlatformAPIClient.Interfaces;
+using Melnotro.Sdk.DxpAppServer;
+using Melnotro.Sdk.DxpAppServer.VaultServiceProxy;
 using Melnotro.Services.PartCatalog.Contracts;
 using Xunit;
 
@@ -70,8 +72,61 @@ namespace Melnotro.Tests.SupplyChainAfs
             Assert.Equal(new DateTime(2026, 2, 5), infos[0].CreatedAt);
         }
 
+        [Fact]
+        public async Task A_childs_revisions_are_asked_for_its_link_guids_as_a_comma_separated_list()
+        {
+            Add("ALU_ItemLink", "R1", ("ParentItemGUID", "P"), ("ChildItemGUID", "I2"), ("DesignatorString", "old"), ("CreatedAt", "2026-01-01T00:00:00"));
+            Add("ALU_ItemLink", "R2", ("ParentItemGUID", "P"), ("ChildItemGUID", "I2"), ("DesignatorString", "BOM-B"), ("CreatedAt", "2026-02-01T00:00:00"));
+            Add("ALU_ItemRevision", "R1", ("ItemGUID", "I2"), ("ReleaseDate", "2026-01-05T00:00:00"), ("CreatedAt", "2026-01-05T00:00:00"));
+            Add("ALU_ItemRevision", "R2", ("ItemGUID", "I2"), ("ReleaseDate", "2026-02-05T00:00:00"), ("CreatedAt", "2026-02-05T00:00:00"));
+            var client = new RevisionFilters(Config.Vaults.GetVault(VaultId.ContentVault).VaultClient);
+            Config.Init(new Vaults(new Vault(client)));
+
+            var infos = await new VaultHelper().GetManagedBomInfosAsync("P");
+
+            Assert.Equal(new[] { "GUID IN ('R1','R2')" }, client.Filters);
+            Assert.Equal(new[] { "R2" }, infos.Select(info => info.Guid));
+        }
+
         private void Add(string kind, string guid, params (string Name, string Value)[] fields) =>
             server.AddVaultObject(new XElement(kind, guid == null ? null : new XElement("GUID", guid), fields.Select(f => new XElement(f.Name, f.Value))));
+
+        /// <summary>The stand-in's vault client, keeping the filters the revisions are asked with.</summary>
+        internal sealed class RevisionFilters : IVaultClient
+        {
+            private readonly IVaultClient inner;
+
+            public RevisionFilters(IVaultClient inner) => this.inner = inner;
+
+            public List<string> Filters { get; } = new List<string>();
+
+            public string Guid => inner.Guid;
+            public string Name => inner.Name;
+            public string SessionId => inner.SessionId;
+            public string ServiceUrl => inner.ServiceUrl;
+            public Melnotro.Sdk.DxpAppServer.VaultClient WrappedClient => inner.WrappedClient;
+            public IReadOnlyCollection<VaultItemRevision> GetItemRevisions(string filter, VaultRequestOptions options) => inner.GetItemRevisions(filter, options);
+            public VaultItem GetItemByGuid(string guid, VaultRequestOptions options) => inner.GetItemByGuid(guid, options);
+            public VaultItemRevision GetItemRevisionByGuid(string guid, VaultRequestOptions options) => inner.GetItemRevisionByGuid(guid, options);
+            public IReadOnlyCollection<VaultItemRevisionLink> GetItemRevisionLinks(string filter, VaultRequestOptions options) => inner.GetItemRevisionLinks(filter, options);
+            public IReadOnlyCollection<string> GetImageDownloadUrls(List<string> imageKeys) => inner.GetImageDownloadUrls(imageKeys);
+            public ALU_RawSearchResult ALU_RawSearchVault(ALU_RawSearchParams parameters) => inner.ALU_RawSearchVault(parameters);
+            public Task<VaultItemLinkList> GetItemLinksAsync(string filter, VaultRequestOptions options) => inner.GetItemLinksAsync(filter, options);
+            public Task<VaultItemList> GetItemsAsync(string filter, VaultRequestOptions options) => inner.GetItemsAsync(filter, options);
+            public VaultLifeCycleDefinition GetLifeCycleDefinitionByGuid(string guid, VaultRequestOptions options) => inner.GetLifeCycleDefinitionByGuid(guid, options);
+            public Task<VaultItemLinkList> GetItemLinksByParentAsync(string parentItemGuid) => inner.GetItemLinksByParentAsync(parentItemGuid);
+            public Task<VaultItem> GetItemByGuidAsync(string guid) => inner.GetItemByGuidAsync(guid);
+            public Task<List<VaultItemRevision>> GetItemRevisionsAsync(string filter)
+            {
+                Filters.Add(filter);
+                return inner.GetItemRevisionsAsync(filter);
+            }
+            public Task<VaultLifeCycleStateList> GetLifeCycleStatesAsync() => inner.GetLifeCycleStatesAsync();
+            public Task<List<VaultLifeCycleStage>> GetLifeCycleStagesAsync() => inner.GetLifeCycleStagesAsync();
+            public Task<List<VaultItemParameter>> GetItemParametersByOwnerGUIDAsync(string itemGuid) => inner.GetItemParametersByOwnerGUIDAsync(itemGuid);
+            public Task<List<VaultItemRevisionParameter>> GetItemRevisionParametersByOwnerGUIDAsync(string revisionGuid) => inner.GetItemRevisionParametersByOwnerGUIDAsync(revisionGuid);
+            public Task<List<ALU_LifeCycleStateChange>> GetLifeCycleStateChangesAsync(string stage, string item, string version) => inner.GetLifeCycleStateChangesAsync(stage, item, version);
+        }
 
         internal sealed class Vaults : IVaultsManager
         {
