@@ -1584,10 +1584,10 @@ namespace Melnotro.ExtensibleLibraries.Wpf
                 if (Grid?.View?.ScrollContentPresenter?.TemplatedParent is ScrollViewer scrollViewer)
                 {
                     // Ctrl plus the wheel scrolls horizontally. The scroll is repeated once per
-                    // unit of wheel delta, so one standard notch of 120 scrolls 120 lines.
+                    // notch (120 units of wheel delta), and at least once for a finer wheel's turn.
                     Action scroll = e.Delta > 0 ? scrollViewer.LineLeft : scrollViewer.LineRight;
 
-                    for (int number = 0; number < Math.Abs(e.Delta); number++)
+                    for (int number = 0; number < Math.Max(1, Math.Abs(e.Delta) / Mouse.MouseWheelDeltaForOneLine); number++)
                     {
                        scroll();
                     }
