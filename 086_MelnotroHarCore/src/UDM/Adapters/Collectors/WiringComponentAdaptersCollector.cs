@@ -35,7 +35,7 @@ namespace Melnotro.Har.Core.UDM.Adapters.Collectors
 					var pinAdapters = new List<PinAdapter>();
 
 					// Ids that do not resolve to a HarnessComponent are skipped, so a multipart
-					// component may end with fewer parts or none.
+					// component may end with fewer parts or none; one with none is left out.
 					foreach (var componentId in harnessMultipartComponent.ComponentsIds)
 					{
 						if (wiringDiagramAdapter.Document.GetPlaceableObject(componentId) is HarnessComponent harnessComponent)
@@ -47,6 +47,9 @@ namespace Melnotro.Har.Core.UDM.Adapters.Collectors
 							pinAdapters.AddRange(partAdapter.PinAdapters);
 						}
 					}
+
+					if (partAdapters.Count == 0)
+						continue;
 
 					var componentAdapter = new ComponentAdapter(Guid.NewGuid(), harnessComponentObj, partAdapters, pinAdapters, wiringDiagramAdapter,
 						wiringDiagramAdapter.ProjectAdapter.Project, wiringDiagramAdapter.ProjectAdapter.ProjectOptions);
