@@ -39,8 +39,7 @@ namespace Melnotro.Har.WiringDiagram.DesignUtils
         public HarnessWiringDiagramDataModelUpdater()
         {
             EnableRobots = true;
-            // Resolved as optional, so this may be null; GetOwner dereferences it whenever
-            // EnableRobots is true, which is the default.
+            // Resolved as optional, so this may be null; GetOwner then sends no robot message.
             robotManager = IoCProvider.ResolveOptional<SCHInterfaces.IRobotManager>();
         }
 
@@ -100,7 +99,7 @@ namespace Melnotro.Har.WiringDiagram.DesignUtils
                 owners.Add(dataObject);
                 if (EnableRobots)
                 {
-                    robotManager.SendMessage(dataObject, IntPtr.Zero, 2, IntPtr.Zero);
+                    robotManager?.SendMessage(dataObject, IntPtr.Zero, 2, IntPtr.Zero);
                 }
             }
             dataObject.GraphicallyInvalidate();

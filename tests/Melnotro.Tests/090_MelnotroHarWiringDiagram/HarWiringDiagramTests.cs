@@ -1,12 +1,16 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using Melnotro.Har.Base.Editor;
 using Melnotro.Har.WiringDiagram.Design;
 using Melnotro.Har.WiringDiagram.DesignUtils;
 using Melnotro.Sch.Base.Geometry;
 using Melnotro.Sch.DataModel;
+using Melnotro.Sch.Interfaces.Objects;
 using Melnotro.Sch.Interfaces.Objects.Harness;
 using Melnotro.Sch.Layer2Base.Design;
 using Melnotro.Sch.Layer2Base.Model.ConsistencyStrategy;
+using Melnotro.Tests.GalroZo;
 using Rt_Schematic;
 using Xunit;
 
@@ -95,6 +99,21 @@ namespace Melnotro.Tests.HarWiringDiagram
             var compound = Assert.Single(diagram.PartialWiresCollector.GetCompoundWires());
             Assert.Equal("V1", compound.DataObject.GetItemGUID());
             Assert.Equal("V1", compound.DataObject.GetVaultGUID());
+        }
+
+        [Fact]
+        public void Without_a_robot_manager_a_changed_object_still_reaches_its_owner()
+        {
+            Melnotro.Sch.Base.Utils.IoCProvider.SetOrUpdateContainer(Melnotro.Sch.Base.Utils.IoCProvider.GetBuilder());
+            var invalidated = 0;
+            var owner = HostObject.Of<SCHInterfaces.IGraphicalObject>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GraphicallyInvalidate"] = _ => { invalidated++; return null; },
+            }, typeof(ISch_BasicContainer));
+            var data = HostObject.Of<ISchDataGraphicalObject>(new Dictionary<string, Func<object[], object>> { ["GetOwner"] = _ => owner });
+
+            Assert.Same(owner, new HarnessWiringDiagramDataModelUpdater().GetOwner(data));
+            Assert.Equal(1, invalidated);
         }
     }
 }
