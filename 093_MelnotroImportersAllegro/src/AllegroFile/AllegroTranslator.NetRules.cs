@@ -63,8 +63,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                     RulesTranslator.TAllegroWidthRule workingWidthRule = new RulesTranslator.TAllegroWidthRule();
                     workingWidthRule.FMinWidth = currentNet.GetRuleValueByKeyword("NET_MIN_LINE_WIDTH");
                     workingWidthRule.FAvgWidth = currentNet.GetRuleValueByKeyword("NET_ETCH_WIDTH_AVERAGE");
-                    workingWidthRule.FMinImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_AVERAGE");
-                    workingWidthRule.FAvgImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_MINIMUM");
+                    workingWidthRule.FMinImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_MINIMUM");
+                    workingWidthRule.FAvgImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_AVERAGE");
                     workingWidthRule.FMaxImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_MAXIMUM");
                     workingWidthRule.FNets.Add(currentNet.Name);
                     // The default-rule candidate starts as the first net's rule. It is replaced
@@ -87,8 +87,8 @@ namespace Melnotro.Importers.Allegro.AllegroFile
                         currentNet = connectivity.GetNet(nn);
                         var MinWidth = currentNet.GetRuleValueByKeyword("NET_MIN_LINE_WIDTH");
                         var AvgWidth = currentNet.GetRuleValueByKeyword("NET_ETCH_WIDTH_AVERAGE");
-                        var MinImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_AVERAGE");
-                        var AvgImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_MINIMUM");
+                        var MinImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_MINIMUM");
+                        var AvgImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_AVERAGE");
                         var MaxImp = currentNet.GetRuleValueByKeyword("NET_IMPEDANCE_MAXIMUM");
                         key = string.Join(",",
                         MinWidth,
