@@ -199,8 +199,8 @@ namespace Melnotro.Importers.Allegro.FileReader.Exporter
 
         private string GetViaFlag(PadStack padStack)
         {
-            // Only SMD usage gets "v". All other usages leave the field empty.
-            if (padStack.Usage == PadStackUsage.SMD)
+            // Only via usage gets "v". All other usages leave the field empty.
+            if (padStack.Usage == PadStackUsage.Via)
                 return "v";
             return string.Empty;
         }
