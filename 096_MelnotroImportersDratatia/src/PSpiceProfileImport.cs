@@ -875,11 +875,10 @@ public static class PSpiceProfileImport
             // onward.
             line = line.Remove(0, 1);
 
-            // The three flags are read in file order. The next two assignments follow the order
-            // the code reads, not the order in the layout comment above.
+            // The three flags are read in file order, as in the layout comment above.
             fTran_SkipInititalBiasPt = GetBoolean(ref line);
-            fTran_EnableFourier = GetBoolean(ref line);
             fTran_DetailedBiasPtInfo = GetBoolean(ref line);
+            fTran_EnableFourier = GetBoolean(ref line);
 
             sectionIndex++;
             // Each step checks the index against sectionEnd before indexing, so a short section
