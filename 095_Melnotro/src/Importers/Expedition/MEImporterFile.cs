@@ -231,13 +231,12 @@ namespace Melnotro.Importers.Expedition
 
             public override void Analyze(IHandler_Status aHandler)
             {
-                // ReadSuccess is reset to true on every call, including a repeat call that returns
-                // early below, so a repeat call reports success even when the first read failed.
-                ReadSuccess = true;
                 if (HasAnalyzed)
                 {//reanalyzes the file only once
                     return;
                 }
+                // Reset only on the first call, so a repeat call keeps the first read's result.
+                ReadSuccess = true;
 
                 base.Analyze(aHandler);
                 if (!String.IsNullOrEmpty(fCesDB))
