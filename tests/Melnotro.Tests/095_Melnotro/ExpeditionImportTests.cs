@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using Melnotro.Importer.Expedition.Ces;
 using MELibUtils = Melnotro.Importers.Expedition.MELibUtils;
@@ -83,6 +85,41 @@ namespace Melnotro.Tests.ImportersExpedition
             Assert.Equal((RT_PCB.TShape.eRectangular, 20000, 20000, 0), (shape, x, y, radius));
             thermal.GetADPadShapeParams(ref shape, ref x, ref y, ref radius, ref kind);
             Assert.Equal(RT_PCB.TShape.eNoShape, shape);
+        }
+
+        [Fact]
+        public void A_flipped_surface_mount_pad_draws_its_top_finger_on_the_bottom_layer()
+        {
+            // The PCB editor's object factory, as the host stand-in's PCB server holds it, and a contour maker
+            // that keeps no arc resolution.
+            var contourMaker = Host.HostObject.Of<RT_PCB.IPCB_ContourMaker>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetState_ArcResolution"] = a => 0,
+                ["SetState_ArcResolution"] = a => null,
+            });
+            var pcb = Host.HostObject.Of<RT_PCB.IPCB_ServerInterface>(new Dictionary<string, Func<object[], object>>
+            {
+                ["PCBObjectFactory"] = a => Host.Pcb.HostPcbServer.NewObject((RT_PCB.TObjectId)a[0]),
+                ["PCBContourMaker"] = a => contourMaker,
+            }, typeof(RT_ClientServerInterface.IServerModule));
+            DXP.GlobalVars.Client = Host.HostObject.Of<RT_ClientServerInterface.IClient>(new Dictionary<string, Func<object[], object>> { ["GetServerModuleByName"] = a => pcb });
+            try
+            {
+                var padstack = new MEPadstack.TMEPadstack { PsType = MELibUtils.TMEPadstackType.eMEPadstackTypeSMDPad };
+                padstack.AddTechnology("(Default)");
+                padstack.SetCurrentTechnology("(Default)");
+                padstack.PadTopLayer = new MEPadstack.TMELayerPad { Shape = MELibUtils.TMEPadShape.eMEPadShapeOctagonFinger, Dimension0 = 254000, Dimension1 = 508000 };
+                var pin = new Melnotro.Importers.Expedition.MEPin.TMEPin { Padstack = padstack, IsFlipped = true };
+
+                var finger = Assert.Single(pin.TranslateCustomShapesToPrims(2));
+
+                Assert.Equal(RT_PCB.TV6_Layer.eBottomLayer, finger.GetState_Layer());
+            }
+            finally
+            {
+                DXP.GlobalVars.Client = null;
+                typeof(global::PCB.GlobalVars).GetField("pcbServer", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
         }
 
         [Fact]

@@ -36,7 +36,7 @@ namespace Melnotro.Importers.Expedition {
                     fLayerFocus = MELibUtils.TMEPadViaSignalLayerFocus.eMEPadViaSignalLayerFocusTopOnly;
                 } else {
                     if (IsSurfaceMountBtm() || IsFiducialBtm()) {
-                        fLayerFocus = MELibUtils.TMEPadViaSignalLayerFocus.eMEPadViaSignalLayerFocusTopOnly;
+                        fLayerFocus = MELibUtils.TMEPadViaSignalLayerFocus.eMEPadViaSignalLayerFocusBtmOnly;
                     }
                 }
             }
