@@ -102,5 +102,21 @@ namespace Melnotro.Tests.LayerStackManagerImplementation
 
             Assert.NotNull(document.DocumentEditor.StackEditor);
         }
+
+        // A differential coplanar profile's default line on the top layer is differential, as the
+        // line itself is.
+        [Fact]
+        public void A_differential_coplanar_profile_gets_differential_default_lines()
+        {
+            var document = CreateComponent(StandardAssemblyComponent.GetRuntimeComponentDescriptors()).CreateNewStackupDocument();
+            var profile = document.DocumentEditor.ImpedanceProfileEditor.InsertDefaultImpedanceProfile(ImpedanceProfileType.DifferentialCoplanar, null, false);
+            var top = document.Stackup.Stacks.Single().Layers.Single(l => l.Name == "Top Layer");
+            var line = document.Stackup.TransmissionLines.Single(t => t.Id.ProfileId == profile.Id && t.Id.LayerId == top.Id);
+
+            var data = document.StackupInfoService.GetDefaultTransmissionLineData(line.Id);
+
+            Assert.True(line.IsDifferential);
+            Assert.True(data.IsDifferential);
+        }
     }
 }

@@ -888,7 +888,7 @@ namespace Melnotro.LayerStackManager.Implementation.DocumentServices
 				// mode is used. The defaults below set only the geometry that mode leaves as
 				// input.
 				data.CalcMode = availableModes.Contains(TLCalculationMode.TraceWidth) ? TLCalculationMode.TraceWidth : availableModes.First();
-				data.IsDifferential = profile.Type == ImpedanceProfileType.Differential;
+				data.IsDifferential = profile.Type == ImpedanceProfileType.Differential || profile.Type == ImpedanceProfileType.DifferentialCoplanar;
 
 				switch (data.CalcMode)
 				{
