@@ -24,6 +24,9 @@ namespace Melnotro.LayerStackManager.Module.Sdk
 
         protected override ILsmSdkStackup TargetObjectImpl => this;
 
+        /// <summary>The stackup this adapter exports, which the SDK's stackup editor is given back.</summary>
+        internal IStackup Stackup => SourceObject;
+
 
         public TLsmSdkStackupType GetState_Type()
         {

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using Melnotro.Data.Dimensional;
+using Melnotro.Infrastructure.Adapters;
 using Melnotro.Infrastructure.Composition;
 using Melnotro.LayerStackManager;
 using Melnotro.LayerStackManager.Component;
@@ -143,6 +145,23 @@ namespace Melnotro.Tests.LayerStackManagerModule
 
             Assert.Equal(CopperOrientation.Above, top.Properties["CopperOrientation"]);
             Assert.Equal(CopperOrientation.Below, bottom.Properties["CopperOrientation"]);
+        }
+
+        // A stackup the SDK handed out for one document and changed through it, given to another
+        // document's SDK stackup editor, is the one that editor updates its stackup from.
+        [Fact]
+        public void Sdk_stackup_editor_updates_from_the_sdk_stackup_it_is_given()
+        {
+            var component = NewStackupDocumentTests.CreateComponent(StandardAssemblyComponent.GetRuntimeComponentDescriptors());
+            IStackupDocument source = component.CreateNewStackupDocument(), target = component.CreateNewStackupDocument();
+            var adapters = new AdapterFactory(new SdkAdapterResolver());
+            var stackup = adapters.ExportObject<IStackup, Rt_LayerStackManager.Interfaces.ILsmSdkStackup>(source.Stackup);
+            var editor = adapters.ExportObject<IStackupDocumentEditor, Rt_LayerStackManager.Interfaces.ILsmSdkDocumentEditor>(target.DocumentEditor).GetStackupEditor();
+
+            stackup.SetState_RoughnessFactorModelSR_mm(0.5);
+            editor.UpdateStackup(stackup);
+
+            Assert.Equal(new LengthValue(0.5, LengthUnit.Millimeter), target.Stackup.RoughnessFactorModelSR);
         }
 
         // The SDK's layer names the library interfaces it supports: those derived from IXLibObject.
