@@ -960,10 +960,9 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
             {
                 if (!IsInitialized) return;
                 
-                // True maps to SM_Never, so setting IsShow3DBodies to true hides bodies and STEP
-                // models in the 3D view.
-                Board.GraphicalConfiguration3D.SetState_ShowComponentBodiesOption(value ? TShowModel.sbFalse : TShowModel.sbTrue);
-                Board.GraphicalConfiguration3D.SetState_ShowComponentStepModelsOption(value ? TShowModel.sbFalse : TShowModel.sbTrue);
+                // True shows bodies and STEP models in the 3D view, false hides them.
+                Board.GraphicalConfiguration3D.SetState_ShowComponentBodiesOption(value ? TShowModel.sbTrue : TShowModel.sbFalse);
+                Board.GraphicalConfiguration3D.SetState_ShowComponentStepModelsOption(value ? TShowModel.sbTrue : TShowModel.sbFalse);
                 Board.RefreshViewAndSetModified();
             }
         }

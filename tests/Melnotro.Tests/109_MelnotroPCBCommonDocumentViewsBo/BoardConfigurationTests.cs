@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Basic;
 using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Infra;
+using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models;
 using Melnotro.PCB.Common.DocumentViews.BoardConfiguration.ViewModels;
 using RT_ClientServerInterface;
 using RT_PCB;
+using xPCBTypes;
 using Xunit;
 
 namespace Melnotro.Tests.PcbCommonDocumentViews
@@ -15,6 +18,9 @@ namespace Melnotro.Tests.PcbCommonDocumentViews
         private readonly Dictionary<uint, bool> shownLayers = new Dictionary<uint, bool>();
 
         public void Dispose() => DXP.GlobalVars.Client = null;
+
+        /// <summary>What the board answers besides its layers (a test sets its 3D options).</summary>
+        private readonly Dictionary<string, Func<object[], object>> boardAnswers = new Dictionary<string, Func<object[], object>>();
 
         /// <summary>A PCB document whose board shows the layers in shownLayers (by ID).</summary>
         private IServerDocument OpenBoard()
@@ -26,6 +32,10 @@ namespace Melnotro.Tests.PcbCommonDocumentViews
                 ["GetState_ToggleLayerAllowed"] = args => true,
                 ["LayerName"] = args => "Layer " + ((TV7_Layer)args[0]).ID,
             };
+            foreach (var answer in boardAnswers)
+            {
+                answers[answer.Key] = answer.Value;
+            }
             // Each layer the stack hands out is its own object, with the ID it was asked for.
             answers["LayerObject"] = args => BoardFake.Of<IPCB_LayerObject>(new Dictionary<string, Func<object[], object>>
             {
@@ -37,6 +47,10 @@ namespace Melnotro.Tests.PcbCommonDocumentViews
         }
 
         private static uint Id(TLayerConstant constant) => ((TV7_Layer)(TV7_LayerWrapper)constant).ID;
+
+        /// <summary>The panel's model of its board.</summary>
+        private static BoardConfigurationModel ModelOf(BoardConfigurationViewModel panel) =>
+            (BoardConfigurationModel)typeof(BoardConfigurationViewModel).GetField("model", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
 
         [Fact]
         public void ComponentLayerGroupShowsAllHidesAllThenBringsBackItsMixedVisibility()
@@ -105,6 +119,25 @@ namespace Melnotro.Tests.PcbCommonDocumentViews
             Assert.Equal(3, panel.ComponentLayers.Count);
             Assert.DoesNotContain(panel.ComponentLayers, row => ReferenceEquals(row, rows[0]));
             Assert.Contains(PCBViewNotificationsInterface.Consts.cViewNotification_LayerVisibilityChanged, panel.GetRegisteredViewNotificationCodes());
+        }
+
+        [Fact]
+        public void ShowingThreeDBodiesShowsComponentBodiesAndStepModels()
+        {
+            var options = new Dictionary<string, TShowModel>();
+            boardAnswers["SetState_ShowComponentBodiesOption"] = args => { options["Bodies"] = (TShowModel)args[0]; return null; };
+            boardAnswers["SetState_ShowComponentStepModelsOption"] = args => { options["StepModels"] = (TShowModel)args[0]; return null; };
+            boardAnswers["GetState_ShowComponentBodies"] = args => options.TryGetValue("Bodies", out var shown) && shown == TShowModel.sbTrue;
+            boardAnswers["GetState_ShowComponentStepModels"] = args => options.TryGetValue("StepModels", out var shown) && shown == TShowModel.sbTrue;
+            var model = ModelOf(new BoardConfigurationViewModel(new DXP.ServerDocumentReference(OpenBoard())));
+
+            model.IsShow3DBodies = true;
+            Assert.Equal(TShowModel.sbTrue, options["Bodies"]);
+            Assert.Equal(TShowModel.sbTrue, options["StepModels"]);
+            Assert.True(model.IsShow3DBodies);
+
+            model.IsShow3DBodies = false;
+            Assert.False(model.IsShow3DBodies);
         }
     }
 }
