@@ -157,9 +157,9 @@ namespace Melnotro.PCB.Common.DocumentViews.BoardConfiguration.Models
 
         public override string ToString()
         {
-            // With separate component layers enabled, the display name is used, which requires the
-            // layer object to be non-null.
-            return this.Board.EnableSeparateComponentLayers ? this.layer.GetState_LayerDisplayName(TLayerNameDisplayMode.eLayerNameDisplay_Long) : this.Name;
+            // With separate component layers enabled, the layer object's display name is used; a
+            // model without a layer object (an empty slot) shows its name.
+            return this.Board.EnableSeparateComponentLayers && this.layer != null ? this.layer.GetState_LayerDisplayName(TLayerNameDisplayMode.eLayerNameDisplay_Long) : this.Name;
         }
 
         public virtual bool IsSingle

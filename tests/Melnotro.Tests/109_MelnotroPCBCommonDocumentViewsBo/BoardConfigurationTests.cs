@@ -139,5 +139,14 @@ namespace Melnotro.Tests.PcbCommonDocumentViews
             model.IsShow3DBodies = false;
             Assert.False(model.IsShow3DBodies);
         }
+
+        [Fact]
+        public void AnEmptyLayerSlotShowsItsNameWithSeparateComponentLayers()
+        {
+            boardAnswers["GetState_SeparateComponentLayers"] = args => true;
+            var model = ModelOf(new BoardConfigurationViewModel(new DXP.ServerDocumentReference(OpenBoard())));
+
+            Assert.Equal(string.Empty, new EmptyLayerModel(model.Board).ToString());
+        }
     }
 }
