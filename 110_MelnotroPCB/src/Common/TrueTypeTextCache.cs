@@ -361,8 +361,7 @@ namespace Melnotro.PCB.Common
 
             public Int32 GMCellIncX
             {
-                internal set;
-                get;
+                get { return FTTFLetterCacheItem.GetState_GMCellIncX(); }
             }
         }
 

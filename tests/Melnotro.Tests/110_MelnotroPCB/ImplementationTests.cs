@@ -186,5 +186,16 @@ namespace Melnotro.Tests.Pcb
             Assert.False(OnGrid(0, 100, 200, 30));
             Assert.False(OnGrid(0, 30, 200, 100));
         }
+
+        [Fact]
+        public void ALetterFromTheCacheAdvancesByItsCellIncrement()
+        {
+            var letter = new global::Melnotro.PCB.Common.TrueTypeTextCache.TTTFLetterCacheItem(HostObject.Of<IPCB_LetterCacheItem>(new Answers
+            {
+                ["GetState_GMCellIncX"] = _ => 1250,
+            }));
+
+            Assert.Equal(1250, letter.GMCellIncX);
+        }
     }
 }
