@@ -18,6 +18,6 @@ namespace DynLayerCoordPairArray_intf
         System.Generics.Collections.TPair<RT_PCB.TV7_LayerWrapper, int> GetItems(int argIndex);
         void SetItems(int argIndex, [System.Runtime.InteropServices.In] System.Generics.Collections.TPair<RT_PCB.TV7_LayerWrapper, int> argValue);
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        PairStringMatrixItemTypeEnumerable_intf.IPairStringMatrixItemTypeEnumerable GetEnumerator();
+        TypeWrapperInterfaces.IEnumeratorWrapper<System.Generics.Collections.TPair<RT_PCB.TV7_LayerWrapper, int>> GetEnumerator();
     }
 }
