@@ -11,7 +11,7 @@ public class LayerObjectIteratorWrapper : RT_PCB.IPCB_LayerIterator, ILayerObjec
     /// Every navigation, filter and layer call is forwarded to this native iterator, so all of the
     /// COM interfaces implemented below share one cursor and one filter state.
     /// </summary>
-    private LayerObj_intf.ILayerObjectImplementationIterator FIterator;
+    internal LayerObj_intf.ILayerObjectImplementationIterator FIterator;
 
     #endregion //Private
 

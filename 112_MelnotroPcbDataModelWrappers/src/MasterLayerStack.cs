@@ -305,26 +305,27 @@ namespace Melnotro.Pcb.DataModel.Wrappers
       }
 
       /// <summary>
-      /// The iterator is cast with as to the native iterator type; a LayerObjectIteratorWrapper or
-      /// other type that fails the cast is passed as null, not unwrapped.
+      /// A LayerObjectIteratorWrapper passes the native iterator it wraps; another range is cast
+      /// with as to the native iterator type, and one that fails the cast is passed as null.
       /// </summary>
       public void EnableLayers(LayerStack stack, ILayerObjectIterator range)
       {
          this.Implementation.EnableLayers
             (
             (stack as LayerStack)?.Implementation,
-            range as LayerObj_intf.ILayerObjectImplementationIterator
+            (range as LayerObjectIteratorWrapper)?.FIterator ?? range as LayerObj_intf.ILayerObjectImplementationIterator
             );
       }
 
       /// <summary>
-      /// Same as with EnableLayers: a range that is not a native iterator arrives as null.
+      /// Same as with EnableLayers: a wrapper is unwrapped, another range that is not a native
+      /// iterator arrives as null.
       /// </summary>
       public void DisableLayers(LayerStack stack, ILayerObjectIterator range)
       {
          this.Implementation.DisableLayers(
             (stack as LayerStack)?.Implementation,
-            range as LayerObj_intf.ILayerObjectImplementationIterator);
+            (range as LayerObjectIteratorWrapper)?.FIterator ?? range as LayerObj_intf.ILayerObjectImplementationIterator);
       }
 
       /// <summary>

@@ -86,5 +86,29 @@ namespace Melnotro.Tests.PcbDataModelWrappers
             Assert.Equal(2, length);
             Assert.Equal(new[] { 1.5, 2.5 }, seen);
         }
+
+        [Fact]
+        public void TheAvailableLayersReachTheHostAsTheRangeToEnableOrDisable()
+        {
+            var available = HostObject.Of<LayerObj_intf.ILayerObjectImplementationIterator>(new Answers());
+            var ranges = new List<object>();
+            JoinHost(new Answers
+            {
+                ["CreateMasterLayerStackImplementation"] = a => Implementation<LayerObj_intf.IMasterLayerStackImplementation>(new Answers
+                {
+                    ["GetAllAvailableLayers"] = a2 => available,
+                    ["EnableLayers"] = a2 => { ranges.Add(a2[1]); return null; },
+                    ["DisableLayers"] = a2 => { ranges.Add(a2[1]); return null; },
+                }),
+            });
+            var stack = new MasterLayerStack();
+
+            stack.EnableLayers(null, stack.GetAllAvailableLayers());
+            stack.DisableLayers(null, stack.GetAllAvailableLayers());
+
+            Assert.Equal(2, ranges.Count);
+            Assert.Same(available, ranges[0]);
+            Assert.Same(available, ranges[1]);
+        }
     }
 }
