@@ -37,12 +37,11 @@ namespace Melnotro.Sch.Base.InternalImplementations
         }
 
         /// <summary>
-        /// Inserts rather than overwrites, so later items move up one index and the count grows by
-        /// one.
+        /// Overwrites the item at the index; the count and the other items stay as they are.
         /// </summary>
         public void Put(int argIndex, object item)
         {
-            list.Insert(argIndex, item);
+            list[argIndex] = item;
         }
 
         public void SetCapacity(int argNewCapacity)
