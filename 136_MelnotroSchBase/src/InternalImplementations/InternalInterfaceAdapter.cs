@@ -102,9 +102,10 @@ namespace Melnotro.Sch.Base.InternalImplementations
         public int Remove(object item)
         {
             // Removes only the first equal item; an item not in the list leaves it unchanged.
+            int index = list.IndexOf(item);
             list.Remove(item);
-            // Returns the count left after removal, not the index the item had.
-            return list.Count;
+            // Returns the index the item had, or -1 when it was not in the list.
+            return index;
         }
 
         public void Lock()

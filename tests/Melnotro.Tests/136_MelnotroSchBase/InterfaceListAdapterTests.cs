@@ -21,5 +21,17 @@ namespace Melnotro.Tests.SchBase
             Assert.Equal("C1", list.Get(0));
             Assert.Equal("R2", list.Get(1));
         }
+
+        [Fact]
+        public void Remove_answers_the_index_the_item_had()
+        {
+            var list = new InternalSchDataModelHelper().CreateInterfaceListAdapter();
+            list.Add("R1");
+            list.Add("R2");
+
+            Assert.Equal(0, list.Remove("R1"));
+            Assert.Equal(-1, list.Remove("C1"));
+            Assert.Equal("R2", list.Get(0));
+        }
     }
 }
