@@ -667,11 +667,11 @@ public class CmdBase : ICmd
                 CtrlDown = down;
                 if (down)
                 {
-                    EndOverrideSnapGrid();
+                    BeginOverrideSnapGrid();
                 }
                 else
                 {
-                    BeginOverrideSnapGrid();
+                    EndOverrideSnapGrid();
                 }
                 break;
             case Keys.ShiftKey:
@@ -709,7 +709,7 @@ public class CmdBase : ICmd
 
     private void BeginOverrideSnapGrid()
     {
-        if (isGridOverriden && SchDocument != null && CanOverrideSnapGrid())
+        if (!isGridOverriden && SchDocument != null && CanOverrideSnapGrid())
         {
             gridSizeSaved = SchDocument.GetState_SnapGridSize();
             SchDocument.SetState_SnapGridSize(1);

@@ -177,6 +177,28 @@ namespace Melnotro.Tests.SchCommands
             Assert.Equal(new[] { "end" }, told);
         }
 
+        [Fact]
+        public void Holding_ctrl_during_a_command_sets_a_unit_snap_grid_and_releasing_it_restores_the_grid()
+        {
+            var gridSizes = new List<int>();
+            var schDocument = HostObject.Of<ISchDocument>(new Dictionary<string, Func<object[], object>>
+            {
+                ["GetState_SnapGridSize"] = a => 100000,
+                ["SetState_SnapGridSize"] = a => { gridSizes.Add((int)a[0]); return null; },
+            });
+            var document = HostObject.Of<IServerDocument>(new Dictionary<string, Func<object[], object>> { ["GetIData"] = a => schDocument }, typeof(ISCH_DocumentInterface));
+            var view = HostObject.Of<ISCH_GraphicalViewInterface>(new Dictionary<string, Func<object[], object>> { ["GetOwnerDocument"] = a => document });
+            var cmd = new CmdBase(view);
+
+            cmd.OnKeyDown((int)System.Windows.Forms.Keys.ControlKey);
+            cmd.OnKeyDown((int)System.Windows.Forms.Keys.ControlKey);
+            var whileHeld = gridSizes.ToArray();
+            cmd.OnKeyUp((int)System.Windows.Forms.Keys.ControlKey);
+
+            Assert.Equal(new[] { 1 }, whileHeld);
+            Assert.Equal(new[] { 1, 100000 }, gridSizes);
+        }
+
         private class ParametricRectangle : EditorRectangle
         {
             public System.Threading.Tasks.Task<bool> Place(IGraphicalObject rectangle, ISCH_GraphicalViewInterface view, string parameters) => PlaceParametricallyAsync(rectangle, view, parameters);
