@@ -26,8 +26,8 @@ namespace Melnotro.Sch.Commands.Editors
 
         protected override Task<ChooseObjectByRollOverResult> ChooseContainerByRollOverAsync(IGraphicalObject graphicalObject, ISchDocument document, ISCH_GraphicalViewInterface view, string parameters)
         {
-            // Only sheet symbols can be chosen as the container.
-            TObjectSet choiceSet = new TObjectSet(new[] { TObjectId.eSheetSymbol });
+            // Only harness connectors can be chosen as the container.
+            TObjectSet choiceSet = new TObjectSet(new[] { TObjectId.eHarnessConnector });
             return ChooseGrafObjectByRollOverAsync(document, choiceSet, "Choose sheet symbol...", graphicalObject, ModalMode);
         }
     }
