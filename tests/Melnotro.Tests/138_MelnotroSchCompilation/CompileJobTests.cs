@@ -5,6 +5,7 @@ using System.Linq;
 using Autofac;
 using Melnotro.Sch.Base.Utils;
 using Melnotro.Tests.GalroZo;
+using Melnotro.Sch.Compilation.Adapters.Constraints;
 using Melnotro.Sch.Compilation.Compiler;
 using Melnotro.Sch.DataModel;
 using Melnotro.Sch.Interfaces.Design;
@@ -19,7 +20,7 @@ namespace Melnotro.Tests.SchCompilation
     /// The compiles through the dynamic compilator: a sheet (made in 141's data model) is handed
     /// over as the editor loads it, for a free document or a project's document, the free documents
     /// project or the project's background compiler compiles it, and the compiled document gives the
-    /// host its nets.
+    /// host its nets; the compiled project's constraints manager edits the project's constraints data.
     /// </summary>
     public class CompileJobTests
     {
@@ -239,6 +240,49 @@ namespace Melnotro.Tests.SchCompilation
 
             Assert.Equal(new[] { "Assembled", "Bare" }, container.Variants.Select(variant => variant.Description));
             Assert.Equal("V2", container.CurrentProjectVariantId.UniqueId);
+        }
+
+        /// <summary>
+        /// A project of one labelled wire compiled in the background, as the constraints manager finds it: its
+        /// flattened document.
+        /// </summary>
+        private static Melnotro.Sch.Compilation.Adapters.DocumentFlattenedAdapter CompiledProject()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "sch138-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var projectPath = Path.Combine(folder, "Board.PrjPcb");
+            File.WriteAllLines(projectPath, new[] { "[Design]", "[Document1]", "DocumentPath=Sheet1.SchDoc" });
+            var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
+            sheet.SetDefault(TUnitSystem.eImperial);
+            sheet.AddEx(Wire(0, 1000000, 0));
+            sheet.AddEx(Label("VCC", 500000, 0));
+
+            var compilator = new DynamicCompilerChangesWatcher();
+            var builder = IoCProvider.GetBuilder();
+            builder.RegisterInstance(compilator).As<Melnotro.Sch.Interfaces.Compilation.ISchDynamicCompilatorExt>();
+            IoCProvider.SetOrUpdateContainer(builder);
+            var container = (ProjectContainer)compilator.GetOrAddProjectContainer(projectPath);
+            compilator.DocumentLoading(sheet, projectPath, Path.Combine(folder, "Sheet1.SchDoc"), false, SchematicDataState.eLoaded);
+            ((BackgroundCompiler)container.Compiler).CompileIfNeeded(false, true);
+            return (Melnotro.Sch.Compilation.Adapters.DocumentFlattenedAdapter)container.GetDocumentFlattened();
+        }
+
+        [Fact]
+        public void A_member_removed_from_a_net_group_is_gone_from_the_projects_constraints()
+        {
+            var flattened = CompiledProject();
+            var manager = new ConstraintsManagerAdapter(flattened);
+            manager.StartTransaction(false);
+            var group = (ConstraintNetGroupAdapter)manager.AddNetGroup("POWER");
+            group.AddGroupMember("VCC");
+            group.AddGroupMember("GND");
+
+            Assert.True(group.RemoveGroupMember("VCC"));
+            manager.FinishTransaction();
+
+            // The manager made again reads the group from the project's constraints data.
+            var reread = new ConstraintsManagerAdapter(flattened).GetNetGroup(0);
+            Assert.Equal(new[] { "GND" }, Enumerable.Range(0, reread.GetGroupMembersCount()).Select(i => reread.GetGroupMember(i).GetUniqueId()));
         }
 }
 }

@@ -94,12 +94,13 @@ public class ConstraintNetGroupAdapter : ISchNetGroup
 
     public bool RemoveGroupMember(string id)
     {
-        // Ordinal matching removes every member with that id, so duplicates all go; only the local
-        // list changes, not the shared data.
+        // Ordinal matching removes every member with that id, so duplicates all go, from the local
+        // list and from the group's members in the shared data.
         var removed = members.RemoveAll(m => string.Equals(m.GetUniqueId(), id, StringComparison.Ordinal)) > 0;
 
         if (removed)
         {
+            constraintsDataEditor.AddOrUpdateNetGroup(name).Members.RemoveAll(m => string.Equals(m.PackedScopeData, id, StringComparison.Ordinal));
             this.registerConstraintsDataChange?.Invoke();
         }
 
