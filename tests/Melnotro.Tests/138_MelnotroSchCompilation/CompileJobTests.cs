@@ -284,5 +284,18 @@ namespace Melnotro.Tests.SchCompilation
             var reread = new ConstraintsManagerAdapter(flattened).GetNetGroup(0);
             Assert.Equal(new[] { "GND" }, Enumerable.Range(0, reread.GetGroupMembersCount()).Select(i => reread.GetGroupMember(i).GetUniqueId()));
         }
+
+        [Fact]
+        public void A_creepage_rule_applied_again_unchanged_is_left_as_it_is()
+        {
+            var manager = new ConstraintsManagerAdapter(CompiledProject());
+            var id = Guid.NewGuid().ToString();
+            manager.StartTransaction(false);
+            Assert.NotNull(manager.AddOrUpdateCreepageConstraint(id, (int)RT_PCB.TRuleKind.eRule_Creepage, "Creepage", string.Empty, "InNet('VCC')", "InNet('GND')", string.Empty, "Distance=10mil", false));
+            manager.FinishTransaction();
+
+            // Outside a transaction an edit throws; the same rule again is no edit.
+            Assert.Null(manager.AddOrUpdateCreepageConstraint(id, (int)RT_PCB.TRuleKind.eRule_Creepage, "Creepage", string.Empty, "InNet('VCC')", "InNet('GND')", string.Empty, "Distance=10mil", false));
+        }
 }
 }

@@ -1118,7 +1118,7 @@ namespace Melnotro.Sch.Compilation.Adapters.Constraints
             // unmarked for removal and is not rewritten; null is returned because no new adapter
             // was created.
             if (creepageConstraintAdaptersMap.TryGetValue(guid, out var constraintAdapter) &&
-                (preserveRule || constraintAdapter.Equals(guid, kind, name, description, scope1, comment, scope2, attributeList)))
+                (preserveRule || constraintAdapter.Equals(guid, kind, name, description, scope1, scope2, comment, attributeList)))
             {
                 constraintAdapter.ShouldBeRemoved = false;
                 return null;
