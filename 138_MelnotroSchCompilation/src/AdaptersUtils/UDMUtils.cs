@@ -94,13 +94,13 @@ public static class UDMUtils
             // inclusive. With section A[8..23], wire A16 belongs and A7 does not.
             if (busSection.DM_BusKind() == TBusKind.eBusKindHighValueFirst)
             {
-                lower = busSection.DM_BusRangeValue1();
-                upper = busSection.DM_BusRangeValue2();
+                lower = busSection.DM_BusRangeValue2();
+                upper = busSection.DM_BusRangeValue1();
             }
             else
             {
-                lower = busSection.DM_BusRangeValue2();
-                upper = busSection.DM_BusRangeValue1();
+                lower = busSection.DM_BusRangeValue1();
+                upper = busSection.DM_BusRangeValue2();
             }
 
             return (value >= lower && value <= upper);

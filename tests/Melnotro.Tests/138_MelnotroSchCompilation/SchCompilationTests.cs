@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
+using Melnotro.Sch.Compilation.Adapters;
 using Melnotro.Sch.Compilation.AdaptersUtils;
 using Melnotro.Sch.Core.Model;
 using Melnotro.Sch.SignalCreator.Model;
+using Melnotro.Tests.GalroZo;
 using RT_Workspace;
 using Rt_Util;
 using Xunit;
@@ -9,8 +13,8 @@ namespace Melnotro.Tests.SchCompilation
 {
     /// <summary>
     /// Rules the schematic compiler (138) builds its compiled objects by: a pin's designators
-    /// through its implementation's port map, a bus net's range by the bus direction, and the
-    /// descriptor a net item is cross-probed and resolved by.
+    /// through its implementation's port map, a bus net's range by the bus direction, the bus
+    /// section a bus wire belongs to, and the descriptor a net item is cross-probed and resolved by.
     /// </summary>
     public class SchCompilationTests
     {
@@ -37,6 +41,23 @@ namespace Melnotro.Tests.SchCompilation
             Assert.Equal((0, 7), (NetBaseAdapterUtils.GetBusRangeValue1(lowFirst), NetBaseAdapterUtils.GetBusRangeValue2(lowFirst)));
             Assert.Equal((7, 0), (NetBaseAdapterUtils.GetBusRangeValue1(highFirst), NetBaseAdapterUtils.GetBusRangeValue2(highFirst)));
             Assert.Equal((0, 0), (NetBaseAdapterUtils.GetBusRangeValue1(group), NetBaseAdapterUtils.GetBusRangeValue2(group)));
+        }
+
+        [Fact]
+        public void A_bus_wire_belongs_to_the_bus_section_whose_range_holds_its_index_either_way_the_bus_runs()
+        {
+            // A[0..15] and A[15..0], as the compiler makes their sections.
+            var ascending = new WideNetAdapter(Layer3Id.Create(), null, null, new WideSignalContext(16, 0, TBusKind.eBusKindLowValueFirst, "A"), null);
+            var descending = new WideNetAdapter(Layer3Id.Create(), null, null, new WideSignalContext(16, 0, TBusKind.eBusKindHighValueFirst, "A"), null);
+            INet Wire(int index) => HostObject.Of<INet>(new Dictionary<string, Func<object[], object>>
+            {
+                ["DM_IsBusElement"] = _ => true, ["DM_BusPrefix"] = _ => "A", ["DM_BusIndex"] = _ => index,
+            });
+
+            Assert.True(Wire(8).DoesBusWireBelongToBusSection(ascending));
+            Assert.True(Wire(8).DoesBusWireBelongToBusSection(descending));
+            Assert.False(Wire(16).DoesBusWireBelongToBusSection(ascending));
+            Assert.False(Wire(16).DoesBusWireBelongToBusSection(descending));
         }
 
         [Fact]
