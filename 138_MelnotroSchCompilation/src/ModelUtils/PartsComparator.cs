@@ -363,7 +363,8 @@ public static class PartsComparator
 
     /// <summary>
     /// Gives a new id to every occurrence still holding the empty id and records it as added.
-    /// Sub-parts of a new multi-part get ids too but are not listed separately.
+    /// Sub-parts still holding the empty id get ids too, in a new multi-part or in a matched one
+    /// (a sub-part no earlier sub-part paired with), but are not listed separately.
     /// </summary>
     private static void AssignIdsWhereTheyAreMissing(IReadOnlyDictionary<Layer2Id, List<IPartInfo>> partIdToOccurrences, List<Layer3Id> addedPartsOccurrencesIds)
     {
@@ -375,14 +376,15 @@ public static class PartsComparator
                 {
                     occurrence.Id = Layer3Id.Create();
                     addedPartsOccurrencesIds.Add(occurrence.Id);
-                    if (occurrence is MultiPartInfo multiPartInfo)
+                }
+
+                if (occurrence is MultiPartInfo multiPartInfo)
+                {
+                    foreach (PartInfo subPart in multiPartInfo.GetSubParts())
                     {
-                        foreach (PartInfo subPart in multiPartInfo.GetSubParts())
+                        if (subPart.Id.Equals(Layer3Id.Empty))
                         {
-                            if (subPart.Id.Equals(Layer3Id.Empty))
-                            {
-                                subPart.Id = Layer3Id.Create();
-                            }
+                            subPart.Id = Layer3Id.Create();
                         }
                     }
                 }
