@@ -509,6 +509,9 @@ namespace Melnotro.Sch.Compilation.Compiler
         public bool SetDifferentialPairName(Guid objectId, string newName)
             => ConstraintsData.SetDifferentialPairName(objectId, newName);
 
+        public bool SetDifferentialPairNets(Guid objectId, Guid positiveConstraintNetId, Guid negativeConstraintNetId)
+            => ConstraintsData.SetDifferentialPairNets(objectId, positiveConstraintNetId, negativeConstraintNetId);
+
         public void AddConstraintPinPairIfDoesNotExist(Guid objectId, string name, bool isSource)
             => ConstraintsData.AddConstraintPinPairIfDoesNotExist(objectId, name, isSource);
 

@@ -1503,6 +1503,30 @@ namespace Melnotro.Sch.Core.Constraints
             }
         }
 
+        public bool SetDifferentialPairNets(Guid objectId, Guid positiveConstraintNetId, Guid negativeConstraintNetId)
+        {
+            CheckIfObjectsIdsNotEmpty(objectId);
+            constraintsLock.EnterWriteLock();
+            try
+            {
+                ConstraintDifferentialPair constraintDifferentialPair = GetConstraintDifferentialPair(objectId);
+                if (constraintDifferentialPair == null)
+                {
+                    return false;
+                }
+
+                constraintDifferentialPair.PositiveConstraintNetId = positiveConstraintNetId;
+                constraintDifferentialPair.NegativeConstraintNetId = negativeConstraintNetId;
+
+                IsModified = true;
+                return true;
+            }
+            finally
+            {
+                constraintsLock.ExitWriteLock();
+            }
+        }
+
         /// <summary>
         /// Caller must hold the lock. Returns null when the id is absent.
         /// </summary>

@@ -243,10 +243,10 @@ namespace Melnotro.Tests.SchCompilation
         }
 
         /// <summary>
-        /// A project of one labelled wire compiled in the background, as the constraints manager finds it: its
-        /// flattened document.
+        /// A project of labelled wires (one, labelled VCC, when no label is given) compiled in the background,
+        /// as the constraints manager finds it: its flattened document.
         /// </summary>
-        private static Melnotro.Sch.Compilation.Adapters.DocumentFlattenedAdapter CompiledProject()
+        private static Melnotro.Sch.Compilation.Adapters.DocumentFlattenedAdapter CompiledProject(params string[] labels)
         {
             var folder = Path.Combine(Path.GetTempPath(), "sch138-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -254,8 +254,12 @@ namespace Melnotro.Tests.SchCompilation
             File.WriteAllLines(projectPath, new[] { "[Design]", "[Document1]", "DocumentPath=Sheet1.SchDoc" });
             var sheet = (ISchDataSheet)Model.CreateDataModelObject(null, TObjectId.eSheet);
             sheet.SetDefault(TUnitSystem.eImperial);
-            sheet.AddEx(Wire(0, 1000000, 0));
-            sheet.AddEx(Label("VCC", 500000, 0));
+            labels = labels.Length == 0 ? new[] { "VCC" } : labels;
+            for (var i = 0; i < labels.Length; i++)
+            {
+                sheet.AddEx(Wire(0, 1000000, i * 3000000));
+                sheet.AddEx(Label(labels[i], 500000, i * 3000000));
+            }
 
             var compilator = new DynamicCompilerChangesWatcher();
             var builder = IoCProvider.GetBuilder();
@@ -296,6 +300,25 @@ namespace Melnotro.Tests.SchCompilation
 
             // Outside a transaction an edit throws; the same rule again is no edit.
             Assert.Null(manager.AddOrUpdateCreepageConstraint(id, (int)RT_PCB.TRuleKind.eRule_Creepage, "Creepage", string.Empty, "InNet('VCC')", "InNet('GND')", string.Empty, "Distance=10mil", false));
+        }
+
+        [Fact]
+        public void A_differential_pair_in_the_projects_constraints_takes_a_new_positive_net_there()
+        {
+            var flattened = CompiledProject("DP_P", "DP_N", "DP2_P");
+            var manager = new ConstraintsManagerAdapter(flattened);
+            Assert.True(manager.TryGetConstraintNetAdapter("DP_P", out var positive));
+            Assert.True(manager.TryGetConstraintNetAdapter("DP_N", out var negative));
+            Assert.True(manager.TryGetConstraintNetAdapter("DP2_P", out var newPositive));
+            manager.StartTransaction(false);
+            var pair = manager.AddDifferentialPair("DP", positive, negative);
+            pair.SetPositiveConstraintNet(newPositive);
+            manager.FinishTransaction();
+
+            // The manager made again reads the pair from the project's constraints data.
+            var reread = new ConstraintsManagerAdapter(flattened).GetConstraintDifferentialPair(0);
+            Assert.Equal("DP2_P", reread.GetPositiveConstraintNet().GetName());
+            Assert.Equal("DP_N", reread.GetNegativeConstraintNet().GetName());
         }
 }
 }

@@ -95,8 +95,12 @@ public abstract class ConstraintDifferentialPairBaseAdapter : ConstraintObjectAd
         if (constraintNet is ConstraintNetAdapter adapter)
         {
             positiveConstraintNetAdapter = adapter;
-            // The shared data is not updated here, only the local reference and the change
-            // notification.
+            // A pair already in the shared data takes the new net there too, registered as its
+            // nets are; one not yet there takes it when it is registered.
+            if (ConstraintsDataEditor.SetDifferentialPairNets(ObjectId, GetPositiveConstraintNetId(), GetNegativeConstraintNetId()))
+            {
+                adapter.RegisterObjectInConstraintsData();
+            }
             RegisterConstraintsDataChange();
         }
     }
@@ -106,6 +110,10 @@ public abstract class ConstraintDifferentialPairBaseAdapter : ConstraintObjectAd
         if (constraintNet is ConstraintNetAdapter adapter)
         {
             negativeConstraintNetAdapter = adapter;
+            if (ConstraintsDataEditor.SetDifferentialPairNets(ObjectId, GetPositiveConstraintNetId(), GetNegativeConstraintNetId()))
+            {
+                adapter.RegisterObjectInConstraintsData();
+            }
             RegisterConstraintsDataChange();
         }
     }

@@ -85,6 +85,7 @@ namespace Melnotro.Sch.Core.Constraints.Interfaces
         bool RemoveDifferentialPairFromDifferentialPairClass(Guid parentId, Guid objectId);
         bool ContainsDifferentialPairNamed(string name);
         bool SetDifferentialPairName(Guid objectId, string newName);
+        bool SetDifferentialPairNets(Guid objectId, Guid positiveConstraintNetId, Guid negativeConstraintNetId);
 
         void AddConstraintPinPairIfDoesNotExist(Guid objectId, string name, bool isSource);
         /// <summary>
