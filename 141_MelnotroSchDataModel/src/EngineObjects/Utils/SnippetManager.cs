@@ -306,6 +306,11 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                         DXP.Utils.ShowInfo(unionObject.GetState_DescriptionString() + " is not part of a union");
                     }
                 }
+
+                if (contextSensitive)
+                {
+                    break;
+                }
             }
 
             // Only graphical objects from the union list are kept. A cancel gives an empty list,
