@@ -112,6 +112,8 @@ internal class DragGroupDelphiSchematicBlockController
             return;
         }
 
+        affectedSchematicBlocksStaggerHooks ??= [];
+
         foreach (SchWire wire in affectedSchematicBlocksWires)
         {
             affectedSchematicBlocksStaggerHooks.AddRange(wire.GetLocations());
@@ -121,8 +123,6 @@ internal class DragGroupDelphiSchematicBlockController
         {
             return;
         }
-
-        affectedSchematicBlocksStaggerHooks ??= [];
 
         foreach (IGraphicalObject graphicalObject in otherElementsAffectedBySchematicBlock!)
         {

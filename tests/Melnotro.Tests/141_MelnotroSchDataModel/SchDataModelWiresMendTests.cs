@@ -42,6 +42,23 @@ namespace Melnotro.Tests.SchDataModel
         private static string NewSnippetPath() => Path.Combine(Path.GetTempPath(), "snippet-" + Guid.NewGuid().ToString("N") + ".SchDoc");
 
         [Fact]
+        public void A_schematic_block_wire_gives_stagger_hooks_when_no_block_was_prepared()
+        {
+            var controllerType = typeof(ModelContext).Assembly.GetType("Melnotro.Sch.DataModel.ObjectDragger.DragGroupDelphiSchematicBlockController", true);
+            var controller = Activator.CreateInstance(controllerType, true);
+            var wire = (SchWire)ObjectsFactory.Instance.CreateObjectById(TObjectId.eWire);
+            wire.SetState_VerticesCount(2);
+            wire.SetState_Vertex(1, new TLocation { X = 1000, Y = 1000 });
+            wire.SetState_Vertex(2, new TLocation { X = 3000, Y = 1000 });
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            controllerType.GetMethod("AddAffectedWire", flags).Invoke(controller, new object[] { wire });
+
+            var error = Record.Exception(() => controllerType.GetMethod("PrepareSchematicBlockStaggerHooks", flags).Invoke(controller, null));
+
+            Assert.Null(error?.InnerException ?? error);
+        }
+
+        [Fact]
         public void A_union_snippet_from_a_click_on_nothing_ends()
         {
             var manager = new SnippetManager
