@@ -76,5 +76,17 @@ namespace Melnotro.Tests.SchDataModel
             // The prompt has one try: the call ends, whatever it then returns.
             Assert.Equal(0, Task.WaitAny(new Task[] { creation }, TimeSpan.FromSeconds(20)));
         }
+
+        [Fact]
+        public void A_harness_reference_id_with_its_document_separator_reads_back()
+        {
+            var manager = new HarnessReferenceObjectManager(null);
+
+            var json = manager.GetJsonByReferenceObject(new ReferenceObject(ReferenceObjectType.ConnNet, "D1\\H7"));
+            var read = manager.GetReferenceObjectByJson(json);
+
+            Assert.Equal("D1\\H7", read.SchHandle);
+            Assert.Equal(ReferenceObjectType.ConnNet, read.ObjectType);
+        }
     }
 }

@@ -71,8 +71,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference
         
         public IReferenceObject GetReferenceObjectByJson(string json)
         {
-            // Returns null for a JSON "null" literal; malformed JSON throws from Newtonsoft.
-            var refData = JsonConvert.DeserializeObject<TextObjectParser.ReferenceData>(json);
+            // Returns null for a JSON "null" literal; malformed JSON throws from Newtonsoft. The
+            // single backslashes GetJsonByReferenceObject keeps are doubled first, as TextObjectParser does.
+            var refData = JsonConvert.DeserializeObject<TextObjectParser.ReferenceData>(json.Replace("\\", "\\\\"));
             if (refData != null)
             {
                 return new ReferenceObject(refData.ObjectType, refData.Id);
