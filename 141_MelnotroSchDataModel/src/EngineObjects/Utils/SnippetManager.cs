@@ -267,7 +267,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils
                 }
             }
 
-            return SaveLoadUtilsBase.SaveSheetFile(snippetSheet, snippetFilePath, TSerializerType.TSerializerType_Default);
+            return SaveLoadUtilsBase.SaveSheetFile(snippetSheet, snippetFilePath, TSerializerType.eSerializeBinary);
         }
 
         private List<IGraphicalObject> GetAllSelectedObjects(ISchDocument schDocument)
