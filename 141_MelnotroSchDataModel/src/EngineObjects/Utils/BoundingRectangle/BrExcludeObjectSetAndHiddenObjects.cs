@@ -6,21 +6,19 @@ using SCHInterfaces;
 namespace Melnotro.Sch.DataModel.EngineObjects.Utils.BoundingRectangle
 {
     /// <summary>
-    /// Like the parent mode but also drops hidden descendants.
+    /// Like BrExcludeObjectSet but also drops hidden descendants.
     /// </summary>
-    internal class BrExcludeObjectSetAndHiddenObjects : BrExcludeObjectSet
+    internal class BrExcludeObjectSetAndHiddenObjects : BoundingRectangle
     {
         private readonly TObjectSet objectsFilter;
 
-        public BrExcludeObjectSetAndHiddenObjects(IGraphicalObject graphicalObject, TObjectSet objectsToExclude) : base(graphicalObject, objectsToExclude)
+        public BrExcludeObjectSetAndHiddenObjects(IGraphicalObject graphicalObject, TObjectSet objectsToExclude) : base(graphicalObject)
         {
             objectsFilter = SchDataConsts.SpatialObjectSet.CreateExcept(objectsToExclude);
         }
 
         protected override void  GetRelevantObjects(IGraphicalObject graphicalObject)
         {
-            // The base call runs the parent's collection, which already adds every non-excluded
-            // descendant, hidden ones included, before this method adds the visible ones again.
             base.GetRelevantObjects(graphicalObject);
             var iterator =
                 new Iterator.SchIterator(

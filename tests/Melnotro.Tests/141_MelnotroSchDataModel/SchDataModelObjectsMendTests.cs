@@ -1,0 +1,46 @@
+using Melnotro.Sch.DataModel;
+using Melnotro.Sch.DataModel.EngineObjects;
+using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
+using rt_basic;
+using Rt_Schematic;
+using SCHInterfaces;
+using Xunit;
+
+namespace Melnotro.Tests.SchDataModel
+{
+    /// <summary>
+    /// Engine objects of the data model: a component's autopositioned designator.
+    /// </summary>
+    public class SchDataModelObjectsMendTests
+    {
+        static SchDataModelObjectsMendTests()
+        {
+            ProcessContext.Context = Context.Standalone;
+            ModelContext.Init();
+        }
+
+        [Fact]
+        public void A_hidden_pin_shown_on_its_component_does_not_move_the_autopositioned_designator()
+        {
+            SheetFileTests.MeasureTextsEmpty();
+            var component = (SchComponent)ObjectsFactory.Instance.CreateObjectById(TObjectId.eSchComponent);
+            var body = (IRectangle)ObjectsFactory.Instance.CreateObjectById(TObjectId.eRectangle);
+            body.SetState_Location(new TLocation { X = 0, Y = 0 });
+            body.SetState_Corner(new TLocation { X = 1000000, Y = 1000000 });
+            body.SetState_OwnerPartId(1);
+            component.AddSchObject((ISch_BasicContainer)body);
+            // A hidden pin above the body, which the component is set to show.
+            var pin = (ISchPin)ObjectsFactory.Instance.CreateObjectById(TObjectId.ePin);
+            pin.SetState_Location(new TLocation { X = -5000000, Y = 5000000 });
+            pin.SetState_OwnerPartId(1);
+            pin.SetState_IsHidden(true);
+            component.AddSchObject((ISch_BasicContainer)pin);
+            component.SetState_ShowHiddenPins(true);
+
+            component.ResetAllSchParametersPosition();
+
+            var location = component.GetState_SchDesignator().GetState_Location();
+            Assert.Equal((0, 1000000), (location.X, location.Y));
+        }
+    }
+}
