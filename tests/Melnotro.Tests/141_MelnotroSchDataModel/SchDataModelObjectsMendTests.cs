@@ -1,6 +1,11 @@
 using Melnotro.Sch.DataModel;
 using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
+using Melnotro.Sch.DataModel.EngineObjects.Harness;
+using Melnotro.Sch.DataModel.Events;
+using Melnotro.Sch.HTMLReports.FileVersionInfo;
+using Melnotro.Sch.Interfaces.Objects;
+using Autofac;
 using rt_basic;
 using Rt_Schematic;
 using SCHInterfaces;
@@ -9,7 +14,8 @@ using Xunit;
 namespace Melnotro.Tests.SchDataModel
 {
     /// <summary>
-    /// Engine objects of the data model: a component's autopositioned designator.
+    /// Engine objects of the data model: a component's autopositioned designator, the file version
+    /// notes a harness layout drawing records when it is saved.
     /// </summary>
     public class SchDataModelObjectsMendTests
     {
@@ -41,6 +47,26 @@ namespace Melnotro.Tests.SchDataModel
 
             var location = component.GetState_SchDesignator().GetState_Location();
             Assert.Equal((0, 1000000), (location.X, location.Y));
+        }
+
+        [Fact]
+        public void A_layout_drawing_records_the_covering_length_note_only_when_a_covering_has_a_physical_length()
+        {
+            var builder = Melnotro.Sch.Base.Utils.IoCProvider.GetBuilder();
+            builder.RegisterInstance(Melnotro.Sch.Core.FileVersionInfo.ImplementedFileVersion.Instance).As<Melnotro.Sch.Interfaces.Core.IImplementedFileVersionInfo>();
+            Melnotro.Sch.Base.Utils.IoCProvider.SetOrUpdateContainer(builder);
+            var drawing = (SchHarnessLayoutDrawing)ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessLayoutDrawing);
+            var covering = (SchHarnessLayoutCovering)ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessCovering);
+            drawing.AddSchObject(covering);
+            string SavedNotes()
+            {
+                drawing.HandleBeforeExportEvent(new SchDataImportExportEvent(RT_SchDataModel.TFileFormatVersion.FFV_V5));
+                return FileVersionInfoUtils.Unpack(((ISchDataDocument)drawing.GetDataObject()).GetFileVersionInfo());
+            }
+
+            Assert.DoesNotContain("covering length", SavedNotes());
+            covering.SetState_PhysicalStartPointDistance(1000000);
+            Assert.Contains("covering length", SavedNotes());
         }
     }
 }

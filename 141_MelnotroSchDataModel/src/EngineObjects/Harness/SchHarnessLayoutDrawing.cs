@@ -147,9 +147,8 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         {
             CheckHarnessObjects(out bool coveringLengthUsed);
             // Keeps compatibility entries meant for harness layout drawings or for any document
-            // type. A harness entry with HarnessProperty.None is dropped unless some covering uses
-            // a physical length, so that entry is recorded only when the feature is actually
-            // present.
+            // type. The covering length entry is dropped unless some covering uses a physical
+            // length, so that entry is recorded only when the feature is actually present.
             DataObject.SetFileVersionInfo(implementedFileVersionInfo.ImplementedFileVersionInfo(compatibilityData =>
             {
                 if (compatibilityData.DocumentType != FileVersionDocumentType.HarnessLayoutDrawing &&
@@ -159,7 +158,7 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
                 }
                 
                 if (compatibilityData is IHarnessCompatibilityData harnessCompatibilityData &&
-                    harnessCompatibilityData.HarnessProperty == HarnessProperty.None && !coveringLengthUsed)
+                    harnessCompatibilityData.HarnessProperty == HarnessProperty.CoveringLengthMetricDefinition && !coveringLengthUsed)
                 {
                     return false;
                 }
