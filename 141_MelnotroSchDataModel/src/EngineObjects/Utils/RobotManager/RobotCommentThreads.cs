@@ -29,9 +29,9 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Utils.RobotManager
 
         private static void UpdateDependentComments(ISchEvent schEvent)
         {
-            // The event itself is tested for IGraphicalObject; events of any other kind end the
+            // The event's source is tested for IGraphicalObject; sources of any other kind end the
             // update here.
-            if (schEvent is not IGraphicalObject commentedObject)
+            if (schEvent.GetSource() is not IGraphicalObject commentedObject)
             {
                 return;
             }
