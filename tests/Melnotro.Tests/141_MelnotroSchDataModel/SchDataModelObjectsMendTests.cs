@@ -2,9 +2,11 @@ using Melnotro.Sch.DataModel;
 using Melnotro.Sch.DataModel.EngineObjects;
 using Melnotro.Sch.DataModel.EngineObjects.BaseObjects;
 using Melnotro.Sch.DataModel.EngineObjects.Harness;
+using Melnotro.Sch.DataModel.EngineObjects.Utils.TextReference;
 using Melnotro.Sch.DataModel.Events;
 using Melnotro.Sch.HTMLReports.FileVersionInfo;
 using Melnotro.Sch.Interfaces.Objects;
+using System.Linq;
 using Autofac;
 using rt_basic;
 using Rt_Schematic;
@@ -15,7 +17,7 @@ namespace Melnotro.Tests.SchDataModel
 {
     /// <summary>
     /// Engine objects of the data model: a component's autopositioned designator, the file version
-    /// notes a harness layout drawing records when it is saved.
+    /// notes a harness layout drawing records when it is saved, its text frames' reference items.
     /// </summary>
     public class SchDataModelObjectsMendTests
     {
@@ -67,6 +69,29 @@ namespace Melnotro.Tests.SchDataModel
             Assert.DoesNotContain("covering length", SavedNotes());
             covering.SetState_PhysicalStartPointDistance(1000000);
             Assert.Contains("covering length", SavedNotes());
+        }
+
+        [Fact]
+        public void Invalidating_a_harness_documents_reference_items_rebuilds_them_in_every_text_frame()
+        {
+            var drawing = (SchHarnessLayoutDrawing)ObjectsFactory.Instance.CreateObjectById(TObjectId.eHarnessLayoutDrawing);
+            var frames = new[] { "first", "second", "third" }.Select(text =>
+            {
+                var frame = (SchTextFrame)ObjectsFactory.Instance.CreateObjectById(TObjectId.eTextFrame);
+                frame.SetState_Text(text);
+                drawing.AddSchObject(frame);
+                // Painted once, holding the item it then referred to.
+                frame.CheckAndReportIfContainsAnyReferenceItems();
+                frame.AddTextReferenceItem(new TextReferenceItem(new TRect(), new Basic.TPoint(), "W1", "W1", false, false, "H1", RT_Workspace.TWorkspaceObjectId.eIdNet));
+                return frame;
+            }).ToList();
+            // The first frame was just repainted after a mouse move: it reports its item as it stands.
+            frames[0].SetState_RepaintAfterMouseMove(true);
+
+            drawing.GraphicallyInvalidateReferenceItems();
+
+            // The others no longer refer to anything: their items are rebuilt from their text.
+            Assert.Equal(new[] { 1, 0, 0 }, frames.Select(frame => frame.GetState_TextReferenceItemCount()));
         }
     }
 }

@@ -51,14 +51,14 @@ namespace Melnotro.Sch.DataModel.EngineObjects.Harness
         }
 
         /// <summary>
-        /// Looks into nested sheets and sheet symbols; one redraw is requested as soon as any text
-        /// frame reports a reference item, since Any stops at the first match.
+        /// Checks every text frame and note, so each one rebuilds its reference items; one redraw
+        /// is requested when any of them reports a reference item.
         /// </summary>
         public void GraphicallyInvalidateReferenceItems()
         {
-            SchIterator schIterator = new SchIterator(this, TLookupDepth.eLookupSheet, new TObjectSet(TObjectId.eSheet, TObjectId.eSheetSymbol));
-            if (schIterator.GetObjects<ITextFrame>().Any(
-                textFrame => textFrame.CheckAndReportIfContainsAnyReferenceItems()))
+            SchIterator schIterator = new SchIterator(this, TLookupDepth.eLookupSheet, new TObjectSet(TObjectId.eTextFrame, TObjectId.eNote));
+            if (schIterator.GetObjects<ITextFrame>().Count(
+                textFrame => textFrame.CheckAndReportIfContainsAnyReferenceItems()) > 0)
             {
                 GraphicallyInvalidate();
             }
