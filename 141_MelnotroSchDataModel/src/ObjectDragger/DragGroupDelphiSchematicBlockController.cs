@@ -105,8 +105,7 @@ internal class DragGroupDelphiSchematicBlockController
     internal void PrepareSchematicBlockStaggerHooks()
     {
 
-        // Returns early when no block was prepared. Bus entries are then left out as well, because
-        // the hook set may still be null here.
+        // Returns early when no block was prepared. Bus entries are then left out as well.
         if (affectedSchematicBlocksWires == null)
         {
             return;
